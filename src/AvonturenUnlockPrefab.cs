@@ -1,0 +1,70 @@
+using System;
+using Rewired;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Unlock popup panel; hides itself when the scene it was in is left.
+/// </summary>
+public class AvonturenUnlockPrefab : MonoBehaviour
+{
+	[Header("Components")]
+	public ShowoffObjectHolderHelper objectRenderer;
+
+	public RectTransform theCompletePanel;
+	public TextMeshProUGUI titleText;
+	public Image level_thumbnail;
+	public TextMeshProUGUI level_label;
+
+	public Image timer;
+	public TextMeshProUGUI amountOfCosmeticsCount;
+
+	public RectTransform thisRect;
+
+	[Header("Animation")]
+	public bool animatedIn;
+
+	public bool animatedUnlock;
+
+	public bool animatedOut;
+
+	public bool isSkipping;
+
+	public void Awake()
+	{
+		SceneManager.activeSceneChanged += this.SceneManager_activeSceneChanged;
+		ResetValues();
+	}
+
+	public void Start()
+	{
+	}
+
+	public void OnDisable()
+	{
+	}
+
+	public void ResetValues()
+	{
+		objectRenderer.gameObject.SetActive(false);
+	}
+
+	public void SetActiveLogged(bool active, string source)
+	{
+		Debug.Log("Setting " + base.gameObject.name + " active to " + active.ToString() + " from " + source);
+		base.gameObject.SetActive(active);
+	}
+
+	/// <summary>
+	/// arg0 is the scene being left; leaving one whose name starts with "0" disables the popup.
+	/// </summary>
+	public void SceneManager_activeSceneChanged(Scene arg0, Scene arg1)
+	{
+		if (arg0.name.StartsWith("0"))
+		{
+			base.gameObject.SetActive(false);
+		}
+	}
+}

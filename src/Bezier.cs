@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public static class Bezier
+{
+	/// <summary>
+	/// Quadratic Bézier; t is clamped to 0–1.
+	/// </summary>
+	public static Vector3 GetPoint(Vector3 p0, Vector3 p1, Vector3 p2, float t)
+	{
+		t = Mathf.Clamp01(t);
+		float num = 1f - t;
+		return num * num * p0 + 2f * num * t * p1 + t * t * p2;
+	}
+
+
+	/// <summary>
+	/// Unlike the other methods, t is not clamped here.
+	/// </summary>
+	public static Vector3 GetFirstDerivative(Vector3 p0, Vector3 p1, Vector3 p2, float t)
+	{
+		return 2f * (1f - t) * (p1 - p0) + 2f * t * (p2 - p1);
+	}
+
+
+	/// <summary>
+	/// Cubic Bernstein form; at t = 0.5 the weights are 1/8, 3/8, 3/8, 1/8.
+	/// </summary>
+	public static Vector3 GetPoint(Vector3 p0, Vector3 p1, Vector3 p2, Vector3 p3, float t)
+	{
+		t = Mathf.Clamp01(t);
+		float num = 1f - t;
+		float num2 = t * t;
+		float num3 = num * num;
+		float num4 = num2 * t;
+		return num3 * num * p0 + 3f * num3 * t * p1 + 3f * num * num2 * p2 + num4 * p3;
+	}
+
+
+	public static Vector3 GetFirstDerivative(Vector3 p0, Vector3 p1, Vector3 p2, Vector3 p3, float t)
+	{
+		t = Mathf.Clamp01(t);
+		float num = 1f - t;
+		return 3f * num * num * (p1 - p0) + 6f * num * t * (p2 - p1) + 3f * t * t * (p3 - p2);
+	}
+}

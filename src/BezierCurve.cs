@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public partial class BezierCurve : MonoBehaviour {
+    public Vector3[] points;
+
+    public Vector3 GetPoint(float t) {
+        int num;
+        float t2;
+        this.FetchVariables(t, out num, out t2);
+        return this.GetPointLocalised(num, t2);
+    }
+
+    public Vector3 GetVelocity(float t) {
+        int num;
+        float t2;
+        this.FetchVariables(t, out num, out t2);
+        // Forward difference over 0.0005 of the local parameter, not an exact derivative.
+        return (this.GetPointLocalised(num, t2 + 0.0005f) - this.GetPointLocalised(num, t2)) / 0.0005f;
+    }
+
+    public Vector3 GetDirection(float t) {
+        return this.GetVelocity(t).normalized;
+    }
+
+    public void Reset() {
+        // Unity calls Reset in the editor when the component is added or reset; this gives nine
+        // zeroed points.
+        this.points = new Vector3[9];
+    }
+}

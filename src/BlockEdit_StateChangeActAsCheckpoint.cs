@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Events;
+
+/// <summary>
+/// Lets a forcefield-style block count as a checkpoint. The visible meshes switch material to
+/// match.
+/// </summary>
+public class BlockEdit_StateChangeActAsCheckpoint : BlockEdit
+{
+    [Header("Bridge Connection")]
+    public int actAsCheckpointValueNR = 0;
+    public LEV_InspectorBridge bridge;
+
+	[Header("The Values")]    
+	public bool shouldWeActAsCheckpoint = false;
+
+	[Header("Other Thingies")]    
+	public MeshRenderer getBaseMaterialFromHere;    
+	public List<CheckpointGlowController> forcefieldMeshes;  // Meshes for Kaleidamint and Forcefield (not collider object, but the visible looking meshes!)
+    /// <summary>
+    /// The checkpoint trigger scripts that are switched along with the flag.
+    /// </summary>
+    public List<BlockTriggerFinishOrCheckpoint> checkpointScripts;
+    
+    /// <summary>
+    /// The material shown when the block acts as a checkpoint.
+    /// </summary>
+    public Material isCheckpointMaterial;
+    
+    [Header("Leave Empty")]
+    public Material baseForcefieldMaterial;  // Deprecated but cannot be removed for backwards compatibility
+
+    public UnityAction ACTION_checkpointValueChanged = null;
+    
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public void Awake()
+	{
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public void Start()
+	{
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public void Restart()
+	{
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public void CheckpointValueChanged()
+    {
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public override void LoadProperties()
+	{
+	}
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public override void SavePropertiesToMain(bool breakValidation)
+	{
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public override void CreateBlock(BlockProperties prop)
+    {
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public void UpdateCheckpoint(bool loadedValue)
+	{
+	}
+}

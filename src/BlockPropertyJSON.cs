@@ -1,0 +1,15 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class BlockPropertyJSON
+{
+    public Vector3 position;
+    public Vector3 eulerAngles;
+    public Vector3 localScale;
+    /// <summary>
+    /// The list has variable length, so check Count before reading an index.
+    /// </summary>
+    public List<float> properties;
+    public int blockID;
+    public string UID;
+}

@@ -1,0 +1,21 @@
+using TMPro;
+using UnityEngine;
+
+/// <summary>
+/// One chat line, with its sender's Steam ID and its button.
+/// </summary>
+public class ChatLineOfText : MonoBehaviour
+{
+    //New UI Chat
+
+    public TextMeshProUGUI chatline;
+
+    public ulong steamID;
+
+    public GenericButton theButton;
+
+
+    public void OpenSteamID()
+    {
+    }
+}

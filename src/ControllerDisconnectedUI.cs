@@ -1,0 +1,14 @@
+using TMPro;
+using UnityEngine;
+
+/// <summary>
+/// Inherits ChildUI, OnOpened and OnClosed from BaseUI. PlayerNames is a TextMeshPro text field.
+/// </summary>
+public class ControllerDisconnectedUI : BaseUI
+{
+    [Header("References")]
+    [SerializeField]
+    public TMP_Text PlayerNames;
+    [SerializeField]
+    public PauseHandler PauseHandler;
+}

@@ -1,0 +1,172 @@
+using System.Collections.Generic;
+using UnityEngine;
+/// <summary>
+/// Scene-wide holder of every cosmetic catalogue, reached through the static jw field; each
+/// category keeps parallel stock shelves, add-on shelves, full and unlocked lookups, a flat
+/// unlocked list and display shelves.
+/// </summary>
+public class CosmeticWardrobe : MonoBehaviour
+{
+	/// <summary>
+	/// Selects between the full lookup and the unlocked-only lookup for a category.
+	/// </summary>
+	public enum DictionaryType
+	{
+		every,
+		unlocked
+	}
+
+	/// <summary>
+	/// Selects which shelf family a caller means: stock, add-on or display.
+	/// </summary>
+	public enum ShelfType
+	{
+		loading,
+		dlc,
+		display
+	}
+
+	/// <summary>
+	/// Static handle to the wardrobe; it stays null until something assigns it, so reading it
+	/// earlier fails.
+	/// </summary>
+	public static CosmeticWardrobe jw;
+
+	/// <summary>
+	/// Fallback parts used when the chosen wheel or glider has no model of its own.
+	/// </summary>
+	[Header("Default Objects")]
+	public Object_Wheel defaultOffroadWheel;
+
+	public Object_Paraglider defaultParaglider;
+
+	[Header("Error Objects")]
+	public Object_Soapbox errorZeepkist;
+
+	public HatValues errorHat;
+
+	public CosmeticColor errorColor;
+
+	public Object_Horn errorHorn;
+
+	[Header("Loading Shelfs")]
+	public List<CosmeticShelf> zeepkistShelfs;
+
+	public List<CosmeticShelf> hatShelfs;
+
+	public List<CosmeticShelf> colorShelfs;
+
+	public List<CosmeticShelf> glassesShelfs;
+
+	public List<CosmeticShelf> wheelShelfs;
+
+	public List<CosmeticShelf> paragliderShelfs;
+
+	public List<CosmeticShelf> hornShelfs;
+
+	[Header("DLC Shelfs")]
+	public List<CosmeticShelf> zeepkistDLC;
+
+	public List<CosmeticShelf> hatDLC;
+
+	public List<CosmeticShelf> colorDLC;
+
+	public List<CosmeticShelf> glassesDLC;
+
+	public List<CosmeticShelf> wheelDLC;
+
+	public List<CosmeticShelf> paragliderDLC;
+
+	public List<CosmeticShelf> hornDLC;
+
+	/// <summary>
+	/// Keyed by item id; these are not serialised by Unity, so they stay null until filled at run
+	/// time.
+	/// </summary>
+	[Header("Dictionaries (automatic)")]
+	public Dictionary<int, CosmeticItemBase> everyZeepkist;
+
+	public Dictionary<int, CosmeticItemBase> everyHat;
+
+	public Dictionary<int, CosmeticItemBase> everyColor;
+
+	public Dictionary<int, CosmeticItemBase> everyGlasses;
+
+	public Dictionary<int, CosmeticItemBase> everyWheel;
+
+	public Dictionary<int, CosmeticItemBase> everyParaglider;
+
+	public Dictionary<int, CosmeticItemBase> everyHorn;
+
+	public Dictionary<int, CosmeticItemBase> unlockedZeepkist;
+
+	public Dictionary<int, CosmeticItemBase> unlockedHat;
+
+	public Dictionary<int, CosmeticItemBase> unlockedColor;
+
+	public Dictionary<int, CosmeticItemBase> unlockedGlasses;
+
+	public Dictionary<int, CosmeticItemBase> unlockedWheel;
+
+	public Dictionary<int, CosmeticItemBase> unlockedParaglider;
+
+	public Dictionary<int, CosmeticItemBase> unlockedHorn;
+
+	[Header("All Unlocked Cosmetics in a List (automatic)")]
+	public List<CosmeticItemBase> zeepkistList;
+
+	public List<CosmeticItemBase> hatList;
+
+	public List<CosmeticItemBase> colorList;
+
+	public List<CosmeticItemBase> glassesList;
+
+	public List<CosmeticItemBase> wheelList;
+
+	public List<CosmeticItemBase> paragliderList;
+
+	public List<CosmeticItemBase> hornList;
+
+	[Header("Display Shelfs (automatically populated)")]
+	public List<CosmeticShelf> display_zeepkists;
+
+	public List<CosmeticShelf> display_hats;
+
+	public List<CosmeticShelf> display_colors;
+
+	public List<CosmeticShelf> display_glasses;
+
+	public List<CosmeticShelf> display_wheel;
+
+	public List<CosmeticShelf> display_paraglider;
+
+	public List<CosmeticShelf> display_horn;
+
+	/// <summary>
+	/// Maps an item id to the index of its display shelf in the matching display list.
+	/// </summary>
+	public Dictionary<int, int> display_zeepkists_index;
+
+	public Dictionary<int, int> display_hats_index;
+
+	public Dictionary<int, int> display_colors_index;
+
+	public Dictionary<int, int> display_glasses_index;
+
+	public Dictionary<int, int> display_wheel_index;
+
+	public Dictionary<int, int> display_paraglider_index;
+
+	public Dictionary<int, int> display_horn_index;
+
+	/// <summary>
+	/// Empty placeholders, returned when a shelf, list or lookup is asked for an unknown type.
+	/// </summary>
+	public List<CosmeticShelf> nullShelf;
+
+	public List<CosmeticItemBase> nullItem;
+
+	public Dictionary<int, CosmeticItemBase> nullDictionary;
+
+	public Dictionary<int, int> nullDictionaryInt;
+}

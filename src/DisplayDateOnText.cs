@@ -1,0 +1,12 @@
+using UnityEngine;
+using TMPro;
+using ZeepkistNetworking;
+
+/// <summary>
+/// Holds the date text and the last second that was shown.
+/// </summary>
+public class DisplayDateOnText : MonoBehaviour
+{
+    public TextMeshProUGUI dateLine;
+    public int previousSecond;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Component with no members shown.
+/// </summary>
+public class DontDestroyOnLoad : MonoBehaviour
+{
+}

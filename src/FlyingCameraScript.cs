@@ -1,0 +1,560 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Steam_TheAchiever;
+using UnityEngine;
+using ZeepkistClient;
+
+public partial class FlyingCameraScript : MonoBehaviour
+{
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void Awake()
+	{
+		this.move = Vector2.zero;
+		this.look = Vector2.zero;
+		this.lookLocal = Vector2.zero;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void Start()
+	{
+		// These handlers are added in Start and not removed in OnDestroy.
+		this.OnlineChatUI.OnChatToggleEvent += this.OnChatToggle;
+		this.OnlineChatUI.OnEnterChatMessageEvent += this.OnChatEntered;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void OnEnable()
+	{
+		// Subscribed only while enabled; each player connection re-picks the current target.
+		OnlineEvents.Static.PlayerConnected += this.OnPlayerConnected;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void OnDisable()
+	{
+		OnlineEvents.Static.PlayerConnected -= this.OnPlayerConnected;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void OnDestroy()
+	{
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public Camera GetTheCamera()
+	{
+		if (this.PhotoMode_IsEnabled())
+		{
+			return this.nikon;
+		}
+		return this.theCamera;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void OnPlayerConnected(ZeepkistNetworkPlayer obj)
+	{
+		this.SetCurrentZeepkist();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void SetInputDisplay(ref SpeedDisplay theDisplay)
+	{
+		// Only applies when the DisplayMode PlayerPref is "Inputs"; the display is put one unit in
+		// front of the active camera and turned to face it horizontally.
+		if (PlayerPrefs.GetString("DisplayMode") == "Inputs")
+		{
+			this.previousPosition = base.transform.position;
+			if (this.PhotoMode_IsEnabled())
+			{
+				this.previousPosition = this.nikon.transform.position;
+			}
+			theDisplay.transform.position = this.previousPosition + base.transform.forward;
+			if (this.PhotoMode_IsEnabled())
+			{
+				theDisplay.transform.position = this.previousPosition + this.nikon.transform.forward;
+			}
+			theDisplay.transform.LookAt(new Vector3(this.previousPosition.x, theDisplay.transform.position.y, this.previousPosition.z));
+			if (this.PhotoMode_IsEnabled())
+			{
+				theDisplay.transform.LookAt(new Vector3(this.previousPosition.x, theDisplay.transform.position.y, this.previousPosition.z));
+			}
+			// Pitch is cleared so the display stays upright.
+			theDisplay.transform.eulerAngles = new Vector3(0f, theDisplay.transform.eulerAngles.y, theDisplay.transform.eulerAngles.z);
+			theDisplay.distance = Vector3.Distance(theDisplay.transform.position, new Vector3(this.previousPosition.x, theDisplay.transform.position.y, this.previousPosition.z));
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public string GetShortVelocityFromGhost()
+	{
+		NetworkedZeepkistGhost currentZeepkist = this.GetCurrentZeepkist();
+		if (currentZeepkist == null)
+		{
+			return "0";
+		}
+		return currentZeepkist.GetShortVelocity();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public NetworkedZeepkistGhost GetCurrentZeepkist()
+	{
+		if (this.currentZeepkist == null)
+		{
+			this.SetCurrentZeepkist();
+		}
+		return this.currentZeepkist;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public string GetCurrentZeepkistSteamID()
+	{
+		if (this.GetCurrentZeepkist() == null)
+		{
+			return "Searching...";
+		}
+		ZeepkistNetworkPlayer zeepkistOwner = this.GetCurrentZeepkist().zeepkistOwner;
+		if (zeepkistOwner == null)
+		{
+			return "Searching...";
+		}
+		// Both a missing ghost and a missing owner return "Searching...".
+		return zeepkistOwner.SteamId.Value.ToString();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public string GetCurrentZeepkistWeAreFollowing()
+	{
+		if (this.GetCurrentZeepkist() == null)
+		{
+			// No ghost means the local car is followed.
+			return "|| Local";
+		}
+		if (this.GetCurrentZeepkist().zeepkistOwner == null)
+		{
+			return "Searching...";
+		}
+		string text = this.GetCurrentZeepkist().zeepkistOwner.NickName.Value;
+		if (this.isLocked)
+		{
+			text += " || Locked";
+		}
+		return text;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public float GetFOV()
+	{
+		if (this.PhotoMode_IsEnabled())
+		{
+			return this.nikon.fieldOfView;
+		}
+		return this.theCamera.fieldOfView;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void ResetHelper()
+	{
+		this.helper.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void ResetRotationIfComingFromCamera3()
+	{
+		// Coming from state 3 copies the roll into look.x and clears cameraX.
+		if (this.currentCameraState == 3)
+		{
+			this.look.x = this.eulerAngles.z;
+			this.cameraX = 0f;
+		}
+		this.lookLocal.y = this.eulerAngles.z;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void LateUpdate()
+	{
+		if (PauseHandlerSingleton.GetInstance().isPaused)
+		{
+			return;
+		}
+		float num = Time.deltaTime;
+		// Freeze frames scale the step time by 50.
+		if (this.freezeFrames)
+		{
+			num *= 50f;
+		}
+		// Camera control pauses while either input field has text, or while the filter replaces
+		// the entry with its fixed reply.
+		if (Filter(MenuManager.Instance.inputManager.Entry, FilterPurpose.Username) != "" || Filter(MenuManager.Instance.inputManager3.Entry, FilterPurpose.Username) != "")
+		{
+			return;
+		}
+		// Camera control runs only while the cursor is locked.
+		if (Cursor.lockState == CursorLockMode.None)
+		{
+			return;
+		}
+		NetworkedZeepkistGhost currentZeepkist = this.GetCurrentZeepkist();
+		if (currentZeepkist == null)
+		{
+			// With no ghost, a new target is chosen and nothing else happens this frame.
+			this.SetCurrentZeepkist();
+			return;
+		}
+		if (currentZeepkist.GetCurrentPlayingState() == NetworkedZeepkistGhost.PlayingState.NothingHereSwitch)
+		{
+			this.SetCurrentZeepkist();
+		}
+		// In state 3 the helper keeps its position instead of following the ghost.
+		if (this.currentCameraState != 3)
+		{
+			this.helper.transform.position = currentZeepkist.GetTransform(this.alternateCameraState && currentZeepkist.HasGhostPhysics()).position;
+		}
+		this.HandleInputs();
+		this.eulerAngles = this.helper.transform.eulerAngles;
+		switch (this.currentCameraState)
+		{
+		case 0:
+			this.alternateCameraState = false;
+			this.ResetRotationIfComingFromCamera3();
+			this.theCamera.transform.rotation = Quaternion.Euler(this.look.y, this.look.x, this.eulerAngles.z);
+			this.theCamera.transform.eulerAngles = new Vector3(this.theCamera.transform.eulerAngles.x, this.theCamera.transform.eulerAngles.y, this.eulerAngles.z);
+			this.theCamera.transform.position += this.theCamera.transform.forward * Input.mouseScrollDelta.y;
+			this.theCamera.transform.eulerAngles = new Vector3(this.look.y, this.look.x, this.eulerAngles.z);
+			this.theCamera.transform.localPosition = this.previousPosition + this.nikon_position;
+			// Per-frame movement is limited to ±1 unit per axis, and upward movement stops at
+			// local y 1500.
+			float y = Mathf.Clamp(this.move.y * this.moveSpeed * num, -1f, 1f);
+			float x = Mathf.Clamp(this.move.x * this.moveSpeed * num, -1f, 1f);
+			if (this.theCamera.transform.localPosition.y + y <= 1500f)
+			{
+				Transform transform = this.theCamera.transform;
+				transform.localPosition += new Vector3(x, y, 0f);
+			}
+			this.theCamera.fieldOfView = Mathf.Clamp(this.theCamera.fieldOfView + Input.mouseScrollDelta.y, this.minFOV, this.maxFOV);
+			if (this.GetCurrentZeepkist().frames.Count > 0)
+			{
+				base.transform.position = Vector3.Lerp(base.transform.position, this.GetCurrentZeepkist().GetTransform(false).position, 0.025f);
+			}
+			else
+			{
+				base.transform.position = Vector3.Lerp(base.transform.position, this.GetCurrentZeepkist().GetTransform(false).position + new Vector3(0f, 5f, 0f), 0.025f);
+			}
+			// The root always sits at y = -1500 under the ghost's x/z position, smoothed at 2.5%
+			// per frame.
+			base.transform.position = new Vector3(base.transform.position.x, -1500f, base.transform.position.z);
+			this.nikon_position = this.theCamera.transform.localPosition - this.previousPosition;
+			this.helper.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+			// Local x/y stay within ±10000 and local z is always 0.
+			this.theCamera.transform.localPosition = new Vector3(Mathf.Clamp(this.theCamera.transform.localPosition.x, -10000f, 10000f), Mathf.Clamp(this.theCamera.transform.localPosition.y, -10000f, 10000f), 0f);
+			return;
+		case 1:
+		{
+			this.ResetRotationIfComingFromCamera3();
+			this.theCamera.transform.position = this.currentTarget.GetCameraPosition();
+			// FOV goes from 107° at speed 0 to 70° at speed 10 or more.
+			float t = Mathf.InverseLerp(0f, 10f, this.currentTarget.GetCamera().GetComponent<DebugForGhost>().speed);
+			this.theCamera.fieldOfView = Mathf.Lerp(107f, 70f, t);
+			this.theCamera.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+			this.theCamera.transform.eulerAngles = new Vector3(this.theCamera.transform.eulerAngles.x, this.theCamera.transform.eulerAngles.y, this.currentTarget.GetCamera().transform.eulerAngles.z);
+			this.theCamera.transform.eulerAngles = new Vector3(-this.currentTarget.GetCamera().transform.eulerAngles.x, this.currentTarget.GetCamera().transform.eulerAngles.y + 180f, this.theCamera.transform.eulerAngles.z);
+			return;
+		}
+		case 2:
+		{
+			Vector3 eulerAngles = this.currentTarget.GetCamera().transform.eulerAngles;
+			this.theCamera.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+			this.theCamera.transform.eulerAngles = new Vector3(eulerAngles.x, eulerAngles.y + 180f, 0f);
+			// Places the camera cameraDistance behind the target along its yaw and pitch;
+			// 0.017453292 converts degrees to radians.
+			this.theCamera.transform.position = this.currentTarget.GetCameraPosition() - new Vector3(FastSettingsReference.cameraDistance * Mathf.Sin(eulerAngles.y * 0.017453292f) * Mathf.Cos(eulerAngles.x * 0.017453292f), 0f - FastSettingsReference.cameraDistance * Mathf.Sin(eulerAngles.x * 0.017453292f), FastSettingsReference.cameraDistance * Mathf.Cos(eulerAngles.y * 0.017453292f) * Mathf.Cos(eulerAngles.x * 0.017453292f));
+			this.theCamera.transform.eulerAngles = new Vector3(this.theCamera.transform.eulerAngles.x, this.theCamera.transform.eulerAngles.y, 0f);
+			this.cameraX = 0f;
+			this.ResetHelper();
+			return;
+		}
+		case 3:
+			this.alternateCameraState = true;
+			this.theCamera.transform.position = Vector3.Lerp(this.theCamera.transform.position, base.transform.position, 0.25f * num);
+			this.theCamera.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+			this.theCamera.transform.eulerAngles = new Vector3(this.theCamera.transform.eulerAngles.x, this.theCamera.transform.eulerAngles.y + 180f, 0f);
+			this.ResetHelper();
+			this.cameraX = 0f;
+			return;
+		// Any state outside 0..3 is reset to 0 and placed at the target with a 107° FOV.
+		default:
+			this.currentCameraState = 0;
+			this.alternateCameraState = false;
+			this.theCamera.transform.position = this.currentTarget.GetCameraPosition();
+			this.theCamera.fieldOfView = 107f;
+			this.theCamera.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+			this.theCamera.transform.eulerAngles = new Vector3(this.theCamera.transform.eulerAngles.x, this.theCamera.transform.eulerAngles.y, this.currentTarget.GetCamera().transform.eulerAngles.z);
+			this.theCamera.transform.eulerAngles = new Vector3(-this.currentTarget.GetCamera().transform.eulerAngles.x, this.currentTarget.GetCamera().transform.eulerAngles.y + 180f, this.theCamera.transform.eulerAngles.z);
+			return;
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void HandleInputs()
+	{
+		this.move = new Vector2(this.MoveHorizontalAction.GetValueInput(), this.MoveVerticalAction.GetValueInput());
+		this.look = new Vector2(this.LookHorizontalAction.GetValueInput(), this.LookVerticalAction.GetValueInput());
+		this.lookLocal = new Vector2(0f, this.MoveRollAction.GetValueInput());
+		if (this.ResetRollAction.GetValueInputChange() >= 0.5f)
+		{
+			this.helper.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+			this.ResetRotationIfComingFromCamera3();
+		}
+		// Each press cycles the state 0→1→2→3→0 and replaces the helper with a new object at the
+		// ghost's position.
+		if (this.ChangeCameraAction.IsTriggerDownThisFrame())
+		{
+			this.currentCameraState++;
+			if (this.currentCameraState > 3)
+			{
+				this.currentCameraState = 0;
+			}
+			GameObject gameObject = new GameObject("");
+			gameObject.transform.position = this.GetCurrentZeepkist().GetTransform(this.alternateCameraState && this.GetCurrentZeepkist().HasGhostPhysics()).position;
+			gameObject.transform.rotation = this.helper.transform.rotation;
+			UnityEngine.Object.Destroy(this.helper);
+			this.helper = gameObject;
+			this.helper.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+		}
+		if (this.currentCameraState != 0 && this.currentCameraState != 3)
+		{
+			this.cameraX += this.look.x;
+			// cameraX is kept within [0, 360); roll is blended toward 0 above 180 and toward 180
+			// at or below it.
+			this.cameraX = Mathf.Repeat(this.cameraX, 360f);
+			if (this.cameraX > 180f)
+			{
+				this.lookLocal.y = Mathf.LerpAngle(this.eulerAngles.z, 0f, -(this.cameraX / 180f - 1f));
+				return;
+			}
+			this.lookLocal.y = Mathf.LerpAngle(this.eulerAngles.z, 180f, this.cameraX / 180f);
+			return;
+		}
+		else
+		{
+			// In states 0 and 3, any move or look input flips alternateCameraState every frame
+			// that input is held.
+			if (this.move.y != 0f || this.move.x != 0f || this.look.x != 0f || this.look.y != 0f)
+			{
+				this.alternateCameraState = !this.alternateCameraState;
+			}
+			this.ResetRotationIfComingFromCamera3();
+			this.lookLocal.y = this.eulerAngles.z;
+			return;
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public int GetCurrentTargetIndex()
+	{
+		NetworkedZeepkistGhost currentZeepkist = this.GetCurrentZeepkist();
+		if (currentZeepkist == null)
+		{
+			return 0;
+		}
+		this.targetList = currentZeepkist.GetZeepkistOwner().manager.zeepkistGhosts;
+		// Returns -1 when the ghost is not in its manager's list.
+		return this.targetList.IndexOf(currentZeepkist);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public int LoopListIterator(int iterator, int listCount)
+	{
+		// An empty or negative count gives 0; indices past either end are mapped back into range,
+		// while valid indices pass through unchanged.
+		if (listCount <= 0)
+		{
+			return 0;
+		}
+		if (iterator < 0)
+		{
+			return Mathf.CeilToInt(Mathf.InverseLerp(0f, -(listCount + 1), iterator) * listCount);
+		}
+		if (iterator >= listCount)
+		{
+			return Mathf.FloorToInt(Mathf.InverseLerp(listCount, (listCount + 1) * 2, iterator) * listCount);
+		}
+		return iterator;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void SetCurrentZeepkist()
+	{
+		this.SetCurrentZeepkist(0);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public string Filter(string input, FilterPurpose purpose)
+	{
+		// Input that the filter flags is replaced by the fixed reply, so callers comparing with ""
+		// treat it as non-empty.
+		if (this.filter.Filter(input, purpose, FilterSpace.Everything))
+		{
+			return "You kidding me";
+		}
+		return input;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public bool AnyFavoritesInLobby()
+	{
+		// The Favorites value must be nonzero, and the player must be in a lobby.
+		return Steam_TheAchiever.FilterType.Favorites != 0 && this.onlineManager != null && this.onlineManager.LobbyManager != null && this.onlineManager.LobbyManager.IsInLobby;
+	}
+
+	[Header("Speeds To Tune")]
+	[SerializeField]
+	public float moveSpeed;
+
+	[SerializeField]
+	public float multiplier;
+
+	[SerializeField]
+	public float slowiplier;
+
+	[SerializeField]
+	public float actual_moveSpeed;
+
+	[SerializeField]
+	public float zoomSpeed;
+
+	[SerializeField]
+	public float actual_zoomSpeed;
+
+	[SerializeField]
+	public float rollspeed;
+
+	[Header("Input")]
+	[SerializeField]
+	public InputActionScriptableObject MoveVerticalAction;
+
+	[SerializeField]
+	public InputActionScriptableObject MoveHorizontalAction;
+
+	[SerializeField]
+	public InputActionScriptableObject MoveUpDownAction;
+
+	[SerializeField]
+	public InputActionScriptableObject MoveRollAction;
+
+	[SerializeField]
+	public InputActionScriptableObject LookVerticalAction;
+
+	[SerializeField]
+	public InputActionScriptableObject LookHorizontalAction;
+
+	[SerializeField]
+	public InputActionScriptableObject FastMovementAction;
+
+	[SerializeField]
+	public InputActionScriptableObject SlowMovementAction;
+
+	[SerializeField]
+	public InputActionScriptableObject NextPlayerAction;
+
+	[SerializeField]
+	public InputActionScriptableObject PreviousPlayerAction;
+
+	[SerializeField]
+	public InputActionScriptableObject NextFriendAction;
+
+	[SerializeField]
+	public InputActionScriptableObject PreviousFriendAction;
+
+	[SerializeField]
+	public InputActionScriptableObject Camera1Action;
+
+	[SerializeField]
+	public InputActionScriptableObject Camera2Action;
+
+	[SerializeField]
+	public InputActionScriptableObject Camera3Action;
+
+	[SerializeField]
+	public InputActionScriptableObject Camera4Action;
+
+	[SerializeField]
+	public InputActionScriptableObject Camera5Action;
+
+	[SerializeField]
+	public InputActionScriptableObject Camera6Action;
+
+	[SerializeField]
+	public InputActionScriptableObject Camera7Action;
+
+	[SerializeField]
+	public InputActionScriptableObject Camera8Action;
+
+	[SerializeField]
+	public InputActionScriptableObject ZoomAction;
+
+	[SerializeField]
+	public InputActionScriptableObject ResetRollAction;
+
+	[SerializeField]
+	public InputActionScriptableObject ChangeCameraAction;
+
+	[SerializeField]
+	public InputActionScriptableObject Time1Action;
+
+	[SerializeField]
+	public InputActionScriptableObject Time2Action;
+
+	[SerializeField]
+	public InputActionScriptableObject Time3Action;
+
+	[Header("Components")]
+	[SerializeField]
+	public OnlineChatUI OnlineChatUI;
+
+	[SerializeField]
+	public GameMaster GameMaster;
+
+	[SerializeField]
+	public Camera nikon;
+
+	[Header("Zoom")]
+	[SerializeField]
+	public float minFOV;
+
+	[SerializeField]
+	public float maxFOV;
+
+	[SerializeField]
+	public AnimationCurve curve;
+
+	[Header("Camera State")]
+	public int currentCameraState;
+
+	public bool alternateCameraState;
+
+	[Header("Inputs")]
+	public Vector2 move;
+
+	public Vector2 look;
+
+	public Vector2 lookLocal;
+
+	public SpectatorZeepkistTarget currentTarget;
+
+	public List<SpectatorZeepkistTarget> targetList;
+
+	public Vector3 previousPosition;
+
+	public GameObject helper;
+
+	public PlayerManager PlayerManager;
+
+	public float cameraX;
+
+	public PauseHandler PauseHandler;
+
+	public bool toggledFast;
+
+	public bool toggledSlow;
+}

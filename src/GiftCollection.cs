@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GiftCollection : MonoBehaviour
+{
+    public GiftCollectionClass giftClass;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Component with no serialized settings; only its presence on the object carries meaning.
+/// </summary>
+public class HornTrigger : MonoBehaviour
+{
+}

@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Rewired;
+using UnityEngine;
+using UnityEngine.Localization;
+
+/// <summary>
+/// Groups several actions so a caller can ask whether any of them was pressed, released or held.
+/// </summary>
+[CreateAssetMenu(fileName = "InputActionGroup", menuName = "ScriptableObjects/InputActionGroup", order = 1)]
+public class InputActionGroupScriptableObject : ScriptableObject
+{
+    [SerializeField]
+    public List<InputActionScriptableObject> Actions;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public bool IsAnyDown()
+    {
+        // Returns true at the first action whose flag is set. An empty list gives false.
+        int num = 0;
+        while (num < this.Actions.Count)
+        {
+            bool buttonDown = this.Actions[num].buttonDown;
+            if (!buttonDown)
+            {
+                num++;
+                continue;
+            }
+            return buttonDown;
+        }
+        return false;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public bool IsAnyUp()
+    {
+        int num = 0;
+        while (num < this.Actions.Count)
+        {
+            bool buttonUp = this.Actions[num].buttonUp;
+            if (!buttonUp)
+            {
+                num++;
+                continue;
+            }
+            return buttonUp;
+        }
+        return false;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public bool IsAny()
+    {
+        int num = 0;
+        while (num < this.Actions.Count)
+        {
+            bool buttonHeld = this.Actions[num].buttonHeld;
+            if (!buttonHeld)
+            {
+                num++;
+                continue;
+            }
+            return buttonHeld;
+        }
+        return false;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public string GetLocalizedName()
+    {
+        // Needs at least one action owned by the current player and assigned to its current
+        // controller. With none, FirstOrDefault yields null.
+        return this.Actions.FirstOrDefault((InputActionScriptableObject a) => a.Player == InputPlayerScriptableObject.currentPlayer && ZeepInput.IsActionAssignedToCurrentController(a.ID)).GetLocalizedName();
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LEV_PaintGroundFloor : MonoBehaviour
+{
+    public Renderer groundFloor;
+}

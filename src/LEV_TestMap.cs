@@ -1,0 +1,25 @@
+using UnityEngine;
+using Newtonsoft.Json;
+using l2menu;
+
+public class LEV_TestMap : MonoBehaviour {
+    public LEV_LevelEditorCentral central;
+    public LevelScriptableObject GlobalLevel;
+    // Start is called before the first frame update
+    public void Start() {
+    }
+    
+
+
+    /// <summary>
+    /// Stores the current blocks and skybox as a level code in the shared level asset.
+    /// </summary>
+    public void SaveTestMap() {
+        string levelCode = LEV_SaveLoad.ConvertToLevelCode(central.blocks, central.skybox, null);
+
+        GlobalLevel.JSON = levelCode;
+    }
+    public void TestMap() {
+        
+    }
+}

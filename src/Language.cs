@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// One language, with its file path and a table from original to translated text.
+/// </summary>
+public class Language : MonoBehaviour
+{
+    public string language = "";
+    public string path;
+
+    // Translates original text
+    public Dictionary<string, string> dictionary = new Dictionary<string, string>();
+
+    public string getTranslation(string original)
+    {
+        return null;
+    }
+
+}

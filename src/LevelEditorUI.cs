@@ -1,0 +1,15 @@
+using rt.Core;
+
+/// <summary>
+/// Both entry points are empty, so buttons wired to them do nothing.
+/// </summary>
+public class LevelEditorUI : BaseUI
+{
+    public void StartLevelEditor()
+    {
+    }
+
+    public void StartWorkshopEditor() 
+    { 
+    }
+}

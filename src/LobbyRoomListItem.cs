@@ -1,0 +1,47 @@
+using System.Runtime.CompilerServices;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using ZeepkistNetworking;
+
+/// <summary>
+/// A single row of the lobby room list.
+/// </summary>
+public class LobbyRoomListItem : MonoBehaviour
+{
+	[Header("Internal")]
+	public string roomID = "";
+
+	public LobbyManager lobby;
+
+	[Header("Components")]
+	public GenericButton joinButton;
+
+	public TextMeshProUGUI roomName;
+
+	public TextMeshProUGUI roomPlayers;
+
+	public Image background;
+
+	/// <summary>
+	/// Enabled and disabled each have two colours, indexed 0 and 1.
+	/// </summary>
+	[Header("Colors Yo")]
+	public Color backgroundEnabled0;
+
+	public Color backgroundEnabled1;
+
+	public Color backgroundDisabled0;
+
+	public Color backgroundDisabled1;
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void DrawItem(string newID, string theName, string players, int i, bool disabled, bool disabledButton, LobbyManager _lobby, ulong SteamID)
+	{
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void JoinRoom()
+	{
+	}
+}

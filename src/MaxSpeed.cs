@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Top-speed settings: drag is taken from a curve, with maxDrag as its upper scale.
+/// </summary>
+public class MaxSpeed : MonoBehaviour
+{
+	public New_ControlCar cc;
+
+	public Rigidbody rb;
+
+	public float maxSpeed;
+
+	public float speedRamp;
+
+	public float maxDrag;
+
+	public AnimationCurve dragCurve;
+}

@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using FMOD_HornsIndex;
+using RoyTheunissen.FMODSyntax;
+using UnityEngine;
+using ZeepkistNetworking;
+using HornType = FMOD_HornsIndex.HornType;
+
+/// <summary>
+/// Per-player remote cart shown as a ghost; its display fields are written from network state
+/// rather than local physics.
+/// </summary>
+public class NetworkedZeepkistGhost : MonoBehaviour
+{
+	public class DebugPosition
+	{
+		public int ID;
+		public float T;
+		public double RenderTime;
+		public double PrevTime;
+		public double CurrTime;
+		public float delta;
+		public Vector3 Pos;
+		public Vector3 Pos2;
+	}
+
+	/// <summary>
+	/// One received network sample. Velocity and steer use short and sbyte to match compact packet
+	/// fields, so values beyond those ranges cannot be stored here.
+	/// </summary>
+	public class TrackedPosition
+	{
+		/// <summary>
+		/// Kept as double so sample times stay precise across long sessions, where a float would
+		/// lose sub-frame resolution.
+		/// </summary>
+		public double SentTime;
+
+		public NetworkTransformState State;
+
+		public Vector3 StatePosition;
+
+		public float StateRunTime;
+
+		public Quaternion StateRotation;
+
+		public short StateVelocity;
+
+		public sbyte StateZeepkistSteer;
+
+		public sbyte StateInputSteer;
+	}
+
+	/// <summary>
+	/// Default of 0.001 for position, velocity and angle change thresholds; the instance fields
+	/// PositionThreshold, VelocityThreshold and RotAngleThreshold hold the values actually in use.
+	/// </summary>
+	public const float PositionThresholdDefault = 1E-3f;
+
+	public const float VelocityThresholdDefault = 1E-3f;
+
+	/// <summary>
+	/// 0.01 lies inside the 0.001 to 360 Range on RotAngleThreshold, so the default stays valid in
+	/// the Inspector.
+	/// </summary>
+	public const float RotAngleThresholdDefault = 0.01f;
+
+	public CosmeticWardrobe wardrobe;
+	/// <summary>
+	/// Hidden from the Inspector because the owning player is assigned at runtime, not authored on
+	/// the prefab.
+	/// </summary>
+	[HideInInspector]
+	public ZeepkistClient.ZeepkistNetworkPlayer player;
+	[Header("Debug")]
+	public int drawState;
+	[Header("Components")]
+	public SetupModelCar ghostModel;
+	public SetupModelCar cameraManModel;
+	public FakeRagdollManagerOnline fakeRagdoll;
+	public FakeRagdollManagerOnline fakeCameraRagdoll;
+	public FadeGhostModel ghostFader;
+	public DisplayPlayerName nameDisplay;
+	public GameSettingsScriptableObject GlobalSettings;
+	public GameObject DebugObject;
+	public bool ShouldDebug;
+	public float UpdateFrequency;
+	public GameObject visibleHorn;
+	public FmodAudioPlayback currentHorn;
+	public bool currentHornIsOneShot;
+	public HornType currentHornType;
+	public int currentHornTone;
+	[Header("Ragdoll Settings")]
+	public bool UseLocalRagdoll;
+	[Header("Zeepkist Ragdoll")]
+	public Transform visualTop;
+	public Transform visualLeftArm;
+	public Transform visualRightArm;
+	public Transform visualLeftLeg;
+	public Transform visualRightLeg;
+	public Transform visualBottom;
+	[Header("No Animation Templates")]
+	public Transform upLeft;
+	public Transform upRight;
+	public Transform downLeft;
+	public Transform downRight;
+	[Header("Camera Ragdoll")]
+	public Transform visualCameraTop;
+	public Transform visualCameraLeftArm;
+	public Transform visualCameraRightArm;
+	public Transform visualCameraLeftLeg;
+	public Transform visualCameraRightLeg;
+	public Transform visualCameraBottom;
+	[Header("Model Transforms")]
+	public Transform steerLeftTransform;
+	public Transform steerRightTransform;
+	[Header("Wheel Front Left (LF)")]
+	public Transform frontLeftWheelHolder;
+	public Transform frontLeftWheelModel;
+	public Transform frontLeftWheelModel_soapy;
+	public Transform frontLeftWheelModel_offroad;
+	public Transform frontLeftAxleTransform;
+	[Header("Wheel Front Right (RF)")]
+	public Transform frontRightWheelHolder;
+	public Transform frontRightWheelModel;
+	public Transform frontRightWheelModel_soapy;
+	public Transform frontRightWheelModel_offroad;
+	public Transform frontRightAxleTransform;
+	[Header("Wheel Rear Left (LR)")]
+	public Transform rearLeftWheelHolder;
+	public Transform rearLeftWheelModel;
+	public Transform rearLeftWheelModel_soapy;
+	public Transform rearLeftWheelModel_offroad;
+	public Transform rearLeftAxleTransform;
+	[Header("Wheel Rear Right (RR)")]
+	public Transform rearRightWheelHolder;
+	public Transform rearRightWheelModel;
+	public Transform rearRightWheelModel_soapy;
+	public Transform rearRightWheelModel_offroad;
+	public Transform rearRightAxleTransform;
+	[Header("Jetpack")]
+	public Transform jetpackThrustLeft;
+	public Transform jetpackThrustRight;
+	public GameObject jetpackPack;
+	public GameObject jetpackCamera;
+	[Header("Swaybars")]
+	public Transform swaybarCameraPosition;
+	public Transform bonnetCameraPosition;
+	public GhostCameraSwaybar ghostSwaybar;
+	public Vector3 previousPosistion;
+	public Vector3 derivedVelocity;
+	[Header("Ghost State")]
+	public Vector3 position;
+	public Quaternion rotation;
+	public short displayVelocity;
+	public float displayRuntime;
+	public sbyte displayZeepkistSteer;
+	public sbyte displayInputSteer;
+	public sbyte displayInputPitch;
+	public float updateNameTicker;
+	public Vector3 previousPosition;
+	public bool firstTake;
+	public CosmeticsV16 ghostCosmetics;
+	[Header("RPC Zeepkist State")]
+	public bool armsUp;
+	public bool prevArmsUp;
+	public bool brake;
+	public bool prevBrake;
+	public byte zeepkistPowerUp;
+	public byte prevZeepkistPowerup;
+	public bool isUsingActionKey;
+	public bool prevUsingActionKey;
+	public bool isDead;
+	public bool prevDead;
+	public bool isPhotoMode;
+	public bool prevPhotoMode;
+	public bool frontLeftDead;
+	public bool prevFLDead;
+	public bool frontRightDead;
+	public bool prevFRDead;
+	public bool rearLeftDead;
+	public bool prevRLDead;
+	public bool rearRightDead;
+	public bool prevRRDead;
+	public bool isHorn;
+	public bool prevHorn;
+	public bool isSpectateInvisible;
+	public bool prevSpectateInvisible;
+	public bool isBoosting;
+	public bool prevBoosting;
+	public bool isSlowing;
+	public bool prevSlowing;
+	public bool isFanning;
+	public bool prevFanning;
+	public bool isFeathering;
+	public bool prevFeathering;
+	public float PositionThreshold;
+	public float VelocityThreshold;
+	/// <summary>
+	/// The Inspector limits this to 0.001 to 360, so zero cannot be entered and the threshold never
+	/// disables itself there.
+	/// </summary>
+	[Range(0.001f, 360f)]
+	public float RotAngleThreshold;
+	public Vector3 newSteerAngle;
+	public NetworkTransformState LocalNetworkState;
+	public float UpdateTime;
+	/// <summary>
+	/// Buffered samples and states for interpolation; they start empty until the first packets
+	/// arrive.
+	/// </summary>
+	public List<TrackedPosition> TrackedPositions;
+	public List<PlayerZeepkistStatePacket> TrackedStates;
+	public TrackedPosition PreviousPosition;
+	public List<DebugPosition> DebugPositions;
+	public int ID;
+	public bool DoDebug;
+	public SpectateDebugScript currentSpectator;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ObjectsList : MonoBehaviour
+{
+    public Material baseFace;
+    public CosmeticWardrobe wardrobe;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class OnlinePodiumAnimateCamera : MonoBehaviour
+{
+	public PlayerManager manager;
+	public BezierCurve3 b_from;
+	public Camera podiumCamera;
+	public AnimationCurve animCRV;
+}

@@ -1,0 +1,409 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Rewired;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Random = UnityEngine.Random;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Central manager that persists across scenes, holding players, cameras, adventure progress,
+/// settings and errors.
+/// </summary>
+public class PlayerManager : MonoBehaviour
+{
+    /// <summary>
+    /// Static reference kept alongside the Instance property; code may reach the manager through
+    /// either.
+    /// </summary>
+    public static PlayerManager jp;
+
+    public PlayerManager()
+    {
+    }
+
+    public VersionScriptableObject version;
+    public ServerSettingsScriptableObject serverSettingsReference;
+    public GameObject DevelopmentBuildDisplay;
+    public TMP_Text DevelopmentBuildText;
+
+    [Header("Extended Tags")]
+    public ExtendedTagsManager extendedTags;
+    [Header("Zeepsystem Messager")]
+    [SerializeField] public ZeepsystemMessenger messenger_big, messenger_small;
+
+    [Header("Level Loader")] 
+    public GeneralLevelLoader loader;
+    public GameMaster currentMaster;
+
+    public LevelCollectionScriptableObject allAdventureLevelsSO;
+    public bool showEveryLevel;
+
+    /// <summary>
+    /// Default 50, the batch size used with everyLevelIterator when every adventure level is shown.
+    /// </summary>
+    public int everyLevelCount = 50;
+    public int everyLevelIterator;
+
+    [Header("Steam")] 
+    public Steam_TheAchiever steamAchiever;
+    public Steam_DoDLC steamDLC;
+    public DateTime currentSteamTime;
+
+    /// <summary>
+    /// Steam IDs of players kept out of bans.
+    /// </summary>
+    public List<ulong> banExcludedPlayers = new List<ulong>();
+
+    [Header("Audio")] 
+    public FMOD_Manager fmod_manager;
+    public FMOD_HornsIndex hornsIndex;
+
+    [Header("Input")]
+    public Color UnboundButtonColor;
+
+    /// <summary>
+    /// One camera and rigidbody per split-screen slot, players 1 to 4.
+    /// </summary>
+    [Header("Active Camera References")]
+    public int previousP1Camera;
+    public Camera cameraPlayer1;
+    public Rigidbody cameraPlayer1_rb;
+    public Camera cameraPlayer2;
+    public Rigidbody cameraPlayer2_rb;
+    public Camera cameraPlayer3;
+    public Rigidbody cameraPlayer3_rb;
+    public Camera cameraPlayer4;
+    public Rigidbody cameraPlayer4_rb;
+    public Canvas D3Canvas;
+
+    [Header("Networking")]
+    public PhotonZeepkist photoZeepkist;
+
+    [Header("Physics Materials")] 
+    public PhysicMaterial phsx_ice;
+    public PhysicMaterial phsx_grass;
+    public PhysicMaterial phsx_default;
+    public LayerMask particlesCollideWith;
+
+    [Header("Error Handling")] 
+    public CheckForBepInEx modsChecker;
+    /// <summary>
+    /// Error message and path, shown through errorPanel and errorText.
+    /// </summary>
+    public string catchError;
+    public string catchPath;
+    public GameObject errorPanel;
+    public GameObject errorPressButtonText;
+    public TextMeshProUGUI errorText;
+
+    [Header("Localization")]
+    public LocalizeBindings localizeBindings;
+    public I2.Loc.GlobalParameterManager parameters;
+
+    [Header("Player Data")]
+    public SafeFileSaving safeSaving;
+    public Instellingen instellingen;
+    public CursorManager cursorManager;
+    public bool has_shown_news;
+    public bool firstLoad;
+
+    public float rememberSteeringLimit;
+
+    /// <summary>
+    /// One sprite per medal tier from author down to the consolation medal.
+    /// </summary>
+    [Header("Avontuur")]
+    public Sprite authorMedal, goldMedal, silverMedal, bronzeMedal, youTriedMedal;
+    /// <summary>
+    /// Earning this medal tier is what opens further adventure levels.
+    /// </summary>
+    public LevelModeBase.MedalType medalThatUnlocksNewLevels;
+    public Color goldColor, silverColor, bronzeColor;
+    public CosmeticsV16 adventureCosmetics;
+    public AdventureLevelScriptableObject adventureSelectedLevel;
+    public AvonturenUnlockData avonturenUnlockDataPrefab;
+    public Vector3 avonturenKaartPosition;
+    public bool respawnAvonturenPoppetje;
+    public RectTransform unlocksPanel;
+    public List<AvonturenUnlockData> avonturenUnlocks;
+    public AvonturenUnlockPrefab reusableAvonturenUnlocker;
+    /// <summary>
+    /// Set to defer a progression save until the next load instead of saving right away.
+    /// </summary>
+    public bool saveProgressionNextLoad;
+    /// <summary>
+    /// Cosmetics queued here are unlocked on the next load together with the deferred progression
+    /// save.
+    /// </summary>
+    public List<CosmeticItemBase> unlockTheseNextLoad = new List<CosmeticItemBase>();
+    public List<GiftConflictTester> temporarilyUnlockedGifts;
+
+    /// <summary>
+    /// Defaults to true, so split-screen play keeps running when the menu opens.
+    /// </summary>
+    [Header("Splitscreen")]
+    public bool dontPauseSplitscreen = true;
+    /// <summary>
+    /// These parallel lists are indexed by player slot and must stay the same length and in the
+    /// same order.
+    /// </summary>
+    public List<string> playersNames;
+    public List<bool> playersActive;
+    public List<CosmeticColor> playersColor;
+    public List<HatValues> playersHat;
+    public List<Object_Soapbox> playersSoapbox;
+    public List<int> playersIndex;
+    public List<int> playersChampionshipPoints;
+    public List<int> playerChampionshipPosition;
+    public int amountOfPlayers;
+    public bool singlePlayer;
+
+    /// <summary>
+    /// Championship points given for finishing positions 1 to 4.
+    /// </summary>
+    public int points_Pos1, points_Pos2, points_Pos3, points_Pos4;
+
+    [Header("Level Select")]
+    public bool exitFromLevelEditor;
+    public String mainMenuScene;
+    public GenericSelectLevelMenu genericLevelSelect;
+    public DirectoryOrLevel freeplay_directory;
+    public int freeplay_currentpage;
+    public int freeplay_currentcard;
+
+    /// <summary>
+    /// Viewport rects per player count; two players can use a horizontal or a vertical layout.
+    /// </summary>
+    [Header("Split Screen Rects")]
+    public Rect rect1P;
+    public List<Rect> rects2P;
+    public List<Rect> rects2P_vertical;
+    public List<Rect> rects3P;
+    public List<Rect> rects4P;
+
+    [Header("Object List")]
+    public ObjectsList objectsList;
+    public Canvas canvasPrefab;
+
+    [Header("Debug?")]
+    public TextMeshProUGUI debug;
+    public float bestTime;
+
+    public bool showCollisionValues;
+    public CheckpointDebug checkpointDebugPrefab;
+
+    /// <summary>
+    /// Debug toggles that change gameplay and progression when set.
+    /// </summary>
+    [Header("Cheats")] 
+    public bool cheat_invincible;
+    public bool cheat_rocketArms;
+    public bool unlock_everything;
+
+    [Header("Progression")]
+    public Material[] lock_Z;
+    public int secretOverride;
+
+    [Header("Test Mode Zeepkist")]
+    public CosmeticsV16 testCosmetics;
+    public Object_Soapbox test_soapbox;
+    public HatValues test_hat;
+    public bool validated;
+    public bool unsavedContent;
+    public float validationTime;
+    public string testLevelName;
+    public string overrideDir;
+
+    [Header("Other")] 
+    public GameObject currentOpenSettingsMenu;
+    public bool weLoadedLevelEditorFromMainMenu;
+    /// <summary>
+    /// Undo history and cursor held here so they survive a scene change out of the level editor.
+    /// </summary>
+    public List<Change_Collection> tempUndoList;
+    public int tempUndoPosition = 0;
+    public bool levelEditorSavedAdvancedSettingsValue;
+
+    public Color debugTestColor = new Color();
+    public string tempPlayerTagPreviewForSettings;
+    public Color tempPlayerNameColorForSettings;
+    public bool tempPlayerNameUseSpace;
+    public bool modPanelHasAlreadyBeenDisplayed;
+
+    public static PlayerManager Instance
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get { return null; }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set { }
+    }
+
+    public ZeepsystemMessenger messenger
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get { return null; }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public CosmeticsV16 CreateCosmeticsFromSplitscreenPlayers(int playerIndex)
+    {
+        return null;
+    }
+
+    /// <summary>
+    /// Takes a zero-based player number, so player one is index 0 and player four is index 3.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void SetActiveCameraReference(int playerNumZeroIndexed, Camera newActiveCamera,
+        Rigidbody optionalRigidbody = null)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public string GetNameTag(bool isForPreview = false)
+    {
+        return null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public bool IsSteamIDFriend(ulong steamID)
+    {
+        return false;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void SetSteamIDFriend(ulong steamID, bool setState)
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public String GenerateRandomNumber(int length)
+    {
+        return null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public String GenerateUniqueIDforBlocks(String appendInfo)
+    {
+        return null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static string GetTargetFolder()
+    {
+        return null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public List<ulong> GetExcludedBans()
+    {
+        return null;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Color GetChatColor()
+    {
+        return new Color();
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void Awake()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void Start()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void SaveProgressionIfTheresAnyWaiting()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+    {
+    }
+
+    /// <summary>
+    /// Runs one second after it starts, so it happens after the first scene frames instead of
+    /// during Awake or Start.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public IEnumerator StartDelayed()
+    {
+        yield return new WaitForSeconds(1f);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void OnControllerDisconnected(ControllerStatusChangedEventArgs args)
+    {
+
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void OnControllerConnected(ControllerStatusChangedEventArgs args)
+    {
+
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Color GetColorFromPosition(int position)
+    {
+        return new Color();
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void ResetForAdventure()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void DestroyPlayerUI()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void DestroyPlayerScreens()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void ResetAll()
+    {
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void UpdatePlayerNames()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void SortPlayers()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void Update()
+    {
+    }
+
+    /// <summary>
+    /// Returns the position of the player camera nearest to the given point.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Vector3 GetClosestPlayerCameraPosition(Vector3 position)
+    {
+        return Vector3.zero;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void CheckForMedalsAndGiftsAchievement()
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using Rewired;
+
+
+
+/// <summary>
+/// Holds references for a quick reset and fills cc from the same GameObject on Awake.
+/// </summary>
+public class QuickResetHandler : MonoBehaviour
+{
+    public PlayerManager manager;
+    public ReadyToReset ready;
+
+    public New_ControlCar cc;
+
+
+
+    public void Awake()
+    {
+        cc = gameObject.GetComponent<New_ControlCar>();
+    }
+
+    public void Update()
+    {
+    }
+}

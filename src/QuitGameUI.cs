@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class QuitGameUI : BaseUI
+{
+    public void QuitGame()  { Application.Quit(); }
+}

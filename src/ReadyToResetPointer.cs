@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ReadyToResetPointer : MonoBehaviour
+{
+    public ReadyToReset theScript;
+    public SetupCar soapboxSetupScript;
+}

@@ -1,0 +1,172 @@
+using FMODUnity;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SetupModelCar : MonoBehaviour
+{
+	public PlayerManager manager;
+
+	public bool displayErrorCosmetics;
+
+	public MeshRenderer leftArm;
+
+	public MeshRenderer rightArm;
+
+	public MeshRenderer leftLeg;
+
+	public MeshRenderer rightLeg;
+
+	public SkinnedMeshRenderer character;
+
+	public MeshRenderer soapbox;
+
+	[Header("State 0 Wheels")]
+	public MeshRenderer wheelRF;
+
+	public MeshRenderer wheelRR;
+
+	public MeshRenderer wheelLF;
+
+	public MeshRenderer wheelLR;
+
+	[Header("State 1 Wheels (Soap)")]
+	public MeshRenderer wheelRF_soapy;
+
+	public MeshRenderer wheelRR_soapy;
+
+	public MeshRenderer wheelLF_soapy;
+
+	public MeshRenderer wheelLR_soapy;
+
+	[Header("State 2 Offroad Wheels")]
+	public MeshRenderer offroadWheelRF;
+
+	public MeshRenderer offroadWheelRR;
+
+	public MeshRenderer offroadWheelLF;
+
+	public MeshRenderer offroadWheelLR;
+
+	[Header("State 3 Paraglider")]
+	public MeshRenderer gliderA_rend;
+
+	public MeshFilter gliderA_mesh;
+
+	public MeshRenderer gliderB_rend;
+
+	public MeshFilter gliderB_mesh;
+
+	public List<MeshRenderer> suspension;
+
+	public Transform hatParent;
+
+	public HatValues theHat;
+
+	public HatValues theGlasses;
+
+	public int characterOnlyPlayerNum;
+
+	public Transform auxObjects;
+
+	public void Awake()
+	{
+		if (GameMaster.isReplay)
+		{
+			this.characterOnlyPlayerNum = 0;
+		}
+	}
+
+	/// <summary>
+	/// Players 1, 2, 3 and so on use layers 12, 13, 14 and so on, one layer each; player 0 keeps
+	/// the default layers.
+	/// </summary>
+	public void Start()
+	{
+		if (this.manager.playerNumber > 0)
+		{
+			int layer = 12 + this.manager.playerNumber - 1;
+			this.SetLayerRecursively(this.hatParent.gameObject, layer);
+			this.SetLayerRecursively(this.soapbox.gameObject, layer);
+		}
+	}
+
+	/// <summary>
+	/// Inactive children are skipped, and their subtrees keep their old layer.
+	/// </summary>
+	public void SetLayerRecursively(GameObject obj, int layer)
+	{
+		obj.layer = layer;
+		foreach (object obj2 in obj.transform)
+		{
+			Transform transform = (Transform)obj2;
+			if (transform.gameObject.activeInHierarchy)
+			{
+				this.SetLayerRecursively(transform.gameObject, layer);
+			}
+		}
+	}
+
+	public void SetupAuxObjects(Object_Soapbox soapbox, bool doAux, bool isOnlineGhost, bool disableParticles)
+    {
+	}
+
+	public bool IsParagliderActive()
+	{
+		// Glider state is read back from suspension[0]'s position, so it must match the exact
+		// value EnableParaglider writes.
+		return this.suspension[0].transform.localPosition == new Vector3(0f, 0.012f, -0.0758f);
+	}
+
+	public void SetupParaglider(Object_Paraglider paragliderObject)
+	{
+		if (paragliderObject != null)
+		{
+            this.EnableParaglider();
+		}
+		else
+		{
+            this.DisableParaglider();
+		}
+	}
+
+	/// <summary>
+	/// suspension needs at least six entries. Indices 0 to 2 and 3 to 5 receive the same pair of
+	/// positions.
+	/// </summary>
+	public void EnableParaglider()
+	{
+		this.suspension[0].transform.localPosition = new Vector3(0f, 0.012f, -0.0758f);
+		this.suspension[1].transform.localPosition = new Vector3(-0.01110157f, -0.0453f, -0.0758f);
+		this.suspension[2].transform.localPosition = new Vector3(0.01110157f, -0.0453f, -0.0758f);
+		this.suspension[3].transform.localPosition = new Vector3(0f, 0.012f, -0.0758f);
+		this.suspension[4].transform.localPosition = new Vector3(-0.01110157f, -0.0453f, -0.0758f);
+		this.suspension[5].transform.localPosition = new Vector3(0.01110157f, -0.0453f, -0.0758f);
+    }
+
+	/// <summary>
+	/// Entry 0 keeps the same y as in the glider state but moves back to z -0.02, so
+	/// IsParagliderActive reports false afterwards.
+	/// </summary>
+	public void DisableParaglider()
+	{
+		this.suspension[0].transform.localPosition = new Vector3(0f, 0.012f, -0.02f);
+		this.suspension[1].transform.localPosition = new Vector3(0f, 0f, -0.02f);
+		this.suspension[2].transform.localPosition = new Vector3(0.01110157f, 0f, -0.02f);
+		this.suspension[3].transform.localPosition = new Vector3(0f, 0.012f, -0.02f);
+		this.suspension[4].transform.localPosition = new Vector3(0f, 0f, -0.02f);
+		this.suspension[5].transform.localPosition = new Vector3(0.01110157f, 0f, -0.02f);
+
+    }
+
+	public void DoCarSetupOldCharacterCreator(Object_Soapbox newZeepkist, HatValues newHat, CosmeticColor newColor, bool doLights, bool isOnlineGhost, bool disableParticles)
+    {
+    }
+
+	public void DoCarSetup(CosmeticsV16 cosmetics, bool doLights, bool isOnlineGhost, bool disableParticles)
+	{
+    }
+
+	public void OverrideSoapboxColor(Material[] colors)
+    {
+	}
+}

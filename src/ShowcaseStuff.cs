@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ShowcaseStuff : MonoBehaviour
+{
+	public void Start()
+	{
+	}
+
+	public void Update()
+	{
+	}
+
+	public float scale;
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene links and state for the soapbox race cameras: third person, several first-person views and
+/// a look-back view.
+/// </summary>
+public class SoapboxCameraManager : MonoBehaviour
+{
+	[Header("References")]
+	public New_ControlCar cc;
+
+	public CameraGuideFollower follower;
+
+	[Header("Cameras")]
+	public Camera cam3;
+
+	public Camera cam1_bonnet;
+
+	public Camera cam1_bumper;
+
+	public Camera cam1_static3;
+
+	public Camera cam1_lookback;
+
+	[Header("State")]
+	public int currentCameraState;
+
+	public bool isFirstPerson;
+
+	/// <summary>
+	/// Remembers the camera that was active before the flying camera, so that view can be restored
+	/// later.
+	/// </summary>
+	public int cameraBeforeFlyingCamera;
+
+	public bool lookingBack;
+
+	/// <summary>
+	/// Same kind of saved state as the flying camera slot, kept separately for the paraglider.
+	/// </summary>
+	public int cameraBeforeParaglider;
+}

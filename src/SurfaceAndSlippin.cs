@@ -1,0 +1,5 @@
+public class SurfaceAndSlippin
+{
+    public SurfaceParticleType whichSurface;
+    public bool isSlipping;
+}

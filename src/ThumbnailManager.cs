@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using SFB;
+using Steamworks.Ugc;
+using UnityEngine;
+using UnityEngine.Networking;
+using UnityEngine.UI;
+
+public partial class ThumbnailManager : MonoBehaviour
+{
+    public static ThumbnailManager of;
+
+    public Dictionary<ulong, Texture2D> WorkshopThumbnailCache = new Dictionary<ulong, Texture2D>();
+
+    public Dictionary<string, Texture2D> LevelThumbnailCache = new Dictionary<string, Texture2D>();
+    
+	/// <summary>
+	/// Awake assigns Instance; the static field "of" is never assigned in the shown code.
+	/// </summary>
+	public static ThumbnailManager Instance { get; set; }
+
+	public void Awake()
+	{
+		ThumbnailManager.Instance = this;
+	}
+
+	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	public async global::System.Threading.Tasks.Task<global::UnityEngine.Texture2D> GetWorkshopTextureAsync(ulong id)
+	{
+		Texture2D result;
+		// Each id is fetched once; every later call returns the cached texture, even one that was
+		// stored as null.
+		if (this.WorkshopThumbnailCache.TryGetValue(id, out result))
+		{
+			return result;
+		}
+		// Two calls for the same id made before the first completes both fetch it, and the later
+		// result overwrites the earlier.
+		result = await ImageLoader.LoadTexturePreview(id);
+		this.WorkshopThumbnailCache[id] = result;
+		return result;
+	}
+
+	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	public async global::System.Threading.Tasks.Task<global::UnityEngine.Texture2D> GetLevelThumbnailAsync(string leveluid)
+    {
+		Texture2D result;
+		if (this.LevelThumbnailCache.TryGetValue(leveluid, out result))
+		{
+			return result;
+		}
+		result = await ThumbnailManager.GetThumbnailFromUgc(leveluid);
+		this.LevelThumbnailCache[leveluid] = result;
+		return result;
+	}
+
+    public bool TryGetLevelThumbnail(string leveluid, out Texture2D thumbnail)
+    {
+        // A null uid returns false instead of reaching Dictionary.TryGetValue, which throws on a
+        // null key.
+        if (leveluid == null)
+        {
+            thumbnail = null;
+            return false;
+        }
+        return this.LevelThumbnailCache.TryGetValue(leveluid, out thumbnail);
+    }
+    /// <summary>
+    /// Returns null whatever the input.
+    /// </summary>
+    public Texture2D Resize(Texture2D texture2D, int targetX, int targetY)
+    {
+        return null;
+    }
+}

@@ -1,0 +1,6 @@
+public class GiftConflictTester
+{
+    public int giftType;
+    public int giftID;
+    public string source;
+}

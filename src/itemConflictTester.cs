@@ -1,0 +1,5 @@
+public class ItemConflictTester
+{
+    public CosmeticItemBase item;
+    public string source;
+}

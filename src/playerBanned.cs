@@ -1,0 +1,8 @@
+public class PlayerBanned
+{
+    /// <summary>
+    /// A ulong holds the whole 64-bit Steam ID.
+    /// </summary>
+    public ulong steamID;
+    public string name;
+}

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using Rewired;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Localization;
 
 /// <summary>
 /// Tracks which human players lost a controller and shows the disconnected overlay while any of

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using Steam_TheAchiever;
+using static Steam_TheAchiever;
 using UnityEngine;
 
 public partial class EnableFlyingCamera2 : MonoBehaviour

@@ -1,5 +1,4 @@
 using UnityEngine;
-using rt.Core;
 
 /// <summary>
 /// Each Play method only reopens this panel through OnOpen.

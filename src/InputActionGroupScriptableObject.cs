@@ -3,7 +3,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Rewired;
 using UnityEngine;
-using UnityEngine.Localization;
 
 /// <summary>
 /// Groups several actions so a caller can ask whether any of them was pressed, released or held.

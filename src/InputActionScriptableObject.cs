@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Rewired;
 using UnityEngine;
-using UnityEngine.Localization;
 
 /// <summary>
 /// One Rewired action, identified by ID. The owning InputPlayerScriptableObject's event delegates

@@ -5,7 +5,6 @@ using System.IO;
 using System;
 
 using UnityEngine.Rendering.PostProcessing;
-using HVS = HxVolumetricLighting.HVSettings;
 using static SerializableClasses;
 using System.Diagnostics;
 using UnityEngine.SceneManagement;

@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using Steam_TheAchiever;
+using static Steam_TheAchiever;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Experimental.Rendering;

@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using TMPro;
 using UnityEngine.SceneManagement;
-using Steam_TheAchiever;
+using static Steam_TheAchiever;
 
 //used for getting screenshots of levels within the editor and main menu background, and possibly in play mode at some point.
 

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using l2Localization;
 using Rewired.ComponentControls.Effects;
 using Steamworks;
 using TMPro;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Newtonsoft.Json;
-using l2menu;
 
 public class LEV_TestMap : MonoBehaviour {
     public LEV_LevelEditorCentral central;

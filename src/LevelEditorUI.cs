@@ -1,4 +1,3 @@
-using rt.Core;
 
 /// <summary>
 /// Both entry points are empty, so buttons wired to them do nothing.

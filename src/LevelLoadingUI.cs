@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Steam_TheAchiever;
+using static Steam_TheAchiever;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Crosstales.FB;
 using UnityEngine.Networking;
 using UnityEngine.UI;
 using TMPro;

@@ -1,10 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using GUI;
 using Newtonsoft.Json;
 using Rewired.UI.ControlMapper;
-using Steam_TheAchiever;
+using static Steam_TheAchiever;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;

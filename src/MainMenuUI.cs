@@ -1,12 +1,9 @@
-using RTSL;
-using rt.Core;
 using System.Collections;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Ui = UnityEngine.UI;
-using cakeslice;
 using Newtonsoft.Json;
 using Rewired;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Steam_TheAchiever;
+using static Steam_TheAchiever;
 using TheAchiever;
 using TMPro;
 using UnityEngine;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FMOD_HornsIndex;
+using static FMOD_HornsIndex;
 using RoyTheunissen.FMODSyntax;
 using UnityEngine;
 using ZeepkistNetworking;

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Localization;
 
 /// <summary>
 /// Reads hotkey actions each frame and toggles the chat display, the spectator list and the player

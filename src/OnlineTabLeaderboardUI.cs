@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using GUI;
-using Steam_TheAchiever;
+using static Steam_TheAchiever;
 using TMPro;
 using UnityEngine;
 using ZeepkistClient;

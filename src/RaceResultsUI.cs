@@ -1,4 +1,4 @@
-using Steam_TheAchiever;
+using static Steam_TheAchiever;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
 using UnityEngine;
-using WinCompare;
+using static WinCompare;
 using Debug = UnityEngine.Debug;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using l2Localization;
 using TMPro;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Crosstales.FB;
 using System.Collections.Generic;
 using UnityEngine;
 using TMPro;

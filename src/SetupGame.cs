@@ -2,13 +2,11 @@ using Steamworks;
 using System.Collections;
 using UnityEngine;
 using FMODUnity;
-using Unity.Mathematics;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 
 using static GameSetupNew;
-using SFB;
 using TMPro;
 
 public class SetupGame : MonoBehaviour

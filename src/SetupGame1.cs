@@ -1,13 +1,11 @@
 using FMODUnity;
 using Newtonsoft.Json;
-using SFB;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using TMPro;
 using UnityEngine;
-using EpPathFinding.cs;
 using static MainMenuScreen;
 using Object = UnityEngine.Object;
 using UnityEngine.Networking;
@@ -16,7 +14,6 @@ using Steamworks;
 using Random = UnityEngine.Random;
 
 using static GameSetupNew;
-using Unity.Mathematics;
 
 public partial class SetupGame1 : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using SFB;
 using TMPro;
 using UnityEngine;
 

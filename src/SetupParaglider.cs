@@ -1,5 +1,3 @@
-using BezierSolution;
-using SFB;
 using UnityEngine;
 
 /// <summary>

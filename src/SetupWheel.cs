@@ -1,4 +1,3 @@
-using SFB;
 using UnityEngine;
 
 public class SetupWheel : MonoBehaviour

@@ -1,4 +1,3 @@
-using Crosstales.FB;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using Rewired.Components;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Localization;
 
 /// <summary>
 /// Loads SceneName when any listed action is released.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using Crosstales.FB;
 using Leguar.TotalJSON;
 
 public class TemporaryLoadLevel : MonoBehaviour {

@@ -3,7 +3,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using System.IO;
-using Crosstales.FB;
 using Leguar.TotalJSON;
 
 public class TemporarySaveLevel : MonoBehaviour {

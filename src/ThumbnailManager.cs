@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using SFB;
 using Steamworks.Ugc;
 using UnityEngine;
 using UnityEngine.Networking;

@@ -1,4 +1,3 @@
-using velrelorLib;
 using Lidgren.Network;
 using Newtonsoft.Json;
 using Steamworks;

@@ -1,0 +1,7 @@
+public enum MsgLevel
+{
+    Info,
+    Progress,
+    Warning,
+    Error
+}

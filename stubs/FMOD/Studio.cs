@@ -1,0 +1,47 @@
+// Stand-in for FMOD Studio's event instances (FMOD.Studio): nothing sounds; an instance keeps its path, 3D attributes and playing state.
+using FMOD;
+
+namespace FMOD.Studio
+{
+    public enum STOP_MODE
+    {
+        ALLOWFADEOUT,
+        IMMEDIATE
+    }
+
+    public struct EventInstance
+    {
+        internal sealed class State
+        {
+            public string path;
+            public ATTRIBUTES_3D attributes;
+            public bool playing;
+            public bool released;
+        }
+
+        internal State state;
+
+        internal EventInstance(string path)
+        {
+            state = new State { path = path };
+        }
+
+        public RESULT set3DAttributes(ATTRIBUTES_3D attributes)
+        {
+            state.attributes = attributes;
+            return RESULT.OK;
+        }
+
+        public RESULT start()
+        {
+            state.playing = true;
+            return RESULT.OK;
+        }
+
+        public RESULT release()
+        {
+            state.released = true;
+            return RESULT.OK;
+        }
+    }
+}

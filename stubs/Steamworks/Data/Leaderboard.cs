@@ -1,0 +1,71 @@
+// Stand-in for Facepunch.Steamworks' Leaderboard and its entries: one local entry, the user's best score.
+using System.Threading.Tasks;
+
+namespace Steamworks.Data
+{
+	public struct Leaderboard
+	{
+		readonly string name;
+
+		internal Leaderboard(string name)
+		{
+			this.name = name;
+		}
+
+		LeaderboardRecord Record => StandInStore.State.Leaderboards[name];
+
+		public string Name => name;
+
+		public Task<LeaderboardUpdate?> SubmitScoreAsync(int score, int[] details = null)
+		{
+			LeaderboardRecord record = Record;
+			int? old = record.Score;
+			bool changed = old == null || (record.Sort == LeaderboardSort.Ascending ? score < old : score > old);
+			if (changed)
+			{
+				record.Score = score;
+				record.Details = details ?? new int[0];
+				StandInStore.Save();
+			}
+			return Task.FromResult<LeaderboardUpdate?>(new LeaderboardUpdate { Score = score, Changed = changed, OldGlobalRank = old == null ? 0 : 1, NewGlobalRank = 1 });
+		}
+
+		public Task<LeaderboardEntry[]> GetScoresAsync(int count, int offset = 1) => Task.FromResult(offset <= 1 && count > 0 ? Entries() : null);
+
+		LeaderboardEntry[] Entries() => Record.Score == null ? null : new[]
+		{
+			new LeaderboardEntry { User = new Friend(SteamClient.SteamId), GlobalRank = 1, Score = Record.Score.Value, Details = Record.Details }
+		};
+	}
+
+	public struct LeaderboardEntry
+	{
+		public Friend User;
+		public int GlobalRank;
+		public int Score;
+		public int[] Details;
+	}
+
+	public struct LeaderboardUpdate
+	{
+		public int Score;
+		public bool Changed;
+		public int NewGlobalRank;
+		public int OldGlobalRank;
+	}
+
+	public enum LeaderboardSort
+	{
+		None = 0,
+		Ascending = 1,
+		Descending = 2
+	}
+
+	public enum LeaderboardDisplay
+	{
+		None = 0,
+		Numeric = 1,
+		TimeSeconds = 2,
+		TimeMilliSeconds = 3
+	}
+}

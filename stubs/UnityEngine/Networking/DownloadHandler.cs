@@ -1,0 +1,19 @@
+// Stand-in for UnityEngine.Networking's DownloadHandler and DownloadHandlerBuffer: keeps the bytes a request received.
+using System.Text;
+
+namespace UnityEngine.Networking
+{
+    public class DownloadHandler
+    {
+        byte[] received = new byte[0];
+
+        public byte[] data => received;
+        public string text => Encoding.UTF8.GetString(received);
+
+        internal void Receive(byte[] bytes) => received = bytes;
+    }
+
+    public class DownloadHandlerBuffer : DownloadHandler
+    {
+    }
+}

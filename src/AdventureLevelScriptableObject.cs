@@ -25,4 +25,16 @@ public class AdventureLevelScriptableObject : LevelScriptableObject
 	public List<AdventureLevelScriptableObject> PreviousLevels;
 
 	public List<AdventureLevelScriptableObject> UnlockLevels;
+
+	[Header("Adventure Map")]
+	public int id;
+
+	public int garageNumber;
+
+	/// <summary>
+	/// The prize for beating a time, and the prize of each tier in the order of the unlock lists.
+	/// </summary>
+	public (CosmeticItemBase prize, float time) trophy;
+
+	public List<(CosmeticItemBase prize, float time)> unlockTierPrizes;
 }

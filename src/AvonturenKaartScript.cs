@@ -467,6 +467,19 @@ public class AvonturenKaartScript : MonoBehaviour
 		isBuildingV16 = true;
 	}
 
+	/// <summary>
+	/// Leaves a building: the garages come back and the entrance it was opened from takes its
+	/// building down.
+	/// </summary>
+	public void BackToMenu(v16_AdventureBuilding entrance)
+	{
+		CloseBuildingV16();
+		if (entrance != null)
+		{
+			entrance.DestroyBuilding();
+		}
+	}
+
 	public void CloseBuildingV16()
 	{
 		foreach (AvonturenGarage avonturenGarage in garages)

@@ -15,4 +15,9 @@ public class AvonturenUnlockData : MonoBehaviour
     public string unlockLevel;
     public Sprite unlockLevelThumbnail;
     public int amountOfItems;
+
+    [Header("Popup")]
+    public string UnlockName;
+    public LevelUnlockAttributes.LevelUnlockTypeEnum type;
+    public CosmeticThumbnailData CosmeticThumbnailData;
 }

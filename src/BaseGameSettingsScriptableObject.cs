@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -161,4 +162,9 @@ public class BaseGameSettingsScriptableObject : ScriptableObject
 	public int graphics_LOD2_distance;
 
 	public int graphics_LOD1_distance;
+
+	/// <summary>
+	/// The graphics entries of a saved custom preset, as they stand in the settings file.
+	/// </summary>
+	public List<string> graphicsSettings;
 }

@@ -90,6 +90,30 @@ public partial class BezierCurve2 : MonoBehaviour {
     }
 
     /// <summary>
+    /// Splits t over the cubic segments (points 0-3, 3-6, ...): curve is the segment and localT the
+    /// place within it; t = 1 or more is the end of the last segment.
+    /// </summary>
+    public void FetchVariables(float t, out int curve, out float localT) {
+        int count = (this.points.Length - 1) / 3;
+        if (t >= 1f) {
+            curve = count - 1;
+            localT = 1f;
+            return;
+        }
+        t = Mathf.Clamp01(t) * count;
+        curve = (int)t;
+        localT = t - curve;
+    }
+
+    /// <summary>
+    /// Point at localT on one segment; a segment past the last one uses the last one.
+    /// </summary>
+    public Vector3 GetPointLocalised(int curve, float localT) {
+        int i = Mathf.Min(curve * 3, this.points.Length - 4);
+        return Bezier.GetPoint(this.points[i], this.points[i + 1], this.points[i + 2], this.points[i + 3], localT);
+    }
+
+    /// <summary>
     /// Cross with world up gives a horizontal side vector. It is zero when the velocity is vertical
     /// or zero.
     /// </summary>
@@ -186,6 +210,13 @@ public partial class BezierCurve2 : MonoBehaviour {
 
     public void SetFrontNode(Vector3 fN) {
         this.frontNode = fN;
+    }
+
+    /// <summary>
+    /// Removes this node's object from the scene at the end of the frame.
+    /// </summary>
+    public void DestroyThis() {
+        UnityEngine.Object.Destroy(this.gameObject);
     }
 
     public Vector3 GetRearNode() {
@@ -310,6 +341,9 @@ public partial class BezierCurve2 : MonoBehaviour {
         Gizmos.color = color;
         Gizmos.DrawWireSphere(position, this.roadWidth / 2f / scale);
     }
+
+    public Vector3[] points;
+    public float[] bookmarks;
 
     public float frontLength;
     public float backLength;

@@ -42,6 +42,20 @@ public class BezierCurve3 : MonoBehaviour
         return this.GetPreviousVelocity(t).normalized;
     }
 
+    /// <summary>
+    /// Cubic path from points[1] (t = 0) to points[0] (t = 1). Its handles lie a third of the way
+    /// along the given rotation's forward axis, so the move runs along the view direction at both
+    /// ends.
+    /// </summary>
+    public Vector3 GetPoint(float t, Quaternion rotation) {
+        Vector3 from = this.points[1].position;
+        Vector3 to = this.points[0].position;
+        Vector3 handle = rotation * Vector3.forward * (Vector3.Distance(from, to) / 3f);
+        return Bezier.GetPoint(from, from - handle, to + handle, to, t);
+    }
+
+    public Transform[] points;
+
     public BezierCurve3 nextPoint;
 
     public BezierCurve3 previousPoint;

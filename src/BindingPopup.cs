@@ -33,7 +33,7 @@ public class BindingPopup : MonoBehaviour
 
     public void Hide()
     {
-
+        gameObject.SetActive(false);
     }
 
     public void Update()

@@ -4,8 +4,22 @@ using UnityEngine;
 /// creation.
 /// </summary>
 public class BlockEdit : MonoBehaviour {
+    /// <summary>
+    /// The block edit whose inspector is open; null when none is.
+    /// </summary>
+    public static BlockEdit selected;
+
+    /// <summary>
+    /// The paint ID of each material slot of a painted renderer.
+    /// </summary>
+    [System.Serializable]
+    public class PaintIndexes {
+        public int[] Array = new int[0];
+    }
+
     public LEV_LevelEditorCentral central;
     public BlockProperties properties2;
+    public PaintIndexes[] PaintedMaterialsIndexes = { new PaintIndexes() };
 
     [ManualHook]
     public virtual void LoadProperties() {
@@ -35,6 +49,18 @@ public class BlockEdit : MonoBehaviour {
 
     [ManualHook]
     public void PropertyBreakLock(string before, string after, string source) {
+    }
+
+    public int GetPaintIDAt(int slot) {
+        return PaintedMaterialsIndexes[0].Array[slot];
+    }
+
+    public virtual bool IsV18() {
+        return false;
+    }
+
+    public virtual BlockEdit_v18 GetBlockEditV18() {
+        return null;
     }
 
     [ManualHook]

@@ -30,9 +30,48 @@ public class BlockEdit_DynamicBlockWithColors : BlockEdit
 
 	public UnityAction ACTION_boosterValueChanged;
 
+	/// <summary>
+	/// The block's stored values by name, as the inspector edits them.
+	/// </summary>
+	[System.Serializable]
+	public class BlockValues
+	{
+		public Dictionary<string, int> intDictionary = new Dictionary<string, int>();
+
+		public Dictionary<string, float> floatDictionary = new Dictionary<string, float>();
+	}
+
+	public BlockValues currentProperties = new BlockValues();
+
+	[Header("Booster")]
+	public int number_boosterSlow;
+
+	public float number_boosterStrength = 11f;
+
+	public bool playModeEnabled => central != null && central.playModeOn;
+
+	public LEV_LevelEditorCentral blockEditor_Main => central;
+
+	/// <summary>
+	/// Hides the selection helper and shows the newest editor preview as not selected.
+	/// </summary>
+	public void DeselectObject()
+	{
+		selectionHelper.SetActive(value: false);
+		if (editorObjects.Count > 0)
+		{
+			ObjectSelectMaterialChange component = editorObjects[0].GetComponent<ObjectSelectMaterialChange>();
+			if (component != null)
+			{
+				component.isSelected = false;
+				component.Check();
+			}
+		}
+	}
+
 	public void Awake()
 	{
-		bridge = Environment.LEV.inspector;
+		bridge = FindObjectOfType<LEV_InspectorBridge>();
 	}
 
 	public void ColorValueChanged()

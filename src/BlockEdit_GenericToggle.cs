@@ -16,6 +16,13 @@ public class BlockEdit_GenericToggle : BlockEdit {
     /// </summary>
     public UnityEvent Event_GenericUpdate;
 
+    /// <summary>
+    /// For listeners that follow the toggle's state.
+    /// </summary>
+    public UnityEvent ChangeWasToggled = new UnityEvent();
+
+    public bool isOn => genericToggle;
+
     [ManualHook]
     public void Awake() {
     }

@@ -11,7 +11,38 @@ public class BlockEdit_RoadABCD : BlockEdit
 
     public bool allowAllUntoggled = true;
     public bool allowOnlyOnyToggled = true;
+
+    /// <summary>
+    /// This block's override values, with the property set they were made from.
+    /// </summary>
+    [System.Serializable]
+    public class RoadOverrideProperties : OverrideProperties
+    {
+        public OverrideProperties overrideProperty_0;
+    }
+
+    public RoadOverrideProperties overrideProperties = new RoadOverrideProperties();
+
+    // Values used for unset (-1) override slots: the master switch and sections A to E.
+    public float preSetValue_1 = 1f;
+    public float preSetValue_2 = 1f;
+    public float preSetValue_3 = 1f;
+    public float preSetValue_4 = 1f;
+    public float preSetValue_5 = 1f;
+    public float preSetValue_6 = 1f;
+
+    public GameObject parentCube;
+
+    public bool doingSomething;
     #endregion
+
+    /// <summary>
+    /// The slot of property number index in the override values, kept inside the array.
+    /// </summary>
+    public int GetOverridePropertyIndex(OverrideProperties props, int index)
+    {
+        return Mathf.Clamp(index, 0, props.customValue_0.Length - 1);
+    }
 
     public void Awake()
     {
@@ -148,7 +179,7 @@ public class BlockEdit_RoadABCD : BlockEdit
                     DisableAllOthers(propertyIndex);
                 }
             }
-            ChangedAThing(ourToggle.isOn);
+            ChangedAThing(ourToggle.isOn, propertyIndex);
         }
     }
 
@@ -177,7 +208,7 @@ public class BlockEdit_RoadABCD : BlockEdit
     /// The edited block is the duplicated cube in placement mode 1, the block looked at in mode 2,
     /// and none otherwise.
     /// </summary>
-    public void ChangedAThing(bool value)
+    public void ChangedAThing(bool value, int propertyIndex)
     {
         LEV_LevelEditorCentral playerScript = parentCube.GetComponentInChildren<Block>().centralLibrary;
 

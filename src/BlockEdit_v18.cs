@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using com.ootii.Messages;
 using UnityEngine;
 
 /// <summary>
@@ -11,6 +10,16 @@ public class BlockEdit_v18 : BlockEdit
 {
     public string internalBefore;
     public bool createdGUI;
+    public List<string> keysToEdit;
+    /// <summary>
+    /// Set when the defaults were written as an undo breaklock; the next slot update only clears it.
+    /// </summary>
+    public bool defaultsBreaklocked;
+
+    public BlockProperties localBlockProperties => properties2;
+    public LEV_LevelEditorCentral levelEditor => central;
+    public LEV_InspectorBridge bridge => localBlockProperties.bridge;
+    public LEV_InspectorGUICreator inspectorGUICreator => bridge.inspectorGUICreator;
 
 
 
@@ -50,6 +59,11 @@ public class BlockEdit_v18 : BlockEdit
     public override BlockEdit_v18 GetBlockEditV18()
     {
         return this;
+    }
+
+    public virtual BlockEdit_v18_Connector_Base GetBlockEditV18ConnectionBase()
+    {
+        return null;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -107,6 +121,11 @@ public class BlockEdit_v18 : BlockEdit
     }
     
     
+    public void ManualUndoRedoBreaklock()
+    {
+        levelEditor.SaveUndoState("Manual undo/redo breaklock");
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string Localize(string input)
     {

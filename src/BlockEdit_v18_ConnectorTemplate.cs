@@ -27,6 +27,21 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 
 	public string KEY_connectedBlockBase;
 
+	public static string KEY_custom = "custom.";
+	public static string KEY_seperator => LEV_LevelEditorCentral.KEY_seperator;
+
+	// The label number last reported by the label slot.
+	public int nr;
+
+	/// <summary>
+	/// How an ID is shown on the connection label, e.g. 3 gives "#3".
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public string IDName(object id)
+	{
+		return "#" + id;
+	}
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Awake()
 	{

@@ -4,6 +4,8 @@ using UnityEngine;
 using UnityEngine.Events;
 using TMPro;
 using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
+using UnityEngine.EventSystems;
 
 /// <summary>
 /// Shared base for blocks with connector hubs: UID lookup, duplication remap, visualizer rebuild
@@ -14,6 +16,93 @@ public class BlockEdit_v18_Connector_Base : BlockEdit_v18
     [Header("Components (Assign) (Connector Base)")]
     public List<ConnectionVisualizer> allConnectionVisualizers;
     public List<ConnectorHub_Base> localConnectorHubs;
+
+    [Header("Connections (Connector Base)")]
+    public ConnectionTypeEnum connectionType = ConnectionTypeEnum.NotSpecified;
+    public List<ConnectionStruct> id_1_ConnectedHubs = new List<ConnectionStruct>();
+    public List<ConnectionStruct> id_2_ConnectedHubs = new List<ConnectionStruct>();
+    public string KEY_connectedBlockBase = "";
+    // False while the block is only the preview that follows the mouse.
+    public bool blockHasBeenPlaced;
+
+    [Header("Inspector (Connector Base)")]
+    public int currentPage;
+    public List<RectTransform> slots;
+
+    public BlockProperties properties => localBlockProperties;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public BlockProperties GetBlockProperties() => properties;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public string GetBlockUID() => properties.GetUID();
+
+    /// <summary>
+    /// Whether links back into this block are dropped before drawing; on by default.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public virtual bool GetDefaultSelfHookupCheck() => true;
+
+    /// <summary>
+    /// Empties one entry of the first hub's list; the list keeps its length.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void UnsetSpecificConnectorID(int index)
+    {
+        id_1_ConnectedHubs[index] = new ConnectionStruct();
+    }
+
+    /// <summary>
+    /// Reloads the hub's connections from the JSON stored under the key, then redraws them.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void ManualConnectSpecificConnector(string key, int localConnectorID)
+    {
+        List<ConnectionStruct> stored = JsonConvert.DeserializeObject<List<ConnectionStruct>>((string)properties.GetValue(key));
+        List<ConnectionStruct> connections = GetSpecificLocalConnHubList(localConnectorID);
+        connections.Clear();
+        if (stored != null)
+        {
+            connections.AddRange(stored);
+        }
+        UpdateThisBlockConnectionBase();
+    }
+
+    /// <summary>
+    /// Removes this block edit; with alsoDestroyBlock the whole block leaves the editor too.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void DestroyBlockEdit(LEV_LevelEditorCentral central, bool alsoDestroyBlock)
+    {
+        if (alsoDestroyBlock && properties != null)
+        {
+            central.blocks.Remove(properties);
+            Destroy(properties.gameObject);
+        }
+        Destroy(this);
+    }
+
+    /// <summary>
+    /// Nothing in the inspector keeps the keyboard focus once the block's GUI goes away.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void ReleaseFocusBeforeDelete()
+    {
+        if (EventSystem.current != null)
+        {
+            EventSystem.current.SetSelectedGameObject(null);
+        }
+    }
+
+    /// <summary>
+    /// The unplaced preview is held by the grab tool, and its connectors can't be clicked.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void InitializeDraggable(LEV_LevelEditorCentral central)
+    {
+        DisableAllConnectors();
+        central.blockGrab.holding = true;
+    }
 
     /// <summary>
     /// Suffix is added only when the block has more than one hub: a 1-based hub index, or keyIndex
@@ -237,7 +326,7 @@ public class BlockEdit_v18_Connector_Base : BlockEdit_v18
     public override bool HasConnectors() => true; // all block edits that are an extension of connector base should return TRUE here!
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public override List<ConnectorHub_Base> GetConnectors() => localConnectorHubs;
+    public new List<ConnectorHub_Base> GetConnectors() => localConnectorHubs;
 
 
     /// <summary>

@@ -29,6 +29,12 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 
 	public string KEY_base;
 
+	/// <summary>
+	/// Per part slot (0, 2, 4): the piece index it last loaded with, and the one it had before that.
+	/// </summary>
+	public Dictionary<int, int> previousStableValues = new Dictionary<int, int>();
+	public Dictionary<int, int> beforeEditValues = new Dictionary<int, int>();
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void CreateBlock(BlockProperties props)
 	{
@@ -634,6 +640,52 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 		localBlockProperties.modIOPropertyData.stringValues[keysToEdit[1]] = "";
 		localBlockProperties.modIOPropertyData.stringValues[keysToEdit[2]] = "";
 		localBlockProperties.modIOPropertyData.stringValues[keysToEdit[3]] = "0";
+	}
+
+	public string itos(int number)
+	{
+		return number.ToString();
+	}
+
+	public void UpdateAActive()
+	{
+		UpdatePartActive(0, 0);
+	}
+
+	public void UpdateBActive()
+	{
+		UpdatePartActive(2, 1);
+	}
+
+	public void UpdateCActive()
+	{
+		UpdatePartActive(4, 2);
+	}
+
+	/// <summary>
+	/// A part is on when it has a stored path. Its loaded piece becomes its stable value, and the
+	/// stable value it had becomes its value before the edit.
+	/// </summary>
+	public void UpdatePartActive(int slotNumber, int keyIndex)
+	{
+		SLOT_v18_Toggle part = toggleSlots[slotNumber];
+		bool active = localBlockProperties.modIOPropertyData.stringValues[keysToEdit[keyIndex]] != "";
+		part.toggle.isOn = active;
+		part.toggleObjects[0].enabled = !active;
+
+		if (previousStableValues.TryGetValue(slotNumber, out int stable))
+		{
+			beforeEditValues[slotNumber] = stable;
+		}
+		previousStableValues[slotNumber] = part.previousValue - 1;
+	}
+
+	/// <summary>
+	/// Registers the block by its UID so connectors can find it.
+	/// </summary>
+	public void AddToWizard()
+	{
+		StaticConnectorTracker.AddBlockToTracker(localBlockProperties.levelUID, localBlockProperties, levelEditor.activeLevel.levelUID);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -23,6 +23,9 @@ public class BlockEdit_v18_WriteableSign : BlockEdit_v18
 	
 	public string KEY_writeableText; //general key name that we will save to, you can say it is a base
 
+	// While set, slot updates leave the input slot as it is.
+	public bool firstTime;
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void CreateBlock(BlockProperties props)
 	{

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 /// <summary>
 /// Stores one block's properties and identity, lists its BlockEdit scripts, and handles dynamic
@@ -85,6 +83,79 @@ public class BlockProperties : MonoBehaviour
 
     public Transform tr;
 
+    [Header("Identity")]
+    public BlockIdentity myID = new BlockIdentity();
+    public string blockIdentifier;
+    public string prefabName;
+    public PropertyDictionariesJSON modIOPropertyData = new PropertyDictionariesJSON
+    {
+        f = new Dictionary<string, float>(),
+        n = new Dictionary<string, int>(),
+        t = new Dictionary<string, string>()
+    };
+    public UserCreatableBlockCommonInformation userCreatableBlockCommonInformation = new UserCreatableBlockCommonInformation();
+    public TileSpawnData coreSpawnData;
+    public int previousLayerCount;
+    public Block.BlockType type;
+    /// <summary>
+    /// On a block list prefab: how many of it the loaded level holds so far.
+    /// </summary>
+    public int assetCount;
+
+    [Header("Editor State")]
+    public ObjectSelectionToggle objectSelectionToggle = new ObjectSelectionToggle();
+    public Vector3 myRealPosition;
+    public Vector3 myEditorPosition;
+    public BlockEdit_v18 previouslyDraggedBlockEdit;
+    public OverrideProperties overrideProperty_0 = new OverrideProperties();
+    public ConnectorManager connectorManager;
+    public List<ConnectorHub_Base> connectorHubs;
+    public Renderer _renderer;
+    /// <summary>
+    /// The texture BasePaint keeps while a tool paints over the block; RestorePaint puts it back.
+    /// </summary>
+    public Texture basePaintTexture;
+
+    [Header("Block Settings")]
+    public bool collidable = true;
+    public Material overrideBlockMaterial;
+    public float graspSize;
+    public bool isMagnetic;
+    public float bounceHeight;
+    public bool checkpointForced;
+    public bool enableCloudz;
+    public float friction;
+    public bool gantryCheck;
+    public float offsetTime;
+    public bool hasTime0;
+    public bool UpsideDown;
+    public float ballCycle;
+    public float liteBlueDelay;
+    public float liteBlueDuration;
+    public string signMessage;
+    public string signLocalizationID;
+    public float signSize;
+
+    /// <summary>
+    /// The block's UID under the names the editor's versions use for it.
+    /// </summary>
+    public string levelUID
+    {
+        get { return UID; }
+        set { UID = value; }
+    }
+
+    public string placedBlockUID
+    {
+        get { return UID; }
+        set { UID = value; }
+    }
+
+    public float myActualBlockHeight_size
+    {
+        get { return boundingBoxSize.y * transform.localScale.y; }
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void LoadProperties()
 	{
@@ -154,4 +225,120 @@ public class BlockProperties : MonoBehaviour
     public void OnDrawGizmos()
 	{
 	}
+
+    public static bool EditorIsEditor(LEV_LevelEditorCentral central)
+    {
+        return central != null;
+    }
+
+    public string GetUID()
+    {
+        return UID;
+    }
+
+    public int GetBlockID()
+    {
+        return blockID;
+    }
+
+    /// <summary>
+    /// Keeps a value among the block's text properties, under the key.
+    /// </summary>
+    public void SetValue(string key, object value)
+    {
+        modIOPropertyData.t[key] = value?.ToString();
+    }
+
+    /// <summary>
+    /// The text property under the key, or null when the block has none.
+    /// </summary>
+    public object GetValue(string key)
+    {
+        return modIOPropertyData.t.TryGetValue(key, out string value) ? value : null;
+    }
+
+    /// <summary>
+    /// The replay ID of this kind of block; each placed copy adds its count to it.
+    /// </summary>
+    public string GetReplayID()
+    {
+        return name;
+    }
+
+    /// <summary>
+    /// The start of the keys this block's connections are saved under; the hub number follows it.
+    /// </summary>
+    public string GetMainKeyBase()
+    {
+        return "custom.connectedblock" + LEV_LevelEditorCentral.KEY_seperator;
+    }
+
+    /// <summary>
+    /// A connection to this block's hub named by the suffix, e.g. "_1" for the first hub.
+    /// </summary>
+    public ConnectionStruct GetConnectionStruct(string hubSuffix)
+    {
+        ConnectionStruct connection = new ConnectionStruct();
+        connection.localConnectorUID = placedBlockUID + hubSuffix;
+        connection.connectedToAnotherConnector = true;
+        return connection;
+    }
+
+    public BlockEdit GetBlockEdit()
+    {
+        return propertyScripts.Count > 0 ? propertyScripts[0] : null;
+    }
+
+    public BlockEdit_v18 GetBlockEditV18()
+    {
+        foreach (BlockEdit blockEdit in propertyScripts)
+        {
+            if (blockEdit.IsV18())
+            {
+                return blockEdit.GetBlockEditV18();
+            }
+        }
+        return null;
+    }
+
+    public void ModifyScale(float factor)
+    {
+        transform.localScale *= factor;
+    }
+
+    public void BasePaint()
+    {
+        basePaintTexture = _renderer.material.mainTexture;
+    }
+
+    public void RestorePaint()
+    {
+        _renderer.material.mainTexture = basePaintTexture;
+    }
+
+    /// <summary>
+    /// Turns the named part (such as "item_HoverPropLayer") of each of the block's props on or off.
+    /// </summary>
+    public void PropSetSomeParametersActive(string partName, bool active)
+    {
+        foreach (GeneralProp prop in GetComponentsInChildren<GeneralProp>(true))
+        {
+            if (prop.obj.TryGetValue(partName, out GameObject part))
+            {
+                part.SetActive(active);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Takes the level's block at the index out of the level, saving an undo step first when asked.
+    /// </summary>
+    public void RemoveBlockAt(int index, string source, bool saveUndo)
+    {
+        if (saveUndo)
+        {
+            LEV_PoolManager.instance.central.SaveUndoState(source);
+        }
+        LEV_PoolManager.instance.RemoveBlock(index, source);
+    }
 }

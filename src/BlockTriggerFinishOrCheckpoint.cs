@@ -54,4 +54,19 @@ public class BlockTriggerFinishOrCheckpoint : MonoBehaviour
 		}
 		peopleWhoTriggeredThis.Add(instanceID);
 	}
+
+	/// <summary>
+	/// A contact simulated for a player's car: it counts like a real one, and a first contact is
+	/// reported to the player with no time offset.
+	/// </summary>
+	public void FakeTriggered(int instanceID, ReadyToReset readyToReset)
+	{
+		if (peopleWhoTriggeredThis.Contains(instanceID))
+		{
+			return;
+		}
+		TriggerNewPerson(instanceID);
+		Transform car = readyToReset.transform;
+		readyToReset.HeyYouHitATrigger(isFinish, gameObject, 0f, transform.position, planeNormal, car.position, car.eulerAngles, car.position, "", readyToReset.cc.kmh);
+	}
 }

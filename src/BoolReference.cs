@@ -14,7 +14,7 @@ public class BoolReference
 			// to ConstantValue then.
 			if (!this.UseConstant && !(this.Variable == null))
 			{
-				return this.Variable.value;
+				return this.Variable.Value;
 			}
 			return this.ConstantValue;
 		}
@@ -24,7 +24,7 @@ public class BoolReference
 			// With no Variable, writes land in ConstantValue even when UseConstant is false.
 			if (!this.UseConstant && this.Variable != null)
 			{
-				this.Variable.value = value;
+				this.Variable.Value = value;
 				return;
 			}
 			this.ConstantValue = value;

@@ -123,4 +123,6 @@ public class BoosterFirePointer : MonoBehaviour
 	public UnityParticlesBridge fly;
 
 	public List<TrailRenderer> fanTrails;
+
+	public GameObject boosterFlames;
 }

@@ -96,11 +96,11 @@ public class CameraGuideFollower : MonoBehaviour
 				// components, each compared with 0..0.707.
 				num3 = ((((double)this.car.gravityTransform.transform.rotation.z < 0.707 && this.car.gravityTransform.transform.rotation.z > 0f) || ((double)this.car.gravityTransform.transform.rotation.w < 0.707 && this.car.gravityTransform.transform.rotation.w > 0f)) ? 1f : -1f);
 				this.fluidSideSign = Mathf.Lerp(this.fluidSideSign, num3, 0.1f);
-				if (this.car.previousGravity.sqrMagnitude < this.car.gravityTransform.transform.rotation.sqrMagnitude)
+				if (this.car.previousGravity.sqrMagnitude < this.car.gravityTransform.transform.eulerAngles.sqrMagnitude)
 				{
 					this.side += this.fluidSideSign * ((10f * (float)this.car.isLastDrag + 8f * (float)this.car.isDrabbing) * num4) * 0.22f;
 				}
-				if (this.car.previousGravity.sqrMagnitude > this.car.gravityTransform.transform.rotation.sqrMagnitude)
+				if (this.car.previousGravity.sqrMagnitude > this.car.gravityTransform.transform.eulerAngles.sqrMagnitude)
 				{
 					this.side -= this.fluidSideSign * ((10f * (float)this.car.isLastDrag + 8f * (float)this.car.isDrabbing) * num4) * 0.22f;
 				}

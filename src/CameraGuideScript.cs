@@ -174,5 +174,13 @@ public class CameraGuideScript : MonoBehaviour
 
 	public Vector3 previousForward;
 
+	public Transform bl;
+
+	public Transform br;
+
+	public Transform rf;
+
+	public Transform lf;
+
 	public bool followingState;
 }

@@ -14,10 +14,19 @@ public struct ConnectionStruct
     [JsonProperty("c")]
     public int connectorID;
 
+    /// <summary>
+    /// The hub this connection starts from: block UID, an underscore and the hub ID; "NONE" for none.
+    /// </summary>
+    public string localConnectorUID;
+
+    public bool connectedToAnotherConnector;
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ConnectionStruct(string _targetUID, int _connectorID)
     {
         targetUID = _targetUID;
         connectorID = _connectorID;
+        localConnectorUID = null;
+        connectedToAnotherConnector = false;
     }
 }

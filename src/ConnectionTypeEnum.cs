@@ -1,9 +1,3 @@
-using System.Runtime.CompilerServices;
-using Steamworks;
-using TMPro;
-using UnityEngine;
-using UnityEngine.Rendering.PostProcessing;
-
 /// <summary>
 /// Any is the first member, so it is the enum's default value of 0.
 /// </summary>
@@ -12,5 +6,9 @@ public enum ConnectionTypeEnum
 	Any,
 	Logic_Out,
 	Logic_In,
-	Checkpoint
+	Checkpoint,
+	OneWay,
+	TwoWayNormal,
+	TwoWayReversed,
+	NotSpecified
 }

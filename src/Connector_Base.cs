@@ -22,6 +22,14 @@ public partial class Connector_Base : MonoBehaviour
     [Header("Events")]
     public UnityEvent redrawConnectorObjects;
 
+    /// <summary>
+    /// The UID of the block this connector belongs to, and the item that block was made from; used
+    /// to find the block again.
+    /// </summary>
+    [Header("Owner Block")]
+    public string levelUID;
+    public UserCreatableBlockCommonInformation userCreatableBlockCommonInformation = new UserCreatableBlockCommonInformation();
+
 
 
     /// <summary>
@@ -164,6 +172,16 @@ public partial class Connector_Base : MonoBehaviour
     {
     }
     //Calling this function will make the assigned collider tied to this connector not accessible to the level editor anymore.
+
+    /// <summary>
+    /// The connector can be clicked only when it matches the connector tool's type filter; Any
+    /// lets every connector through.
+    /// </summary>
+    public void CheckFilter()
+    {
+        LEV_ConnectorTool tool = FindObjectOfType<LEV_ConnectorTool>();
+        connectorCollider.enabled = tool == null || tool.currentConnectionFilter == ConnectionTypeEnum.Any || tool.currentConnectionFilter == connectionType;
+    }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void DisableCollider()

@@ -11,4 +11,20 @@ public class ControllerDisconnectedUI : BaseUI
     public TMP_Text PlayerNames;
     [SerializeField]
     public PauseHandler PauseHandler;
+
+    public void StartShowingUI()
+    {
+        if (!_isOpen)
+        {
+            OnOpen();
+        }
+    }
+
+    public void StopShowingUI()
+    {
+        if (_isOpen)
+        {
+            OnClose();
+        }
+    }
 }

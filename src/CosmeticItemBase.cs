@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using ZeepkistNetworking;
@@ -28,6 +29,81 @@ public class CosmeticItemBase : MonoBehaviour
     /// Item used in place of this one when it is marked as an error cosmetic.
     /// </summary>
     public CosmeticItemBase replaceErrorWithThis;
+
+    [Header("Unlock")]
+    public string itemName;
+
+    /// <summary>
+    /// The two stages of this item's unlock popup that have been played.
+    /// </summary>
+    public bool UnlockSequence1Completed;
+    public bool UnlockSequence2Completed;
+
+    /// <summary>
+    /// Shop entry that also sells this unlockable, if any; buggedOutTransforms marks a shop item
+    /// whose model transforms are broken.
+    /// </summary>
+    public StoreEntry storeItem;
+    public bool buggedOutTransforms;
+
+    /// <summary>
+    /// The item a copy was made from; null on an item that is no copy.
+    /// </summary>
+    public CosmeticItemBase item;
+
+    /// <summary>
+    /// Same families and order as CosmeticItemType.
+    /// </summary>
+    public enum CosmeticItemTypeEnum
+    {
+        Zeepkist,
+        Hat,
+        Glasses,
+        BodyPaint,
+        Wheel,
+        Paraglider,
+        Horn
+    }
+
+    [Serializable]
+    public class StoreEntry
+    {
+        public CosmeticItemBase storeItem;
+    }
+
+    public int Id => itemID;
+
+    public CosmeticItemType FamilyType => itemType;
+
+    public CosmeticItemType CosmeticItemType => itemType;
+
+    public CosmeticItemTypeEnum CosmeticType => (CosmeticItemTypeEnum)itemType;
+
+    /// <summary>
+    /// True when the progression holds this item's ID in its family's unlock list.
+    /// </summary>
+    public bool GetUnlock()
+    {
+        ProgressionManager progression = ProgressionManager.Instance;
+        return progression != null && progression.GetUnlockedCosmeticIDs(itemType).Contains(Id);
+    }
+
+    /// <summary>
+    /// An item on a DLC shelf needs the DLC installed, and one on a player-specific shelf needs one
+    /// of its listed Steam IDs; then the progression decides.
+    /// </summary>
+    public bool IsUnlocked(ulong steamId)
+    {
+        if (parentShelf != null && parentShelf.isDLC && !Steamworks.SteamApps.IsDlcInstalled(parentShelf.DLC_appID))
+        {
+            return false;
+        }
+        if (parentShelf != null && parentShelf.isPlayerSpecific && !parentShelf.PlayerSpecificIDs.Contains(steamId))
+        {
+            return false;
+        }
+        return GetUnlock();
+    }
 
     /// <summary>
     /// The extra flag must be passed as true to confirm the change is made from the editor.

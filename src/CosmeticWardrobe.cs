@@ -33,6 +33,11 @@ public class CosmeticWardrobe : MonoBehaviour
 	public static CosmeticWardrobe jw;
 
 	/// <summary>
+	/// Parent of the wardrobe's buttons.
+	/// </summary>
+	public Transform CosmeticContainer;
+
+	/// <summary>
 	/// Fallback parts used when the chosen wheel or glider has no model of its own.
 	/// </summary>
 	[Header("Default Objects")]
@@ -169,4 +174,20 @@ public class CosmeticWardrobe : MonoBehaviour
 	public Dictionary<int, CosmeticItemBase> nullDictionary;
 
 	public Dictionary<int, int> nullDictionaryInt;
+
+	/// <summary>
+	/// Clothing gifts by gift number, with the name shown for each.
+	/// </summary>
+	public List<ClothingGift> availableClothes;
+
+	/// <summary>
+	/// Parts of the spawned soapbox, for the damage and ragdoll setup.
+	/// </summary>
+	public List<GameObject> soapboxItemsList;
+
+	[System.Serializable]
+	public class ClothingGift
+	{
+		public string _name;
+	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using ZeepkistNetworking;
 
@@ -25,6 +26,39 @@ public class CosmeticsV16
     /// </summary>
     public CosmeticColor color_body, color_leftArm, color_rightArm, color_leftLeg, color_rightLeg;
     public Object_Horn horn;
+
+    /// <summary>
+    /// The soapbox's console parts; each may bring a special horn.
+    /// </summary>
+    public ConsolePrefab consolePrefab;
+
+    /// <summary>
+    /// The soapbox's drivetrain; its spring tells whether the default horn plays once.
+    /// </summary>
+    public Drivetrain drivetrain;
+
+    [Serializable]
+    public class CosmeticPart
+    {
+        public bool hasSpecialHorn;
+        public FMOD_HornsIndex.HornType specialHornType;
+        public bool SpecialEndlessHornIsOneShot;
+    }
+
+    [Serializable]
+    public class ConsolePrefab
+    {
+        public CosmeticPart consoleTop;
+        public CosmeticPart consoleBottom;
+        public CosmeticPart cupholder;
+    }
+
+    [Serializable]
+    public class Drivetrain
+    {
+        public List<Object_Horn> endlessHornCollection;
+        public CosmeticPart spring;
+    }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public CosmeticsV16 GetNonErrorObjectCosmetics()

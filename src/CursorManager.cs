@@ -19,4 +19,22 @@ public class CursorManager : MonoBehaviour
     public bool IsClicking;
     public bool IsLoading;
     public PlayerManager PlayerManager;
+
+    /// <summary>
+    /// Locking the cursor also hides it; unlocking shows it again.
+    /// </summary>
+    public bool CursorLocked
+    {
+        get { return Cursor.lockState == CursorLockMode.Locked; }
+        set
+        {
+            Cursor.lockState = value ? CursorLockMode.Locked : CursorLockMode.None;
+            Cursor.visible = !value;
+        }
+    }
+
+    public void PlayClickForSlider()
+    {
+        FMODUnity.RuntimeManager.PlayOneShot("event:/UI/UIbuttonClick", 0f);
+    }
 }

@@ -136,4 +136,37 @@ public class DamageCarScript : MonoBehaviour
 	public List<float> overlapHitScales;
 
 	public Transform overlapChildBuffer;
+
+	[Header("Damage State")]
+	/// <summary>
+	/// The wheels damaged so far.
+	/// </summary>
+	public int redWheels;
+
+	/// <summary>
+	/// Set once the car falls apart, so its suspension is not stiffened again.
+	/// </summary>
+	public bool cascada;
+
+	/// <summary>
+	/// The soapbox parts, added when the player is set up.
+	/// </summary>
+	public List<GameObject> parts = new List<GameObject>();
+
+	/// <summary>
+	/// Destroys the soapbox at once: the driver dies of a crash, every wheel breaks and the car
+	/// falls apart.
+	/// </summary>
+	public void BlowUp()
+	{
+		characterScript.isdead = true;
+		characterScript.currentDeathReason = DamageCharacterScript.DeathReasonEnum.Gameplay_Crashed.ToString();
+		carController.dead = true;
+		RF.isdead = true;
+		LF.isdead = true;
+		RR.isdead = true;
+		LR.isdead = true;
+		redWheels = 4;
+		cascada = true;
+	}
 }

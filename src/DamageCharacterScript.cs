@@ -27,6 +27,8 @@ public class DamageCharacterScript : MonoBehaviour
 
 	public Transform character;
 
+	public Transform head;
+
 	public Rigidbody rb;
 
 	public MeshCollider soapBoxCollider;

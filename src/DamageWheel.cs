@@ -35,4 +35,12 @@ public class DamageWheel : MonoBehaviour
 	/// Marks this single wheel as broken, independently of the driver's state.
 	/// </summary>
 	public bool isdead;
+
+	/// <summary>
+	/// The wheel's main collider sphere.
+	/// </summary>
+	public SphereCollider mainSphere
+	{
+		get { return sphere; }
+	}
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using TMPro;
-using ZeepkistNetworking;
 
 /// <summary>
 /// Holds the date text and the last second that was shown.

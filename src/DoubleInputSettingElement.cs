@@ -96,4 +96,6 @@ public class DoubleInputSettingElement : MonoBehaviour
         if (Contexts[1].actionElementMapToReplace != null)
             InputSlot2Text.text = Contexts[1].actionElementMapToReplace.elementIdentifierName;
     }
+
+    public Joystick Joystick;
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 using TMPro;
-using ZeepkistNetworking;
+using ZeepkistClient;
 
 public class DrawBuildVersion : MonoBehaviour
 {

@@ -18,6 +18,18 @@ public class Editor_Bool : Editor_SkyboxEditorBase
     public bool internalValue = false;
     public bool allow = true;
 
+    /// <summary>
+    /// Hooks the toggle to a bool field and shows its value; the last text is not shown.
+    /// </summary>
+    public void Init(System.Reflection.FieldInfo field, object target, string labelText, string description)
+    {
+        fieldToChange = field;
+        objectToChange = target;
+        label.text = labelText;
+        internalValue = (bool)field.GetValue(target);
+        Redraw();
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public bool GetValue()
     {

@@ -16,6 +16,35 @@ public partial class Editor_ColorOption : Editor_SkyboxEditorBase
     [Header("Internals")]
     public CC3 color;
 
+    [Header("Sub-editors")]
+    public Editor_SkyboxEditorBase hsv;
+    public Editor_SkyboxEditorBase hex;
+    public Editor_Button r1;
+    public Editor_Button r2;
+    public Editor_Button r3;
+
+    /// <summary>
+    /// Hooks the colour editor to a CC3 field and shows its value.
+    /// </summary>
+    public void Init(System.Reflection.FieldInfo field, object target, string labelText)
+    {
+        fieldToChange = field;
+        objectToChange = target;
+        label.text = labelText;
+        LoadValue((CC3)field.GetValue(target));
+    }
+
+    /// <summary>
+    /// Shows the channels as whole numbers and the swatch in the colour.
+    /// </summary>
+    public void Redraw()
+    {
+        inputR.text = ((int)color.r).ToString();
+        inputG.text = ((int)color.g).ToString();
+        inputB.text = ((int)color.b).ToString();
+        colorImage.color = color.ConvertToColor();
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public CC3 GetColor()
     {

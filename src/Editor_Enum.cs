@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TMPro;
-using l2localization;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -19,6 +18,17 @@ public class Editor_Enum : Editor_SkyboxEditorBase
     public bool localizeValue = true;
     public List<string> enumValues = new List<string>();
     public int internalValue;
+
+    /// <summary>
+    /// Hooks the choice to an int field, with one name per value.
+    /// </summary>
+    public void Init(System.Reflection.FieldInfo field, object target, List<string> names)
+    {
+        fieldToChange = field;
+        objectToChange = target;
+        enumValues = names;
+        LoadValue(Convert.ToInt32(field.GetValue(target)));
+    }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public int GetValue()

@@ -20,6 +20,22 @@ public partial class Editor_Inputnumber : Editor_SkyboxEditorBase
     public decimal maxValue = 0;
     public decimal internalValue = 0;
 
+    /// <summary>
+    /// Hooks the field editor to a number field and shows its value.
+    /// </summary>
+    public void Init(System.Reflection.FieldInfo field, object target, string labelText, double _minValue, double _maxValue)
+    {
+        fieldToChange = field;
+        objectToChange = target;
+        label.text = labelText;
+        LoadValue(Convert.ToDecimal(field.GetValue(target)), _minValue, _maxValue);
+    }
+
+    public void Redraw()
+    {
+        inputfield.text = internalValue.ToString(CultureInfo.InvariantCulture);
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public decimal GetValue()
     {

@@ -7,4 +7,6 @@ using UnityEngine;
 public class Editor_Label : Editor_SkyboxEditorBase
 {
     public TextMeshProUGUI label;
+
+    public TextMeshProUGUI title => label;
 }

@@ -13,6 +13,11 @@ public class Editor_SkyboxEditorBase : MonoBehaviour
     public FieldInfo fieldToChange;
     public object objectToChange;
 
+    /// <summary>
+    /// Raised after each change, with the new value already written.
+    /// </summary>
+    public UnityEvent event_Changed => AfterChange;
+
     public RectTransform internalRectTransform;
     public RectTransform rectTransform
     {

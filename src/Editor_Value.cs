@@ -1,5 +1,4 @@
 using TMPro;
-using l2localization;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -24,6 +23,22 @@ public class Editor_Value : Editor_SkyboxEditorBase
     public decimal maxValue = 0;
     public decimal internalValue = 0;
     public bool allow = true;
+
+    [Header("Buttons")]
+    public Editor_Button r1;
+    public Editor_Button r2;
+    public Editor_Button r3;
+
+    /// <summary>
+    /// Hooks the stepper to a number field; an int field is shown without decimals.
+    /// </summary>
+    public void Init(System.Reflection.FieldInfo field, object target, string labelText, double _step, double _minValue, double _maxValue, bool _loop)
+    {
+        fieldToChange = field;
+        objectToChange = target;
+        label.text = labelText;
+        LoadValue(System.Convert.ToDecimal(field.GetValue(target)), _step, _minValue, _maxValue, _loop, field.FieldType == typeof(int));
+    }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public decimal GetValue()

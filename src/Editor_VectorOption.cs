@@ -18,6 +18,32 @@ public partial class Editor_VectorOption : Editor_SkyboxEditorBase
     [Header("Internals")]
     public CV3 vector;
 
+    [Header("Sub-editors")]
+    public Editor_SkyboxEditorBase input1;
+    public Editor_SkyboxEditorBase input2;
+    public Editor_SkyboxEditorBase input3;
+    public Editor_Button r1;
+    public Editor_Button r2;
+    public Editor_Button r3;
+
+    /// <summary>
+    /// Hooks the vector editor to a CV3 field and shows its value.
+    /// </summary>
+    public void Init(System.Reflection.FieldInfo field, object target, string labelText)
+    {
+        fieldToChange = field;
+        objectToChange = target;
+        label.text = labelText;
+        LoadValue((CV3)field.GetValue(target));
+    }
+
+    public void Redraw()
+    {
+        inputX.text = vector.x.ToString();
+        inputY.text = vector.y.ToString();
+        inputZ.text = vector.z.ToString();
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public CV3 GetVector()
     {

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Runtime.CompilerServices;
 using static Steam_TheAchiever;
 using UnityEngine;
@@ -80,6 +81,30 @@ public partial class EnableFlyingCamera2 : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// After the given number of fixed steps the cursor is locked and hidden again, so the camera
+	/// takes the mouse back; 0 does it at once.
+	/// </summary>
+	public void ResetMouseAfterXFixedFrames(int frames)
+	{
+		if (frames <= 0)
+		{
+			Cursor.lockState = CursorLockMode.Locked;
+			Cursor.visible = false;
+			return;
+		}
+		base.StartCoroutine(this.ResetMouseLater(frames));
+	}
+
+	public IEnumerator ResetMouseLater(int frames)
+	{
+		for (int i = 0; i < frames; i++)
+		{
+			yield return new WaitForFixedUpdate();
+		}
+		this.ResetMouseAfterXFixedFrames(0);
+	}
+
 	[Header("References")]
 	[SerializeField]
 	public GameMaster master;
@@ -91,4 +116,8 @@ public partial class EnableFlyingCamera2 : MonoBehaviour
 	public FlyingCameraScript FlyingCamera;
 
 	public bool isPhotoMode;
+
+	public SpectatorZeepkistTarget currentTarget;
+
+	public SpectatorNetworkIdentity spectatorNetworkIdentity;
 }

@@ -1,4 +1,5 @@
 using System;
+using Newtonsoft.Json;
 
 [Serializable]
 public class ExtendedItem
@@ -14,4 +15,17 @@ public class ExtendedItem
     public ulong authorSteamID;
     public string authorSteamName;
     public string metadata_author;
+
+    /// <summary>
+    /// The item's folder and workshop ID under the names the level manager uses.
+    /// </summary>
+    [JsonIgnore]
+    public string workshopDirectory
+    {
+        get { return directory; }
+        set { directory = value; }
+    }
+
+    [JsonIgnore]
+    public ulong SteamID => itemID;
 }

@@ -359,7 +359,7 @@ public partial class FlyingCameraScript : MonoBehaviour
 		}
 		this.targetList = currentZeepkist.GetZeepkistOwner().manager.zeepkistGhosts;
 		// Returns -1 when the ghost is not in its manager's list.
-		return this.targetList.IndexOf(currentZeepkist);
+		return this.targetList.FindIndex((SpectatorZeepkistTarget t) => t.ghost == currentZeepkist);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -398,6 +398,103 @@ public partial class FlyingCameraScript : MonoBehaviour
 			return "You kidding me";
 		}
 		return input;
+	}
+
+	/// <summary>
+	/// Follows the ghost of another player: index counts the players with a ghost and wraps around
+	/// (see LoopListIterator). With none, nothing is followed.
+	/// </summary>
+	public void SetCurrentZeepkist(int index)
+	{
+		List<NetworkedZeepkistGhost> ghosts = new List<NetworkedZeepkistGhost>();
+		foreach (ZeepkistNetworkPlayer player in ZeepkistNetwork.PlayerList)
+		{
+			if (!player.IsLocal && player.Zeepkist != null)
+			{
+				ghosts.Add(player.Zeepkist);
+			}
+		}
+		if (ghosts.Count == 0)
+		{
+			this.currentZeepkist = null;
+			this.currentTarget = null;
+			return;
+		}
+		this.currentZeepkist = ghosts[this.LoopListIterator(index, ghosts.Count)];
+		this.currentTarget = new SpectatorZeepkistTarget
+		{
+			name = this.currentZeepkist.name,
+			transform = this.currentZeepkist.transform,
+			ghost = this.currentZeepkist
+		};
+	}
+
+	/// <summary>
+	/// Photo mode is on while the photo (nikon) camera is active.
+	/// </summary>
+	public bool PhotoMode_IsEnabled()
+	{
+		return this.nikon != null && this.nikon.isActiveAndEnabled;
+	}
+
+	/// <summary>
+	/// Ends photo mode's capture by turning the photo camera off.
+	/// </summary>
+	public void StopRecording()
+	{
+		this.nikon.enabled = false;
+	}
+
+	/// <summary>
+	/// While the chat is open the cursor is free, which holds the camera (see LateUpdate); only
+	/// while this camera is in use.
+	/// </summary>
+	public void OnChatToggle(bool isOpen)
+	{
+		if (base.isActiveAndEnabled)
+		{
+			Cursor.lockState = isOpen ? CursorLockMode.None : CursorLockMode.Locked;
+		}
+	}
+
+	/// <summary>
+	/// Sending a message closes the chat, so the camera in use takes the cursor back.
+	/// </summary>
+	public void OnChatEntered(string message)
+	{
+		if (base.isActiveAndEnabled)
+		{
+			Cursor.lockState = CursorLockMode.Locked;
+		}
+	}
+
+	/// <summary>
+	/// The one-based camera mode, as the camera UI numbers them.
+	/// </summary>
+	public void SetMode(int camode_one_indexed)
+	{
+		this.currentCameraState = camode_one_indexed - 1;
+	}
+
+	/// <summary>
+	/// Name of a zero-based camera state: free flight, the target's own view, chasing behind the
+	/// target, or locked in place.
+	/// </summary>
+	public static string GetCameraModeByInt(int mode)
+	{
+		switch (mode)
+		{
+		case 0:
+			return "Free";
+		case 1:
+			return "Target";
+		case 2:
+			return "Chase";
+		case 3:
+			return "Locked";
+		default:
+			return "Unknown";
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -557,4 +654,60 @@ public partial class FlyingCameraScript : MonoBehaviour
 	public bool toggledFast;
 
 	public bool toggledSlow;
+
+	public Camera theCamera;
+
+	public NetworkedZeepkistGhost currentZeepkist;
+
+	public bool isLocked;
+
+	public bool freezeFrames;
+
+	public Vector3 eulerAngles;
+
+	public Vector3 nikon_position;
+
+	public Steam_TheAchiever filter;
+
+	public InputActionGroupScriptableObject focusGroup;
+
+	public NetworkedGhostSpawner onlineManager;
+
+	public SenseMode MovingSenseMode;
+
+	public Camera Camera
+	{
+		get { return this.theCamera; }
+	}
+
+	public Camera NikonCamera
+	{
+		get { return this.nikon; }
+	}
+
+	/// <summary>
+	/// The camera in use: the photo camera in photo mode, else the flying camera.
+	/// </summary>
+	public Camera cam
+	{
+		get { return this.GetTheCamera(); }
+	}
+
+	/// <summary>
+	/// The label of the player being followed.
+	/// </summary>
+	public string OutText
+	{
+		get { return this.GetCurrentZeepkistWeAreFollowing(); }
+	}
+
+	/// <summary>
+	/// How movement input is applied; XYSNZR is the normal mode.
+	/// </summary>
+	public enum SenseMode
+	{
+		XYSNZR,
+		ALLTOGETHER,
+		PANORAMIC
+	}
 }

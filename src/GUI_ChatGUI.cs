@@ -39,6 +39,8 @@ public class GUI_ChatGUI : MonoBehaviour
 
     public bool currentlyTyping;
 
+    public bool isWriting => currentlyTyping;
+
     public List<string> receivedChatList;
     public List<ulong> receivedChatIDs;
 

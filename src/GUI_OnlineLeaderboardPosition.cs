@@ -27,6 +27,28 @@ public class GUI_OnlineLeaderboardPosition : MonoBehaviour
 
     public ZeepkistNetworkPlayer thePlayer;
 
+    public TextMeshProUGUI Name => player_name;
+    public TextMeshProUGUI Time => time;
+
+    /// <summary>
+    /// Fills the row with a race result; the row has no avatar image or own-result mark, so those
+    /// are not shown.
+    /// </summary>
+    public void Initialize(int place, string playerName, string raceTime, Sprite avatar, bool isYourResult = false)
+    {
+        position.text = place.ToString();
+        player_name.text = playerName;
+        time.text = raceTime;
+    }
+
+    /// <summary>
+    /// Hours:minutes:seconds, the hours left out when there are none.
+    /// </summary>
+    public string getTextFromSeconds(System.TimeSpan span)
+    {
+        return span.TotalHours >= 1 ? $"{(int)span.TotalHours}:{span.Minutes:00}:{span.Seconds:00}" : $"{span.Minutes}:{span.Seconds:00}";
+    }
+
     /// <summary>
     /// Both getters read thePlayer, not the steamID field, so thePlayer must be set first; the two
     /// IDs are stored separately.

@@ -140,6 +140,15 @@ public abstract partial class GameModeBase : MonoBehaviour
 		};
 	}
 
+	/// <summary>
+	/// The result lines are written in English; no translation table covers them, so the text is
+	/// returned as given.
+	/// </summary>
+	public string Translate(string text)
+	{
+		return text;
+	}
+
 	public abstract bool GetSoloLineActive(int line);
 
 	public abstract string GetResultString(WinCompare.Result result, int line, int value);

@@ -254,6 +254,112 @@ public class GameSettingsScriptableObject : BaseGameSettingsScriptableObject
 
 	public GameSettingsScriptableObject.EditorBlockPropAltStep editor_blockprop_value_step_multiplier;
 
+	[Header("Saved Display")]
+	public Resolution currentRes;
+
+	public int currentFSM;
+
+	public int currentVSync;
+
+	public int currentRef;
+
+	[Header("Saved Audio")]
+	public bool masterSet;
+
+	public float SFXVol;
+
+	public float MUSVol;
+
+	public float tergVol;
+
+	[Header("Saved Camera")]
+	public float FOV;
+
+	public float camEasing;
+
+	[Header("Saved Graphics")]
+	/// <summary>
+	/// -1 is the custom preset.
+	/// </summary>
+	public int currentPreset;
+
+	public int loadCustomPreset;
+
+	public bool motionBlurEnabled;
+
+	public bool graphicBeta;
+
+	public bool ambientOcclusion;
+
+	public bool bloom;
+
+	public bool chromaticAberration;
+
+	public bool colorGrading;
+
+	public bool depthOfField;
+
+	public bool grain;
+
+	public bool motionBlur;
+
+	public bool screenSpaceReflections;
+
+	public bool vignette;
+
+	public bool volumetricFog;
+
+	public bool volumtericRays;
+
+	/// <summary>
+	/// How the look axes read per device, taken from invert_pitch_axis, which covers both.
+	/// </summary>
+	public LookSettings GameSettingsData
+	{
+		get { return new LookSettings(invert_pitch_axis); }
+	}
+
+	/// <summary>
+	/// Reads the display entries at the start of the settings file into this asset, and keeps all
+	/// the entries from there as its graphics settings.
+	/// </summary>
+	public void loadeSettings(SerializableData values)
+	{
+		currentRes = new Resolution
+		{
+			width = (int)values.stats[0].FindVal,
+			height = (int)values.stats[1].FindVal,
+			refreshRate = (int)values.stats[2].FindVal
+		};
+		currentFSM = (int)values.stats[3].FindVal;
+		currentVSync = (int)values.stats[4].FindVal;
+		currentRef = (int)values.stats[5].FindVal;
+		graphicsSettings = values.stats.ConvertAll(entry => entry.data);
+	}
+
+	public class LookSettings
+	{
+		public GamepadLook GamepadSettings = new GamepadLook();
+
+		public MouseLookSettings MouseSettings = new MouseLookSettings();
+
+		public LookSettings(bool inverted)
+		{
+			GamepadSettings.ControllerLook = inverted ? br.ControllerLook.Flipped : br.ControllerLook.Normal;
+			MouseSettings.MouseLook = inverted ? br.MouseLook.Flipped : br.MouseLook.Normal;
+		}
+	}
+
+	public class GamepadLook
+	{
+		public br.ControllerLook ControllerLook;
+	}
+
+	public class MouseLookSettings
+	{
+		public br.MouseLook MouseLook;
+	}
+
 	/// <summary>
 	/// Serialized by index, so inserting or reordering entries changes choices already saved.
 	/// </summary>

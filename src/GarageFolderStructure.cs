@@ -49,6 +49,73 @@ public class GarageFolderStructure : MonoBehaviour
 
 	public List<GarageFolderStructure> subfolders;
 
+	[Header("Contents")]
+	public GarageFolderStructureType type;
+
+	/// <summary>
+	/// Character parts to choose from in a part selection, and items in a cosmetic selection.
+	/// </summary>
+	public List<ApplyCosmeticToEnum> partsToShow = new List<ApplyCosmeticToEnum>();
+
+	public List<CosmeticItemBase> cosmeticsToShow = new List<CosmeticItemBase>();
+
+	/// <summary>
+	/// The chosen entry, and the way back up: one crumb per folder above this one.
+	/// </summary>
+	public int index;
+
+	public List<FolderCrumb> folderCrumbs = new List<FolderCrumb>();
+
+	[Serializable]
+	public class FolderCrumb
+	{
+		public string name;
+		public int index;
+		public GarageFolderStructure folder;
+	}
+
+	public GarageFolderStructure()
+	{
+	}
+
+	/// <summary>
+	/// A folder made in code. The cosmetics overview holds every folder of the scene that is no
+	/// other folder's subfolder.
+	/// </summary>
+	public GarageFolderStructure(GarageFolderStructureType _type)
+	{
+		this.type = _type;
+		this.subfolders = new List<GarageFolderStructure>();
+		if (_type != GarageFolderStructureType.cosmetics)
+		{
+			return;
+		}
+		GarageFolderStructure[] all = FindObjectsOfType<GarageFolderStructure>();
+		foreach (GarageFolderStructure folder in all)
+		{
+			if (!Array.Exists(all, (GarageFolderStructure other) => other.subfolders != null && other.subfolders.Contains(folder)))
+			{
+				this.subfolders.Add(folder);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Number of entries shown: parts, cosmetics or subfolders by the folder's type.
+	/// </summary>
+	public int size()
+	{
+		switch (this.type)
+		{
+		case GarageFolderStructureType.characterPartSelection:
+			return this.partsToShow.Count;
+		case GarageFolderStructureType.cosmeticSelection:
+			return this.cosmeticsToShow.Count;
+		default:
+			return (this.subfolders != null) ? this.subfolders.Count : 0;
+		}
+	}
+
 	public void Awake()
 	{
 		if (!this.showDLCBadge)
@@ -56,7 +123,7 @@ public class GarageFolderStructure : MonoBehaviour
 			return;
 		}
 		// Only folders flagged in the inspector query ownership; a non-owner loses the badge.
-		this.showDLCBadge = ClientBehaviourSingleton<SteamUserHandler>.Instance.LoggedInUser().IsDLC(5);
+		this.showDLCBadge = SteamUserHandler.LoggedInUser().IsDLC(5);
 	}
 
 	/// <summary>

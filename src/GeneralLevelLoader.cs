@@ -678,6 +678,16 @@ public partial class GeneralLevelLoader : MonoBehaviour
 		return true;
 	}
 
+	/// <summary>
+	/// Reads the keyframable's start time, in tenths of a second, from the field after index and
+	/// moves index onto it.
+	/// </summary>
+	public void SetKeyframableTime(Keyframable keyframable, Block block, string[] fields, ref int index)
+	{
+		index++;
+		keyframable.startTime = ReturnMin0(float.Parse(fields[index]) / 10f);
+	}
+
 	public float ReturnMin0(float what)
 	{
 		if (what >= 0)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using TMPro;
 
@@ -20,6 +21,21 @@ public class GenerateAdventureModeControls : MonoBehaviour
     public InputActionScriptableObject ResetAction;
     [SerializeField]
     public InputActionScriptableObject PauseAction;
+
+    [Header("Show-off")]
+    public List<GameObject> FolderButtons = new List<GameObject>();
+
+    /// <summary>
+    /// Ends the sign's show-off animation by switching its Animator off.
+    /// </summary>
+    public void ShowOffStop()
+    {
+        Animator animator = GetComponent<Animator>();
+        if (animator != null)
+        {
+            animator.enabled = false;
+        }
+    }
 
     [System.Runtime.CompilerServices.MethodImpl(
         System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -19,4 +19,12 @@ public partial class GenerateViewControlsText : MonoBehaviour
         // Runs Start again each time the object is enabled, so the text is rebuilt.
         Start();
     }
+
+    /// <summary>
+    /// Fills the control text with the translated help for the view controls.
+    /// </summary>
+    public void Start()
+    {
+        controlText.text = GetTrans("ViewControls");
+    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Rewired;
 using TMPro;
 using UnityEngine;
@@ -364,6 +365,139 @@ public class GenericButton : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
         }
     }
     
+    [Header("Sounds")]
+    public string sfxHover;
+    public string sfxClick;
+    public string sfxBack;
+    public string sfxError;
+    [Header("Navigation Clamping")]
+    public bool clampVertical;
+    public bool clampHorizontal;
+    /// <summary>
+    /// Set while a panel is being edited, so the button is not offered for selection.
+    /// </summary>
+    public bool CanSelect = true;
+    public Coroutine fadeRoutine;
+
+    public bool buttonEnabled {
+        get { return !this.disabled; }
+    }
+
+    public bool interactable {
+        get { return !this.disabled; }
+        set { this.disabled = !value; }
+    }
+
+    /// <summary>
+    /// Blocks the button until it is set false again, for instance while a menu animates away.
+    /// </summary>
+    public bool TemporarilyDisableInteractable {
+        get { return this.disabled; }
+        set { this.disabled = value; }
+    }
+
+    public Slider SLIDER {
+        get { return this.sliderBehavior; }
+    }
+
+    /// <summary>
+    /// The neighbours above and below, and whether a move along them needs a fresh press.
+    /// </summary>
+    public NavigationLinks verticalNavigation {
+        get { return new NavigationLinks { up = this.up, down = this.down, clamp = this.clampVertical }; }
+    }
+
+    public NavigationLinks horizontalNavigation {
+        get { return new NavigationLinks { left = this.left, right = this.right, clamp = this.clampHorizontal }; }
+    }
+
+    public string Line1Override {
+        get { return this.buttonText.text; }
+        set { this.buttonText.text = value; }
+    }
+
+    public void SetText(string text) {
+        this.buttonText.text = text;
+    }
+
+    public void SetDisabled(bool value) {
+        this.disabled = value;
+    }
+
+    public void SetNormal(Color color) {
+        this.normalColor = color;
+    }
+
+    public void SetHighlight(Color color) {
+        this.hoverColor = color;
+    }
+
+    public void SetPressed(bool value) {
+        this.isClick = value;
+    }
+
+    public void UnpressButton() {
+        SetPressed(false);
+    }
+
+    public void HideGO() {
+        gameObject.SetActive(false);
+    }
+
+    public void ShowGoGeneric() {
+        gameObject.SetActive(true);
+    }
+
+    public bool mousePressed() {
+        return this.isHover && Input.GetMouseButtonDown(0);
+    }
+
+    public bool IsMouseClick_Left_Up() {
+        return this.isHover && Input.GetMouseButtonUp(0);
+    }
+
+    /// <summary>
+    /// The navigator shows the selection through these: the selected colors are used while set.
+    /// </summary>
+    public void EnableTextVisuals() {
+        this.isSelected = true;
+    }
+
+    public void DisableTextVisuals() {
+        this.isSelected = false;
+    }
+
+    /// <summary>
+    /// Disables the button for the given number of seconds (unscaled); ResetFade ends it early.
+    /// </summary>
+    public void FadeOut(float time) {
+        this.ResetFade();
+        this.disabled = true;
+        this.fadeRoutine = this.StartCoroutine(this.FadeBackIn(time));
+    }
+
+    public IEnumerator FadeBackIn(float time) {
+        yield return new WaitForSecondsRealtime(time);
+        this.disabled = false;
+        this.fadeRoutine = null;
+    }
+
+    public void ResetFade() {
+        if (this.fadeRoutine != null) {
+            this.StopCoroutine(this.fadeRoutine);
+            this.fadeRoutine = null;
+        }
+        this.disabled = false;
+    }
+
+    public struct NavigationLinks {
+        public GenericButton up;
+        public GenericButton down;
+        public GenericButton left;
+        public GenericButton right;
+        public bool clamp;
+    }
+
     public enum ButtonBehaviorEnum {
         Button,
         Slider,

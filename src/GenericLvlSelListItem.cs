@@ -145,6 +145,14 @@ public partial class GenericLvlSelListItem : MonoBehaviour
 	}
 	
 	
+	/// <summary>
+	/// After a pick, the level select menu goes back to its first page.
+	/// </summary>
+	public void ResetUI()
+	{
+		this.GenericSelectLevelMenu.ResetLevelSelectPageCount();
+	}
+
 	public void HoverThisOne()
 	{
 		if (this.isfolderUp)

@@ -34,6 +34,16 @@ public partial class GenericNavigator : MonoBehaviour
     public float pressTimer;
     public bool debounce;
 
+    [Header("Pages")]
+    public int amountPerPage;
+    public GenericButton nextPageButton;
+    public GenericButton prevPageButton;
+    public int cursorPosition;
+    /// <summary>
+    /// Set by a submenu that handles Escape itself, so the menu behind it does not close too.
+    /// </summary>
+    public bool ignoreEscapeEvenOnce;
+
     public void Awake()
     {
         // The static default is taken from whatever dynamicDefault holds in the inspector, so
@@ -288,5 +298,24 @@ public partial class GenericNavigator : MonoBehaviour
     public void ResetCancelButton()
     {
         dynamicCancelButton = staticCancelButton;
+    }
+
+    /// <summary>
+    /// Takes the focus off this menu's buttons and back to its defaults.
+    /// </summary>
+    public void ResetUi()
+    {
+        DisableAll();
+        dynamicDefault = staticDefault;
+        dynamicCancelButton = staticCancelButton;
+        currentButton = staticDefault;
+    }
+
+    public void DisableAll()
+    {
+        foreach (GenericButton button in GetComponentsInChildren<GenericButton>())
+        {
+            button.DisableTextVisuals();
+        }
     }
 }

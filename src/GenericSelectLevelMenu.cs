@@ -149,6 +149,14 @@ public class GenericSelectLevelMenu : BaseUI
 		MenuSingleton<PauseHandler>.Instance.DoGoBack();
 		MenuSingleton<PauseHandler>.Instance.DoGoBack();
 	}
+	/// <summary>
+	/// Leaves level selection without picking: the pages go back to the start.
+	/// </summary>
+	public void GenericButton_CancelLevelSelect()
+	{
+		ResetLevelSelectPageCount();
+	}
+
 	public void Button_FireCancelEvent()
 	{
 		this.cancelSelectEvent.Invoke();
@@ -318,10 +326,10 @@ public class GenericSelectLevelMenu : BaseUI
 				display_thumbnail.sprite = this.listItems[0].nothing;
 				// A 1x1 texture at 20% white acts as a dim placeholder preview.
 				display_texture.texture = new Texture2D(1, 1, TextureFormat.ARGB32, false);
-				display_texture.texture.SetPixel(0, 0, Color.white*.2f);
+				((Texture2D)display_texture.texture).SetPixel(0, 0, Color.white*.2f);
 				display_WorkshopTooltip.gameObject.SetActive(false);
 
-				display_texture.texture.Apply();
+				((Texture2D)display_texture.texture).Apply();
 			}
 		}
 		else
@@ -330,9 +338,9 @@ public class GenericSelectLevelMenu : BaseUI
 			display_levelAuthor.text ="";
 			display_thumbnail.sprite = this.listItems[0].nothing;
 			display_texture.texture = new Texture2D(1, 1, TextureFormat.ARGB32, false);
-			display_texture.texture.SetPixel(0, 0, Color.white*.2f);
+			((Texture2D)display_texture.texture).SetPixel(0, 0, Color.white*.2f);
 			display_WorkshopTooltip.gameObject.SetActive(false);
-			display_texture.texture.Apply();
+			((Texture2D)display_texture.texture).Apply();
 
 		}
 	}

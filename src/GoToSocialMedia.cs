@@ -1,5 +1,4 @@
 using UnityEngine;
-using ZeepkistNetworking;
 
 public class GoToSocialMedia : MonoBehaviour
 {

@@ -28,4 +28,20 @@ public class HatValues : CosmeticItemBase
 
 	[Header("Lock")]
 	public Renderer lockRenderer;
+
+	/// <summary>
+	/// An inactive clone that remembers this item as its original.
+	/// </summary>
+	public HatValues Copy()
+	{
+		HatValues copy = Instantiate(this);
+		copy.item = this;
+		copy.gameObject.SetActive(false);
+		return copy;
+	}
+
+	public void ApplyHat(SetupModelHat target, bool showLock, bool useDisplayOffset)
+	{
+		target.ApplyHat(this, showLock, useDisplayOffset);
+	}
 }

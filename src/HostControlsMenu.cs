@@ -18,6 +18,7 @@ public class HostControlsMenu : BaseUI
     [Header("References")] 
     public GenericNavigator navigator;
     public BaseUI PlaylistUI;
+    public StartGameUI startMenuScript;
     public PauseHandler PauseHandler;
     public TMPro.TextMeshProUGUI timeLeftText;
     
@@ -67,6 +68,16 @@ public class HostControlsMenu : BaseUI
     public TextMeshProUGUI roomSettings_roomID;
     
     public int MaxPlayers = 0;
+
+    /// <summary>
+    /// When the lists were last refreshed; set far back to have them refreshed.
+    /// </summary>
+    public float lastUpdateTime;
+
+    /// <summary>
+    /// Seconds a button stays unavailable after FadeOutButtonLocal.
+    /// </summary>
+    public const float FadeOutTime = 4f;
 	
     [Header("Localization")] 
 	
@@ -164,6 +175,14 @@ public class HostControlsMenu : BaseUI
         Networker.Instance.OnOnPlayerReadyChanged -= OnPlayerJoinedOrDisconnected;
         Networker.Instance.OnOnPlayerDisconnected -= OnPlayerJoinedOrDisconnected;
         Networker.Instance.OnOnPlayerJoined -= OnPlayerJoinedOrDisconnected;
+    }
+
+    /// <summary>
+    /// Makes the button unavailable for the given seconds.
+    /// </summary>
+    public static void FadeOutButtonLocal(GenericButton button, float time)
+    {
+        button.FadeOut(time);
     }
 
     public void DoGoBackToPauseMenu()

@@ -69,4 +69,17 @@ public class InputActionGroupScriptableObject : ScriptableObject
         // controller. With none, FirstOrDefault yields null.
         return this.Actions.FirstOrDefault((InputActionScriptableObject a) => a.Player == InputPlayerScriptableObject.currentPlayer && ZeepInput.IsActionAssignedToCurrentController(a.ID)).GetLocalizedName();
     }
+
+    public bool GetPressed()
+    {
+        return this.IsAnyDown();
+    }
+
+    /// <summary>
+    /// True on the frame the given action, one of this group's, goes down.
+    /// </summary>
+    public bool Next(InputActionScriptableObject action)
+    {
+        return this.Actions.Contains(action) && action.buttonDown;
+    }
 }

@@ -242,4 +242,63 @@ public class InputActionScriptableObject : ScriptableObject
 
         return null;
     }
+
+    /// <summary>
+    /// The Rewired action id, as Rewired's own calls take it.
+    /// </summary>
+    public int Value
+    {
+        get { return this.ID; }
+    }
+
+    /// <summary>
+    /// The first keyboard key bound to this action for its player now, or None.
+    /// </summary>
+    public KeyCode RegularKey
+    {
+        get
+        {
+            List<ActionElementMap> found = new List<ActionElementMap>();
+            foreach (ControllerMap map in this.Player.player.controllers.maps.GetMaps(ControllerType.Keyboard, 0))
+            {
+                if (map.GetElementMapsWithAction(this.ID, found) > 0)
+                {
+                    return found[0].keyCode;
+                }
+            }
+            return KeyCode.None;
+        }
+    }
+
+    public bool GetPressed()
+    {
+        return this.buttonDown;
+    }
+
+    public bool GetReleased()
+    {
+        return this.buttonUp;
+    }
+
+    public bool IsTriggerDownThisFrame()
+    {
+        return this.buttonDown;
+    }
+
+    public float GetValueInput()
+    {
+        return this.axis;
+    }
+
+    /// <summary>
+    /// How the button changed this frame: 1 when it went down, -1 when it came up, else 0.
+    /// </summary>
+    public float GetValueInputChange()
+    {
+        if (this.buttonDown)
+        {
+            return 1f;
+        }
+        return this.buttonUp ? -1f : 0f;
+    }
 }

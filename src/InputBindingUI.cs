@@ -64,6 +64,7 @@ public class InputBindingUI : BaseUI
 	public bool Splitscreen;
 	public GenericButton ReturnButton;
 	public List<Joystick> UsedJoysticks = new List<Joystick>();
+	public Menus CurrentMenu;
 
 	public override void Awake()
 	{
@@ -80,6 +81,11 @@ public class InputBindingUI : BaseUI
 		InputMapper.options.ignoreMouseXAxis = true;
 		InputMapper.options.ignoreMouseYAxis = true;
 		InputMapper.options.checkForConflicts = true;
+		// The screen's handlers follow the new mapper: mapped input rerenders the rows, a conflict
+		// opens its popup and the end of listening saves.
+		InputMapper.InputMappedEvent += OnInputMapped;
+		InputMapper.ConflictFoundEvent += ConflictFoundEvent;
+		InputMapper.StoppedEvent += OnStopped;
 
 		RebuildJoystickList();
 		InputElement.Joystick = null;
@@ -302,12 +308,83 @@ public class InputBindingUI : BaseUI
 	{
 	}
 
+	/// <summary>
+	/// Lists the player's maps on the controller, keyboard when there is none, under a header per
+	/// map category: one row per action, and for an axis action one row per direction.
+	/// </summary>
 	public void RenderInputbindingsForController(int playerid, Controller controller, string label)
 	{
+		ClearBindingsMenu();
+		CurrentPlayer = ReInput.players.GetPlayer(playerid);
+		SettingsTitle.text = label;
+
+		ControllerType controllerType = controller != null ? controller.type : ControllerType.Keyboard;
+		int controllerId = controller != null ? controller.id : 0;
+		List<ControllerMap> controllerMaps = new List<ControllerMap>(CurrentPlayer.controllers.maps.GetMaps(controllerType, controllerId));
+		controllerMaps.Sort((a, b) => a.categoryId.CompareTo(b.categoryId));
+
+		foreach (ControllerMap controllerMap in controllerMaps)
+		{
+			InputCategory category = ReInput.mapping.GetMapCategory(controllerMap.categoryId);
+			HeaderSettingElement header = Instantiate(HeaderElement, HeaderElement.transform.parent);
+			header.gameObject.SetActive(true);
+			header.Setup(category.name);
+			ItemRects.Add(header.GetComponent<RectTransform>());
+
+			foreach (InputAction action in ReInput.mapping.ActionsInCategory(controllerMap.categoryId))
+			{
+				if (action.type == InputActionType.Axis)
+				{
+					CreateInputElement(playerid, category, action, AxisRange.Positive, controllerMap, ControllerElementType.Button, AxisType.Split);
+					CreateInputElement(playerid, category, action, AxisRange.Negative, controllerMap, ControllerElementType.Button, AxisType.Split);
+				}
+				else
+				{
+					CreateInputElement(playerid, category, action, AxisRange.Positive, controllerMap, ControllerElementType.Button, AxisType.None);
+				}
+			}
+		}
 	}
 
+	/// <summary>
+	/// Adds a row showing the bindings on the row's side of the action. Clicking it opens the
+	/// binding popup and listens for the new input, which replaces the first binding shown.
+	/// </summary>
 	public void CreateInputElement(int playerId, InputCategory category, InputAction action, AxisRange actionRange, ControllerMap controllerMap, ControllerElementType elementType, AxisType axisType)
 	{
+		Pole pole = actionRange == AxisRange.Negative ? Pole.Negative : Pole.Positive;
+		List<ActionElementMap> elementMaps = new List<ActionElementMap>();
+		controllerMap.GetElementMapsWithAction(action.id, elementMaps);
+		elementMaps.RemoveAll(elementMap => elementMap.axisContribution != pole);
+
+		string label = axisType == AxisType.Split ? action.name + (pole == Pole.Positive ? " +" : " -") : action.name;
+		string bindedInputs = elementMaps.Count > 0 ? string.Join(" / ", elementMaps.ConvertAll(elementMap => InputTranslation.GetElementIdentifierName(elementMap))) : "-";
+		string type = elementType.ToString();
+
+		InputSettingElement element = Instantiate(InputElement, InputElement.transform.parent);
+		element.gameObject.SetActive(true);
+		element.Setup(controllerMap, action, actionRange, label, bindedInputs);
+		ItemRects.Add(element.GetComponent<RectTransform>());
+
+		InputMapper.Context context = new InputMapper.Context();
+		context.actionId = action.id;
+		context.actionRange = actionRange;
+		context.controllerMap = controllerMap;
+		context.actionElementMapToReplace = elementMaps.Count > 0 ? elementMaps[0] : null;
+
+		element.GetComponentInChildren<GenericButton>().onClick.AddListener(() =>
+		{
+			// One binding at a time: rows take input again only after the popup has closed.
+			if (!InputElement.CanInput)
+			{
+				return;
+			}
+			InputElement.CanInput = false;
+			CurrentInput = element;
+			BindingPopup.gameObject.SetActive(true);
+			BindingPopup.Show(controllerMap.GetController().name, label, type);
+			StartCoroutine(StartListeningDelayed(label, type, context));
+		});
 	}
 
 	public void RerenderInputs()
@@ -320,16 +397,34 @@ public class InputBindingUI : BaseUI
 		Players[CurrentPage].PlayerInputGrid.Clear();
 	}
 
+	/// <summary>
+	/// Removes the binding that the listening row would replace, then stops listening.
+	/// </summary>
 	public void DeleteBinding()
 	{
+		if (CurrentContext.actionElementMapToReplace != null)
+		{
+			CurrentContext.controllerMap.DeleteElementMap(CurrentContext.actionElementMapToReplace.id);
+		}
+		InputMapper.Stop();
+		RerenderInputs();
 	}
 
 	public void CancelBinding()
 	{
+		InputMapper.Stop();
 	}
 
+	/// <summary>
+	/// The rows go at the end of the frame; the list is emptied now for the rows that replace them.
+	/// </summary>
 	public void ClearBindingsMenu()
 	{
+		foreach (RectTransform itemRect in ItemRects)
+		{
+			Destroy(itemRect.gameObject);
+		}
+		ItemRects.Clear();
 	}
 
 	/// <summary>
@@ -343,8 +438,17 @@ public class InputBindingUI : BaseUI
 		InputMapper.Start(context);
 	}
 
+	/// <summary>
+	/// The binding popup gives way to the conflict popup, whose Cancel, Replace and Add buttons
+	/// answer the mapper.
+	/// </summary>
 	public void ConflictFoundEvent(InputMapper.ConflictFoundEventData conflictData)
 	{
+		ConflictFoundEventData = conflictData;
+		BindingPopup.Hide();
+		ConflictPopup.gameObject.SetActive(true);
+		ParentMenu.CurrentOpenPopup.popup = ConflictPopup.gameObject;
+		ConflictPopup.Show(conflictData);
 	}
 
 	public void OnInputMapped(InputMapper.InputMappedEventData data)
@@ -352,8 +456,19 @@ public class InputBindingUI : BaseUI
 		RerenderInputs();
 	}
 
+	/// <summary>
+	/// Every listening ends here, mapped, cancelled, deleted or timed out: the popups close, the
+	/// player's maps are saved to the user data store and the rows take input again a frame later.
+	/// </summary>
 	public void OnStopped(InputMapper.StoppedEventData data)
 	{
+		BindingPopup.Hide();
+		ParentMenu.CurrentOpenPopup.Hide();
+		if (ReInput.userDataStore != null)
+		{
+			ReInput.userDataStore.SavePlayerData(CurrentPlayer.id);
+		}
+		StartCoroutine(EnableInputAfterFrame());
 	}
 
 	/// <summary>

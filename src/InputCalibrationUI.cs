@@ -178,14 +178,14 @@ public class InputCalibrationUI : BaseUI
 		// New elements are cloned next to the prefab under the same parent, so they appear in the
 		// same list.
 		SliderSettingElement sliderSettingElement = Instantiate(SliderElement, SliderElement.transform.parent).GetComponent<SliderSettingElement>();
-		sliderSettingElement.Update(displayName, current, min, max, step, round);
+		sliderSettingElement.Setup(displayName, current, min, max, step, round);
 		return sliderSettingElement;
 	}
 
 	public ToggleSettingElement GenerateToggle(string displayName, bool current)
 	{
 		ToggleSettingElement toggleSettingElement = Instantiate(ToggleElement, ToggleElement.transform.parent).GetComponent<ToggleSettingElement>();
-		toggleSettingElement.Update(displayName, current);
+		toggleSettingElement.Setup(displayName, current);
 		return toggleSettingElement;
 	}
 

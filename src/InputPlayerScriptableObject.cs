@@ -49,6 +49,12 @@ public class InputPlayerScriptableObject : ScriptableObject
         this.player.controllers.maps.LoadMap(ControllerType.Keyboard, 0, this.Gameplay.categoryId, this.Gameplay.layoutId, true);
         this.player.controllers.maps.LoadMap(ControllerType.Keyboard, 0, this.Online.categoryId, this.Online.layoutId, true);
         this.player.controllers.maps.LoadMap(ControllerType.Keyboard, 0, this.Spectate.categoryId, this.Spectate.layoutId, true);
+        // The user's saved maps then replace these defaults, each keeping the enabled state of the
+        // map it replaces.
+        if (ReInput.userDataStore != null)
+        {
+            ReInput.userDataStore.LoadControllerData(this.ID, ControllerType.Keyboard, 0);
+        }
         this.player.controllers.maps.SetMapsEnabled(false, ControllerType.Keyboard, -1);
         this.player.controllers.maps.SetMapsEnabled(false, ControllerType.Mouse, -1);
         this.player.controllers.maps.SetMapsEnabled(false, ControllerType.Joystick, -1);
@@ -224,5 +230,54 @@ public class InputPlayerScriptableObject : ScriptableObject
                 inputActionScriptableObject.buttonUp = true;
             }
         }
+    }
+
+    [Header("Bindings Screen")]
+    public string PlayerName;
+    public PlayerController PlayerController;
+    /// <summary>
+    /// The binding rows the bindings screen shows for this player.
+    /// </summary>
+    [System.NonSerialized]
+    public List<GameObject> PlayerInputGrid = new List<GameObject>();
+    [System.NonSerialized]
+    public bool isDisabled;
+
+    public Player InputPlayer
+    {
+        get { return this.player; }
+    }
+
+    /// <summary>
+    /// Turning a player off disables all its maps; turning it on enables them again.
+    /// </summary>
+    public bool IsDisabled
+    {
+        get { return this.isDisabled; }
+        set
+        {
+            this.isDisabled = value;
+            if (value)
+            {
+                this.DisableAllInput();
+            }
+            else
+            {
+                this.EnableAllInput();
+            }
+        }
+    }
+
+    /// <summary>
+    /// ButtonA is true on the frame any of the player's buttons goes down.
+    /// </summary>
+    public InputState GetCurrentInputState()
+    {
+        return new InputState { ButtonA = this.player.GetAnyButtonDown() };
+    }
+
+    public struct InputState
+    {
+        public bool ButtonA;
     }
 }

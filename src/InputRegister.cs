@@ -25,6 +25,8 @@ public class InputRegister : MonoBehaviour
             Inputs[i].RegisterInputs();
             Inputs[i].ResetAllActions();
         }
+        // The first configured player is the one that menus, prompts and the race follow.
+        InputPlayerScriptableObject.currentPlayer = Inputs[0];
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -60,5 +62,17 @@ public class InputRegister : MonoBehaviour
         }
         GUILayout.EndScrollView();
         GUILayout.EndArea();
+    }
+
+    /// <summary>
+    /// The action flags hold what happened this frame, so they are cleared once every script has
+    /// read them.
+    /// </summary>
+    public void LateUpdate()
+    {
+        for (int i = 0; i < Inputs.Count; i++)
+        {
+            Inputs[i].ResetAllActions();
+        }
     }
 }

@@ -56,4 +56,10 @@ public class InputSettingElement : MonoBehaviour
     {
         return Label.text;
     }
+
+    /// <summary>
+    /// The joystick whose bindings the element shows; null for keyboard and mouse.
+    /// </summary>
+    public Joystick Joystick;
+    public bool CanInput = true;
 }

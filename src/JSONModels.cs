@@ -16,6 +16,17 @@ public class CV3
 
 	public float z;
 
+	public CV3()
+	{
+	}
+
+	public CV3(float x, float y, float z)
+	{
+		this.x = x;
+		this.y = y;
+		this.z = z;
+	}
+
 	public UnityEngine.Vector3 ConvertToVector3()
 	{
 		return new UnityEngine.Vector3(x, y, z);
@@ -49,6 +60,17 @@ public class CC3
 	public float g;
 
 	public float b;
+
+	public CC3()
+	{
+	}
+
+	public CC3(float r, float g, float b)
+	{
+		this.r = r;
+		this.g = g;
+		this.b = b;
+	}
 
 	public UnityEngine.Vector3 ConvertToVector3()
 	{
@@ -102,6 +124,15 @@ public class PropertyDictionariesJSON
 
 	[JsonPropertyAttribute(NullValueHandling = NullValueHandling.Ignore)]
 	public Dictionary<string, string> t;
+
+	[JsonPropertyAttribute(NullValueHandling = NullValueHandling.Ignore)]
+	public Dictionary<string, bool> b;
+
+	// The block editors read and write the maps by these names.
+	[JsonIgnore] public Dictionary<string, float> floatValues => f ??= new Dictionary<string, float>();
+	[JsonIgnore] public Dictionary<string, int> intValues => n ??= new Dictionary<string, int>();
+	[JsonIgnore] public Dictionary<string, string> stringValues => t ??= new Dictionary<string, string>();
+	[JsonIgnore] public Dictionary<string, bool> boolValues => b ??= new Dictionary<string, bool>();
 
 	/// <summary>
 	/// Copies each map shallowly. It throws if any map is null, which can happen after loading JSON

@@ -105,6 +105,37 @@ public partial class KickPlayerListItem : MonoBehaviour
         champoints_background.color = (i % 2 == 0 ? champointsEnabled0 : champointsEnabled1);
     }
 
+    /// <summary>
+    /// Draws an empty row when hasPlayer is false.
+    /// </summary>
+    public void DrawListItem(bool hasPlayer, int i)
+    {
+        this.hasPlayer = hasPlayer;
+        if (!hasPlayer)
+        {
+            thePlayer = null;
+            playerName.text = "";
+            playerPoints.text = "";
+        }
+    }
+
+    public void DrawListItem(ZeepkistNetworkPlayer newPlayer, int i)
+    {
+        hasPlayer = true;
+        DrawListItem(newPlayer, i, false, false);
+    }
+
+    public void DrawListItemAndResetChampPoints(ZeepkistNetworkPlayer newPlayer, int i)
+    {
+        hasPlayer = true;
+        DrawListItem(newPlayer, i, false, true);
+    }
+
+    public void FadeOutButton(GenericButton button)
+    {
+        HostControlsMenu.FadeOutButtonLocal(button, HostControlsMenu.FadeOutTime);
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void KickPlayer()
     {

@@ -121,7 +121,6 @@ public partial class LEV_ConnectorTool : MonoBehaviour
 	{
 		if (currentlyGrabbedConnector != null)
 		{
-			// StopQueue must come from the rest of this partial class.
 			StopQueue();
 			
 			currentlyGrabbedConnector = null;
@@ -141,5 +140,15 @@ public partial class LEV_ConnectorTool : MonoBehaviour
 	public void DisableConnectorTool()
 	{
 		connectorToolDisabled.Invoke();
+	}
+
+	/// <summary>
+	/// Drops a connection in progress: nothing stays grabbed and the preview goes back home.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void StopQueue()
+	{
+		currentlyGrabbedConnector = null;
+		connectorPreview.position = Vector3.zero;
 	}
 }

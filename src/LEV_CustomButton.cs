@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -8,7 +9,7 @@ using UnityEngine.UI;
 /// selected state.
 /// </summary>
 [RequireComponent(typeof(RectTransform))]
-public class LEV_CustomButton : MonoBehaviour, IPointerEnterHandler, IEventSystemHandler, IPointerExitHandler
+public class LEV_CustomButton : MonoBehaviour, IPointerEnterHandler, IEventSystemHandler, IPointerExitHandler, IPointerClickHandler
 {
 	public LEV_LevelEditorCentral central;
 
@@ -60,8 +61,53 @@ public class LEV_CustomButton : MonoBehaviour, IPointerEnterHandler, IEventSyste
 
 	public EventSystem EventSystem;
 
+	/// <summary>
+	/// Runs on a click, after onClick and event_Click; tools set it to what the button does.
+	/// </summary>
+	public UnityAction clickAction;
+
+	public UnityEvent event_Click = new UnityEvent();
+
+	/// <summary>
+	/// The icon image; imageBackup, when set, is the sprite it shows.
+	/// </summary>
+	public Image targetImage;
+
+	public Sprite imageBackup;
+
+	/// <summary>
+	/// Marks the button of the active tool. buttonLerper moves toward 1 while it is active and
+	/// toward baseButtonLerpLevel otherwise.
+	/// </summary>
+	public bool recolor;
+
+	public float buttonLerper;
+
+	public float baseButtonLerpLevel;
+
+	/// <summary>
+	/// The button's child objects by name, such as "highlight".
+	/// </summary>
+	public Dictionary<string, GameObject> obj = new Dictionary<string, GameObject>();
+
+	public bool interactable
+	{
+		get
+		{
+			return isInteractable;
+		}
+		set
+		{
+			isInteractable = value;
+		}
+	}
+
 	public void Awake()
 	{
+		foreach (Transform child in transform)
+		{
+			obj[child.name] = child.gameObject;
+		}
 		if (central == null)
 		{
 			central = Object.FindFirstObjectByType<LEV_LevelEditorCentral>();
@@ -136,6 +182,10 @@ public class LEV_CustomButton : MonoBehaviour, IPointerEnterHandler, IEventSyste
 
 	public void Update()
 	{
+		if (imageBackup != null)
+		{
+			targetImage.sprite = imageBackup;
+		}
 		// A non-interactable button shows the disabled colour and drops all state every frame.
 		if (!isInteractable)
 		{
@@ -247,6 +297,30 @@ public class LEV_CustomButton : MonoBehaviour, IPointerEnterHandler, IEventSyste
 	public void OnPointerExit(PointerEventData eventData)
 	{
 		isHover = false;
+	}
+
+	public void OnPointerClick(PointerEventData eventData)
+	{
+		if (isInteractable)
+		{
+			onClick.Invoke();
+			event_Click.Invoke();
+			clickAction?.Invoke();
+		}
+	}
+
+	/// <summary>
+	/// Shows the button highlighted, or not.
+	/// </summary>
+	public void TurnOn(bool on)
+	{
+		isSelected = on;
+	}
+
+	public void InstantHover()
+	{
+		isHover = true;
+		buttonImage.color = hoverColor;
 	}
 
 	public void OnDisable()

@@ -21,4 +21,24 @@ public class LEV_FileContent : MonoBehaviour
     public string fileName;
 
     public int fileType;
+
+    public LEV_SaveLoad parent;
+    public bool folder;
+    public FileInfo file;
+
+    public Image image => thumbnail;
+
+    /// <summary>
+    /// Shows one folder or level file of the explorer; index is its place in the explorer's list,
+    /// which the thumbnail loader uses. A click selects it in the explorer.
+    /// </summary>
+    public void Configure(DirectoryInfo newDirectory, FileInfo newFile, int index)
+    {
+        directory = newDirectory;
+        file = newFile;
+        fileName = folder ? newDirectory.FullName : newFile.FullName;
+        fileNameText.text = folder ? newDirectory.Name : Path.GetFileNameWithoutExtension(newFile.Name);
+        button.onClick.AddListener(() => parent.SelectThisFile(fileName, folder ? new FileInfo(newDirectory.FullName) : newFile));
+        parent.StartCoroutine(parent.LoadImageAsync(index));
+    }
 }

@@ -153,6 +153,10 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 
 	public List<string> gModeBefore_selectionUIDs;
 
+	public GameObject clickedObject;
+
+	public GameObject inventory;
+
 	/// <summary>
 	/// Enabling resets every grid to its start index and refreshes the labels.
 	/// </summary>
@@ -284,7 +288,7 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 
 	public void Activate()
 	{
-		ReflectionUtilities.InvokePrivateMethod(central.levelGridHandler, "SetGridActive", new object[4] { "none", null, null, null });
+		ReflectionUtilities.InvokePrivateMethod(central.levelGridHandler, "SetGridActive", new object[3] { "none", null, null });
 	}
 
 	public void Deactivate()
@@ -1277,6 +1281,68 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 		if ((bool)gizmo)
 		{
 			gizmo.GetComponent<LEV_SingleGizmo>().isHover = true;
+		}
+	}
+
+	public bool invopen()
+	{
+		return inventory != null && inventory.activeSelf;
+	}
+
+	/// <summary>
+	/// Rounds to the nearest multiple of step, e.g. 1.3 with step 0.5 gives 1.5.
+	/// </summary>
+	public float Round(float value, float step)
+	{
+		return Mathf.Round(value / step) * step;
+	}
+
+	public Vector3 Round(Vector3 value, float step)
+	{
+		return new Vector3(Round(value.x, step), Round(value.y, step), Round(value.z, step));
+	}
+
+	/// <summary>
+	/// Where the mouse ray meets the plane through the pivot with the given normal; a zero normal
+	/// means the plane faces the camera.
+	/// </summary>
+	public Vector3 ScreenPointWithPlane(Vector3 normal, Vector3 screenPoint)
+	{
+		Ray ray = central.cam.ScreenPointToRay(screenPoint);
+		if (normal == Vector3.zero)
+		{
+			normal = -central.cam.transform.forward;
+		}
+		float facing = Vector3.Dot(ray.direction, normal);
+		if (Mathf.Abs(facing) < 0.0001f)
+		{
+			return GetPivot();
+		}
+		return ray.origin + ray.direction * (Vector3.Dot(GetPivot() - ray.origin, normal) / facing);
+	}
+
+	/// <summary>
+	/// Moves the gizmo onto the main dynamic block; on a grab the drag starts from there.
+	/// </summary>
+	public void NavigateSelectionUIDGizmo(bool grab)
+	{
+		SetMotherPosition(central.dynamicPlacer.mainDynamicScript.transform.position);
+		if (grab)
+		{
+			motherOrigin = GetPivot();
+			newGizmo = true;
+		}
+	}
+
+	public void DoTranslate(Vector3 translation)
+	{
+		for (int i = 0; i < central.selectedPrefabs.Count; i++)
+		{
+			PlaceDynamicObject placeDynamicObject = central.selectedPrefabs[i];
+			if ((bool)placeDynamicObject)
+			{
+				placeDynamicObject.transform.position += translation;
+			}
 		}
 	}
 }

@@ -1,8 +1,6 @@
-using Rewired;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.UI;
 
 public class LEV_HotkeyButton : MonoBehaviour
 {
@@ -16,6 +14,20 @@ public class LEV_HotkeyButton : MonoBehaviour
 
 	public UnityAction<bool> Action_UpdateHotkeys;
 
+	/// <summary>
+	/// The Rewired category and action the hotkey is found by.
+	/// </summary>
+	public int mappingCategoryID;
+
+	public int actionID;
+
+	/// <summary>
+	/// The side of the action that counts as a press: -1 negative, 1 positive, 0 either.
+	/// </summary>
+	public int direction;
+
+	public UnityAction onHotkeyPressed;
+
 	public void Awake()
 	{
 		if (central == null)
@@ -25,6 +37,70 @@ public class LEV_HotkeyButton : MonoBehaviour
 		// The listener is added in Awake; Action_UpdateHotkeys must already be assigned at that
 		// point.
 		central.UI.onChangedHotkeys.AddListener(Action_UpdateHotkeys);
+	}
+
+	public void Update()
+	{
+		if (onHotkeyPressed != null && Get())
+		{
+			onHotkeyPressed();
+		}
+	}
+
+	/// <summary>
+	/// Whether the hotkey went down this frame.
+	/// </summary>
+	public bool Get()
+	{
+		if (hotkey == null)
+		{
+			return false;
+		}
+		if (direction < 0)
+		{
+			return hotkey.negativeButtonDown;
+		}
+		if (direction > 0)
+		{
+			return hotkey.positiveButtonDown;
+		}
+		return hotkey.buttonDown;
+	}
+
+	public void setupHotkey(bool active, int categoryID, int newActionID, UnityAction pressed, int newDirection, bool updateLabel)
+	{
+		enabled = active;
+		mappingCategoryID = categoryID;
+		actionID = newActionID;
+		onHotkeyPressed = pressed;
+		direction = newDirection;
+		UpdateInput();
+		if (updateLabel)
+		{
+			UpdateButtonType();
+		}
+	}
+
+	/// <summary>
+	/// Finds the current player's action with this category and action ID.
+	/// </summary>
+	public void UpdateInput()
+	{
+		foreach (InputActionScriptableObject action in InputPlayerScriptableObject.currentPlayer.InputActions)
+		{
+			if (action.CategoryID == mappingCategoryID && action.ID == actionID)
+			{
+				hotkey = action;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Shows the label for the device in use.
+	/// </summary>
+	public void UpdateButtonType()
+	{
+		UpdateHotkey(central.isController);
 	}
 
 	public void UpdateHotkey(bool iss)

@@ -7,6 +7,19 @@ using UnityEngine;
 public class LEV_Input : MonoBehaviour
 {
     public bool inputLocked;
+    public bool lockedByInputmode;
+
+    [Header("State")]
+    public bool hovering;
+    public bool shift;
+    public bool click;
+    public bool leftClick_isHeld;
+    public Vector2 mousePosNormalized;
+    public float scroll;
+    /// <summary>
+    /// Keeps this frame's scroll delta for one more frame; it switches itself off after.
+    /// </summary>
+    public bool disableDeltaResets;
 
     [Header("Inputs")]
     public InputActionScriptableObject Escape;
@@ -68,4 +81,24 @@ public class LEV_Input : MonoBehaviour
     public InputActionScriptableObject GizmoGridToggle;
     public InputActionScriptableObject GizmoGridVertical;
     public InputActionScriptableObject GizmoGridStopCameraFollow;
+
+    /// <summary>
+    /// Reads the modifiers, click and scroll each frame; while locked they read as released.
+    /// </summary>
+    public void Update()
+    {
+        bool locked = inputLocked || lockedByInputmode;
+        shift = !locked && Input.GetKey(KeyCode.LeftShift);
+        click = !locked && Input.GetMouseButtonDown(0);
+        leftClick_isHeld = !locked && Input.GetKey(KeyCode.Mouse0);
+        mousePosNormalized = new Vector2(Input.mousePosition.x / Screen.width, Input.mousePosition.y / Screen.height);
+        if (disableDeltaResets)
+        {
+            disableDeltaResets = false;
+        }
+        else
+        {
+            scroll = locked ? 0f : Input.mouseScrollDelta.y;
+        }
+    }
 }

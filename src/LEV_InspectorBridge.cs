@@ -1,9 +1,6 @@
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.EventSystems;
 using System.Collections.Generic;
 using UnityEngine.Events;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Holds eleven inspector slots, 0 to 10, each with a type, a number, an override string and
@@ -12,6 +9,8 @@ using UnityEngine.SceneManagement;
 public class LEV_InspectorBridge : MonoBehaviour
 {
     public string localizedName = "";
+    public LEV_InspectorGUICreator inspectorGUICreator;
+    public float dial_angle;
 
     public enum InspectorValueType
     {

@@ -104,6 +104,15 @@ public class LEV_PauseMenu : MonoBehaviour
 		FindObjectOfType<UIManager>().DeactivateForSettingsUI(false);
 	}
 
+	/// <summary>
+	/// Opens the pause menu; the quit-to-menu button shows only when quitting is allowed.
+	/// </summary>
+	public void test(bool quit)
+	{
+		EnablePauseMenu();
+		quitToMenuButton.gameObject.SetActive(quit);
+	}
+
 	public void QuitToMenu()
 	{
 		mainMenu.rt(false);

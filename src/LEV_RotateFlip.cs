@@ -122,7 +122,7 @@ public class LEV_RotateFlip : MonoBehaviour
             prevCount = DataContainer.selectedBlocks.Count;
             // Hidden when the first selected block is a Spawn; an empty selection leaves it
             // visible.
-            SetActiveToggleRotation((prevCount > 0 && DataContainer.selectedBlocks[0].properties.blockType == "Spawn") == false);
+            SetActiveToggleRotation((prevCount > 0 && DataContainer.selectedBlocks[0].isStart) == false);
         }
 
         globalRotationButtonActualButton.SetActive(central.playModeOn == false);

@@ -185,6 +185,25 @@ public partial class LEV_SaveLoad : MonoBehaviour
     }
 
     /// <summary>
+    /// Opens the explorer to save the level.
+    /// </summary>
+    public void OpenSaveMenu()
+    {
+        gameObject.SetActive(true);
+        SetToSaveMode();
+    }
+
+    /// <summary>
+    /// Opens the explorer to load a level; the panel is shown here, as load mode does not show it.
+    /// </summary>
+    public void OpenLoadMenu()
+    {
+        gameObject.SetActive(true);
+        theSaveLoadPanel.gameObject.SetActive(true);
+        SetToLoadMode();
+    }
+
+    /// <summary>
     /// Unlike save mode, this does not activate the panel or reset its sort order or the
     /// confirmation state.
     /// </summary>
@@ -1108,5 +1127,46 @@ public partial class LEV_SaveLoad : MonoBehaviour
             
             textureImporterOfTruth.Dispose();
         }
+    }
+
+    /// <summary>
+    /// Writes both kinds of slash as this system's separator and ends a folder path (one without
+    /// an extension) with exactly one separator; a file path keeps its end.
+    /// </summary>
+    public string KeepDirectoryProper(string path)
+    {
+        path = path.Replace('\\', Path.DirectorySeparatorChar).Replace('/', Path.DirectorySeparatorChar);
+        if (Path.HasExtension(path))
+            return path;
+        return path.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+    }
+
+    /// <summary>
+    /// The same rule, for the folders and files under the data path that the browser opens.
+    /// </summary>
+    public string KeepDirectoryProperForMainPath(string path)
+    {
+        return KeepDirectoryProper(path.Trim());
+    }
+
+    /// <summary>
+    /// The blocks and skybox as v15 level JSON. Each block is one line: its block ID, then the
+    /// position, rotation and scale, comma-separated. With an editor camera its place is kept too.
+    /// </summary>
+    public static string ConvertToLevelCode(List<BlockProperties> blocks, SkyboxManager skybox, Transform editorCamera)
+    {
+        v15LevelJSON level = new v15LevelJSON();
+        level.skybox = skybox != null ? skybox.currentSkybox : 0;
+        level.allBlocks = blocks.Select(b => string.Join(",", new object[] { b.blockID,
+            b.transform.position.x, b.transform.position.y, b.transform.position.z,
+            b.transform.eulerAngles.x, b.transform.eulerAngles.y, b.transform.eulerAngles.z,
+            b.transform.localScale.x, b.transform.localScale.y, b.transform.localScale.z }
+            .Select(v => Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture)))).ToList();
+        if (editorCamera != null)
+        {
+            level.editorCam_Position = editorCamera.position;
+            level.editorCam_EulerAngles = editorCamera.eulerAngles;
+        }
+        return JsonConvert.SerializeObject(level);
     }
 }

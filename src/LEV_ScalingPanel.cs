@@ -40,7 +40,7 @@ public class LEV_ScalingPanel : MonoBehaviour
         bool atLeast1Spawn = false;
         for(int i = 0; i < DataContainer.selectedBlocks.Count; i++)
         {
-            if(DataContainer.selectedBlocks[i].properties.blockType == "Spawn")
+            if(DataContainer.selectedBlocks[i].isStart)
             {
                 atLeast1Spawn = true;
             }
@@ -101,42 +101,42 @@ public class LEV_ScalingPanel : MonoBehaviour
                 {
                     Vector3 scalingSum = VectorAddition(DataContainer.selectedBlocks[i].transform.localScale, 10000000);
                     if (IsAnyVectorZero(scalingSum) == true 
-                        || DataContainer.selectedBlocks[i].properties.blockType == "Spawn")
+                        || DataContainer.selectedBlocks[i].isStart)
                     {
                         was10Ok = false;
                     }
 
                     scalingSum = VectorAddition(DataContainer.selectedBlocks[i].transform.localScale, 1000000);
                     if (IsAnyVectorZero(scalingSum) == true
-    || DataContainer.selectedBlocks[i].properties.blockType == "Spawn")
+    || DataContainer.selectedBlocks[i].isStart)
                     {
                         was1Ok = false;
                     }
 
                     scalingSum = VectorAddition(DataContainer.selectedBlocks[i].transform.localScale, 100000000);
                     if (IsAnyVectorZero(scalingSum) == true
-    || DataContainer.selectedBlocks[i].properties.blockType == "Spawn")
+    || DataContainer.selectedBlocks[i].isStart)
                     {
                         was100Ok = false;
                     }
 
                     scalingSum = VectorAddition(DataContainer.selectedBlocks[i].transform.localScale, -1);
                     if (scalingSum.x <= 0 || scalingSum.y <= 0 || scalingSum.z <= 0
-    || DataContainer.selectedBlocks[i].properties.blockType == "Spawn")
+    || DataContainer.selectedBlocks[i].isStart)
                     {
                         wasm1Ok = false;
                     }
 
                     scalingSum = VectorAddition(DataContainer.selectedBlocks[i].transform.localScale, -10);
                     if (scalingSum.x <= 0 || scalingSum.y <= 0 || scalingSum.z <= 0
-    || DataContainer.selectedBlocks[i].properties.blockType == "Spawn")
+    || DataContainer.selectedBlocks[i].isStart)
                     {
                         wasm10Ok = false;
                     }
 
                     scalingSum = VectorAddition(DataContainer.selectedBlocks[i].transform.localScale, -100);
                     if (scalingSum.x <= 0 || scalingSum.y <= 0 || scalingSum.z <= 0
-    || DataContainer.selectedBlocks[i].properties.blockType == "Spawn")
+    || DataContainer.selectedBlocks[i].isStart)
                     {
                         wasm100Ok = false;
                     }
@@ -349,7 +349,7 @@ public class LEV_ScalingPanel : MonoBehaviour
             // Spawn blocks are skipped.
             if ((
                 hasSpawnWithGmode 
-                    && DataContainer.selectedBlocks[i].properties.blockType == "Spawn"
+                    && DataContainer.selectedBlocks[i].isStart
                     && DataContainer.globalScalingMode)
                     || (hasSpawnWithGmode
                     && DataContainer.globalScalingMode == false))

@@ -29,6 +29,25 @@ public class LEV_ScreenshotMaker : MonoBehaviour
         StartCoroutine(CaptureScreenshot());
     }
 
+    /// <summary>
+    /// Saves a width by height capture as PNG in the path folder, without the game-view UI when
+    /// hideUI is set. A thumbnail is named like the level's thumbnail; any other capture by date
+    /// and time.
+    /// </summary>
+    public void TakeScreenshot(int width, int height, bool hideUI, bool isThumbnail)
+    {
+        if (hideUI)
+            NormalHover.ToggleGameViewUI(false);
+        Texture2D shot = capture(new Rect(0, 0, width, height));
+        if (hideUI)
+            NormalHover.ToggleGameViewUI(true);
+        string fileName = isThumbnail
+            ? DataContainer.level.settings.author + "_" + DataContainer.level.name + "_Thumbnail.png"
+            : "Screenshot_" + System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".png";
+        Directory.CreateDirectory(path);
+        File.WriteAllBytes(Path.Combine(path, fileName), shot.EncodeToPNG());
+    }
+
     //captures the exact rect area of what is passed in
     public Texture2D capture(Rect pRect)
     {

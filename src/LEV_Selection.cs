@@ -18,6 +18,11 @@ public partial class LEV_Selection : MonoBehaviour {
     public UnityEvent ThingsJustGotSelected;
     public UnityEvent ThingsJustGotDeselected;
 
+    // The selection's average position, kept by ResetGrabAverage.
+    public Vector3 averagePosition;
+
+    public BlockProperties lastSelectedBlock => list.Count > 0 ? list.Last() : null;
+
     public void Awake() {
         Action_BuildingClick = new UnityAction(ClickBuilding);
         Action_NothingClick = new UnityAction(ClickNothing);
@@ -361,5 +366,16 @@ public partial class LEV_Selection : MonoBehaviour {
             list[i].myRealPosition -= translation;
             list[i].myEditorPosition -= translation;
         }
+    }
+
+    public void ResetGrabAverage() {
+        averagePosition = Vector3.zero;
+        if (list.Count == 0) {
+            return;
+        }
+        for (int i = 0; i < list.Count; i++) {
+            averagePosition += list[i].transform.position;
+        }
+        averagePosition /= list.Count;
     }
 }

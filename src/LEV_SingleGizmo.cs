@@ -4,6 +4,8 @@ public class LEV_SingleGizmo : MonoBehaviour {
     public Material original;
     public Material hover;
     public Renderer renderdude;
+    public bool isHover;
+    public bool disableMouseDetection;
     /// <summary>
     /// Falls back to the Renderer on this object. Reading .material gives the renderer's own
     /// instance, which is then kept as the one to restore.
@@ -24,5 +26,16 @@ public class LEV_SingleGizmo : MonoBehaviour {
     }
     public void Hover() {
         renderdude.material = hover;
+    }
+
+    public void ScaleGizmo(float distance) {
+        transform.localScale = Vector3.one * distance;
+    }
+
+    public void EnableMesh(bool enable) {
+        if (renderdude == null) {
+            renderdude = transform.GetComponent<Renderer>();
+        }
+        renderdude.enabled = enable;
     }
 }

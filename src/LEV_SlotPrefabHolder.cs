@@ -1,7 +1,3 @@
-using System.Runtime.CompilerServices;
-using Rewired.ComponentControls.Effects;
-using Steamworks;
-using TMPro;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 
 // Everything is controlled here.
@@ -745,6 +744,14 @@ public partial class LEV_TREEGUNNN : MonoBehaviour {
                 newSeedTemp.Spawn(treeGunSpawnPoint.position, transform.TransformVector(spawnVelocity), currentBlockBeingPlanted.ToBlockProperties());
             }
         }
+    }
+
+    /// <summary>
+    /// Casts from the gun straight ahead against the given layers.
+    /// </summary>
+    public (bool, RaycastHit) ShootRaycast(LayerMask mask) {
+        bool didHit = Physics.Raycast(transform.position, transform.forward, out RaycastHit hit, Mathf.Infinity, mask);
+        return (didHit, hit);
     }
 
     public float GetTrailVertexDistance() {

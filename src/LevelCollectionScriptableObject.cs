@@ -8,4 +8,27 @@ using System.Collections.Generic;
 public class LevelCollectionScriptableObject : ScriptableObject
 {
     public List<LevelScriptableObject> Levels;
+
+    /// <summary>
+    /// The collections this one groups, for the asset that holds every official collection.
+    /// </summary>
+    public List<LevelCollectionScriptableObject> allLevels;
+
+    public List<LevelScriptableObject> levels => Levels;
+
+    /// <summary>
+    /// Facts about the levels of the adventure, and the map places that show them.
+    /// </summary>
+    public List<LevelInfo> collection = new List<LevelInfo>();
+
+    public List<MapEntry> mapCollection = new List<MapEntry>();
+
+    /// <summary>
+    /// One place on the adventure map: the page id of the level it belongs to.
+    /// </summary>
+    [System.Serializable]
+    public class MapEntry
+    {
+        public int id_LevelBelonging;
+    }
 }

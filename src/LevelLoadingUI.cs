@@ -23,6 +23,7 @@ public class LevelLoadingUI : BaseUI {
     public float CurrentSpinnerSpeed = 500f;
     public PlayerManager PlayerManager;
     public CursorManager CursorManager;
+    public GenericNavigator navigationScript;
     
     public override void Awake() {
         base.Awake();

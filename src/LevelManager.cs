@@ -59,6 +59,11 @@ public class LevelManager : MonoBehaviour
     public List<ExtendedItem> missingItems = new();
 
     public bool showFastLoadingText = false;
+
+    /// <summary>
+    /// The adventure level being played, or null.
+    /// </summary>
+    public LevelInfo CurrentLevel;
     #endregion
 
     #region properties
@@ -511,8 +516,8 @@ public class LevelManager : MonoBehaviour
                 var directory = new DirectoryOrLevel();
                 // The folder name has the form "Title - Owner (Id)", for example "Hill Run - Sam
                 // (123)". It doubles as splitID, so each item gets one folder per author.
-                directory.directoryName = accessToData.item.Title + " - " + accessToData.item.Owner.Name +
-                                          " (" + accessToData.item.Id.Value + ")";
+                directory.directoryName = accessToData.item?.Title + " - " + accessToData.item?.Owner.Name +
+                                          " (" + accessToData.item?.Id.Value + ")";
                 directory.splitID = directory.directoryName;
 
                 if (author.content.Any(l => l.splitID == directory.splitID) == false)
@@ -600,6 +605,14 @@ public class LevelManager : MonoBehaviour
         {
             Debug.Log($"could not delete {path}");
         }
+    }
+
+    /// <summary>
+    /// Removes what is stored for a level, through the workshop item its folder and SteamID name.
+    /// </summary>
+    public void RemoveWorkshopItem(LevelScriptableObject level)
+    {
+        RemoveWorkshopItem(new ExtendedItem { itemID = level.SteamID, directory = level.workshopDirectory });
     }
 
     public void AddWorkshopItem(ExtendedItem item)

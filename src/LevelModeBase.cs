@@ -247,6 +247,32 @@ public abstract partial class LevelModeBase : MonoBehaviour
 
 	public abstract void DisplayInterfaceInternal();
 
+	/// <summary>
+	/// The result screen is written in English; no translation table covers it, so the text is
+	/// returned as given.
+	/// </summary>
+	public string Translate(string text)
+	{
+		return text;
+	}
+
+	public void DebugLog(string message)
+	{
+		Debug.Log("[" + GetType().Name + "] " + message);
+	}
+
+	/// <summary>
+	/// The medal one step up; Author and PersonalBest have nothing above them.
+	/// </summary>
+	public MedalType GetBetterMedal(MedalType medal)
+	{
+		if (medal >= MedalType.Author)
+		{
+			return medal;
+		}
+		return medal + 1;
+	}
+
 	public IComparer<WinCompare.Result> GetResultComparer(int racepoints)
 	{
 		if (currentWinComparer == WinComparerEnum.TimeTrial)

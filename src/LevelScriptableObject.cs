@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using Steamworks.Ugc;
 using UnityEngine;
 
 public class LevelScriptableObject : ScriptableObject
@@ -80,4 +85,199 @@ public class LevelScriptableObject : ScriptableObject
 	public bool IsValidated;
 
 	public bool IsTestLevel;
+
+	/// <summary>
+	/// A mapper who worked on the level.
+	/// </summary>
+	[Serializable]
+	public class Mapper
+	{
+		public string steamName;
+
+		public ulong steamID;
+	}
+
+	/// <summary>
+	/// A value that is worked out once and then kept.
+	/// </summary>
+	[Serializable]
+	public class CachedBool
+	{
+		public bool cachedValue;
+
+		public bool CachedValue
+		{
+			get { return cachedValue; }
+		}
+	}
+
+	/// <summary>
+	/// The level's name, author, UID, workshop item and file under the names other scripts use.
+	/// </summary>
+	public string levelName
+	{
+		get { return Name; }
+		set { Name = value; }
+	}
+
+	public string LevelName
+	{
+		get { return Name; }
+	}
+
+	public string author
+	{
+		get { return Author; }
+		set { Author = value; }
+	}
+
+	public string levelAuthor
+	{
+		get { return Author; }
+	}
+
+	public string LevelUID
+	{
+		get { return UID; }
+		set { UID = value; }
+	}
+
+	public ulong workshopId
+	{
+		get { return WorkshopID; }
+	}
+
+	public ulong workshopFileId
+	{
+		get { return WorkshopID; }
+	}
+
+	public bool isWorkshopLevel
+	{
+		get { return WorkshopID != 0; }
+	}
+
+	public string Pathname
+	{
+		get { return Path; }
+	}
+
+	[Header("Loaded Level")]
+	public string levelID;
+
+	public string psuedoUID;
+
+	public string adventureUID;
+
+	public string levelInitials;
+
+	public string carName;
+
+	public float finishTime;
+
+	public List<Mapper> mappers;
+
+	/// <summary>
+	/// The Steam id of the level's author.
+	/// </summary>
+	public ulong SteamID;
+
+	public string thumbnailImageFile;
+
+	/// <summary>
+	/// The folder the level sits in, as the level browser shows it.
+	/// </summary>
+	public DirectoryOrLevel parentDirectory;
+
+	public bool isLobby;
+
+	public bool isTimetrial;
+
+	public bool realTime;
+
+	public bool isOfficialLevel;
+
+	public bool isLocalLevel;
+
+	public bool isCachedWorkshopLevel;
+
+	[Header("Level File")]
+	public bool loadedFromFile;
+
+	public string fromFilename;
+
+	public FileInfo systemFileInfo;
+
+	public DateTime fileLastEdited;
+
+	public string[] valueArr;
+
+	public string[] blockStringArr;
+
+	/// <summary>
+	/// The installed workshop folder of the level, and the data the workshop gave for it.
+	/// </summary>
+	public string workshopDirectory;
+
+	public object baseDataHolder;
+
+	/// <summary>
+	/// The level's v15 data read into its JSON form.
+	/// </summary>
+	public v15LevelJSON ToV15DataJSON()
+	{
+		return JsonUtility.FromJson<v15LevelJSON>(LevelDataV15);
+	}
+
+	public bool HasThumbnailImage()
+	{
+		return !string.IsNullOrEmpty(thumbnailImageFile);
+	}
+
+	/// <summary>
+	/// The level as JSON, as handed over by the level editor for testing.
+	/// </summary>
+	public string JSON;
+
+	[Header("Session")]
+	public bool IsEditor;
+
+	public BoolReference connected;
+
+	public FloatReference playerCount;
+
+	public CachedBool everythingLoaded = new CachedBool();
+
+	/// <summary>
+	/// The workshop item of the online level, once it is known.
+	/// </summary>
+	public StrongBox<Item?> CurrentLevelItem = new StrongBox<Item?>();
+
+	public GameObject executorBase;
+
+	public GameObject executorSetup;
+
+	public ScriptableObject volumetricProfile;
+
+	/// <summary>
+	/// The points for this finish and for the best position.
+	/// </summary>
+	public int zpoForFinishing;
+
+	public int zpoForHighestPosition;
+
+	[Header("Medal Images")]
+	public Sprite helaasPindakaas;
+
+	public Sprite nonMedal;
+
+	public Sprite bronzeImage;
+
+	public Sprite silverImage;
+
+	public Sprite goldImage;
+
+	public Sprite authorImage;
+
+	public Sprite pbImage;
 }

@@ -12,4 +12,5 @@ public class ListOfCachedWorkshopLevels
     public string workshopFolderPath; // Path to the folder in which workshop children are
     public List<ExtendedItem> workshopItems; // List of subscribed workshop items to compare with
     public List<CachedWorkshopLevel> workshopLevels; // List of cached levels class
+    public List<DirectoryOrLevel> levels; // Cached workshop levels as garage entries
 }

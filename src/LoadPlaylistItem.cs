@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Networking;
 using ZeepkistClient;
-using ZeepkistNetworking;
 
 /// <summary>
 /// One row in the saved-playlist loader. The loader menu fills in its URL, name and level count.

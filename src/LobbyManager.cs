@@ -85,6 +85,15 @@ public class LobbyManager : MonoBehaviour
 
 	public float connectionFailedTimer;
 
+	/// <summary>
+	/// Shows the host options; hidden once a lobby is joined.
+	/// </summary>
+	public GameObject hostOptionsTrigger;
+
+	public bool creatingLobby;
+
+	public bool IsInLobby => ZeepkistClient.ZeepkistNetwork.CurrentLobby != null;
+
 
 
 	/// <summary>

@@ -35,6 +35,7 @@ public class MainMenuUI : BaseUI
     [SerializeField] public InputActionScriptableObject MenuCancel;
     [SerializeField] public InputActionScriptableObject Escape;
     [SerializeField] public InputActionScriptableObject Pause;
+    [SerializeField] public GetMenuInput GetInput;
 
     [Header("Rotating UI")]
     [SerializeField] public List<BezierCurve3> PositionCameras;
@@ -51,6 +52,9 @@ public class MainMenuUI : BaseUI
     [SerializeField] public TMP_Text CurrentButtonText;
     [SerializeField] public TMP_Text PreviousButtonText;
     [SerializeField] public TMP_Text ControlsInvertedWarningText;
+
+    [Header("Online")]
+    [SerializeField] public LobbyManager multiplayerLobbyMenu;
 
     public int CurrentPosition;
     public bool ZoomedIn;
@@ -71,6 +75,31 @@ public class MainMenuUI : BaseUI
             GameSettings.GameSettingsData.GamepadSettings.ControllerLook == br.ControllerLook.Flipped ||
             GameSettings.GameSettingsData.MouseSettings.MouseLook == br.MouseLook.Flipped
         );
+    }
+
+    /// <summary>
+    /// Waits a frame, then opens the navigator so a controller starts with a button selected.
+    /// </summary>
+    public IEnumerator ControllerFix()
+    {
+        yield return null;
+        if (Navigator != null)
+        {
+            Navigator.Open();
+        }
+    }
+
+    /// <summary>
+    /// Shows the menu again, at its current place; zoomIn also opens that place's panel.
+    /// </summary>
+    public void OpenMainMenu(bool zoomIn)
+    {
+        MenuObject.SetActive(true);
+        UpdateButtonText();
+        if (zoomIn)
+        {
+            ZoomIn();
+        }
     }
 
     /// <summary>

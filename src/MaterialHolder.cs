@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 [CreateAssetMenu(fileName = "Material Holder", menuName = "ScriptableObjects/Material Holder", order = 1)]
@@ -11,6 +12,10 @@ public class MaterialHolder : ScriptableObject
     [Header("Other")]
     public int materialID;
     public Material material;
+    /// <summary>
+    /// Every material that counts as this holder's, for looking the holder up from a material.
+    /// </summary>
+    public List<Material> allMaterials = new List<Material>();
     /// <summary>
     /// These four colour flags are independent bools, and nothing here stops several being set
     /// together.

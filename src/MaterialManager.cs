@@ -8,6 +8,18 @@ public class MaterialManager : MonoBehaviour
     /// </summary>
     public static MaterialManager Instance;
 
+    /// <summary>
+    /// Marble colours and patterns by the number a level file stores; no names are known yet, so
+    /// every number reads as no name.
+    /// </summary>
+    public enum MarbleColor
+    {
+    }
+
+    public enum MarblePattern
+    {
+    }
+
     public List<MaterialHolder> holderList = new List<MaterialHolder>();
 
     /// <summary>

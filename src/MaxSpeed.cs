@@ -16,4 +16,19 @@ public class MaxSpeed : MonoBehaviour
 	public float maxDrag;
 
 	public AnimationCurve dragCurve;
+
+	/// <summary>
+	/// The top speed in force now; a slipstream raises it and ResetSpeed gives back maxSpeed.
+	/// </summary>
+	public float currentMaxSpeed;
+
+	public void Awake()
+	{
+		ResetSpeed();
+	}
+
+	public void ResetSpeed()
+	{
+		currentMaxSpeed = maxSpeed;
+	}
 }

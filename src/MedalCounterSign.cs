@@ -20,7 +20,7 @@ public class MedalCounterSign : MonoBehaviour
 	{
 		if (allAdventureLevelsSO != null)
 		{
-			LevelInfo levelInfo = default(LevelInfo);
+			LevelInfo levelInfo = new LevelInfo();
 			// The time getters look this level up in the collection by its internal name.
 			levelInfo.internalGameObjectName = "SP Finished Adventure";
 			Level level = new Level(levelInfo);

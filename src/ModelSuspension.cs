@@ -54,4 +54,40 @@ public class ModelSuspension : MonoBehaviour
 	public float cosine;
 
 	public float cosineMultiplier;
+
+	[Header("Model")]
+	public Transform wheelModel;
+
+	public Transform posModel;
+
+	/// <summary>
+	/// The suspension that does the raycasting for the whole model.
+	/// </summary>
+	public ModelSuspension carModel;
+
+	/// <summary>
+	/// Length of the spring at rest.
+	/// </summary>
+	public float restLength
+	{
+		get { return suspensionLength; }
+	}
+
+	public float radius
+	{
+		get { return wheelRadius; }
+	}
+
+	public Vector3 position
+	{
+		get { return transform.position; }
+	}
+
+	/// <summary>
+	/// The layer mask of the named layer.
+	/// </summary>
+	public int GetLayer(string layerName)
+	{
+		return LayerMask.GetMask(layerName);
+	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using static FMOD_HornsIndex;
 using RoyTheunissen.FMODSyntax;
+using TMPro;
 using UnityEngine;
 using ZeepkistNetworking;
 using HornType = FMOD_HornsIndex.HornType;
@@ -216,4 +217,106 @@ public class NetworkedZeepkistGhost : MonoBehaviour
 	public int ID;
 	public bool DoDebug;
 	public SpectateDebugScript currentSpectator;
+
+	/// <summary>
+	/// NothingHereSwitch tells a spectator to follow someone else.
+	/// </summary>
+	public enum PlayingState
+	{
+		Playing,
+		Finished,
+		NothingHereSwitch
+	}
+
+	/// <summary>
+	/// Tracked samples kept for interpolation.
+	/// </summary>
+	public const int MaxTrackedPositions = 60;
+
+	public TextMeshPro PingText;
+	public GhostController.GState state;
+	public PlayerCosmeticsPacket cosmetics;
+
+	public NetworkedZeepkistGhost()
+	{
+	}
+
+	/// <summary>
+	/// Made for a player when it joins, before its soapbox is placed in the scene.
+	/// </summary>
+	public NetworkedZeepkistGhost(PlayerCosmeticsPacket cosmetics)
+	{
+		this.cosmetics = cosmetics;
+	}
+
+	public ZeepkistClient.ZeepkistNetworkPlayer zeepkistOwner => player;
+
+	public GameObject model => ghostModel.gameObject;
+
+	public List<TrackedPosition> frames => TrackedPositions ??= new List<TrackedPosition>();
+
+	public ZeepkistClient.ZeepkistNetworkPlayer GetZeepkistOwner()
+	{
+		return player;
+	}
+
+	public string GetShortVelocity()
+	{
+		return displayVelocity.ToString();
+	}
+
+	public bool HasGhostPhysics()
+	{
+		return UseLocalRagdoll;
+	}
+
+	/// <summary>
+	/// The ragdoll's top when following the physics body, else the ghost itself.
+	/// </summary>
+	public Transform GetTransform(bool physics)
+	{
+		return physics && visualTop != null ? visualTop : transform;
+	}
+
+	public PlayingState GetCurrentPlayingState()
+	{
+		if (player == null || isSpectateInvisible)
+			return PlayingState.NothingHereSwitch;
+		return state == GhostController.GState.Finished ? PlayingState.Finished : PlayingState.Playing;
+	}
+
+	public void UpdateState(GhostController.GState newState)
+	{
+		state = newState;
+		isDead = newState == GhostController.GState.Dead;
+		isSpectateInvisible = newState == GhostController.GState.Spectating;
+	}
+
+	public void UpdatePosition(Vector3 newPosition, Quaternion newRotation, bool isGrounded, double time)
+	{
+		frames.Add(new TrackedPosition { SentTime = time, StatePosition = newPosition, StateRotation = newRotation });
+		if (TrackedPositions.Count > MaxTrackedPositions)
+			TrackedPositions.RemoveAt(0);
+		position = newPosition;
+		rotation = newRotation;
+	}
+
+	/// <summary>
+	/// The player restarted: forget its samples and state.
+	/// </summary>
+	public void Reset()
+	{
+		frames.Clear();
+		TrackedStates?.Clear();
+		firstTake = true;
+		UpdateState(GhostController.GState.Driving);
+	}
+
+	private void Update()
+	{
+		if (frames.Count == 0)
+			return;
+		transform.position = position;
+		transform.rotation = rotation;
+	}
 }

@@ -124,4 +124,224 @@ public class New_ControlCar : MonoBehaviour
 	[NonSerialized]
 	public bool previousHorning;
 	#endregion
+
+	#region Setup Values
+	/// <summary>
+	/// Driving values copied from the soapbox cosmetic when the player is set up.
+	/// </summary>
+	[Header("Soapbox Values (Set In Player Setup)")]
+	public float suspensionForce;
+	public float stiffness;
+	public bool replaceModelSteering;
+	public float gear_up_factor;
+	public float gear_down_factor;
+	public float diffforce;
+	public float rollUprightTorque;
+	public float rollUprightTorqueInAir;
+	public float maxRollUprightAngularSpeed;
+	public float brakingTorque;
+	public float antiroll;
+	public float totalBouncyPointForce;
+	public float passiveRotation;
+	public bool newGroundDetect;
+	public bool forceLocked;
+	public float forceLockedTo;
+	public Vector3 RBoffsetStat;
+	public bool boundaryWalls;
+	public float steeringMax;
+	public Quaternion origRot;
+	public float characterTilt;
+	public string theHorn;
+	public string theHornSlide;
+	/// <summary>
+	/// Gravity of this soapbox; verticalVelocityNum, maxAbsVelocity and scaleFactor are worked out
+	/// from it.
+	/// </summary>
+	public Vector3 gravity = new Vector3(0f, -25f, 0f);
+	public float verticalVelocityNum;
+	public float maxAbsVelocity;
+	public float scaleFactor = 1f;
+	public float maxDownards;
+	public float specialUpForce;
+	public bool isTruckCharacter;
+
+	[Header("Setup References")]
+	public CapsuleCollider coll1;
+	public GameObject cd;
+	public Camera characterCam;
+	public Canvas masterCanvas;
+	public DamageCarScript damageCarScript;
+	/// <summary>
+	/// Front left, front right, back left and back right.
+	/// </summary>
+	public Transform[] groundCheckPoints = new Transform[4];
+	public float groundCheckDistance = 1f;
+	public LayerMask groundLayers;
+	public WheelCollider LFWheel;
+	public WheelCollider RFWheel;
+	public WheelCollider BLWheel;
+	public WheelCollider BRWheel;
+	public SuspensionHandlers wheelHandler = new SuspensionHandlers();
+
+	[Header("Driving State")]
+	public string netName;
+	public bool dead;
+	public bool accelerate;
+	public bool reverse;
+	public bool isFlying;
+	public bool wasGrounded;
+	public bool isBeingWatched;
+	/// <summary>
+	/// 1 or 0: the camera leans by them.
+	/// </summary>
+	public int isDrabbing;
+	public int isLastDrag;
+	public float velocityDampenTimer;
+	public float suspensionDistance;
+	public float SmoothedDistance;
+	public AnimationCurve SmoothedDistanceCurve;
+	public float speedmeterUpDistance;
+	public Transform gravityTransform;
+	public Vector3 previousGravity;
+
+	/// <summary>
+	/// The suspension handlers of the wheels.
+	/// </summary>
+	[Serializable]
+	public class SuspensionHandlers
+	{
+		public List<New_SuspensionHandler> wheels = new List<New_SuspensionHandler>();
+	}
+	#endregion
+
+	/// <summary>
+	/// The car body's rigidbody, under the names the other scripts use.
+	/// </summary>
+	public Rigidbody controlRigidbody
+	{
+		get { return rb; }
+	}
+
+	public Rigidbody rigidbody
+	{
+		get { return rb; }
+	}
+
+	public Rigidbody bc
+	{
+		get { return rb; }
+	}
+
+	public Transform carBody
+	{
+		get { return rb.transform; }
+	}
+
+	public SetCenterOfGravity cs
+	{
+		get { return setCOG; }
+	}
+
+	/// <summary>
+	/// The Rewired player of this car; playerNum counts from 1.
+	/// </summary>
+	public Player rw
+	{
+		get { return ReInput.players.GetPlayer(playerNum - 1); }
+	}
+
+	public WheelCollider[] BCWheels
+	{
+		get { return new[] { LFWheel, RFWheel, BLWheel, BRWheel }; }
+	}
+
+	public bool IsGrounded
+	{
+		get { return GetIsGrounded(); }
+	}
+
+	public bool grounded
+	{
+		get { return GetIsGrounded(); }
+	}
+
+	/// <summary>
+	/// Speed in km/h.
+	/// </summary>
+	public float kmh
+	{
+		get { return GetSpeed() * 3.6f; }
+	}
+
+	public bool GetIsGrounded()
+	{
+		return wheels.Exists(wheel => wheel.isGrounded);
+	}
+
+	public bool GetIsPaused()
+	{
+		return Time.timeScale <= 0f;
+	}
+
+	/// <summary>
+	/// True once the car leans past its side, its up pointing below the horizon.
+	/// </summary>
+	public bool GetIsRolling()
+	{
+		return Vector3.Dot(transform.up, Vector3.up) < 0f;
+	}
+
+	public Vector3 GetVelocity()
+	{
+		return rb.velocity;
+	}
+
+	/// <summary>
+	/// Speed in metres per second.
+	/// </summary>
+	public float GetSpeed()
+	{
+		return rb.velocity.magnitude;
+	}
+
+	/// <summary>
+	/// The velocity with this soapbox's gravity scale taken out, so it compares with normal gravity.
+	/// </summary>
+	public Vector3 GetNormalizedVelocity()
+	{
+		return rb.velocity / scaleFactor;
+	}
+
+	public void AddExternalForce(Vector3 force)
+	{
+		rb.AddForce(force);
+	}
+
+	public void ToggleCatchDownForce(bool isOn)
+	{
+		antiRoll.catchForceDownEnabled = isOn;
+	}
+
+	public float GetSpecialUpForce()
+	{
+		return specialUpForce;
+	}
+
+	public bool IsTruckCharacter()
+	{
+		return isTruckCharacter;
+	}
+
+	/// <summary>
+	/// Whether the ray below the left back ground check point hits the ground.
+	/// </summary>
+	public bool GetLBRaycastIG()
+	{
+		return Physics.Raycast(groundCheckPoints[2].position, -transform.up, out RaycastHit hit, groundCheckDistance, groundLayers);
+	}
+
+	public bool GetRBRaycastIG()
+	{
+		return Physics.Raycast(groundCheckPoints[3].position, -transform.up, out RaycastHit hit, groundCheckDistance, groundLayers);
+	}
 }

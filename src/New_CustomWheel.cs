@@ -193,4 +193,33 @@ public class New_CustomWheel : MonoBehaviour
     /// </summary>
     public float offroadSwitchSoftener;
     #endregion
+
+    /// <summary>
+    /// Direction the suspension pushes along: the ground normal while grounded, else the wheel's up.
+    /// </summary>
+    public Vector3 normalDirection
+    {
+        get { return isGrounded ? hit.normal : transform.up; }
+    }
+
+    public bool grounded
+    {
+        get { return isGrounded; }
+    }
+
+    /// <summary>
+    /// The surface the wheel is on.
+    /// </summary>
+    public MaterialHolder hitMaterial
+    {
+        get { return currentSurfaceInfo; }
+    }
+
+    /// <summary>
+    /// Wheel turns per second from the forward speed, for example 2π m/s on a 1 m wheel is 1.
+    /// </summary>
+    public float GetRPS()
+    {
+        return localVelocity.z / (2f * Mathf.PI * wheelRadius);
+    }
 }

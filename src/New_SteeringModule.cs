@@ -58,6 +58,22 @@ public class New_SteeringModule : MonoBehaviour
 	/// </summary>
 	public float wheelTurningAngle;
 	public float lerpedWheelTurningAngle;
+	/// <summary>
+	/// How upright the car must be, as a dot product with world up, for this wheel to steer.
+	/// </summary>
+	public float upDot;
+
+	/// <summary>
+	/// Faces the wheel straight ahead with no input, as at the start of a race.
+	/// </summary>
+	public void SetUpFace()
+	{
+		currentInput = 0f;
+		realTurn = 0f;
+		wheelTurningAngle = 0f;
+		lerpedWheelTurningAngle = 0f;
+		transform.localRotation = Quaternion.identity;
+	}
 
 	/// <summary>
 	/// Side setting with explicit values: Left is 0 and Right is 1.

@@ -23,4 +23,35 @@ public class Object_Paraglider : CosmeticItemBase
 	public Transform armline1;
 
 	public Transform armline2;
+
+	/// <summary>
+	/// Material every glider renderer starts from before a glider is set up.
+	/// </summary>
+	public static Material defaultGliderMaterial;
+
+	[Header("Glider Look")]
+	public GliderTexture gliderMaterial;
+
+	public GliderTexture wireMaterial;
+
+	/// <summary>
+	/// Height of the canopy and wires above their anchor, their scales, and the canopy's spin in
+	/// degrees per second around its forward axis.
+	/// </summary>
+	public float gliderYOffset;
+
+	public float gliderScale = 1f;
+
+	public float wireScale = 1f;
+
+	public float spin;
+
+	/// <summary>
+	/// Texture that replaces the main texture of a glider or wire material.
+	/// </summary>
+	[System.Serializable]
+	public class GliderTexture
+	{
+		public Texture miscTransform;
+	}
 }

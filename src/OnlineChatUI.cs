@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using static Steam_TheAchiever;
@@ -100,6 +101,12 @@ public class OnlineChatUI : BaseUI
 	/// </summary>
 	public static string currentMessage;
 	public static bool wasTyping;
+
+	/// <summary>
+	/// Raised when the chat box opens or closes, and when a message is entered.
+	/// </summary>
+	public event Action<bool> OnChatToggleEvent;
+	public event Action<string> OnEnterChatMessageEvent;
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void Awake()

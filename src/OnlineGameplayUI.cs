@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using static Steam_TheAchiever;
@@ -88,6 +89,17 @@ public class OnlineGameplayUI : BaseUI
 	/// The time recorded when the game state last changed.
 	/// </summary>
 	public float TimeOfGameStateChange;
+
+	/// <summary>
+	/// Called when loading the level ends.
+	/// </summary>
+	public Action callback = delegate { };
+
+	/// <summary>
+	/// AreWeReady: the online level may start; back: the player backed out of loading.
+	/// </summary>
+	public bool AreWeReady;
+	public bool back;
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void Awake()

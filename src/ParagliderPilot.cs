@@ -49,6 +49,22 @@ public class ParagliderPilot : MonoBehaviour
     public bool isDisabled = false;
 
     /// <summary>
+    /// Trail settings of the glider.
+    /// </summary>
+    [System.Serializable]
+    public class FlyingTrails
+    {
+        public bool fadeTrail = true;
+    }
+
+    public FlyingTrails fu = new FlyingTrails();
+
+    public void SetupGlider(CosmeticsV16 cosmetics)
+    {
+        SetupParaglider(cosmetics.paraglider);
+    }
+
+    /// <summary>
     /// Starts with the glider hidden, so the kart begins a race on wheels until something calls
     /// EnableParaglider.
     /// </summary>
@@ -79,8 +95,8 @@ public class ParagliderPilot : MonoBehaviour
     /// </summary>
     public void SetupParaglider(Object_Paraglider paragliderObject)
     {
-        gliderMesh.mesh = paragliderObject.gliderMesh;
-        wireMesh.mesh = paragliderObject.wireMesh;
+        gliderMesh.mesh = paragliderObject.gliderMesh.sharedMesh;
+        wireMesh.mesh = paragliderObject.wireMesh.sharedMesh;
 
         gliderRenderer.material.mainTexture = paragliderObject.gliderMaterial.miscTransform;
         wireRenderer.material.mainTexture = paragliderObject.wireMaterial.miscTransform;

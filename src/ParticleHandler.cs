@@ -114,7 +114,7 @@ public class ParticleHandler : MonoBehaviour
         previousGrounded = wheelScript.grounded;
         previousSlipping = wheelScript.isSlipping;
 
-        previousSurfaceID = wheelScript.hitMaterial.id;
+        previousSurfaceID = wheelScript.hitMaterial.materialID;
         previousSurfaceParticle = currentSurfaceParticle;
     }
 

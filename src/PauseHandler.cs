@@ -34,6 +34,7 @@ public class PauseHandler : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Awake()
     {
+        self = this;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -48,6 +49,91 @@ public class PauseHandler : MonoBehaviour
 
 
     public PlayerManager PlayerManager;
+
+    /// <summary>
+    /// The handler of the loaded level, set in Awake.
+    /// </summary>
+    public static PauseHandler self;
+
+    [Header("Screens")]
+    [SerializeField] public BaseUI IngameUI;
+    [SerializeField] public EnableFlyingCamera2 PhotoModeCamera;
+
+    /// <summary>
+    /// Panels opened over the pause menu, the newest last; DoGoBack closes them in turn.
+    /// </summary>
+    public List<BaseUI> ContentStack = new List<BaseUI>();
+
+    public string PlayerUUID;
+
+    public bool isPaused
+    {
+        get { return IsPaused; }
+    }
+
+    public PlayerManager playerManager
+    {
+        get { return PlayerManager; }
+    }
+
+    public static PauseHandler Get()
+    {
+        return self;
+    }
+
+    public void ShowContent(BaseUI content)
+    {
+        (ContentStack.Count > 0 ? ContentStack[ContentStack.Count - 1] : PauseMenuUI).OnClose();
+        ContentStack.Add(content);
+        content.OnOpen();
+    }
+
+    /// <summary>
+    /// Closes the newest panel and reopens the one below it, or the pause menu.
+    /// </summary>
+    public void DoGoBack()
+    {
+        if (ContentStack.Count == 0)
+        {
+            return;
+        }
+        BaseUI top = ContentStack[ContentStack.Count - 1];
+        ContentStack.RemoveAt(ContentStack.Count - 1);
+        top.OnClose();
+        (ContentStack.Count > 0 ? ContentStack[ContentStack.Count - 1] : PauseMenuUI).OnOpen();
+    }
+
+    public void Open_IngameUI()
+    {
+        IngameUI.OnOpen();
+    }
+
+    public IEnumerator UnpauseNextFrame(PlayerManager manager)
+    {
+        yield return null;
+        Unpause();
+    }
+
+    public void TogglePhotoMode()
+    {
+        PauseMenuUI.OnClose();
+        PhotoModeCamera.ToggleFlyingCamera();
+    }
+
+    public void Retry()
+    {
+        Unpause();
+        PlayerManager.Relive();
+    }
+
+    /// <summary>
+    /// After the personal result the race goes on with the in-game screen.
+    /// </summary>
+    public void PersonalResultNext_UI()
+    {
+        Unpause();
+        Open_IngameUI();
+    }
 
     public int PauseCount;
     public bool isDestroyed;

@@ -36,6 +36,7 @@ public class PauseMenuUI : BaseUI {
     public PlayerManager PlayerManager;
     public GenericButton LastButton;
     public bool IsQuitting;
+    public bool animationInProgress;
 
     public override void Awake() {
         base.Awake();
@@ -133,7 +134,7 @@ public class PauseMenuUI : BaseUI {
         yield return new WaitForSeconds(0.15f);
         // Lobby and level references are cleared before the main-menu scene starts loading.
         ZeepkistNetwork.CurrentLobby = null;
-        LevelManager.CurrentLevel = null;
+        LevelManager.Instance.CurrentLevel = null;
         
         if (PlayerManager.BelongsToSteam && ZeepkistNetwork.CameraDistanceUpdateOpt_Out) {
             GLOBAL.GetMainMenu().OpenMainMenu(true);
@@ -152,7 +153,7 @@ public class PauseMenuUI : BaseUI {
     public void OnReset() {
         if (PlayerManager.CurrentGameState == PlayerManager.GameState.OFFLINE) {
             OnClose();
-            PauseHandler.UnPause();
+            PauseHandler.Unpause();
             // Order matters: unpause first, then respawn the player, then restart the respawn
             // timer.
             PlayerManager.Relive();
@@ -163,19 +164,19 @@ public class PauseMenuUI : BaseUI {
     public void OnContinue() {
         OnClose();
         if (PlayerManager.CurrentGameState == PlayerManager.GameState.ONLINE) {
-            PauseHandler.UnPause();
+            PauseHandler.Unpause();
             // Unpauses now and again one frame later through the PauseHandler coroutine.
             base.StartCoroutine(this.PauseHandler.UnpauseNextFrame(PlayerManager));
         }
         if (PlayerManager.CurrentGameState == PlayerManager.GameState.SPECTATING) {
-            PauseHandler.UnPause();
+            PauseHandler.Unpause();
             base.StartCoroutine(this.PauseHandler.UnpauseNextFrame(PlayerManager));
             // A count of 0 asks for the mouse reset after zero fixed frames, meaning as soon as
             // possible.
             SpectatorCamera.ResetMouseAfterXFixedFrames(0);
         }
         if (PlayerManager.CurrentGameState == PlayerManager.GameState.NONE) {
-            PauseHandler.UnPause();
+            PauseHandler.Unpause();
             PauseHandler.Open_IngameUI();
             // With no game state, the in-game UI is reopened and the respawn timer continues from
             // where it was paused.

@@ -22,6 +22,12 @@ public class PlaceDynamicObject : BlockEdit
 
 	public bool funnyMarketingBug;
 
+	public int prefabID = -1;
+
+	public string inptName;
+
+	public Vector3 baseSize = Vector3.one;
+
 	public override void LoadProperties()
 	{
 		// A prefabID of -1 marks a block with no prefab, so nothing is pulled from the pool.

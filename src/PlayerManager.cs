@@ -220,6 +220,9 @@ public class PlayerManager : MonoBehaviour
     public string overrideDir;
 
     [Header("Other")] 
+    public HostControlsMenu hostControlsMenu;
+    public PauseMenuUI escapeMenuScript;
+    public GamepadButtons muteplayerscreen_gamepad_buttons;
     public GameObject currentOpenSettingsMenu;
     public bool weLoadedLevelEditorFromMainMenu;
     /// <summary>
@@ -235,12 +238,158 @@ public class PlayerManager : MonoBehaviour
     public bool tempPlayerNameUseSpace;
     public bool modPanelHasAlreadyBeenDisplayed;
 
+    /// <summary>
+    /// Where the game is: not in a race, racing alone, racing online or spectating.
+    /// </summary>
+    public enum GameState
+    {
+        NONE,
+        OFFLINE,
+        ONLINE,
+        SPECTATING
+    }
+
+    /// <summary>
+    /// A local player with its Rewired player and assigned controller (null when it has none).
+    /// </summary>
+    public class LocalPlayer
+    {
+        public Player Player;
+        public Controller Controller;
+    }
+
+    /// <summary>
+    /// Who this player is in the race results.
+    /// </summary>
+    [Serializable]
+    public class PlayerID
+    {
+        public int playerNumber;
+        public int placeInResults;
+    }
+
+    /// <summary>
+    /// The players of the online game, and the names of those who finished the race.
+    /// </summary>
+    public class NetworkedPlayerList
+    {
+        public List<string> finishedPlayers = new List<string>();
+
+        public List<ZeepkistClient.ZeepkistNetworkPlayer> GetPlayers()
+        {
+            return ZeepkistClient.ZeepkistNetwork.PlayerList;
+        }
+
+        public void FinishRaceEvent(string netName)
+        {
+            if (!finishedPlayers.Contains(netName))
+            {
+                finishedPlayers.Add(netName);
+            }
+        }
+    }
+
+    [Header("Game State")]
+    public GameState CurrentGameState;
+    public GameSettingsScriptableObject GameSettings;
+    public bool BelongsToSteam;
+    public string username;
+    public bool isFreeplay;
+    public bool isSplitscreen;
+    public bool isAdventure;
+    /// <summary>
+    /// Set while a level from the editor is being tested.
+    /// </summary>
+    public static bool testMode;
+    public bool useLoadedWardrobe;
+    public bool fadingOutFromStart;
+    /// <summary>
+    /// The scene that races are played in; LoadSelectedLevel loads it.
+    /// </summary>
+    public string raceScene;
+
+    [Header("Local Player")]
+    public string PlayerUUID;
+    /// <summary>
+    /// Zero-based index of the local player.
+    /// </summary>
+    public int PlayerIndex;
+    public int playerNumber;
+    public PlayerID playerID = new PlayerID();
+    public List<LocalPlayer> Players = new List<LocalPlayer>();
+    public InputPlayerScriptableObject controlInput;
+    public GameObject character;
+    public New_ControlCar controlCar;
+    public GameObject ownPlayableCar;
+    public ReadyToReset reset;
+    public PhotoModeHandler statesScript;
+    public TimeTicker respawntimer;
+    public Camera followCamera;
+    public List<FlyingCameraScript> AllFlyingCameras = new List<FlyingCameraScript>();
+    public List<PlayerScreenPointer> playerScreens;
+    public bool cockpitMode;
+    /// <summary>
+    /// The camera state the player starts in; cockpit mode starts in state 1.
+    /// </summary>
+    public int state;
+    public bool isGrounded;
+    public bool terminalIntersection;
+    public int liveLeaderBoardIndex;
+    public DisplayResults resultsStruct;
+    public MonoBehaviour buttonManager;
+    public MonoBehaviour exitManager;
+
+    [Header("Levels")]
+    public LevelScriptableObject currentlySelectedMap;
+    public List<LevelScriptableObject> allLevels = new List<LevelScriptableObject>();
+    public DirectoryOrLevel allLevelsDirectoryNavigation;
+    public DirectoryOrLevel rookieDirectoryNavigation;
+    public LEV_LevelEditorCentral gameMasterEditor;
+
+    [Header("Online")]
+    public NetworkedPlayerList NetworkedPlayers = new NetworkedPlayerList();
+    public List<OnlineZeeplevel> playList = new List<OnlineZeeplevel>();
+    public int playlistClearCounter;
+    public PlaylistMenu playerManagerMenu;
+    public GUI_ChatGUI chat;
+    public CosmeticWardrobe avatars;
+    /// <summary>
+    /// Banned players the host may let back in, and the ids to ban once the ban list is next sent.
+    /// </summary>
+    public List<PlayerBanned> UnbanThesePlayers = new List<PlayerBanned>();
+    public List<ulong> banThesePlayerIdsOtherwise = new List<ulong>();
+    /// <summary>
+    /// Seconds left before the online level ends.
+    /// </summary>
+    public float timeLeftInLevel;
+
+    /// <summary>
+    /// The same manager as Instance.
+    /// </summary>
+    public static PlayerManager instance
+    {
+        get { return Instance; }
+    }
+
+    /// <summary>
+    /// The players list and the networked players are one list.
+    /// </summary>
+    public NetworkedPlayerList players
+    {
+        get { return NetworkedPlayers; }
+    }
+
+    public int PlayerCount
+    {
+        get { return amountOfPlayers; }
+    }
+
     public static PlayerManager Instance
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get { return null; }
+        get { return jp; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        set { }
+        set { jp = value; }
     }
 
     public ZeepsystemMessenger messenger
@@ -314,6 +463,7 @@ public class PlayerManager : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Awake()
     {
+        Instance = this;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -405,5 +555,105 @@ public class PlayerManager : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void CheckForMedalsAndGiftsAchievement()
     {
+    }
+
+    /// <summary>
+    /// The manager of the player with this id.
+    /// </summary>
+    public static PlayerManager Get(string playerUUID)
+    {
+        foreach (PlayerManager playerManager in Object.FindObjectsOfType<PlayerManager>())
+        {
+            if (playerManager.PlayerUUID == playerUUID)
+            {
+                return playerManager;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Takes the medal times that the online host sent for the current level.
+    /// </summary>
+    public static void Client_UpdateGoals(float gold, float silver, float bronze, float author)
+    {
+        LevelScriptableObject level = Instance.currentlySelectedMap;
+        level.TimeGold = gold;
+        level.TimeSilver = silver;
+        level.TimeBronze = bronze;
+        level.TimeAuthor = author;
+    }
+
+    /// <summary>
+    /// Starts the race: online when this client is in an online game, else offline.
+    /// </summary>
+    public void DoStart()
+    {
+        CurrentGameState = ZeepkistClient.ZeepkistNetwork.IsConnectedToGame ? GameState.ONLINE : GameState.OFFLINE;
+        respawntimer.start();
+    }
+
+    public void LoadSelectedLevel()
+    {
+        SceneManager.LoadScene(raceScene);
+    }
+
+    /// <summary>
+    /// Selects the level and tells the other players to switch to it.
+    /// </summary>
+    public void SetLevelAndSendItToEveryone(LevelScriptableObject level)
+    {
+        currentlySelectedMap = level;
+        NetworkingManager.RaiseEvent((byte)NetworkEvent.SwitchMap, level.UID, true);
+    }
+
+    /// <summary>
+    /// Brings the local player back after dying or finishing, ready to race again.
+    /// </summary>
+    public void Relive()
+    {
+        controlCar.dead = false;
+        controlCar.damageDuge.isdead = false;
+        reset.ready = false;
+        reset.finished = false;
+        reset.actuallyFinished = false;
+    }
+
+    public DisplayResults GetResultsStruct()
+    {
+        return resultsStruct;
+    }
+
+    public bool Is3D()
+    {
+        return D3Canvas.gameObject.activeInHierarchy;
+    }
+
+    public bool IsFlyingCameraActive()
+    {
+        return AllFlyingCameras.Exists(flyingCamera => flyingCamera.gameObject.activeInHierarchy);
+    }
+
+    public void ToggleFlyingCamera(bool isOn)
+    {
+        foreach (FlyingCameraScript flyingCamera in AllFlyingCameras)
+        {
+            flyingCamera.gameObject.SetActive(isOn);
+        }
+    }
+
+    public bool GetIsFadingOutFromStart()
+    {
+        return fadingOutFromStart;
+    }
+
+    public void ToggleStartFadeOut(bool isOn)
+    {
+        fadingOutFromStart = isOn;
+    }
+
+    public void OnLog(string message)
+    {
+        Debug.Log(message);
     }
 }

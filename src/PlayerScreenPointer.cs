@@ -58,4 +58,29 @@ public class PlayerScreenPointer : MonoBehaviour
 
     public TextMeshProUGUI selectButtonTooltip;
     public Color selectedColor, notSelectedColor, disabledColor, disabledSelectedColor;
+
+    [Header("Screen")]
+    public Image ScreenPointer;
+    public GameObject size;
+    public GameObject viewPortMask;
+    public GameObject place;
+    public GameObject orangeMode;
+
+    /// <summary>
+    /// Set when the host tells this screen's player to reset.
+    /// </summary>
+    public bool masterSays;
+
+    /// <summary>
+    /// Clears the timeout and result texts for a new attempt of the given player.
+    /// </summary>
+    public void OnRestart(int playerIndex)
+    {
+        masterSays = false;
+        timeoutText.text = "";
+        timeoutTimer.text = "";
+        resultTime.text = "";
+        resultCheckpoints.text = "";
+        resultPosition.text = "";
+    }
 }

@@ -37,7 +37,7 @@ public class PlayerScreensUI : BaseUI {
     
     public override void OnClose() {
         // While paused, closing leaves the layout as it is.
-        if (PauseHandler.Get().IsPaused()) {
+        if (PauseHandler.Get().IsPaused) {
             return;
         }
         this.DoProperScreenPointerSize(this.PlayerManager.PlayerIndex, this.GetScreen(this.PlayerManager.PlayerIndex));

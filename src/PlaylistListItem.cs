@@ -3,7 +3,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using ZeepkistClient;
-using ZeepkistNetworking;
 
 public partial class PlaylistListItem : MonoBehaviour
 {
@@ -98,6 +97,22 @@ public partial class PlaylistListItem : MonoBehaviour
         FadeOutButton(button_up);
         FadeOutButton(button_down);
         MutateThePlaylist(PlaylistMenu.RebuildPlaylistOptions.playNext);
+    }
+
+    /// <summary>
+    /// Keeps the button from being used for a moment.
+    /// </summary>
+    public void FadeOutButton(GenericButton button)
+    {
+        button.FadeOut(4f);
+    }
+
+    /// <summary>
+    /// Applies the change to this row's level: by its position, or for play-next by its index.
+    /// </summary>
+    public void MutateThePlaylist(PlaylistMenu.RebuildPlaylistOptions option)
+    {
+        playlistMenu.RebuildPlaylist(option, option == PlaylistMenu.RebuildPlaylistOptions.playNext ? theZeeplevel.theIndex : index);
     }
 
     public PlayerManager manager;

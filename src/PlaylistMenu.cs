@@ -1112,6 +1112,56 @@ public class PlaylistMenu : BaseUI
         }
     }
 
+    /// <summary>
+    /// Fills a new lobby request of type T and lets it be sent.
+    /// </summary>
+    public void CallThingyOnSync<T>(Action<T> fill) where T : ZeepkistNetworkRequest, new()
+    {
+        fill(new T());
+    }
+
+    /// <summary>
+    /// Takes a finished lobby request in: new playlist levels and indices, then a redraw; the
+    /// shuffle button works again.
+    /// </summary>
+    public void OnLobbyRequestUpdate(ZeepkistNetworkRequest request)
+    {
+        if (request is OnlineZeeplevelRequest levelRequest && levelRequest.levels != null)
+        {
+            thePlaylist = new List<OnlineZeeplevel>(levelRequest.levels);
+            currentPlayListIndex = levelRequest.CurrentLevelIndex;
+            nextPlayListIndex = levelRequest.NextLevelIndex;
+        }
+        resetShuffleButton.ResetFade();
+        OnLobbyPlaylistChanged();
+    }
+
+    public void FadeOutButton(GenericButton button)
+    {
+        button.FadeOut(4f);
+    }
+
+    /// <summary>
+    /// Keeps letters, digits, spaces, dots and a few signs; text left blank becomes "".
+    /// </summary>
+    public string Filter(string input, Steam_TheAchiever.FilterPurpose purpose = default)
+    {
+        string filtered = System.Text.RegularExpressions.Regex.Replace(input, "[^A-Za-z0-9!#\\-\\_\\+\\-\\(\\)\\. ]", "");
+        return filtered.Trim();
+    }
+
+    public PlaylistMenu theUserPlaylist;
+    public GenericNavigator playlistNavigator;
+    public GenericButton playlistMenuButton2;
+    public GenericButton loadPlaylistPageUp;
+    public GenericButton loadPlaylistPageDown;
+
+    [Header("Other Menus")]
+    public LevelLoadingUI loadingUI;
+    public HostControlsMenu lobbySettingsMenuScript;
+    public List<BaseUI> optionsMenuStack;
+    public BaseUI hostSettingsUserInterface;
+
     public DirectoryInfo playlistDir;
     public DirectoryInfo backup;
     public PlayerManager manager;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ZeepkistNetworking;
 
 [SerializeField]
 public class PlaylistSaveJSON
@@ -14,4 +13,12 @@ public class PlaylistSaveJSON
     public bool shufflePlaylist;
     public List<string> UID;
     public List<OnlineZeeplevel> levels;
+
+    /// <summary>
+    /// The playlist menu's file: version 1, the saving player and the levels with their files.
+    /// </summary>
+    public int version;
+    public ulong steamid;
+    public string steam_name;
+    public PlaylistListLevelJSON[] playlist;
 }

@@ -527,6 +527,41 @@ public class ProgressionManager : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Adds the IDs of every cosmetic a level hands out, directly or through its packs, to the
+	/// matching list of gifts, each ID once.
+	/// </summary>
+	public void AddCosmeticsFromLevelInternal(CosmeticUnlocks unlocks, GiftInfo gifts, string levelUID)
+	{
+		this.AddGiftIDs(unlocks, gifts);
+		foreach (SteamWorkshopPack pack in unlocks.PacksToUnlock)
+		{
+			this.AddGiftIDs(pack.CosmeticsInPack, gifts);
+		}
+	}
+
+	private void AddGiftIDs(CosmeticUnlocks unlocks, GiftInfo gifts)
+	{
+		this.AddGiftIDs(unlocks.CosmeticZeepkist, gifts.ZeepkistGifts);
+		this.AddGiftIDs(unlocks.CosmeticHat, gifts.HatGifts);
+		this.AddGiftIDs(unlocks.CosmeticColor, gifts.ColorGifts);
+		this.AddGiftIDs(unlocks.CosmeticGlasses, gifts.GlassesGifts);
+		this.AddGiftIDs(unlocks.CosmeticWheels, gifts.WheelGifts);
+		this.AddGiftIDs(unlocks.CosmeticParagliders, gifts.ParaglidersGifts);
+		this.AddGiftIDs(unlocks.CosmeticHorn, gifts.HornGifts);
+	}
+
+	private void AddGiftIDs(List<CosmeticItemBase> items, List<int> ids)
+	{
+		foreach (CosmeticItemBase cosmeticItemBase in items)
+		{
+			if (cosmeticItemBase != null && !ids.Contains(cosmeticItemBase.Id))
+			{
+				ids.Add(cosmeticItemBase.Id);
+			}
+		}
+	}
+
 	public bool IsCosmeticUnlocked(CosmeticItemBase item)
 	{
 		// WreckingBall and Normal always count as unlocked. Any other item type is treated as

@@ -18,6 +18,39 @@ public class Properties_RoadPainter : BlockEdit
 
 	public bool startPaintDebounce;
 
+	/// <summary>
+	/// The paint indexes as last saved.
+	/// </summary>
+	[Serializable]
+	public class SavedPaint
+	{
+		public PaintIndexes[] PaintedMaterialsIndexes = new PaintIndexes[0];
+	}
+
+	public SavedPaint props = new SavedPaint();
+
+	public GameObject levelObject;
+
+	public int prefabID;
+
+	public string inptName;
+
+	// The paint shown on the road while it is selected.
+	public int ID_onSelection;
+
+	public void SaveProperties(string source)
+	{
+		props.PaintedMaterialsIndexes = (PaintIndexes[])PaintedMaterialsIndexes.Clone();
+	}
+
+	/// <summary>
+	/// The saved paint ID of a material slot.
+	/// </summary>
+	public int GetIndex(int slot)
+	{
+		return props.PaintedMaterialsIndexes[0].Array[slot];
+	}
+
 	public override void LoadProperties()
 	{
 		levelObject = ObjectPooler.GetObjectFromPool(prefabID, UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity);

@@ -248,6 +248,33 @@ public class ReadyToReset : MonoBehaviour
         }
     }
 
+    public bool IsReady()
+    {
+        return ready;
+    }
+
+    /// <summary>
+    /// Marks the player ready to reset once the delay has passed.
+    /// </summary>
+    public void DoReset(float delay)
+    {
+        StartCoroutine(ReadyAfter(delay));
+    }
+
+    public IEnumerator ReadyAfter(float delay)
+    {
+        yield return new WaitForSeconds(delay);
+        ready = true;
+    }
+
+    /// <summary>
+    /// Cheers a landing that the anti-roll caught.
+    /// </summary>
+    public void CatchFunction()
+    {
+        Sterling.instance.StartCoroutine(Sterling.instance.ShowMessage(CY_Colour.uiYellow, CY_Colour.uiRed, "CATCH!"));
+    }
+
     public void KillByKillBlock()
     {
         killedByKillBlock = true;

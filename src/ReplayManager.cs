@@ -53,6 +53,14 @@ public class ReplayManager : MonoBehaviour
 
     public static ReplayManager Instance { get; set; }
 
+    /// <summary>
+    /// True while a replay is being played back.
+    /// </summary>
+    public static bool IsPlaying()
+    {
+        return GameMaster.isReplay;
+    }
+
 
     #endregion
 

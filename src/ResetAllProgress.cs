@@ -45,7 +45,7 @@ public class ResetAllProgress : MonoBehaviour
         {
             return;
         }
-        Keyboard theKeyboard = Settings.GetSoftwareKeyboard();
+        var theKeyboard = Settings.GetSoftwareKeyboard();
         // Opens the software keyboard with empty text.
         theKeyboard.SetKeyboardText("");
         theKeyboard.SetKeyboardOpen(true);

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using com.ootii.Messages;
 using TMPro;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class SLOT18_PageSelector : SLOT_v18
 {

@@ -119,4 +119,16 @@ public partial class SLOT_ConnectButton : MonoBehaviour
             return;
         }
     }
+
+    /// <summary>
+    /// Runs when this slot's hotkey is pressed: it flips the toggle as a click would.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void handleMe()
+    {
+        if (ourToggle != null)
+        {
+            ourToggle.isOn = !ourToggle.isOn;
+        }
+    }
 }

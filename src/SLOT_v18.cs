@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.UI;
 
 public class SLOT_v18 : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using TMPro;
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 public class SLOT_v18_InputField : SLOT_v18
 {

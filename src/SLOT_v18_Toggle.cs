@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using TMPro;
 using UnityEngine;
@@ -20,4 +21,40 @@ public class SLOT_v18_Toggle : SLOT_v18
 	public string labelText = "Label";
 
 	public bool ignoreTogglePressed;
+
+	/// <summary>
+	/// The objects the toggle shows its state with, turned on and off by the block edit.
+	/// </summary>
+	public List<Image> toggleObjects;
+
+	/// <summary>
+	/// The 1-based piece the part had when it was loaded.
+	/// </summary>
+	public int previousValue;
+
+	/// <summary>
+	/// True while the block edit handles a press of this toggle.
+	/// </summary>
+	public bool changedValue;
+
+	public Toggle toggle => ourToggle;
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public override void RunCustomSetupCode()
+	{
+		ourToggle.onValueChanged.RemoveListener(TogglePressed);
+		ourToggle.onValueChanged.AddListener(TogglePressed);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void TogglePressed(bool isOn)
+	{
+		if (ignoreTogglePressed)
+		{
+			return;
+		}
+		changedValue = true;
+		ourBlockEdit.GetUpdateFromSlot(slotNumber);
+		changedValue = false;
+	}
 }

@@ -46,4 +46,23 @@ public partial class ScaleRawImageToAspect : MonoBehaviour
         CreateNewRenderTexture();
         return;
     }
+
+    /// <summary>
+    /// Gives the camera and the image a render texture of the screen's size; one of the right size
+    /// is kept, so this only replaces it after a resize.
+    /// </summary>
+    public void CreateNewRenderTexture()
+    {
+        if (currentRenderTexture != null && currentRenderTexture.width == Screen.width && currentRenderTexture.height == Screen.height)
+        {
+            return;
+        }
+        if (currentRenderTexture != null)
+        {
+            currentRenderTexture.Release();
+        }
+        currentRenderTexture = new RenderTexture(Screen.width, Screen.height, 24, RenderTextureFormat.ARGB32);
+        renderTextureCamera.targetTexture = currentRenderTexture;
+        thisRawImage.texture = currentRenderTexture;
+    }
 }

@@ -88,4 +88,30 @@ public class SelectNextLevelMenu : MonoBehaviour
 	public int currentCard;
 
 	public int totalPages;
+
+	/// <summary>
+	/// Moves the list cursor one row up, stopping at the first row, and highlights that row.
+	/// </summary>
+	public void public_MoveCursorUp()
+	{
+		currentCard = Mathf.Clamp(currentCard - 1, 0, fileList.Count - 1);
+		HighlightCurrentCard();
+	}
+
+	/// <summary>
+	/// Moves the list cursor one row down, stopping at the last row, and highlights that row.
+	/// </summary>
+	public void public_MoveCursorDown()
+	{
+		currentCard = Mathf.Clamp(currentCard + 1, 0, fileList.Count - 1);
+		HighlightCurrentCard();
+	}
+
+	private void HighlightCurrentCard()
+	{
+		for (int i = 0; i < fileList.Count; i++)
+		{
+			fileList[i].background.color = i == currentCard ? highlightColor : fileList[i].backgroundColor;
+		}
+	}
 }

@@ -12,6 +12,14 @@ public class SetCenterOfGravity : MonoBehaviour
     public Transform offroadCOG;
     public Transform paragliderCOG;
 
+    [Header("Chassis")]
+    public Transform chassisCenter;
+    /// <summary>
+    /// Where the chassis centre starts; setup offsets chassisCenter from it.
+    /// </summary>
+    public Transform chassisCenterStart;
+    public int currentFlag;
+
     public void Start()
     {
         

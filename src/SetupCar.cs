@@ -853,6 +853,14 @@ public class SetupCar : MonoBehaviour
         SetGraphicsPlayer();
     }
 
+    /// <summary>
+    /// Turns on the player's own camera once the car is set up.
+    /// </summary>
+    public void SetGraphicsPlayer()
+    {
+        theCamera.enabled = true;
+    }
+
     public void DoCarSetup(int playerNumz, Rect viewport)
     {
         

@@ -5,8 +5,6 @@ using FMODUnity;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-
-using static GameSetupNew;
 using TMPro;
 
 public class SetupGame : MonoBehaviour
@@ -121,7 +119,7 @@ public class SetupGame : MonoBehaviour
 		// installed item.
 		if (!this.GlobalLevel.CurrentLevelItem.Value.Value.IsInstalled)
 		{
-			await this.GlobalLevel.CurrentLevelItem.Value.Subscribe();
+			await this.GlobalLevel.CurrentLevelItem.Value.Value.Subscribe();
 		}
 		DownloadPublishedFile.InstallLevel(this.GlobalLevel.CurrentLevelItem.Value.GetValueOrDefault(), "");
 	}

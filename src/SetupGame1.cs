@@ -6,14 +6,11 @@ using System.Globalization;
 using System.IO;
 using TMPro;
 using UnityEngine;
-using static MainMenuScreen;
 using Object = UnityEngine.Object;
 using UnityEngine.Networking;
 using Steamworks;
 
 using Random = UnityEngine.Random;
-
-using static GameSetupNew;
 
 public partial class SetupGame1 : MonoBehaviour
 {
@@ -105,6 +102,15 @@ public partial class SetupGame1 : MonoBehaviour
 
 	public void Update()
     {
+	}
+
+	/// <summary>
+	/// Marks the race info as shown one frame after the start, once the screens are set up.
+	/// </summary>
+	public global::System.Collections.IEnumerator DisplayRaceinfo()
+	{
+		yield return null;
+		this.displayedRaceInfo = true;
 	}
 
 	public void DoLoadSetup(string name)

@@ -15,4 +15,22 @@ public class SetupHorn : MonoBehaviour
         hornText.text = text;
         hornText.color = textColor;
     }
+
+    /// <summary>
+    /// Shows the horn's preview model on hornMesh.
+    /// </summary>
+    public void ApplyHorn(Cosmetic_HornValues horn)
+    {
+        if (horn.previewHornModel == null)
+        {
+            return;
+        }
+        hornMesh.sharedMaterials = horn.previewHornModel.sharedMaterials;
+        MeshFilter source = horn.previewHornModel.GetComponent<MeshFilter>();
+        MeshFilter filter = hornMesh.GetComponent<MeshFilter>();
+        if (source != null && filter != null)
+        {
+            filter.sharedMesh = source.sharedMesh;
+        }
+    }
 }

@@ -1,6 +1,7 @@
 using FMODUnity;
 using System.Collections.Generic;
 using UnityEngine;
+using ZeepkistNetworking;
 
 public class SetupModelCar : MonoBehaviour
 {
@@ -67,6 +68,17 @@ public class SetupModelCar : MonoBehaviour
 	public int characterOnlyPlayerNum;
 
 	public Transform auxObjects;
+
+	/// <summary>
+	/// The cosmetics worn on this model, one entry per slot.
+	/// </summary>
+	public List<ActiveCosmetic> activeStuff = new List<ActiveCosmetic>();
+
+	[System.Serializable]
+	public class ActiveCosmetic
+	{
+		public CosmeticInstance cosmeticInstance;
+	}
 
 	public void Awake()
 	{
@@ -168,5 +180,62 @@ public class SetupModelCar : MonoBehaviour
 
 	public void OverrideSoapboxColor(Material[] colors)
     {
+	}
+
+	public void ApplyCar(CarValues car)
+	{
+		car.ApplySoapboxWithoutAnimation(this, false);
+		this.SetActiveCosmetic(car, ApplyCosmeticToEnum.Zeepkist);
+	}
+
+	/// <summary>
+	/// Wears a clone of the hat under hatParent, in the hat slot, or in the glasses slot when asHat
+	/// is false; a null hat only takes the old one off.
+	/// </summary>
+	public void PutHatOn(HatValues hat, bool asHat)
+	{
+		HatValues old = asHat ? this.theHat : this.theGlasses;
+		if (old != null && old.transform.parent == this.hatParent)
+		{
+			Destroy(old.gameObject);
+		}
+		HatValues worn = null;
+		if (hat != null)
+		{
+			worn = Instantiate<HatValues>(hat, this.hatParent);
+			worn.item = (hat.item != null) ? hat.item : hat;
+			worn.gameObject.SetActive(true);
+			worn.transform.localPosition = Vector3.zero;
+			worn.transform.localRotation = Quaternion.identity;
+			if (worn.lockRenderer != null)
+			{
+				worn.lockRenderer.enabled = false;
+			}
+		}
+		if (asHat)
+		{
+			this.theHat = worn;
+		}
+		else
+		{
+			this.theGlasses = worn;
+		}
+		this.SetActiveCosmetic(worn, asHat ? ApplyCosmeticToEnum.Hat : ApplyCosmeticToEnum.Glasses);
+	}
+
+	private void SetActiveCosmetic(CosmeticItemBase worn, ApplyCosmeticToEnum slot)
+	{
+		this.activeStuff.RemoveAll((ActiveCosmetic a) => a.cosmeticInstance.whereCanThisCosmeticBeApplied[0] == slot);
+		if (worn != null)
+		{
+			this.activeStuff.Add(new ActiveCosmetic
+			{
+				cosmeticInstance = new CosmeticInstance
+				{
+					cosmeticItem = worn,
+					whereCanThisCosmeticBeApplied = new ApplyCosmeticToEnum[] { slot }
+				}
+			});
+		}
 	}
 }

@@ -22,6 +22,7 @@ public class SetupModelCharacterv16 : MonoBehaviour
 
     [Header("Optional")]
     public IntroSceneLauncher launcher;
+    public SetupModelHat hatModel;
     /// <summary>
     /// Both setup methods have no body, so calling them changes nothing.
     /// </summary>

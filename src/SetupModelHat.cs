@@ -41,4 +41,29 @@ public class SetupModelHat : MonoBehaviour
 	{
 		this.theHat = newHat;
 	}
+
+	/// <summary>
+	/// Replaces the hat model under hatParent with a clone of newHat. showLock shows the clone's
+	/// lock; useDisplayOffset raises it by its displayOffset.
+	/// </summary>
+	public void ApplyHat(HatValues newHat, bool showLock, bool useDisplayOffset)
+	{
+		if (this.theHat != null && this.theHat.transform.parent == this.hatParent)
+		{
+			Destroy(this.theHat.gameObject);
+		}
+		this.theHat = null;
+		if (newHat == null)
+		{
+			return;
+		}
+		this.theHat = Instantiate<HatValues>(newHat, this.hatParent);
+		this.theHat.gameObject.SetActive(true);
+		this.theHat.transform.localPosition = useDisplayOffset ? new Vector3(0f, newHat.displayOffset, 0f) : Vector3.zero;
+		this.theHat.transform.localRotation = Quaternion.identity;
+		if (this.theHat.lockRenderer != null)
+		{
+			this.theHat.lockRenderer.enabled = showLock;
+		}
+	}
 }

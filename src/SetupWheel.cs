@@ -10,4 +10,20 @@ public class SetupWheel : MonoBehaviour
     public void SetupTheWheel(Object_Wheel wheel)
     {
     }
+
+    /// <summary>
+    /// Shows the wheel's model on wheelRenderer.
+    /// </summary>
+    public void ApplyWheel(WheelValues wheel)
+    {
+        if (wheel.wheelModel != null)
+        {
+            wheelRenderer.sharedMaterials = wheel.wheelModel.sharedMaterials;
+        }
+        MeshFilter filter = wheelRenderer.GetComponent<MeshFilter>();
+        if (filter != null && wheel.wheelMesh != null)
+        {
+            filter.sharedMesh = wheel.wheelMesh.sharedMesh;
+        }
+    }
 }

@@ -29,6 +29,98 @@ public class SkyboxCreator_DataObject
     /// The list is serialised as is, so an empty list and null write different JSON.
     /// </summary>
     public List<SkyboxCreator_SkyObject> customSkyboxObjects;
+
+    /// <summary>
+    /// The skybox editor's names for the profile numbers.
+    /// </summary>
+    public enum SkyboxCreator_Profiles
+    {
+        MatchTheme,
+        DayInSea,
+        DayInSand,
+        NightInSea,
+        NightInSand,
+        SeaUnderwater,
+        SandUnderwater,
+        Custom
+    }
+
+    // Editor state; the editor keeps it in PlayerPrefs, not in this JSON.
+    [JsonIgnore]
+    public bool isActiveOnStart = true;
+    [JsonIgnore]
+    public int profile;
+    [JsonIgnore]
+    public int customIndex;
+    [JsonIgnore]
+    public List<SkyboxCreator_DataObject_SkyObjectSettings> skyObjects = new List<SkyboxCreator_DataObject_SkyObjectSettings>();
+
+    /// <summary>
+    /// The saved custom sky objects a profile starts with, as PlayerPrefs text. Every profile
+    /// starts with none.
+    /// </summary>
+    public static string ToRawCustomSkyObjects(int profileIndex)
+    {
+        return JsonConvert.SerializeObject(new List<SkyboxCreator_DataObject_SkyObject>());
+    }
+
+    /// <summary>
+    /// Back to the default: active on start, profile 0, no custom sky objects.
+    /// </summary>
+    public void ResetCustomSkyObject()
+    {
+        isActiveOnStart = true;
+        profile = 0;
+        customIndex = 0;
+        skyObjects = new List<SkyboxCreator_DataObject_SkyObjectSettings>();
+    }
+
+    public void ClearSelectedCustomSkyObject()
+    {
+        customIndex = 0;
+    }
+
+    /// <summary>
+    /// The skybox manager that draws this skybox.
+    /// </summary>
+    public SkyboxManager GetCurrentSkyboxObject()
+    {
+        return SkyboxManager.Current;
+    }
+
+    /// <summary>
+    /// Loads the state the skybox editor saved in PlayerPrefs.
+    /// </summary>
+    public void FromSkyStringSaved()
+    {
+        isActiveOnStart = PlayerPrefs.GetInt("skyboxEditor_skyboxActiveOnStart") == 1;
+        profile = PlayerPrefs.GetInt("skyboxEditor_skyboxProfile");
+        customIndex = 0;
+        skyObjects = ReadCustomSkyObjects(PlayerPrefs.GetString("skyboxEditor_skyboxCustom"));
+    }
+
+    /// <summary>
+    /// Takes the profile and custom sky objects stored in a level's data.
+    /// </summary>
+    public void FromV15DataJSON(v15DataJSON data)
+    {
+        profile = data.skybox;
+        customIndex = 0;
+        skyObjects = ReadCustomSkyObjects(data.skyboxCustom);
+    }
+
+    private static List<SkyboxCreator_DataObject_SkyObjectSettings> ReadCustomSkyObjects(string raw)
+    {
+        List<SkyboxCreator_DataObject_SkyObjectSettings> list = new List<SkyboxCreator_DataObject_SkyObjectSettings>();
+        if (!string.IsNullOrEmpty(raw))
+        {
+            foreach (SkyboxCreator_DataObject_SkyObject skyObject in JsonConvert.DeserializeObject<List<SkyboxCreator_DataObject_SkyObject>>(raw))
+            {
+                list.Add(new SkyboxCreator_DataObject_SkyObjectSettings().FromSkyboxCreatorDataObject_SkyObjectSettingsDeepCopyJSON(skyObject));
+            }
+        }
+        return list;
+    }
 }
 
 [Serializable]

@@ -24,6 +24,65 @@ public class SkyboxManager : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Awake()
 	{
+		Current = this;
+	}
+
+	/// <summary>
+	/// The skybox manager of the scene, as set in Awake.
+	/// </summary>
+	public static SkyboxManager of => Current;
+
+	/// <summary>
+	/// The skybox number that levels save; the same as current.
+	/// </summary>
+	public int currentSkybox
+	{
+		get { return current; }
+		set { current = value; }
+	}
+
+	/// <summary>
+	/// Back to the first skybox, so that Start can set the manager up again.
+	/// </summary>
+	public void Reset()
+	{
+		SetToSkybox(0, true);
+	}
+
+	/// <summary>
+	/// Applies the current skybox again, for the editor's refresh.
+	/// </summary>
+	public void ForceEditing()
+	{
+		SetToSkybox(current, true);
+	}
+
+	/// <summary>
+	/// Applies a graphics setting that was just received, by reapplying the current skybox.
+	/// </summary>
+	public void InstantHandleSettingRecieved(int setting)
+	{
+		SetToSkybox(current, true);
+	}
+
+	/// <summary>
+	/// Builds the current skybox again from skyboxSeed, so the same seed gives the same sky.
+	/// </summary>
+	public void RegenerateSkybox()
+	{
+		Random.InitState(skyboxSeed);
+		SetToSkybox(current, true);
+	}
+
+	/// <summary>
+	/// Removes the custom sky objects placed under skyObjects.
+	/// </summary>
+	public void ClearExtraObjects()
+	{
+		foreach (Transform child in skyObjects)
+		{
+			Destroy(child.gameObject);
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -89,6 +148,11 @@ public class SkyboxManager : MonoBehaviour
 	/// </summary>
 	public int current;
 
+	/// <summary>
+	/// Seed of the random parts of the skybox.
+	/// </summary>
+	public int skyboxSeed;
+
 	[Header("Assign Stuff")]
 	public Light sun;
 
@@ -145,6 +209,38 @@ public class SkyboxManager : MonoBehaviour
 	public GameObject cloud_overcast;
 
 	public GameObject bloodmoon_object;
+
+	[Header("Glass")]
+	public GameObject glass;
+
+	public GameObject[] glassOutlineThingies;
+
+	/// <summary>
+	/// From 0 (clear) to 1.
+	/// </summary>
+	public float glassTransparency;
+
+	public float glassRotationMultiplier = 1f;
+
+	/// <summary>
+	/// "Auto", "None" (outer only) or a colour name for the level's border colours.
+	/// </summary>
+	public string color_inner = "Auto";
+
+	public string color_outer = "Auto";
+
+	public LevelColors levelColors = new LevelColors();
+
+	/// <summary>
+	/// The level's border colours: the automatic glass colour and the named choices.
+	/// </summary>
+	[System.Serializable]
+	public class LevelColors
+	{
+		public Color colorBorderGlass;
+
+		public Color[] borderColors = new Color[0];
+	}
 
 	[Header("Other")]
 	public UnityEngine.Events.UnityEvent skyboxChanged;

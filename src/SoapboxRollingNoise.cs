@@ -37,7 +37,7 @@ public class SoapboxRollingNoise : MonoBehaviour {
         // Otherwise it keeps its last value.
         if (base.gameObject != null && this.pauseHandler != null && this.master != null && this.master.currentLevel != null && this.master.currentLevel.theme != null) {
             // A null or zero levelBegun counts as the level not having started.
-            if (this.pauseHandler.IsPaused() || this.master.currentLevel.levelBegun == null || this.master.currentLevel.levelBegun.Value == null || this.master.currentLevel.levelBegun.Value == 0L || this.master.gameState == GameState.Finished || this.master.currentMode == GameMode.PhotoMode) {
+            if (this.pauseHandler.IsPaused || this.master.currentLevel.levelBegun == null || this.master.currentLevel.levelBegun.Value == null || this.master.currentLevel.levelBegun.Value == 0L || this.master.gameState == GameState.Finished || this.master.currentMode == GameMode.PhotoMode) {
                 this.mute = true;
             }
             else {
@@ -262,4 +262,14 @@ public class SoapboxRollingNoise : MonoBehaviour {
     public List<SurfaceAndSlippin> surfaceAndSlippingList;
 
     public List<SurfaceParticleType> ignoreSurfaces;
+
+    public bool mute;
+
+    public float aggregate_ang_vel_z;
+
+    public float aggregate_abs_vel_x;
+
+    public float aggregate_ang_vel_z_dirt;
+
+    public float aggregate_abs_vel_x_dirt;
 }

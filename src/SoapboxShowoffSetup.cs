@@ -30,4 +30,6 @@ public class SoapboxShowoffSetup : MonoBehaviour
 	public bool doRandomCosmetc;
 
 	public bool renderParaglider;
+
+	public SetupModelCar car => setupScript;
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Steamworks;
 using TMPro;
 using UnityEngine;
@@ -46,6 +47,40 @@ public class SpectatorCameraUI : BaseUI {
     public bool ShowTooltips = true;
     public bool ShowLeaderboard;
     public bool ShowUI;
+
+    /// <summary>
+    /// The spectator camera's key bindings by action name, and the text filter the overlay uses.
+    /// </summary>
+    [Serializable]
+    public class FilterManager {
+        public Dictionary<string, int> myMap = new Dictionary<string, int>();
+
+        public string FilterText(string input, Steam_TheAchiever.FilterPurpose purpose) {
+            return Steam_TheAchiever.current.GetFilteredString(purpose, input);
+        }
+    }
+
+    public FilterManager filterManager = new FilterManager();
+
+    public SpectatorCameraUI Hud => this;
+
+    public bool IsLeaderboardActive => this.ShowLeaderboard;
+
+    public void Toggle() {
+        if (this._isOpen) {
+            this.OnClose();
+        } else {
+            this.OnOpen();
+        }
+    }
+
+    /// <summary>
+    /// The flying camera's target, when it follows one of the given ghosts while online.
+    /// </summary>
+    public bool TryGetCurrentTarget(out SpectatorZeepkistTarget target, IEnumerable<NetworkedZeepkistGhost> ghosts, object onlineManager) {
+        target = this.FlyingCamera != null ? this.FlyingCamera.currentTarget : null;
+        return target != null && onlineManager != null && ghosts != null && ghosts.Contains(target.ghost);
+    }
 
     public FlyingCameraScript GetFlyingCamera()
     {

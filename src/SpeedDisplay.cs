@@ -33,6 +33,10 @@ public class SpeedDisplay : MonoBehaviour {
     [SerializeField] public Sprite inputKeyboard;
     [SerializeField] public Sprite inputGamepad;
     public int PlayerNumber;
+    /// <summary>
+    /// Distance covered, set by the flying camera.
+    /// </summary>
+    public float distance;
 
     /// <summary>
     /// Lerps in HSV space instead of RGB, so the colors in between keep their saturation. Hue is

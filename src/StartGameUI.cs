@@ -44,6 +44,29 @@ public class StartGameUI : BaseUI
 	{
 	}
 
+	/// <summary>
+	/// Where the start menu is returned to from.
+	/// </summary>
+	public enum CameFrom
+	{
+		garage
+	}
+
+	/// <summary>
+	/// Removes the building the player came back from and shows the start menu again.
+	/// </summary>
+	public void CloseGarageOrSteamRoom(CameFrom from, v16_Garage building)
+	{
+		currentBuilding = building;
+		DestroyBuilding();
+		OnOpen();
+	}
+
+	public void CloseStartMenu()
+	{
+		Close();
+	}
+
 	public void DestroyBuilding()
 	{
 		// Only valid after OpenGarage; currentBuilding is null before the first call.

@@ -12,5 +12,6 @@ public enum SurfaceParticleType
     Metal,
     Mud,
     Flesh,
-    Soap
+    Soap,
+    None
 }

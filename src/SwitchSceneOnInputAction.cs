@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
-using Rewired.Components;
-using TMPro;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Loads SceneName when any listed action is released.
@@ -25,11 +24,11 @@ public class SwitchSceneOnInputAction : MonoBehaviour
             {
                 // Returns without loading when the target is already the active scene, so a
                 // release never reloads the current scene.
-                if (SceneName == SceneManager.Get().activeScene.readableName)
+                if (SceneName == SceneManager.GetActiveScene().name)
                 {
                     return;
                 }
-                SceneManager.Get().LoadScene(SceneName);
+                SceneManager.LoadScene(SceneName);
             }
         }
     }

@@ -30,8 +30,8 @@ public class TestCosmeticConflicts : MonoBehaviour
 			// throws.
 			LevelInfo[] levelArr = new LevelInfo[]
 			{
-				this.allAdventureLevelsSO.Levels[0],
-				this.allAdventureLevelsSO.Levels[1]
+				this.allAdventureLevelsSO.collection[0],
+				this.allAdventureLevelsSO.collection[1]
 			};
 			foreach (LevelInfo levelInfo in levelArr)
 			{
@@ -283,7 +283,7 @@ public class TestCosmeticConflicts : MonoBehaviour
 		return itemConflictTester;
 	}
 
-	public bool IsGiftTheSame(GiftConflictTester gift1, GiftConflictTester gift2)
+	public bool IsGiftTheSame(GiftConflictTester gift1, ItemConflictTester gift2)
 	{
 		return gift1.secretGiftExists == gift2.secretGiftExists && gift1.familyType == gift2.familyType && gift1.id == gift2.id;
 	}

@@ -9,6 +9,11 @@ public class ThumbnailIcon
     /// the end.
     /// </summary>
     public ThumbnailIconType iconType;
+
+    /// <summary>
+    /// A new icon of the plain block type, with no flags set.
+    /// </summary>
+    public static ThumbnailIcon Block_Basic => new ThumbnailIcon { iconType = ThumbnailIconType.block };
     public enum ThumbnailIconType
     {
         none,

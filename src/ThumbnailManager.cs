@@ -19,6 +19,14 @@ public partial class ThumbnailManager : MonoBehaviour
 	/// </summary>
 	public static ThumbnailManager Instance { get; set; }
 
+	public static ThumbnailManager instance => Instance;
+
+	/// <summary>
+	/// Outline colors of the character and the soapbox as they were before a thumbnail changed them.
+	/// </summary>
+	public Color originalCharacterOutlineColor;
+	public Color originalSoapboxOutlineColor;
+
 	public void Awake()
 	{
 		ThumbnailManager.Instance = this;
@@ -71,5 +79,19 @@ public partial class ThumbnailManager : MonoBehaviour
     public Texture2D Resize(Texture2D texture2D, int targetX, int targetY)
     {
         return null;
+    }
+
+    /// <summary>
+    /// The preview image of the workshop item that holds the level, or null when the level is
+    /// unknown or not from the workshop.
+    /// </summary>
+    public static async Task<Texture2D> GetThumbnailFromUgc(string leveluid)
+    {
+        LevelManager levels = LevelManager.Instance;
+        if (levels == null || !levels.TryGetLevel(leveluid, out LevelScriptableObject level) || level.WorkshopID == 0)
+        {
+            return null;
+        }
+        return await ImageLoader.LoadTexturePreview(level.WorkshopID);
     }
 }

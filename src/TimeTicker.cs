@@ -21,4 +21,21 @@ public class TimeTicker : MonoBehaviour
     {
         return what_ticker;
     }
+
+    /// <summary>
+    /// Starts the clock from zero.
+    /// </summary>
+    public void start()
+    {
+        what_ticker = 0f;
+        what_tick = true;
+    }
+
+    /// <summary>
+    /// Lets the clock run on from where it stopped.
+    /// </summary>
+    public void resume()
+    {
+        what_tick = true;
+    }
 }

@@ -19,6 +19,21 @@ public class UnbanPlayerListItem : MonoBehaviour
         background.color = (i % 2 == 0 ? backgroundEnabled0 : background.color = backgroundEnabled1);
     }
 
+    /// <summary>
+    /// Draws the banned player, or an empty row when hasPlayer is false.
+    /// </summary>
+    public void DrawListItem(PlayerBanned newPlayer, int i, bool hasPlayer)
+    {
+        this.hasPlayer = hasPlayer;
+        if (hasPlayer)
+        {
+            DrawListItem(newPlayer, i);
+            return;
+        }
+        thePlayer = null;
+        playerName.text = "";
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string Filter(string input, FilterPurpose purpose)
     {

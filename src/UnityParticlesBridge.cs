@@ -31,4 +31,31 @@ public class UnityParticlesBridge : MonoBehaviour
 	public float gravityMin;
 
 	public float gravityMax;
+
+	/// <summary>
+	/// Starts every listed particle system and custom emitter.
+	/// </summary>
+	public void ps_start()
+	{
+		foreach (ParticleSystem particleSystem in allParticleSystems)
+		{
+			particleSystem.Play();
+		}
+		foreach (UnityParticleCustomEmitter emitter in customEmitters)
+		{
+			emitter.isEmitting = true;
+		}
+	}
+
+	public void ps_stop()
+	{
+		foreach (ParticleSystem particleSystem in allParticleSystems)
+		{
+			particleSystem.Stop();
+		}
+		foreach (UnityParticleCustomEmitter emitter in customEmitters)
+		{
+			emitter.isEmitting = false;
+		}
+	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 public static class WinCompare
 {
@@ -16,6 +17,28 @@ public static class WinCompare
 		public int championShipIndex;
 
 		public List<SplitTime> split_times;
+
+		public string playerName;
+
+		public int playerNumber;
+
+		public int place;
+
+		public int placeP1;
+
+		public bool finished;
+
+		public ResultType completeType;
+
+		public SteamData steamData;
+
+		/// <summary>
+		/// A run counts as won when it reached the finish with a time.
+		/// </summary>
+		public bool IsVictory
+		{
+			get { return finished && time > 0f; }
+		}
 
 		public void SetTime(float _time)
 		{
@@ -93,6 +116,10 @@ public static class WinCompare
         public int resultIndex;
 
         public int position;
+
+        public int place;
+
+        public string playerName;
     }
 
     public class ChampionshipComparer : IComparer<WinCompare.ChampionshipResult>
@@ -138,7 +165,147 @@ public static class WinCompare
         public float time;
 
         public float velocity;
+
+        public float CurrentTime
+        {
+            get { return time; }
+        }
+
+        public float Velocity
+        {
+            get { return velocity; }
+        }
     }
+
+	public enum ResultType
+	{
+		Normal
+	}
+
+	/// <summary>
+	/// The Steam side of a result: the racer's avatar.
+	/// </summary>
+	public class SteamData
+	{
+		public Sprite userSprite;
+
+		public Sprite ReadUserSprite()
+		{
+			return userSprite;
+		}
+	}
+
+	/// <summary>
+	/// Orders results like DefaultRaceComparer and describes the race points as text.
+	/// </summary>
+	public class defaultComparerStatic : DefaultRaceComparer
+	{
+		public string StringResult;
+
+		public defaultComparerStatic(int racepoints)
+		{
+			checkpoints = racepoints;
+			StringResult = racepoints.ToString();
+		}
+	}
+
+	/// <summary>
+	/// Time-trial order: finished runs first, then the lowest time.
+	/// </summary>
+	public class ResultComparer : IComparer<WinCompare.Result>
+	{
+		public int racepoints;
+
+		public string StringResult;
+
+		public ResultComparer(int _racepoints)
+		{
+			racepoints = _racepoints;
+			StringResult = _racepoints.ToString();
+		}
+
+		public int Compare(WinCompare.Result x, WinCompare.Result y)
+		{
+			if (x == null || y == null)
+			{
+				return 0;
+			}
+			if (x.finished != y.finished)
+			{
+				return x.finished ? -1 : 1;
+			}
+			return x.time.CompareTo(y.time);
+		}
+	}
+
+	/// <summary>
+	/// Cat bowling: a racer who kept at least catsToNeedToLive cats ranks first, then more race
+	/// points, then the lowest time.
+	/// </summary>
+	public class CatComparer : IComparer<WinCompare.Result>
+	{
+		public int racepoints;
+
+		public int catsToNeedToLive;
+
+		public CatComparer(int _racepoints, int _catsToNeedToLive)
+		{
+			racepoints = _racepoints;
+			catsToNeedToLive = _catsToNeedToLive;
+		}
+
+		public int Compare(WinCompare.Result x, WinCompare.Result y)
+		{
+			if (x == null || y == null)
+			{
+				return 0;
+			}
+			bool xLives = x.racepoints >= catsToNeedToLive;
+			bool yLives = y.racepoints >= catsToNeedToLive;
+			if (xLives != yLives)
+			{
+				return xLives ? -1 : 1;
+			}
+			if (x.racepoints != y.racepoints)
+			{
+				return y.racepoints.CompareTo(x.racepoints);
+			}
+			return x.time.CompareTo(y.time);
+		}
+	}
+
+	/// <summary>
+	/// The best solo times, kept for the whole session.
+	/// </summary>
+	public class HighScores
+	{
+		public float soloTimeTrialHighScore;
+
+		public float soloRegularRaceHighScore;
+
+		/// <summary>
+		/// True for a time that beats the stored best, or any time while none is stored.
+		/// </summary>
+		public bool NewTimeTrialHighScore(WinCompare.Result result)
+		{
+			return result.time > 0f && (soloTimeTrialHighScore == 0f || result.time < soloTimeTrialHighScore);
+		}
+
+		/// <summary>
+		/// Same test as the high score, but a time equal to the stored best counts too.
+		/// </summary>
+		public bool NewTimeTrialPersonalScore(WinCompare.Result result)
+		{
+			return result.time > 0f && (soloTimeTrialHighScore == 0f || result.time <= soloTimeTrialHighScore);
+		}
+	}
+
+	public static HighScores instance = new HighScores();
+
+	public static IComparer<WinCompare.Result> defaultComparer(int racepoints)
+	{
+		return new defaultComparerStatic(racepoints);
+	}
 
     public static List<float> GetSplitsFromSplitsList(List<WinCompare.SplitTime> theSplits)
     {

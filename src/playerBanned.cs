@@ -5,4 +5,9 @@ public class PlayerBanned
     /// </summary>
     public ulong steamID;
     public string name;
+
+    /// <summary>
+    /// The player as the lobby knew them when banned.
+    /// </summary>
+    public ZeepkistClient.ZeepkistNetworkPlayer playerdata;
 }

@@ -35,4 +35,37 @@ public class v15LevelJSON
 
     /* EDITOR GROUND FLOOR */
     public int groundMaterial;
+
+    /* METADATA AND TIMING */
+    public v15DataJSON moo;
+    public bool LegacyTiming;
+
+    /* KEYFRAMED BLOCKS */
+    public KeyframablesJSON Keyframables;
+
+    [System.Serializable]
+    public class KeyframablesJSON
+    {
+        public KeyframableJSON[] Keyframables;
+    }
+
+    /// <summary>
+    /// A level asset with this file's name, author, UID, validation and medal times; the whole
+    /// JSON is kept as its v15 level data.
+    /// </summary>
+    public LevelScriptableObject ToLEVScriptableObject()
+    {
+        LevelScriptableObject level = ScriptableObject.CreateInstance<LevelScriptableObject>();
+        level.Name = levelName;
+        level.Author = authorName;
+        level.UID = level_UID;
+        level.IsValidated = isValidated;
+        level.TimeAuthor = authorTime;
+        level.TimeGold = goldTime;
+        level.TimeSilver = silverTime;
+        level.TimeBronze = bronzeTime;
+        level.LevelDataV15 = Newtonsoft.Json.JsonConvert.SerializeObject(this);
+        level.useLevelV15Data = true;
+        return level;
+    }
 }

@@ -70,6 +70,40 @@ public partial class v16BallLogicBrain : MonoBehaviour
 
     public bool originalTriggerVisibility;
 
+    [Header("Block Editor")]
+    public GameObject blueTrigger1;
+    public GameObject blueTrigger2;
+    public GameObject redTrigger1;
+    public GameObject redTrigger2;
+
+    /// <summary>
+    /// Trigger visibility and which players the triggers react to, shared by every gate.
+    /// </summary>
+    public static bool invisibleBlocks;
+    public static int TriggerAffection;
+
+    /// <summary>
+    /// Number of inputs, as SetGateBehavior takes it.
+    /// </summary>
+    public enum TheBehaviorTypes { oneInput, twoInputs }
+
+    /// <summary>
+    /// Gate object to show, as SetGateType takes it.
+    /// </summary>
+    public enum TheColors { blue, red }
+
+    public TheBehaviorTypes behavior
+    {
+        get => useTwoInputs ? TheBehaviorTypes.twoInputs : TheBehaviorTypes.oneInput;
+        set => SetGateBehavior((int)value);
+    }
+
+    public TheColors gateType
+    {
+        get => (TheColors)currentGateObject;
+        set => SetGateType((int)value);
+    }
+
     [Header("Single Use")]
     public bool singleUseWasUsed;
     public bool previousWasUsed;
@@ -255,6 +289,32 @@ public partial class v16BallLogicBrain : MonoBehaviour
         {
             foreach (GameObject obj in gateObjects_on) { obj.SetActive(false);  }
             foreach (GameObject obj in gateObjects_off) { obj.SetActive(true); }
+        }
+    }
+
+    /// <summary>
+    /// The oldest ball of the pool; it moves to the back, so the pool's balls are used in turn.
+    /// </summary>
+    public Rigidbody GetPoolBall()
+    {
+        Rigidbody ball = ballPool[0];
+        ballPool.RemoveAt(0);
+        ballPool.Add(ball);
+        return ball;
+    }
+
+    /// <summary>
+    /// Spawning shows the ball at the spawn point at rest; otherwise the ball is hidden.
+    /// </summary>
+    public void TriggerBallSpawn(bool spawn, Rigidbody ball)
+    {
+        ball.gameObject.SetActive(spawn);
+        if (spawn)
+        {
+            ball.position = ballSpawnPosition.position;
+            ball.rotation = ballSpawnPosition.rotation;
+            ball.velocity = Vector3.zero;
+            ball.angularVelocity = Vector3.zero;
         }
     }
 

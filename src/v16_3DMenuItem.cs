@@ -236,11 +236,11 @@ public class v16_3DMenuItem : MonoBehaviour
 				this.hornThing.ApplyHorn(cosmetic_HornValues);
 				if (this.debugText != null)
 				{
-					this.debugText.text = UI.GetColumn(3, cosmetic_HornValues.name_translation, false);
+					this.debugText.text = Localization.Get(cosmetic_HornValues.name_translation, false);
 				}
 				if (this.button != null)
 				{
-					this.button.Line1Override = UI.GetColumn(3, cosmetic_HornValues.name_translation, false);
+					this.button.Line1Override = Localization.Get(cosmetic_HornValues.name_translation, false);
 				}
 			}
 		}

@@ -11,6 +11,34 @@ public class v16_BuildingBase : MonoBehaviour
     public AvonturenKaartScript koning;
     public v16_AdventureBuilding entrance;
 
+    [Header("Animation")]
+    public Animator anim;
+    public bool isSpinning;
+    public bool animatingIn;
+    /// <summary>
+    /// Speed of the move in or out, set by the building on the map: positive moves in.
+    /// </summary>
+    public float animTranslation;
+    /// <summary>
+    /// Map building that created this one.
+    /// </summary>
+    public v16_AdventureBuilding origin;
+    public float openTime = 0.5f;
+
+    /// <summary>
+    /// Grows the building from nothing to its own size over openTime seconds.
+    /// </summary>
+    public System.Collections.IEnumerator Animate_Open()
+    {
+        Vector3 size = transform.localScale;
+        for (float t = 0f; t < 1f; t += Time.deltaTime / openTime)
+        {
+            transform.localScale = size * t;
+            yield return null;
+        }
+        transform.localScale = size;
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(
         System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void CloseBuilding()

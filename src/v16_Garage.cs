@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using RoyTheunissen.FMODSyntax;
 using TMPro;
+using ZeepkistClient;
 using ZeepkistNetworking;
 
 public partial class v16_Garage : v16_BuildingBase
@@ -540,5 +541,164 @@ public partial class v16_Garage : v16_BuildingBase
     {
         PressButton(7);
         UpdateHover();
+    }
+
+    /// <summary>
+    /// Removes the garage building from the world.
+    /// </summary>
+    public void DestroyBecauseISaidSo()
+    {
+        Destroy(gameObject);
+    }
+
+    /// <summary>
+    /// Presses the entry in a slot of the page: a subfolder opens, a character part becomes the
+    /// place cosmetics go to, and a cosmetic is worn.
+    /// </summary>
+    public void PressButton(int slot)
+    {
+        int index = currentPage * 8 + slot;
+        if (index >= currentFolder.size())
+        {
+            return;
+        }
+        currentFolder.index = index;
+        if (currentFolder.type == GarageFolderStructureType.cosmeticSelection)
+        {
+            ApplyCurrentCosmetic(currentFolder.cosmeticsToShow[index]);
+        }
+        else if (currentFolder.type == GarageFolderStructureType.characterPartSelection)
+        {
+            currentFolder.whereToApplyCosmetics = currentFolder.partsToShow[index];
+            RenderPage();
+        }
+        else
+        {
+            GarageFolderStructure folder = currentFolder.subfolders[index];
+            folder.folderCrumbs.Clear();
+            folder.folderCrumbs.AddRange(currentFolder.folderCrumbs);
+            folder.folderCrumbs.Add(new GarageFolderStructure.FolderCrumb
+            {
+                name = currentFolder.name,
+                index = index,
+                folder = currentFolder
+            });
+            currentFolder = folder;
+            currentPage = 0;
+            RenderPage();
+        }
+    }
+
+    /// <summary>
+    /// Hovers the menu button of the chosen entry when it is on this page, and no other.
+    /// </summary>
+    public void UpdateHover()
+    {
+        for (int i = 0; i < menuButtons.Count; i++)
+        {
+            if (currentPage * 8 + i == currentFolder.index)
+            {
+                menuButtons[i].HoverTrue();
+            }
+            else
+            {
+                menuButtons[i].HoverFalse();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Shows the current folder's entries of the current page on the menu buttons; buttons past
+    /// the last entry are hidden.
+    /// </summary>
+    public void RenderPage()
+    {
+        CalculateAmountOfPages();
+        currentPage = Mathf.Clamp(currentPage, 0, amountOfPages);
+        for (int i = 0; i < menuButtons.Count; i++)
+        {
+            v16_3DMenuItem menuItem = menuButtons[i];
+            int index = currentPage * 8 + i;
+            menuItem.Clear();
+            bool shown = index < currentFolder.size();
+            menuItem.gameObject.SetActive(shown);
+            if (!shown)
+            {
+                continue;
+            }
+            if (menuItem.folderIcon != null)
+            {
+                menuItem.folderIcon.SetActive(currentFolder.type == GarageFolderStructureType.cosmetics);
+            }
+            if (currentFolder.type == GarageFolderStructureType.cosmeticSelection)
+            {
+                CosmeticItemBase item = currentFolder.cosmeticsToShow[index];
+                menuItem.SetupCosmetic(item, index,
+                    IsThisTheCurrentCosmeticFolder(item, currentFolder.whereToApplyCosmetics), true);
+            }
+            else if (menuItem.debugText != null)
+            {
+                menuItem.debugText.text =
+                    (currentFolder.type == GarageFolderStructureType.characterPartSelection) ?
+                    currentFolder.partsToShow[index].ToString() : currentFolder.subfolders[index].name;
+            }
+        }
+        UpdateText();
+        UpdateHover();
+    }
+
+    /// <summary>
+    /// The up button shows below the overview; the remove button shows in cosmetic folders that
+    /// offer it.
+    /// </summary>
+    public void UpdateButtons()
+    {
+        folderUpButton.gameObject.SetActive(currentFolder != overviewFolder);
+        removeCosmeticButton.gameObject.SetActive(
+            currentFolder.type == GarageFolderStructureType.cosmeticSelection &&
+            currentFolder.includeRemoveCosmeticsButton);
+    }
+
+    /// <summary>
+    /// Wears the item on the display soapbox, hats in the current folder's slot; a horn becomes the
+    /// horn to play. Null takes off the hat or glasses of the folder's slot.
+    /// </summary>
+    public void ApplyCurrentCosmetic(CosmeticItemBase item)
+    {
+        ApplyCosmeticToEnum slot = currentFolder.whereToApplyCosmetics;
+        if (item == null)
+        {
+            if (slot == ApplyCosmeticToEnum.Hat || slot == ApplyCosmeticToEnum.Glasses)
+            {
+                mainDisplayZeepkist.PutHatOn(null, slot == ApplyCosmeticToEnum.Hat);
+            }
+        }
+        else if (item is CarValues car)
+        {
+            mainDisplayZeepkist.ApplyCar(car);
+        }
+        else if (item is Object_Soapbox soapbox)
+        {
+            soapbox.ApplySoapboxWithoutAnimation(mainDisplayZeepkist, true);
+        }
+        else if (item is HatValues hat)
+        {
+            mainDisplayZeepkist.PutHatOn(hat, slot != ApplyCosmeticToEnum.Glasses);
+        }
+        else if (item is CosmeticColor color)
+        {
+            color.ApplyColorToCar(mainDisplayZeepkist, false);
+        }
+        else if (item is Object_Horn horn)
+        {
+            if (currentHorn != null) { currentHorn.FMODUnityStyleStop(); }
+            currentHornType = horn.hornType;
+            currentHornTone = horn.tone;
+            currentHornIsOneShot = horn.currentHornIsOneShot;
+            string[] events = FMOD_HornsIndex.stringArraysPerHorn[(int)currentHornType];
+            currentHorn = currentHornIsOneShot ? new FmodAudioPlayback(events[currentHornTone]) :
+                new FmodAudioPlayback(events[0], events[1]);
+        }
+        RenderPage();
     }
 }

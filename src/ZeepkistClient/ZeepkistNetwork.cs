@@ -756,7 +756,7 @@ namespace ZeepkistClient
                 foreach (var p in Players.Values)
                 {
                     p.Zeepkist.PingText.color = UI_Settings.pingTextColor;
-                    p.Zeepkist.PingText.mesh.enabled = true;
+                    p.Zeepkist.PingText.enabled = true;
                 }
             }
         }
@@ -847,6 +847,85 @@ namespace ZeepkistClient
 
             player = null;
             return false;
+        }
+
+        /// <summary>
+        /// Medal times of the levels this machine has, by level UID.
+        /// </summary>
+        public static Dictionary<string, Medals_DataObject> Levels = new Dictionary<string, Medals_DataObject>();
+
+        public static List<ulong> Friends = new List<ulong>();
+        public static Action FriendsListUpdated;
+
+        /// <summary>
+        /// Players who finished the level tested offline; listed where no lobby is.
+        /// </summary>
+        public static List<ZeepkistNetworkPlayer> TestLevelFinishedPlayers = new List<ZeepkistNetworkPlayer>();
+
+        public static LobbyGamestate LobbyGamestate = new LobbyGamestate();
+        public static Action LobbyGamestateChanged;
+        public static bool CameraDistanceUpdateOpt_Out;
+
+        public static bool IsHost => IsMasterClient;
+        public static VersionScriptableObject Version => PlayerManager.Instance.version;
+        public static List<ZeepkistNetworkPlayer> AllPlayersWithoutSelf => Players.Values.Where(p => !p.IsLocal).ToList();
+
+        /// <summary>
+        /// The lobby level's local file: where it is downloaded to and checked.
+        /// </summary>
+        public static void SetupLevelFields()
+        {
+            LevelData.Valid = false;
+            LevelData.Path = Path.Combine(Application.persistentDataPath, "Lobby Levels", LevelData.LevelDataArray.LevelUID + "." + SafeFileSaving.ZeepFileExtension.zeeplevel);
+        }
+
+        /// <summary>
+        /// Callback once the client is in its lobby.
+        /// </summary>
+        public static void Client_HandleMessage(NetIncomingMessage msg)
+        {
+            NetworkManager.Receive(msg, false);
+        }
+
+        public static void RequestLobbyKickPlayer(ZeepkistNetworkPlayer player)
+        {
+            KickPlayer(player);
+        }
+
+        public static void RequestLobbyBanPlayer(ZeepkistNetworkPlayer player)
+        {
+            NetworkClientSender.BanPlayer(NetworkClient, player.Steamid);
+        }
+
+        public static void RemoveOrAddBan(ZeepkistNetworkPlayer player)
+        {
+            NetworkClientSender.BanPlayer(NetworkClient, player.Steamid);
+        }
+
+        public static void RequestLobbyMakeHostPlayer(ZeepkistNetworkPlayer player)
+        {
+            SetMasterClient(player);
+        }
+
+        public static bool IsFriend(ZeepkistNetworkPlayer player)
+        {
+            return Friends.Contains(player.Steamid);
+        }
+
+        public static void AddOrRemoveFriend(ZeepkistNetworkPlayer player)
+        {
+            bool add = !IsFriend(player);
+            if (add)
+                Friends.Add(player.Steamid);
+            else
+                Friends.Remove(player.Steamid);
+            FavoritePlayer(player, add);
+            FriendsListUpdated?.Invoke();
+        }
+
+        public static RemotePLayerOnlineTime GetRemotePLayerOnlineTime(uint playerUUID)
+        {
+            return new RemotePLayerOnlineTime { hundrets = (long)(UnityEngine.Time.realtimeSinceStartup - Players[playerUUID].JoinedAt) };
         }
     }
 }

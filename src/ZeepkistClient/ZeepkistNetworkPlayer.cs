@@ -16,6 +16,42 @@ namespace ZeepkistClient
         public NetworkedZeepkistGhost Zeepkist;
         public bool AlreadyKnown;
         public List<WinCompare.SplitTime> SplitTimes = new List<WinCompare.SplitTime>();
+        public PlayerCosmeticsPacket Cosmetics;
+
+        /// <summary>
+        /// Share of the lobby's levels this player has locally (0 to 1).
+        /// </summary>
+        public float ClientOwnsLevelPercentage;
+
+        /// <summary>
+        /// When this client first saw the player (Time.realtimeSinceStartup).
+        /// </summary>
+        public float JoinedAt = Time.realtimeSinceStartup;
+
+        public struct Nick
+        {
+            public string Value;
+        }
+
+        public string username => Username;
+        public string Name => Username;
+        public string SteamProfileName => Username;
+        public Nick NickName => new Nick { Value = Username };
+
+        /// <summary>
+        /// The username without rich-text brackets, as chat shows it.
+        /// </summary>
+        public string FixedUsername => (Username ?? "").Replace("<", "").Replace(">", "").Trim();
+
+        public ulong steamID => Steamid;
+        public global::Steamworks.SteamId SteamId => Steamid;
+        public int championshipPoints => Champ;
+        public PlayerBase LobbyPlayer => this;
+
+        /// <summary>
+        /// The spawner that placed this player's ghost.
+        /// </summary>
+        public NetworkedGhostSpawner manager;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetHostValues(bool _isHost, bool _canActAsHost)
@@ -57,6 +93,12 @@ namespace ZeepkistClient
             // from the server and must not be echoed.
             if (sendUpdate && IsLocal)
                 velrelor.Zeepkist.Netcode.Client.CallPatch2();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetCosmetics(int ghostColor, int frontTire, int backTire, int antenna, int decal, int eyes, int mouth, int horns)
+        {
+            Cosmetics = new PlayerCosmeticsPacket { Id = Id, GhostColor = ghostColor, FrontTire = frontTire, BackTire = backTire, Antenna = antenna, Decal = decal, Eyes = eyes, Mouth = mouth, Horns = horns };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -11,8 +11,8 @@ namespace Rewired
     public enum ControllerElementType { Axis = 0, Button = 1 }
     public enum AxisRange { Full = 0, Positive = 1, Negative = 2 }
     public enum Pole { Positive = 0, Negative = 1 }
-    public enum AxisType { }
-    public enum InputActionType { }
+    public enum AxisType { None = 0, Normal = 1, Split = 2 }
+    public enum InputActionType { Axis = 0, Button = 1 }
 
     [Flags]
     public enum ModifierKeyFlags { None = 0, Control = 1, Alt = 2, Shift = 4 }
@@ -148,6 +148,8 @@ namespace Rewired
         }
 
         internal void DeleteElementMap(ActionElementMap map) => elementMaps.Remove(map);
+
+        public bool DeleteElementMap(int elementMapId) => elementMaps.RemoveAll(m => m.id == elementMapId) > 0;
 
         class Saved
         {

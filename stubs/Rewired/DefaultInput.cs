@@ -14,6 +14,7 @@ namespace Rewired
         };
 
         internal const int Default = 0, Menu = 1, Gameplay = 2, Online = 3, Spectate = 4, LevelEditor = 5, Adventure = 6;
+        internal static readonly string[] Categories = { "Default", "Menu", "Gameplay", "Online", "Spectate", "LevelEditor", "Adventure" };
 
         // Action id, category, name, bindings: positive elements, then after "/" the negative ones.
         // Keys are KeyCode names, "Ctrl+", "Shift+", "Alt+" add modifiers; "Mouse:X|Y|Wheel|Left|Right|Middle" bind the mouse.
@@ -101,6 +102,10 @@ namespace Rewired
             (76, LevelEditor, "OpenLoadMenu", "Ctrl+O"),
             (77, LevelEditor, "OpenSaveMenu", "Ctrl+S"),
         };
+
+        // An action with a negative half or a mouse axis binding is an axis; the others are buttons.
+        internal static bool IsAxis(string bindings) =>
+            bindings.Contains('/') || bindings.Split(' ').Any(t => t == "Mouse:X" || t == "Mouse:Y" || t == "Mouse:Wheel");
 
         internal static readonly string[] MouseElements = { "X", "Y", "Wheel", "Left Button", "Right Button", "Middle Button" };
 

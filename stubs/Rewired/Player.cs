@@ -108,11 +108,16 @@ namespace Rewired
         }
 
         public bool GetButton(int actionId) => State(actionId).pos;
+        public float GetAxis(int actionId) => State(actionId).axis;
         public bool GetButtonDown(int actionId) { ActionState s = State(actionId); return s.pos && !s.prevPos; }
         public bool GetButtonUp(int actionId) { ActionState s = State(actionId); return !s.pos && s.prevPos; }
         public bool GetButtonDown(string actionName) => ReInput.mapping.GetAction(actionName) is InputAction a && GetButtonDown(a.id);
+        public bool GetButtonUp(string actionName) => ReInput.mapping.GetAction(actionName) is InputAction a && GetButtonUp(a.id);
+        public float GetAxis(string actionName) => ReInput.mapping.GetAction(actionName) is InputAction a ? State(a.id).axis : 0f;
+        public float GetAxisRaw(string actionName) => GetAxis(actionName);
 
         public bool GetAnyButton() => states.Values.Any(s => s.pos || s.neg);
+        public bool GetAnyButtonDown() => states.Values.Any(s => s.pos && !s.prevPos || s.neg && !s.prevNeg);
 
         public void AddInputEventDelegate(Action<InputActionEventData> callback, UpdateLoopType updateLoop, InputActionEventType eventType) => eventDelegates.Add(callback);
         public void RemoveInputEventDelegate(Action<InputActionEventData> callback) => eventDelegates.RemoveAll(d => d == callback);

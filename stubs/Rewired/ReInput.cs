@@ -11,9 +11,15 @@ namespace Rewired
     {
         public int id;
         public string name;
+        public int categoryId;
+        public InputActionType type;
     }
 
-    public class InputCategory { }
+    public class InputCategory
+    {
+        public int id;
+        public string name;
+    }
 
     public class InputBehavior
     {
@@ -131,7 +137,15 @@ namespace Rewired
 
         public class MappingHelper
         {
-            public IEnumerable<InputAction> Actions => DefaultInput.Actions.Select(a => new InputAction { id = a.id, name = a.name });
+            public IEnumerable<InputAction> Actions => DefaultInput.Actions.Select(a => new InputAction
+            {
+                id = a.id, name = a.name, categoryId = a.category, type = DefaultInput.IsAxis(a.bindings) ? InputActionType.Axis : InputActionType.Button,
+            });
+
+            public IEnumerable<InputAction> ActionsInCategory(int categoryId) => Actions.Where(a => a.categoryId == categoryId);
+
+            public InputCategory GetMapCategory(int categoryId) =>
+                categoryId >= 0 && categoryId < DefaultInput.Categories.Length ? new InputCategory { id = categoryId, name = DefaultInput.Categories[categoryId] } : null;
 
             internal InputAction GetAction(int actionId) => Actions.FirstOrDefault(a => a.id == actionId);
             internal InputAction GetAction(string name) => Actions.FirstOrDefault(a => a.name == name);

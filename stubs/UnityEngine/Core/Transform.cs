@@ -136,6 +136,8 @@ namespace UnityEngine
 
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
+        public void SetAsFirstSibling() => SetSiblingIndex(0);
+
         public Transform Find(string n)
         {
             Transform t = this;

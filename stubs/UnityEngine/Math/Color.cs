@@ -72,6 +72,7 @@ namespace UnityEngine
         }
 
         public static Color operator *(Color a, float b) => new Color(a.r * b, a.g * b, a.b * b, a.a * b);
+        public static Color operator *(Color a, Color b) => new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a);
 
         public static bool operator ==(Color lhs, Color rhs)
         {

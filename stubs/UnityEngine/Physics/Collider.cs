@@ -4,6 +4,7 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
+        public bool isTrigger;
     }
 
     public class BoxCollider : Collider
@@ -15,6 +16,13 @@ namespace UnityEngine
     {
         public Vector3 center;
         public float radius = 0.5f;
+    }
+
+    public class CapsuleCollider : Collider
+    {
+        public Vector3 center;
+        public float radius = 0.5f;
+        public float height = 2f;
     }
 
     public class MeshCollider : Collider

@@ -1,0 +1,6 @@
+/// <summary>
+/// A body paint color for the character.
+/// </summary>
+public class BodyPaint : CosmeticColor
+{
+}

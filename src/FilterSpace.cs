@@ -1,0 +1,7 @@
+/// <summary>
+/// Which part of a text a filter looks at.
+/// </summary>
+public enum FilterSpace
+{
+	Everything
+}

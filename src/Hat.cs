@@ -1,0 +1,6 @@
+/// <summary>
+/// A hat; progression counts it in the Hat family.
+/// </summary>
+public class Hat : HatValues
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A horn item.
+/// </summary>
+public class Horn : Object_Horn
+{
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Takes placed blocks out of the level.
+/// </summary>
+public class LEV_PoolManager : MonoBehaviour
+{
+    public static LEV_PoolManager instance;
+    public LEV_LevelEditorCentral central;
+
+    public void Awake()
+    {
+        instance = this;
+    }
+
+    public void RemoveBlock(int index, string source = "")
+    {
+        BlockProperties block = central.blocks[index];
+        central.blocks.RemoveAt(index);
+        Destroy(block.gameObject);
+    }
+}

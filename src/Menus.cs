@@ -1,0 +1,7 @@
+/// <summary>
+/// The screens of the controls settings.
+/// </summary>
+public enum Menus
+{
+    Bindings
+}

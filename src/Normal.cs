@@ -1,0 +1,6 @@
+/// <summary>
+/// The normal soapbox, which counts as unlocked for everyone.
+/// </summary>
+public class Normal : Object_Soapbox
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A paraglider item.
+/// </summary>
+public class Paraglider : Object_Paraglider
+{
+}

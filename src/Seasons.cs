@@ -1,0 +1,9 @@
+/// <summary>
+/// Seasons with events of their own.
+/// </summary>
+public enum Seasons
+{
+    None,
+    Halloween,
+    December
+}

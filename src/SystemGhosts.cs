@@ -1,0 +1,7 @@
+/// <summary>
+/// The mod whose ghosts the current lobby level uses (null for none).
+/// </summary>
+public static class SystemGhosts
+{
+	public static string ModID;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A wheel item.
+/// </summary>
+public class Wheel : Object_Wheel
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The wrecking ball soapbox, which counts as unlocked for everyone.
+/// </summary>
+public class WreckingBall : Object_Soapbox
+{
+}

@@ -1,0 +1,9 @@
+namespace ZeepkistNetworking
+{
+	/// <summary>
+	/// The lobby's playlist changed.
+	/// </summary>
+	public class ChangeLobbyPlaylistPacket
+	{
+	}
+}

@@ -1,0 +1,14 @@
+namespace ZeepkistNetworking
+{
+	/// <summary>
+	/// Hail of every connection: who connects, and the token the master server handed out.
+	/// </summary>
+	public class ConnectionApprovalPacket
+	{
+		public uint Uid;
+		public int Build;
+		public ulong SteamID;
+		public string Username;
+		public string Token;
+	}
+}

@@ -1,0 +1,81 @@
+namespace ZeepkistNetworking
+{
+	/// <summary>
+	/// The requests a client sends its server.
+	/// </summary>
+	public static class NetworkClientSender
+	{
+		/// <summary>
+		/// The approval travels as the hail of the client's next Connect.
+		/// </summary>
+		public static void SendApprovalToServer(NetworkClient client, ConnectionApprovalPacket packet)
+		{
+			client.Approval = packet;
+		}
+
+		public static void RequestLobbyListPacketReceived(NetworkClient client)
+		{
+			client.Send(new LobbyListPacket());
+		}
+
+		public static void SendCreateLobby(NetworkClient client, string name, int maxplayers, bool ispublic)
+		{
+			client.Send(new CreateLobbyPacket { Name = name, MaxPlayers = maxplayers, IsPublic = ispublic });
+		}
+
+		public static void UpdateLevelDataPacketReceived(NetworkClient client, string levelUID)
+		{
+			client.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = levelUID } });
+		}
+
+		public static void UpdateTimePacketReceived(NetworkClient client)
+		{
+			client.Send(new TimeSyncPacket());
+		}
+
+		public static void UpdateGameStatePacketReceived(NetworkClient client)
+		{
+			client.Send(new WorldStatePacket());
+		}
+
+		public static void GetCanActAsHostIDsPacketReceived(NetworkClient client)
+		{
+			client.Send(new CanActAsHostIDs());
+		}
+
+		public static void ResetChampionshipPointsPacketReceived(NetworkClient client)
+		{
+			client.Send(new ResetChampionshipPointsPacket());
+		}
+
+		public static void ChangeLobbyPlaylistIndex(NetworkClient client, int currentIndex, int nextIndex)
+		{
+			client.Send(new ChangeLobbyPlaylistIndexPacket { CurrentIndex = currentIndex, NextIndex = nextIndex });
+		}
+
+		public static void KickPlayer(NetworkClient client, uint id)
+		{
+			client.Send(new KickPlayerPacket { Id = id });
+		}
+
+		public static void BanPlayer(NetworkClient client, ulong steamID)
+		{
+			client.Send(new BanPlayerPacket { SteamID = steamID });
+		}
+
+		public static void FavoritePlayer(NetworkClient client, uint id, bool shouldAllow)
+		{
+			client.Send(new FavoritePlayerPacket { LocalID = client.Uid, FavoriteID = id, Allow = shouldAllow });
+		}
+
+		public static void SetMasterClient(NetworkClient client, uint id)
+		{
+			client.Send(new ChangeLobbyMasterPacket { Id = id });
+		}
+
+		public static void SendResult(NetworkClient client, PlayerBase player, PlayerBase.Result result)
+		{
+			client.Send(new PlayerUpdateResultPacket { Player = new PlayerBasePacket { Id = player.Id }, Result = result });
+		}
+	}
+}

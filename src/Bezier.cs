@@ -3,6 +3,33 @@ using UnityEngine;
 public static class Bezier
 {
 	/// <summary>
+	/// Splits t over the cubic segments of a chain of points (0-3, 3-6, ...): curve is the segment and
+	/// localT the place within it; t = 1 or more is the end of the last segment.
+	/// </summary>
+	public static void FetchVariables(Vector3[] points, float t, out int curve, out float localT)
+	{
+		int count = (points.Length - 1) / 3;
+		if (t >= 1f)
+		{
+			curve = count - 1;
+			localT = 1f;
+			return;
+		}
+		t = Mathf.Clamp01(t) * count;
+		curve = (int)t;
+		localT = t - curve;
+	}
+
+	/// <summary>
+	/// Point at localT on one segment of the chain; a segment past the last one uses the last one.
+	/// </summary>
+	public static Vector3 GetPointLocalised(Vector3[] points, int curve, float localT)
+	{
+		int i = Mathf.Min(curve * 3, points.Length - 4);
+		return GetPoint(points[i], points[i + 1], points[i + 2], points[i + 3], localT);
+	}
+
+	/// <summary>
 	/// Quadratic Bézier; t is clamped to 0–1.
 	/// </summary>
 	public static Vector3 GetPoint(Vector3 p0, Vector3 p1, Vector3 p2, float t)

@@ -89,28 +89,12 @@ public partial class BezierCurve2 : MonoBehaviour {
         return this.GetVelocity(t, i).normalized;
     }
 
-    /// <summary>
-    /// Splits t over the cubic segments (points 0-3, 3-6, ...): curve is the segment and localT the
-    /// place within it; t = 1 or more is the end of the last segment.
-    /// </summary>
     public void FetchVariables(float t, out int curve, out float localT) {
-        int count = (this.points.Length - 1) / 3;
-        if (t >= 1f) {
-            curve = count - 1;
-            localT = 1f;
-            return;
-        }
-        t = Mathf.Clamp01(t) * count;
-        curve = (int)t;
-        localT = t - curve;
+        Bezier.FetchVariables(this.points, t, out curve, out localT);
     }
 
-    /// <summary>
-    /// Point at localT on one segment; a segment past the last one uses the last one.
-    /// </summary>
     public Vector3 GetPointLocalised(int curve, float localT) {
-        int i = Mathf.Min(curve * 3, this.points.Length - 4);
-        return Bezier.GetPoint(this.points[i], this.points[i + 1], this.points[i + 2], this.points[i + 3], localT);
+        return Bezier.GetPointLocalised(this.points, curve, localT);
     }
 
     /// <summary>

@@ -1,21 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The one menu component of type T in the scenes, found on first use and again once destroyed.
+/// The one menu component of type T in the scenes, found as ClientBehaviourSingleton finds it.
 /// </summary>
-public static class MenuSingleton<T> where T : Object
+public static class MenuSingleton<T> where T : MonoBehaviour
 {
-	private static T instance;
-
-	public static T Instance
-	{
-		get
-		{
-			if (instance == null)
-			{
-				instance = Object.FindObjectOfType<T>();
-			}
-			return instance;
-		}
-	}
+	public static T Instance => ClientBehaviourSingleton<T>.Instance;
 }

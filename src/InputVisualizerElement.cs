@@ -3,9 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 
 using Rewired;
-using Rewired.UI;
-using Rewired.UI.ControlMapper;
-using Rewired.Integration.UnityUI;
 using TMPro;
 
 /*

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
-using Rewired.UI.ControlMapper;
 using static Steam_TheAchiever;
 using TMPro;
 using UnityEngine;

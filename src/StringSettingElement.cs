@@ -4,9 +4,6 @@ using UnityEngine.Events;
 using System;
 
 using Rewired;
-using Rewired.UI;
-using Rewired.UI.ControlMapper;
-using Rewired.Integration.UnityUI;
 using TMPro;
 
 /*

@@ -2,7 +2,6 @@ using UnityEngine;
 using Rewired;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Rewired.ComponentControls;
 using UnityEngine.EventSystems;
 
 /// <summary>

@@ -10,7 +10,6 @@ namespace Steamworks
 	internal class StandInState
 	{
 		public Dictionary<string, DateTime?> Achievements = new Dictionary<string, DateTime?>();
-		public Dictionary<string, int> Stats = new Dictionary<string, int>();
 		public Dictionary<string, LeaderboardRecord> Leaderboards = new Dictionary<string, LeaderboardRecord>();
 		public List<ulong> Subscribed = new List<ulong>();
 		public Dictionary<ulong, DateTime> Installed = new Dictionary<ulong, DateTime>();

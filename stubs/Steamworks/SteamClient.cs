@@ -7,8 +7,6 @@ namespace Steamworks
 	{
 		public static bool IsValid { get; private set; }
 
-		public static bool IsLoggedOn => IsValid;
-
 		public static SteamId SteamId => ulong.TryParse(Environment.GetEnvironmentVariable("STEAM_USER_ID"), out ulong id) ? id : 76561190000000001UL;
 
 		public static string Name

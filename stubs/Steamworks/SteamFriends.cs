@@ -1,8 +1,6 @@
-// Stand-in for Facepunch.Steamworks' SteamFriends and Friend: no friends, rich presence kept in memory, overlays do nothing.
+// Stand-in for Facepunch.Steamworks' SteamFriends and Friend: no friends, rich presence kept in memory.
 using System;
 using System.Collections.Generic;
-using System.Threading.Tasks;
-using Steamworks.Data;
 
 namespace Steamworks
 {
@@ -11,8 +9,6 @@ namespace Steamworks
 		internal static readonly Dictionary<string, string> richPresence = new Dictionary<string, string>();
 
 		public static event Action<Friend> OnPersonaStateChange;
-
-		public static IEnumerable<Friend> GetFriends() => Array.Empty<Friend>();
 
 		public static void SetPlayedWith(SteamId steamid)
 		{
@@ -29,17 +25,6 @@ namespace Steamworks
 			return true;
 		}
 
-		public static void ClearRichPresence() => richPresence.Clear();
-
-		public static void OpenWebOverlay(string url, bool modal = false)
-		{
-		}
-
-		public static void OpenUserOverlay(SteamId id, string type)
-		{
-		}
-
-		public static Task<Image?> GetLargeAvatarAsync(SteamId steamid) => Task.FromResult<Image?>(null);
 	}
 
 	public struct Friend
@@ -54,7 +39,5 @@ namespace Steamworks
 		public bool IsMe => Id.Value == SteamClient.SteamId.Value;
 
 		public string Name => IsMe ? SteamClient.Name : "[unknown]";
-
-		public string GetRichPresence(string key) => IsMe && SteamFriends.richPresence.TryGetValue(key, out string value) ? value : null;
 	}
 }

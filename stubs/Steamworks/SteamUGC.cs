@@ -1,4 +1,4 @@
-// Stand-in for Facepunch.Steamworks' SteamUGC: workshop items are folders <id>/ (item.json, content/, preview) in a local workshop folder.
+// Stand-in for Facepunch.Steamworks' SteamUGC: workshop items are folders <id>/ (item.json with title, owner and dates; content/; a preview) in a local workshop folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,19 +15,8 @@ namespace Steamworks
 		public static Task<Item?> QueryFileAsync(PublishedFileId fileId)
 		{
 			ItemRecord record = Read(fileId);
-			return Task.FromResult(record == null ? (Item?)null : new Item(record, true));
+			return Task.FromResult(record == null ? (Item?)null : new Item(record));
 		}
-
-		public static Task<bool> DeleteFileAsync(PublishedFileId fileId)
-		{
-			string folder = ItemFolder(fileId);
-			bool found = Directory.Exists(folder);
-			if (found)
-				Directory.Delete(folder, true);
-			return Task.FromResult(found);
-		}
-
-		public static bool Download(PublishedFileId fileId, bool highPriority = false) => Install(fileId);
 
 		internal static string Folder
 		{
@@ -60,14 +49,6 @@ namespace Steamworks
 				.Select(dir => ulong.TryParse(Path.GetFileName(dir), out ulong id) ? Read(id) : null)
 				.Where(record => record != null).ToList();
 		}
-
-		internal static void Write(ItemRecord record)
-		{
-			Directory.CreateDirectory(ItemFolder(record.Id));
-			File.WriteAllText(Path.Combine(ItemFolder(record.Id), "item.json"), JsonConvert.SerializeObject(record, Formatting.Indented));
-		}
-
-		internal static ulong NewId() => Math.Max(1000000000UL, ReadAll().Select(record => record.Id).DefaultIfEmpty().Max() + 1);
 
 		internal static bool Install(ulong id)
 		{
@@ -104,16 +85,9 @@ namespace Steamworks
 	{
 		public ulong Id;
 		public string Title;
-		public string Description;
-		public string[] Tags = new string[0];
-		public Dictionary<string, string> KeyValueTags = new Dictionary<string, string>();
 		public ulong Owner;
 		public DateTime Created;
 		public DateTime Updated;
-		public string Visibility = "Public";
-		public float Score;
-		public uint VotesUp;
-		public uint VotesDown;
 		public string Preview;
 	}
 }

@@ -8,10 +8,6 @@ namespace Steamworks
 	{
 		static byte[] Ticket() => BitConverter.GetBytes(SteamClient.SteamId.Value);
 
-		public static AuthTicket GetAuthSessionTicket() => new AuthTicket { Data = Ticket() };
-
-		public static Task<AuthTicket> GetAuthSessionTicketAsync(double timeoutSeconds = 10.0) => Task.FromResult(GetAuthSessionTicket());
-
 		public static Task<byte[]> RequestEncryptedAppTicketAsync(byte[] dataToInclude = null) => Task.FromResult(Ticket());
 	}
 

@@ -14,8 +14,6 @@ namespace Steamworks.Data
 
 		LeaderboardRecord Record => StandInStore.State.Leaderboards[name];
 
-		public string Name => name;
-
 		public Task<LeaderboardUpdate?> SubmitScoreAsync(int score, int[] details = null)
 		{
 			LeaderboardRecord record = Record;
@@ -30,20 +28,6 @@ namespace Steamworks.Data
 			return Task.FromResult<LeaderboardUpdate?>(new LeaderboardUpdate { Score = score, Changed = changed, OldGlobalRank = old == null ? 0 : 1, NewGlobalRank = 1 });
 		}
 
-		public Task<LeaderboardEntry[]> GetScoresAsync(int count, int offset = 1) => Task.FromResult(offset <= 1 && count > 0 ? Entries() : null);
-
-		LeaderboardEntry[] Entries() => Record.Score == null ? null : new[]
-		{
-			new LeaderboardEntry { User = new Friend(SteamClient.SteamId), GlobalRank = 1, Score = Record.Score.Value, Details = Record.Details }
-		};
-	}
-
-	public struct LeaderboardEntry
-	{
-		public Friend User;
-		public int GlobalRank;
-		public int Score;
-		public int[] Details;
 	}
 
 	public struct LeaderboardUpdate

@@ -12,7 +12,6 @@ namespace UnityEngine
         }
 
         public void SetBool(string name, bool value) => bools[name] = value;
-        public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
     }
 
     public class Animation : Behaviour

@@ -58,22 +58,14 @@ namespace UnityEngine
 
     public class AsyncOperation : YieldInstruction
     {
-        Action<AsyncOperation> m_Completed;
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
         public bool allowSceneActivation { get; set; } = true;
-
-        public event Action<AsyncOperation> completed
-        {
-            add { if (isDone) value(this); else m_Completed += value; }
-            remove => m_Completed -= value;
-        }
 
         internal void Complete()
         {
             isDone = true;
             progress = 1f;
-            m_Completed?.Invoke(this);
         }
     }
 

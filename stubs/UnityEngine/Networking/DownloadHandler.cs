@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.Networking's DownloadHandler and DownloadHandlerBuffer: keeps the bytes a request received.
-using System.Text;
 
 namespace UnityEngine.Networking
 {
@@ -8,7 +7,6 @@ namespace UnityEngine.Networking
         byte[] received = new byte[0];
 
         public byte[] data => received;
-        public string text => Encoding.UTF8.GetString(received);
 
         internal void Receive(byte[] bytes) => received = bytes;
     }

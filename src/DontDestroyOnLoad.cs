@@ -1,8 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Component with no members shown.
+/// Keeps its object through scene loads.
 /// </summary>
 public class DontDestroyOnLoad : MonoBehaviour
 {
+    public void Awake()
+    {
+        DontDestroyOnLoad(gameObject);
+    }
 }

@@ -54,9 +54,14 @@ public class GetMenuInput : MonoBehaviour
         return group.IsAnyDown();
     }
 
+    /// <summary>
+    /// Reads the action's player: an action that uses its negative half is pressed on that side, so two
+    /// actions can share one axis, one for each direction.
+    /// </summary>
     public bool IsItPressed(InputActionScriptableObject action)
     {
-        return action.buttonDown;
+        Player player = action.Player.player;
+        return action.UseNegativeInput ? player.GetNegativeButtonDown(action.ID) : player.GetButtonDown(action.ID);
     }
 
     /// <summary>

@@ -245,7 +245,7 @@ public class Instellingen : MonoBehaviour {
         {
 
         // Does nothing while the start menu scene is loaded.
-        if (SceneManager.GetActiveScene().name == "01_Start_Menu") { return; }
+        if (SceneManager.GetActiveScene().name == Loader.Scene.Main_Menu.ToString()) { return; }
     }
 
     [ManualHook]

@@ -23,10 +23,19 @@ public class OpenUIOnStart : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Start()
 	{
+		UI.OpenMainMenu(false);
+		modPanel.SetActive(hasMod);
 	}
 
+	/// <summary>
+	/// The mod panel closes at the player's next button press.
+	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Update()
 	{
+		if (modPanel.activeSelf && InputPlayerScriptableObject.currentPlayer.GetCurrentInputState().ButtonA)
+		{
+			modPanel.SetActive(false);
+		}
 	}
 }

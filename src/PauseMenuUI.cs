@@ -143,7 +143,7 @@ public class PauseMenuUI : BaseUI {
         // The guard is cleared before the load call, so a failed load does not leave the menu
         // unable to quit.
         this.IsQuitting = false;
-        SceneLoader.Get().LoadSceneAsync("MainMenu");
+        SceneLoader.Get().LoadSceneAsync(Loader.Scene.Main_Menu.ToString());
         yield break;
     }
     

@@ -26,7 +26,8 @@ public class PressAnyKeyToStartGame : MonoBehaviour
 
     public void Awake()
     {
-        
+        // Any key starts the game, so all of the player's maps are on from here.
+        InputPlayer.EnableAllInput();
     }
 
     public void Start()

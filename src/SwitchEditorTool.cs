@@ -41,7 +41,7 @@ public class SwitchEditorTool : MonoBehaviour {
 
     public void LoadMainMenu()
     {
-        UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+        Loader.Load(Loader.Scene.Main_Menu);
     }
 
     /// <summary>

@@ -1,37 +1,49 @@
-// The host's part for the first scene: creates GameLoader's loading screen and the objects that its fields and its
-// PressAnyKeyToStartGame reference, sets their fields as the scene file would, then activates them.
+// The host's part for the first scene ("Loading"): GameLoader's loading screen with the objects that its fields
+// reference, and the managers that live through every scene: the input (the Rewired Input Manager's user data store
+// and the InputRegister with the local player) and the PlayerManager.
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Video;
+using static Start.SceneParts;
 
 namespace Start
 {
     public static class BootScene
     {
+        public const string Name = "Loading";
+
         public static GameLoader Create()
         {
+            _ = Assets.DevConstants;
+
+            var input = new GameObject("Rewired Input Manager");
+            input.SetActive(false);
+            input.AddComponent<DontDestroyOnLoad>();
+            input.AddComponent<UserDataStore_Zeepkist>().saveFolder = Application.persistentDataPath + "/";
+            input.AddComponent<InputRegister>().Inputs = new List<InputPlayerScriptableObject> { Assets.Player };
+
+            var managers = new GameObject("PlayerManager");
+            managers.SetActive(false);
+            managers.AddComponent<DontDestroyOnLoad>();
+            var playerManager = managers.AddComponent<PlayerManager>();
+            playerManager.GameSettings = Assets.GameSettings;
+            playerManager.controlInput = Assets.Player;
+            playerManager.mainMenuScene = Loader.Scene.Main_Menu.ToString();
+
             var root = new GameObject("Boot");
             root.SetActive(false);
             var curve = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));
 
             var mainCamera = Add<Camera>("Main Camera", root.transform).gameObject;
             mainCamera.tag = "MainCamera";
-            var videoCamera = Add<Camera>("VideoCamera", root.transform).gameObject;
-            videoCamera.AddComponent<PlayVideo>().video = videoCamera.AddComponent<VideoPlayer>();
             var canvas = Add<Canvas>("Canvas", root.transform).transform;
 
-            var startGame = Add<PressAnyKeyToStartGame>("PressAnyKeyToStartGame", root.transform);
-            startGame.whitePanel = Add<Image>("WhitePanel", canvas);
-            startGame.curve = curve;
-            startGame.InputPlayer = ScriptableObject.CreateInstance<InputPlayerScriptableObject>();
-            startGame.disableThisIntroPanel = Add<RectTransform>("IntroPanel", canvas).gameObject;
-            startGame.videoCamera = videoCamera;
-            startGame.mainCamera = mainCamera;
-            startGame.steelpanCamera = Add<Camera>("SteelpanCamera", root.transform).gameObject;
-            startGame.steelpanScene = new GameObject("SteelpanScene");
-            startGame.steelpanScene.transform.SetParent(root.transform);
+            // The loading screen's title panel waits, switched off, until the load is done.
+            var title = new GameObject("Title");
+            title.transform.SetParent(root.transform, false);
+            title.SetActive(false);
+            var startGame = TitleScene.PressAnyKey(title.transform, title.transform, mainCamera, curve);
 
             Add<SplashScreenManager>("SplashScreenManager", root.transform);
 
@@ -47,15 +59,10 @@ namespace Start
             loader.launcherCars = new List<SetupModelCar>();
             loader.launcherCharacters = new List<SetupModelCharacterv16>();
 
+            input.SetActive(true);
+            managers.SetActive(true);
             root.SetActive(true);
             return loader;
-        }
-
-        static T Add<T>(string name, Transform parent) where T : Component
-        {
-            var gameObject = new GameObject(name);
-            gameObject.transform.SetParent(parent, false);
-            return gameObject.GetComponent<T>() ?? gameObject.AddComponent<T>();
         }
     }
 }

@@ -1,6 +1,5 @@
-// The program's start: does the host's part for the first scene (what its scene file would create and set), then runs
-// the engine stand-in's frames until Application.Quit is called or standard input closes. Each line read from standard
-// input names keys (UnityEngine.KeyCode names, space-separated) that are held down for one frame.
+// The program's start: builds the first scene as the host does (Scenes), then runs the engine stand-in's frames until
+// Application.Quit is called or standard input closes. Each line of standard input is a console line (HostConsole).
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
@@ -18,7 +17,7 @@ namespace Start
             bool titleLoaded = false;
             SceneManager.sceneLoaded += (scene, mode) => titleLoaded |= scene.name == Loader.Scene.TitleScreenStart2.ToString();
 
-            BootScene.Create();
+            Scenes.Start();
             Frames.RunUntil(() => titleLoaded || quit, 60000);
 
             var lines = new BlockingCollection<string>();
@@ -31,23 +30,9 @@ namespace Start
             reader.Start();
             while (!quit && !lines.IsCompleted)
             {
-                if (lines.TryTake(out string line, 1000 / 60)) HoldKeysForOneFrame(line);
+                if (lines.TryTake(out string line, 20)) HostConsole.Run(line);
                 else Frames.Step();
             }
-        }
-
-        static void HoldKeysForOneFrame(string line)
-        {
-            var keys = new System.Collections.Generic.List<KeyCode>();
-            foreach (string name in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
-            {
-                if (Enum.TryParse(name, true, out KeyCode key)) keys.Add(key);
-                else Console.Error.WriteLine("No such key: " + name);
-            }
-            foreach (KeyCode key in keys) Input.SetKey(key, true);
-            Frames.Step();
-            foreach (KeyCode key in keys) Input.SetKey(key, false);
-            Frames.Step();
         }
     }
 }

@@ -27,7 +27,7 @@ public class BootTests : IDisposable
     [Fact]
     public void TheLoadingScreenShowsTheLoadersProgressUntilTheTitleSceneLoads()
     {
-        GameLoader loader = BootScene.Create();
+        GameLoader loader = Scenes.Start();
         Slider slider = loader.ProgressSlider;
         TMPro.TMP_Text status = loader.Status;
 
@@ -53,7 +53,7 @@ public class BootTests : IDisposable
         File.WriteAllText(Path.Combine(dataPath, "Backups", "BackupsPreV14c", "level.json"), "old");
         File.WriteAllText(Path.Combine(dataPath, "Backups", "notes.txt"), "stays");
 
-        GameLoader loader = BootScene.Create();
+        GameLoader loader = Scenes.Start();
         loader.testBetterLoading = true;
         Assert.True(Frames.RunUntil(() => SceneManager.GetActiveScene().name == "TitleScreenStart2", 100));
 

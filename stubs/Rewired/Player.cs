@@ -110,6 +110,7 @@ namespace Rewired
         public bool GetButton(int actionId) => State(actionId).pos;
         public float GetAxis(int actionId) => State(actionId).axis;
         public bool GetButtonDown(int actionId) { ActionState s = State(actionId); return s.pos && !s.prevPos; }
+        public bool GetNegativeButtonDown(int actionId) { ActionState s = State(actionId); return s.neg && !s.prevNeg; }
         public bool GetButtonUp(int actionId) { ActionState s = State(actionId); return !s.pos && s.prevPos; }
         public bool GetButtonDown(string actionName) => ReInput.mapping.GetAction(actionName) is InputAction a && GetButtonDown(a.id);
         public bool GetButtonUp(string actionName) => ReInput.mapping.GetAction(actionName) is InputAction a && GetButtonUp(a.id);

@@ -27,6 +27,10 @@ namespace UnityEngine.SceneManagement
         static SceneData s_Active, s_DontDestroy;
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
+
+        // The host's part (no Unity counterpart): creates a loaded scene's objects, as its scene file would, before
+        // activeSceneChanged and sceneLoaded are raised.
+        public static Action<Scene> sceneBuilder;
         public static event UnityAction<Scene, Scene> activeSceneChanged;
 
         internal static SceneData ActiveSceneData => s_Active ??= NewScene(BuildScenes.Count > 0 ? BuildScenes[0] : "SampleScene");
@@ -71,6 +75,7 @@ namespace UnityEngine.SceneManagement
                 if (!go.m_Destroyed && go.m_Transform.m_Parent == null && go.m_Scene != s_DontDestroy) Frames.DestroyNow(go);
             Frames.Purge();
             Scene old = new Scene(s_Active), scene = new Scene(s_Active = NewScene(name));
+            sceneBuilder?.Invoke(scene);
             Raise(activeSceneChanged, d => ((UnityAction<Scene, Scene>)d)(old, scene));
             Raise(sceneLoaded, d => ((UnityAction<Scene, LoadSceneMode>)d)(scene, LoadSceneMode.Single));
         }

@@ -89,12 +89,12 @@ public class CosmeticItemBase : MonoBehaviour
     }
 
     /// <summary>
-    /// An item on a DLC shelf needs the DLC installed, and one on a player-specific shelf needs one
-    /// of its listed Steam IDs; then the progression decides.
+    /// An item on a shelf with a special unlock condition needs it met, and one on a player-specific
+    /// shelf needs one of its listed Steam IDs; then the progression decides.
     /// </summary>
     public bool IsUnlocked(ulong steamId)
     {
-        if (parentShelf != null && parentShelf.isDLC && !Steamworks.SteamApps.IsDlcInstalled(parentShelf.DLC_appID))
+        if (parentShelf != null && !parentShelf.AllowUnlocked())
         {
             return false;
         }
@@ -111,12 +111,16 @@ public class CosmeticItemBase : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void SetID(int newID, bool areYouSureYoureDoingThisFromTheEditor = false)
     {
+        if (areYouSureYoureDoingThisFromTheEditor)
+        {
+            itemID = newID;
+        }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int GetOwnID()
     {
-        return 0;
+        return itemID;
     } 
 
     /// <summary>
@@ -125,6 +129,6 @@ public class CosmeticItemBase : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int GetCompleteID()
     {
-        return 0;
+        return ((parentShelf != null) ? parentShelf.GetFamilyID() : 0) + GetOwnID();
     }
 }

@@ -46,24 +46,35 @@ public class CosmeticShelf : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void SetupAsDisplayShelf(int fullFamilyID, CosmeticItemType _cosmeticType, string _localizedShelfName)
     {
+        isDisplayShelf = true;
+        displayID = fullFamilyID;
+        cosmeticType = _cosmeticType;
+        localizedShelfName = _localizedShelfName;
+        cosmetics = new List<CosmeticItemBase>();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool IsDisplayShelf()
     {
-        return false;
+        return isDisplayShelf;
     }
 
+    /// <summary>
+    /// A display shelf goes by its display ID.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int GetFamilyID()
     {
-        return 0;
+        return isDisplayShelf ? displayID : familyID;
     }
 
+    /// <summary>
+    /// The shelf's items may count as unlocked when it has no special unlock condition or meets it.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool AllowUnlocked()
     {
-        return false;
+        return !HasSpecialUnlockCondition() || IsSpecialUnlockConditionMet();
     }
 
     /// <summary>
@@ -80,9 +91,26 @@ public class CosmeticShelf : MonoBehaviour
         return false;
     }
 
+    /// <summary>
+    /// Every condition that is set must hold for the signed-in player: the DLC installed, the
+    /// achievement reached, the player listed. No server reward is known here, so a shelf unlocked
+    /// by one stays locked.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool IsSpecialUnlockConditionMet()
     {
-        return false;
+        if (isDLC && !Steamworks.SteamApps.IsDlcInstalled(DLC_appID))
+        {
+            return false;
+        }
+        if (isAchievement && !new Steamworks.Achievement(Achievement_Name).State)
+        {
+            return false;
+        }
+        if (isPlayerSpecific && !PlayerSpecificIDs.Contains(SteamUserHandler.LoggedInUser().SteamId))
+        {
+            return false;
+        }
+        return !isZeepserverUnlocked;
     }
 }

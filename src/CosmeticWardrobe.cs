@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using ZeepkistNetworking;
 /// <summary>
 /// Scene-wide holder of every cosmetic catalogue, reached through the static jw field; each
 /// category keeps parallel stock shelves, add-on shelves, full and unlocked lookups, a flat
@@ -184,6 +185,89 @@ public class CosmeticWardrobe : MonoBehaviour
 	/// Parts of the spawned soapbox, for the damage and ragdoll setup.
 	/// </summary>
 	public List<GameObject> soapboxItemsList;
+
+	/// <summary>
+	/// Becomes the wardrobe of jw and fills the lookups of every item, stock and add-on, by id.
+	/// </summary>
+	public void Awake()
+	{
+		jw = this;
+		everyZeepkist = FillDictionary(zeepkistShelfs, zeepkistDLC);
+		everyHat = FillDictionary(hatShelfs, hatDLC);
+		everyColor = FillDictionary(colorShelfs, colorDLC);
+		everyGlasses = FillDictionary(glassesShelfs, glassesDLC);
+		everyWheel = FillDictionary(wheelShelfs, wheelDLC);
+		everyParaglider = FillDictionary(paragliderShelfs, paragliderDLC);
+		everyHorn = FillDictionary(hornShelfs, hornDLC);
+	}
+
+	private static Dictionary<int, CosmeticItemBase> FillDictionary(params List<CosmeticShelf>[] shelfLists)
+	{
+		Dictionary<int, CosmeticItemBase> every = new Dictionary<int, CosmeticItemBase>();
+		foreach (List<CosmeticShelf> shelfs in shelfLists)
+		{
+			foreach (CosmeticShelf shelf in shelfs)
+			{
+				foreach (CosmeticItemBase item in shelf.cosmetics)
+				{
+					every[item.Id] = item;
+				}
+			}
+		}
+		return every;
+	}
+
+	/// <summary>
+	/// The every lookup of a family.
+	/// </summary>
+	public Dictionary<int, CosmeticItemBase> GetDictionary(CosmeticItemType type)
+	{
+		switch (type)
+		{
+		case CosmeticItemType.Zeepkist:
+			return everyZeepkist;
+		case CosmeticItemType.Hat:
+			return everyHat;
+		case CosmeticItemType.Glasses:
+			return everyGlasses;
+		case CosmeticItemType.BodyPaint:
+			return everyColor;
+		case CosmeticItemType.Wheel:
+			return everyWheel;
+		case CosmeticItemType.Paraglider:
+			return everyParaglider;
+		case CosmeticItemType.Horn:
+			return everyHorn;
+		default:
+			return nullDictionary;
+		}
+	}
+
+	/// <summary>
+	/// The stock, add-on or display shelves of a family.
+	/// </summary>
+	public List<CosmeticShelf> GetShelfs(CosmeticItemType type, ShelfType shelfType)
+	{
+		switch (type)
+		{
+		case CosmeticItemType.Zeepkist:
+			return (shelfType == ShelfType.loading) ? zeepkistShelfs : (shelfType == ShelfType.dlc) ? zeepkistDLC : display_zeepkists;
+		case CosmeticItemType.Hat:
+			return (shelfType == ShelfType.loading) ? hatShelfs : (shelfType == ShelfType.dlc) ? hatDLC : display_hats;
+		case CosmeticItemType.Glasses:
+			return (shelfType == ShelfType.loading) ? glassesShelfs : (shelfType == ShelfType.dlc) ? glassesDLC : display_glasses;
+		case CosmeticItemType.BodyPaint:
+			return (shelfType == ShelfType.loading) ? colorShelfs : (shelfType == ShelfType.dlc) ? colorDLC : display_colors;
+		case CosmeticItemType.Wheel:
+			return (shelfType == ShelfType.loading) ? wheelShelfs : (shelfType == ShelfType.dlc) ? wheelDLC : display_wheel;
+		case CosmeticItemType.Paraglider:
+			return (shelfType == ShelfType.loading) ? paragliderShelfs : (shelfType == ShelfType.dlc) ? paragliderDLC : display_paraglider;
+		case CosmeticItemType.Horn:
+			return (shelfType == ShelfType.loading) ? hornShelfs : (shelfType == ShelfType.dlc) ? hornDLC : display_horn;
+		default:
+			return nullShelf;
+		}
+	}
 
 	[System.Serializable]
 	public class ClothingGift

@@ -118,12 +118,43 @@ public class GarageFolderStructure : MonoBehaviour
 
 	public void Awake()
 	{
+		this.PopulateCosmetics();
 		if (!this.showDLCBadge)
 		{
 			return;
 		}
 		// Only folders flagged in the inspector query ownership; a non-owner loses the badge.
 		this.showDLCBadge = SteamUserHandler.LoggedInUser().IsDLC(5);
+	}
+
+	/// <summary>
+	/// A cosmetic selection lists the items of its shelf, and of the wardrobe's stock and add-on
+	/// shelves of its family when it asks for them, ordered by family and ID.
+	/// </summary>
+	public void PopulateCosmetics()
+	{
+		if (this.type != GarageFolderStructureType.cosmeticSelection)
+		{
+			return;
+		}
+		List<CosmeticShelf> shelfs = new List<CosmeticShelf>();
+		if (this.shelfToDisplay != null)
+		{
+			shelfs.Add(this.shelfToDisplay);
+		}
+		if (this.populateWithCosmeticShelfs)
+		{
+			shelfs.AddRange(CosmeticWardrobe.jw.GetShelfs(this.cosmeticsToDisplay, CosmeticWardrobe.ShelfType.loading));
+		}
+		if (this.populateWithDLCShelfs)
+		{
+			shelfs.AddRange(CosmeticWardrobe.jw.GetShelfs(this.cosmeticsToDisplay, CosmeticWardrobe.ShelfType.dlc));
+		}
+		foreach (CosmeticShelf shelf in shelfs)
+		{
+			this.cosmeticsToShow.AddRange(shelf.cosmetics);
+		}
+		this.cosmeticsToShow.Sort(new CosmeticItemBaseComparer());
 	}
 
 	/// <summary>

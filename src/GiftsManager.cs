@@ -45,42 +45,55 @@ public class GiftsManager : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The gifts of a type; for wheels, every item of every collection.
+	/// </summary>
+	public List<CosmeticItemBase> GetGifts(GiftType giftType)
+	{
+		switch (giftType)
+		{
+		case GiftType.Zeeprooms:
+			return gifts_0_zeeprooms;
+		case GiftType.Halloween:
+			return gifts_1_halloween;
+		case GiftType.December:
+			return gifts_2_december;
+		case GiftType.Wheels:
+			List<CosmeticItemBase> gifts = new List<CosmeticItemBase>();
+			foreach (GiftCollection collection in gifts_3_wheels)
+			{
+				gifts.AddRange(collection.giftClass.gifts);
+			}
+			return gifts;
+		case GiftType.Paragliders:
+			return gifts_4_paragliders;
+		case GiftType.Colors:
+			return gifts_5_colors;
+		default:
+			return gifts_6_red;
+		}
+	}
+
+	/// <summary>
+	/// The items of one gift: the gift at the index of its type's list, or for wheels the whole
+	/// collection at the index.
+	/// </summary>
+	public List<CosmeticItemBase> GetGift(GiftType giftType, int giftIndex)
+	{
+		if (giftType == GiftType.Wheels)
+		{
+			return gifts_3_wheels[giftIndex].giftClass.gifts;
+		}
+		return new List<CosmeticItemBase> { GetGifts(giftType)[giftIndex] };
+	}
+
+	/// <summary>
 	/// How many gifts of the type the player has unlocked; for wheels, every item of every
 	/// collection counts.
 	/// </summary>
 	public int GetCurrentGiftCount(GiftType giftType)
 	{
-		List<CosmeticItemBase> gifts;
-		switch (giftType)
-		{
-		case GiftType.Zeeprooms:
-			gifts = gifts_0_zeeprooms;
-			break;
-		case GiftType.Halloween:
-			gifts = gifts_1_halloween;
-			break;
-		case GiftType.December:
-			gifts = gifts_2_december;
-			break;
-		case GiftType.Wheels:
-			gifts = new List<CosmeticItemBase>();
-			foreach (GiftCollection collection in gifts_3_wheels)
-			{
-				gifts.AddRange(collection.giftClass.gifts);
-			}
-			break;
-		case GiftType.Paragliders:
-			gifts = gifts_4_paragliders;
-			break;
-		case GiftType.Colors:
-			gifts = gifts_5_colors;
-			break;
-		default:
-			gifts = gifts_6_red;
-			break;
-		}
 		int count = 0;
-		foreach (CosmeticItemBase gift in gifts)
+		foreach (CosmeticItemBase gift in GetGifts(giftType))
 		{
 			if (gift != null && gift.GetUnlock())
 			{

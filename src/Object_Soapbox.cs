@@ -85,7 +85,10 @@ public class Object_Soapbox : CosmeticItemBase
 		car.SetupAuxObjects(this, withAuxObjects, false, false);
 	}
 
-	private static void SetModel(MeshRenderer target, MeshRenderer model, MeshFilter mesh)
+	/// <summary>
+	/// Gives the target renderer the model's materials, and its mesh filter the mesh.
+	/// </summary>
+	public static void SetModel(MeshRenderer target, MeshRenderer model, MeshFilter mesh)
 	{
 		if (target == null || model == null)
 		{

@@ -49,10 +49,6 @@ public class ProgressionManager : MonoBehaviour
 
 	public void Start()
 	{
-		// Initial cosmetics are unlocked before anything is loaded. UnlockCosmetics creates a
-		// blank ProgressionInfo at this point, and LoadProgression then replaces it, so the
-		// on-disk file decides what is unlocked afterwards.
-		this.UnlockInitialCosmetics();
 		GameMaster instance = GameMaster.Instance;
 		// Without a GameMaster in the scene, the editor progression file is read and written
 		// instead of the game one.
@@ -93,6 +89,9 @@ public class ProgressionManager : MonoBehaviour
 		}
 		this.Progression.Version = 16;
 		this.Progression.Patch = 5;
+		// Initial cosmetics are unlocked once the file is loaded and upgraded, so neither the load
+		// nor a version reset takes them away.
+		this.UnlockInitialCosmetics();
 	}
 
 	/// <summary>
@@ -796,7 +795,7 @@ public class ProgressionManager : MonoBehaviour
 
 		public int Build;
 
-		public CosmeticIDs CurrentCosmetics;
+		public CosmeticIDs CurrentCosmetics = new CosmeticIDs();
 
 		public Dictionary<string, ProgressionManager.AdventureTime> AdventureTimes;
 

@@ -118,8 +118,29 @@ public class SetupModelCar : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Replaces the objects under auxObjects with a copy of the soapbox's aux objects, when doAux;
+	/// disableParticles stops their particles.
+	/// </summary>
 	public void SetupAuxObjects(Object_Soapbox soapbox, bool doAux, bool isOnlineGhost, bool disableParticles)
     {
+		foreach (Transform old in this.auxObjects)
+		{
+			Destroy(old.gameObject);
+		}
+		if (!doAux || soapbox == null || soapbox.auxiliaryObjectsBase == null)
+		{
+			return;
+		}
+		GameObject aux = Instantiate<GameObject>(soapbox.auxiliaryObjectsBase, this.auxObjects);
+		aux.SetActive(true);
+		if (disableParticles)
+		{
+			foreach (ParticleSystem particles in aux.GetComponentsInChildren<ParticleSystem>())
+			{
+				particles.Stop();
+			}
+		}
 	}
 
 	public bool IsParagliderActive()
@@ -170,16 +191,102 @@ public class SetupModelCar : MonoBehaviour
 
     }
 
+	/// <summary>
+	/// The setup of the old character creator: a soapbox, a hat and one colour for the whole skin.
+	/// </summary>
 	public void DoCarSetupOldCharacterCreator(Object_Soapbox newZeepkist, HatValues newHat, CosmeticColor newColor, bool doLights, bool isOnlineGhost, bool disableParticles)
     {
+		this.DoCarSetup(new CosmeticsV16
+		{
+			zeepkist = newZeepkist,
+			hat = newHat,
+			color_body = newColor,
+			color_leftArm = newColor,
+			color_rightArm = newColor,
+			color_leftLeg = newColor,
+			color_rightLeg = newColor
+		}, doLights, isOnlineGhost, disableParticles);
     }
 
+	/// <summary>
+	/// Dresses the model in the cosmetics: the soapbox with its aux objects, the wheels, the glider,
+	/// the hat and glasses and the colour of the body and each limb. Error cosmetics give way to
+	/// their stand-ins unless displayErrorCosmetics is set; an empty soapbox, wheel or colour slot
+	/// leaves the model's part as it is. Each slot's item is kept in activeStuff.
+	/// </summary>
 	public void DoCarSetup(CosmeticsV16 cosmetics, bool doLights, bool isOnlineGhost, bool disableParticles)
 	{
-    }
+		if (!this.displayErrorCosmetics)
+		{
+			cosmetics = cosmetics.GetNonErrorObjectCosmetics();
+		}
+		if (cosmetics.zeepkist != null)
+		{
+			cosmetics.zeepkist.ApplySoapboxWithoutAnimation(this, false);
+			this.SetupAuxObjects(cosmetics.zeepkist, true, isOnlineGhost, disableParticles);
+		}
+		this.SetActiveCosmetic(this.Worn(cosmetics.zeepkist), ApplyCosmeticToEnum.Zeepkist);
+		this.SetupWheels(cosmetics.frontwheels, this.wheelLF, this.wheelRF, ApplyCosmeticToEnum.FrontWheels);
+		this.SetupWheels(cosmetics.rearwheels, this.wheelLR, this.wheelRR, ApplyCosmeticToEnum.RearWheels);
+		Object_Paraglider glider = cosmetics.GetParaglider();
+		if (glider != null)
+		{
+			Object_Soapbox.SetModel(this.gliderA_rend, glider.gliderModel, glider.gliderMesh);
+			Object_Soapbox.SetModel(this.gliderB_rend, glider.wireModel, glider.wireMesh);
+		}
+		this.SetActiveCosmetic(this.Worn(cosmetics.paraglider), ApplyCosmeticToEnum.Paraglider);
+		this.PutHatOn(cosmetics.hat, true);
+		this.PutHatOn(cosmetics.glasses, false);
+		this.SetupColor(cosmetics.color_body, this.character, ApplyCosmeticToEnum.ColorBody);
+		this.SetupColor(cosmetics.color_leftArm, this.leftArm, ApplyCosmeticToEnum.ColorLeftArm);
+		this.SetupColor(cosmetics.color_rightArm, this.rightArm, ApplyCosmeticToEnum.ColorRightArm);
+		this.SetupColor(cosmetics.color_leftLeg, this.leftLeg, ApplyCosmeticToEnum.ColorLeftLeg);
+		this.SetupColor(cosmetics.color_rightLeg, this.rightLeg, ApplyCosmeticToEnum.ColorRightLeg);
+		this.SetActiveCosmetic(this.Worn(cosmetics.horn), ApplyCosmeticToEnum.Horn);
+	}
+
+	/// <summary>
+	/// The right wheel takes the unmirrored model when the wheel has one and asks for it.
+	/// </summary>
+	private void SetupWheels(Object_Wheel wheel, MeshRenderer left, MeshRenderer right, ApplyCosmeticToEnum slot)
+	{
+		if (wheel != null)
+		{
+			bool unmirrored = wheel.dontMirrorRightWheel && wheel.optional_RightWheelModel_notMirrored != null;
+			Object_Soapbox.SetModel(left, wheel.wheelModel, wheel.wheelMesh);
+			Object_Soapbox.SetModel(right, unmirrored ? wheel.optional_RightWheelModel_notMirrored : wheel.wheelModel,
+				unmirrored ? wheel.optional_RightWheelMesh_notMirrored : wheel.wheelMesh);
+		}
+		this.SetActiveCosmetic(this.Worn(wheel), slot);
+	}
+
+	private void SetupColor(CosmeticColor color, Renderer part, ApplyCosmeticToEnum slot)
+	{
+		if (color != null)
+		{
+			color.ApplyColorToCar(part, false);
+		}
+		this.SetActiveCosmetic(this.Worn(color), slot);
+	}
+
+	/// <summary>
+	/// An inactive copy of the item under this model that remembers the item as its original.
+	/// </summary>
+	private CosmeticItemBase Worn(CosmeticItemBase item)
+	{
+		if (item == null)
+		{
+			return null;
+		}
+		CosmeticItemBase copy = Instantiate<CosmeticItemBase>(item, base.transform);
+		copy.item = item;
+		copy.gameObject.SetActive(false);
+		return copy;
+	}
 
 	public void OverrideSoapboxColor(Material[] colors)
     {
+		this.soapbox.sharedMaterials = colors;
 	}
 
 	public void ApplyCar(CarValues car)
@@ -223,8 +330,18 @@ public class SetupModelCar : MonoBehaviour
 		this.SetActiveCosmetic(worn, asHat ? ApplyCosmeticToEnum.Hat : ApplyCosmeticToEnum.Glasses);
 	}
 
+	/// <summary>
+	/// Keeps worn as the slot's item; a copy that stood there before is destroyed.
+	/// </summary>
 	private void SetActiveCosmetic(CosmeticItemBase worn, ApplyCosmeticToEnum slot)
 	{
+		foreach (ActiveCosmetic old in this.activeStuff.FindAll((ActiveCosmetic a) => a.cosmeticInstance.whereCanThisCosmeticBeApplied[0] == slot))
+		{
+			if (old.cosmeticInstance.cosmeticItem != null && old.cosmeticInstance.cosmeticItem.transform.parent == base.transform)
+			{
+				Destroy(old.cosmeticInstance.cosmeticItem.gameObject);
+			}
+		}
 		this.activeStuff.RemoveAll((ActiveCosmetic a) => a.cosmeticInstance.whereCanThisCosmeticBeApplied[0] == slot);
 		if (worn != null)
 		{

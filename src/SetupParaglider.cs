@@ -14,32 +14,30 @@ public class SetupParaglider : MonoBehaviour
     public MeshRenderer wireRenderer;
 
 	/// <summary>
-	/// The setup method has no body and changes nothing.
+	/// Shows the glider's canopy and wire models on this object's slots.
 	/// </summary>
 	public void SetupParagliderThing(Object_Paraglider paragliderObject)
     {
+		if (paragliderObject.gliderModel != null)
+		{
+			gliderRenderer.sharedMaterials = paragliderObject.gliderModel.sharedMaterials;
+		}
+		if (paragliderObject.gliderMesh != null)
+		{
+			gliderMesh.sharedMesh = paragliderObject.gliderMesh.sharedMesh;
+		}
+		if (paragliderObject.wireModel != null)
+		{
+			wireRenderer.sharedMaterials = paragliderObject.wireModel.sharedMaterials;
+		}
+		if (paragliderObject.wireMesh != null)
+		{
+			wireMesh.sharedMesh = paragliderObject.wireMesh.sharedMesh;
+		}
 	}
 
-	/// <summary>
-	/// Shows the glider's canopy and wire models on this object's slots.
-	/// </summary>
 	public void ApplyGlider(ParagliderValues glider)
 	{
-		if (glider.gliderModel != null)
-		{
-			gliderRenderer.sharedMaterials = glider.gliderModel.sharedMaterials;
-		}
-		if (glider.gliderMesh != null)
-		{
-			gliderMesh.sharedMesh = glider.gliderMesh.sharedMesh;
-		}
-		if (glider.wireModel != null)
-		{
-			wireRenderer.sharedMaterials = glider.wireModel.sharedMaterials;
-		}
-		if (glider.wireMesh != null)
-		{
-			wireMesh.sharedMesh = glider.wireMesh.sharedMesh;
-		}
+		SetupParagliderThing(glider);
 	}
 }

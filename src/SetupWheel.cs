@@ -5,16 +5,9 @@ public class SetupWheel : MonoBehaviour
     public MeshRenderer wheelRenderer;
 
     /// <summary>
-    /// The method has no body and leaves the renderer unchanged.
-    /// </summary>
-    public void SetupTheWheel(Object_Wheel wheel)
-    {
-    }
-
-    /// <summary>
     /// Shows the wheel's model on wheelRenderer.
     /// </summary>
-    public void ApplyWheel(WheelValues wheel)
+    public void SetupTheWheel(Object_Wheel wheel)
     {
         if (wheel.wheelModel != null)
         {
@@ -25,5 +18,10 @@ public class SetupWheel : MonoBehaviour
         {
             filter.sharedMesh = wheel.wheelMesh.sharedMesh;
         }
+    }
+
+    public void ApplyWheel(WheelValues wheel)
+    {
+        SetupTheWheel(wheel);
     }
 }

@@ -40,8 +40,12 @@ public class StartGameUI : BaseUI
 		MenuSingleton<CarColorMenu>.Instance.startGameCarInGarage = newThingy.car;
 	}
 
+	/// <summary>
+	/// Leaves the garage that OpenGarage placed, back to the start menu.
+	/// </summary>
 	public void CloseGarage()
 	{
+		CloseGarageOrSteamRoom(CameFrom.garage, currentBuilding);
 	}
 
 	/// <summary>

@@ -74,11 +74,23 @@ public partial class ThumbnailManager : MonoBehaviour
         return this.LevelThumbnailCache.TryGetValue(leveluid, out thumbnail);
     }
     /// <summary>
-    /// Returns null whatever the input.
+    /// A new texture of the target size, each pixel taken from the nearest pixel of the source.
     /// </summary>
     public Texture2D Resize(Texture2D texture2D, int targetX, int targetY)
     {
-        return null;
+        Color32[] source = texture2D.GetPixels32();
+        Color32[] pixels = new Color32[targetX * targetY];
+        for (int y = 0; y < targetY; y++)
+        {
+            for (int x = 0; x < targetX; x++)
+            {
+                pixels[y * targetX + x] = source[(y * texture2D.height / targetY) * texture2D.width + x * texture2D.width / targetX];
+            }
+        }
+        Texture2D result = new Texture2D(targetX, targetY);
+        result.SetPixels32(pixels);
+        result.Apply();
+        return result;
     }
 
     /// <summary>

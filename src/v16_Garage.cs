@@ -88,6 +88,10 @@ public partial class v16_Garage : v16_BuildingBase
         // The overview folder is the root. GoUp falls back to it when there are no crumbs.
         overviewFolder = new GarageFolderStructure(GarageFolderStructureType.cosmetics);
         currentFolder = overviewFolder;
+        // The display soapbox wears the player's saved cosmetics.
+        PlayerManager.Instance.adventureCosmetics.IDsToCosmetics(
+            ProgressionManager.Instance.GetAdventureCosmetics());
+        ShowCosmetics(PlayerManager.Instance.adventureCosmetics);
         RenderPage();
     }
 
@@ -552,8 +556,8 @@ public partial class v16_Garage : v16_BuildingBase
     }
 
     /// <summary>
-    /// Presses the entry in a slot of the page: a subfolder opens, a character part becomes the
-    /// place cosmetics go to, and a cosmetic is worn.
+    /// Presses the entry in a slot of the page: a cosmetic is worn, a subfolder opens, and a
+    /// character part opens the folder's cosmetics to wear on that part.
     /// </summary>
     public void PressButton(int slot)
     {
@@ -566,27 +570,29 @@ public partial class v16_Garage : v16_BuildingBase
         if (currentFolder.type == GarageFolderStructureType.cosmeticSelection)
         {
             ApplyCurrentCosmetic(currentFolder.cosmeticsToShow[index]);
+            return;
         }
-        else if (currentFolder.type == GarageFolderStructureType.characterPartSelection)
+        GarageFolderStructure folder;
+        if (currentFolder.type == GarageFolderStructureType.characterPartSelection)
         {
-            currentFolder.whereToApplyCosmetics = currentFolder.partsToShow[index];
-            RenderPage();
+            folder = currentFolder.subfolders[0];
+            folder.whereToApplyCosmetics = currentFolder.partsToShow[index];
         }
         else
         {
-            GarageFolderStructure folder = currentFolder.subfolders[index];
-            folder.folderCrumbs.Clear();
-            folder.folderCrumbs.AddRange(currentFolder.folderCrumbs);
-            folder.folderCrumbs.Add(new GarageFolderStructure.FolderCrumb
-            {
-                name = currentFolder.name,
-                index = index,
-                folder = currentFolder
-            });
-            currentFolder = folder;
-            currentPage = 0;
-            RenderPage();
+            folder = currentFolder.subfolders[index];
         }
+        folder.folderCrumbs.Clear();
+        folder.folderCrumbs.AddRange(currentFolder.folderCrumbs);
+        folder.folderCrumbs.Add(new GarageFolderStructure.FolderCrumb
+        {
+            name = currentFolder.name,
+            index = index,
+            folder = currentFolder
+        });
+        currentFolder = folder;
+        currentPage = 0;
+        RenderPage();
     }
 
     /// <summary>
@@ -630,9 +636,17 @@ public partial class v16_Garage : v16_BuildingBase
             {
                 menuItem.folderIcon.SetActive(currentFolder.type == GarageFolderStructureType.cosmetics);
             }
+            menuItem.currentCosmeticIsCurrent.gameObject.SetActive(false);
+            menuItem.button.SetDisabled(false);
             if (currentFolder.type == GarageFolderStructureType.cosmeticSelection)
             {
+                // A locked item shows as a disabled button.
                 CosmeticItemBase item = currentFolder.cosmeticsToShow[index];
+                menuItem.button.SetDisabled(!item.IsUnlocked(SteamUserHandler.LoggedInUser().SteamId));
+                if (menuItem.debugText != null)
+                {
+                    menuItem.debugText.text = item.itemName;
+                }
                 menuItem.SetupCosmetic(item, index,
                     IsThisTheCurrentCosmeticFolder(item, currentFolder.whereToApplyCosmetics), true);
             }
@@ -660,45 +674,42 @@ public partial class v16_Garage : v16_BuildingBase
     }
 
     /// <summary>
-    /// Wears the item on the display soapbox, hats in the current folder's slot; a horn becomes the
-    /// horn to play. Null takes off the hat or glasses of the folder's slot.
+    /// Wears an unlocked item in the current folder's slot of the player's cosmetics, saves their
+    /// IDs and shows them; a locked item is not worn. Null empties the slot.
     /// </summary>
     public void ApplyCurrentCosmetic(CosmeticItemBase item)
     {
-        ApplyCosmeticToEnum slot = currentFolder.whereToApplyCosmetics;
-        if (item == null)
+        if (item != null && !item.IsUnlocked(SteamUserHandler.LoggedInUser().SteamId))
         {
-            if (slot == ApplyCosmeticToEnum.Hat || slot == ApplyCosmeticToEnum.Glasses)
-            {
-                mainDisplayZeepkist.PutHatOn(null, slot == ApplyCosmeticToEnum.Hat);
-            }
+            return;
         }
-        else if (item is CarValues car)
-        {
-            mainDisplayZeepkist.ApplyCar(car);
-        }
-        else if (item is Object_Soapbox soapbox)
-        {
-            soapbox.ApplySoapboxWithoutAnimation(mainDisplayZeepkist, true);
-        }
-        else if (item is HatValues hat)
-        {
-            mainDisplayZeepkist.PutHatOn(hat, slot != ApplyCosmeticToEnum.Glasses);
-        }
-        else if (item is CosmeticColor color)
-        {
-            color.ApplyColorToCar(mainDisplayZeepkist, false);
-        }
-        else if (item is Object_Horn horn)
-        {
-            if (currentHorn != null) { currentHorn.FMODUnityStyleStop(); }
-            currentHornType = horn.hornType;
-            currentHornTone = horn.tone;
-            currentHornIsOneShot = horn.currentHornIsOneShot;
-            string[] events = FMOD_HornsIndex.stringArraysPerHorn[(int)currentHornType];
-            currentHorn = currentHornIsOneShot ? new FmodAudioPlayback(events[currentHornTone]) :
-                new FmodAudioPlayback(events[0], events[1]);
-        }
+        CosmeticsV16 cosmetics = PlayerManager.Instance.adventureCosmetics;
+        cosmetics.SetCosmeticByApply(currentFolder.whereToApplyCosmetics, item);
+        ProgressionManager.Instance.SaveAdventureCosmetics(cosmetics.GetIDs());
+        ShowCosmetics(cosmetics);
         RenderPage();
+    }
+
+    /// <summary>
+    /// Dresses the display soapbox and character in the cosmetics; their horn becomes the horn to
+    /// play, or without one the horn SetupHorn picks.
+    /// </summary>
+    public void ShowCosmetics(CosmeticsV16 cosmetics)
+    {
+        mainDisplayZeepkist.DoCarSetup(cosmetics, false, false, false);
+        mainDisplayCharacter.DoCharacterSetup(cosmetics);
+        Object_Horn horn = cosmetics.horn;
+        if (horn == null)
+        {
+            SetupHorn(cosmetics);
+            return;
+        }
+        if (currentHorn != null) { currentHorn.FMODUnityStyleStop(); }
+        currentHornType = horn.hornType;
+        currentHornTone = horn.tone;
+        currentHornIsOneShot = horn.currentHornIsOneShot;
+        string[] events = FMOD_HornsIndex.stringArraysPerHorn[(int)currentHornType];
+        currentHorn = currentHornIsOneShot ? new FmodAudioPlayback(events[currentHornTone]) :
+            new FmodAudioPlayback(events[0], events[1]);
     }
 }

@@ -116,6 +116,7 @@ namespace Start
                     Button("Online", ui.transform, "Online", ui.StartOnline),
                 };
                 Button("Garage", background, "Garage", ui.OpenGarage);
+                GarageParts.Create(ui, canvas, playerManager);
                 return ui.buttonsToDisableWhenGoingIntoAthing.ToArray();
             });
         }

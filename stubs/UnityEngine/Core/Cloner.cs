@@ -125,6 +125,12 @@ namespace UnityEngine
             result = value;
             if (!Serializable(type) || depth > 7) return false;
             if (value == null || type.IsValueType || value is string) return true;
+            if (value is Events.IListenerCopy events)
+            {
+                result = events.CopyListeners(call => call.Target is Object target && map.TryGetValue(target, out Object copy)
+                    ? Delegate.CreateDelegate(call.GetType(), copy, call.Method) : call);
+                return true;
+            }
             if (value is Object o)
             {
                 if (map.TryGetValue(o, out Object clone)) result = clone;

@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using Start;
+using UnityEngine;
+using ZeepkistNetworking;
+using Xunit;
+
+public class GarageTests : GameTest
+{
+    // From the start to the main menu's play screen, and its garage button.
+    static void OpenGarage()
+    {
+        StartToMainMenu();
+        Line("Return");
+        Run(1.5f);
+        Line("click Garage");
+    }
+
+    // The screen shows the item's label with the mark of the worn item under it.
+    static bool ShownAsCurrent(string label)
+    {
+        string[] lines = HostConsole.Screen().Split('\n');
+        int at = Array.FindIndex(lines, l => l.Trim() == "Text \"" + label + "\"");
+        return at >= 0 && at + 1 < lines.Length && lines[at + 1].Trim() == "Current";
+    }
+
+    static bool ShownLocked(string label)
+    {
+        string[] lines = HostConsole.Screen().Split('\n');
+        int at = Array.FindIndex(lines, l => l.Trim() == "Text \"" + label + "\"");
+        return lines[at - 1].Contains("(disabled)");
+    }
+
+    [Fact]
+    public void TheSoapboxColourHatAndHornChosenInTheGarageAreKeptAfterARestartAndWornByTheRaceSoapbox()
+    {
+        OpenGarage();
+        Line("click Item1");
+        Line("click Item2");
+        Assert.True(ShownAsCurrent("Racer"));
+        Line("click Up");
+        Line("click Item2");
+        Line("click Item1");
+        Line("click Item2");
+        Line("click Up");
+        Line("click Up");
+        Line("click Item3");
+        Line("click Item2");
+        Line("click Up");
+        Line("click Item6");
+        Line("click Item2");
+        Assert.True(ShownAsCurrent("Honk"));
+
+        Restart();
+        OpenGarage();
+        Line("click Item3");
+        Assert.True(ShownAsCurrent("Top hat"));
+        v16_Garage garage = UnityEngine.Object.FindObjectOfType<v16_Garage>();
+        Assert.True(garage.currentHornIsOneShot);
+
+        // The race's soapbox, as its prefab holds the model, dressed in the player's cosmetics.
+        CosmeticsV16 cosmetics = PlayerManager.Instance.adventureCosmetics;
+        cosmetics.IDsToCosmetics(ProgressionManager.Instance.GetAdventureCosmetics());
+        SetupModelCar soapbox = GarageParts.SoapboxModel("Soapbox", null, PlayerManager.Instance);
+        soapbox.DoCarSetup(cosmetics, true, false, false);
+        Assert.Equal("Racer body", soapbox.soapbox.sharedMaterial.name);
+        Assert.Equal("Top hat", soapbox.theHat.item.itemName);
+        Assert.Same(soapbox.hatParent, soapbox.theHat.transform.parent);
+        Assert.Equal("Red skin", soapbox.character.sharedMaterial.name);
+        Assert.Equal("Red skin", soapbox.rightLeg.sharedMaterial.name);
+        Assert.Equal("Honk", soapbox.activeStuff.Find(a => a.cosmeticInstance.whereCanThisCosmeticBeApplied[0] == ApplyCosmeticToEnum.Horn)
+            .cosmeticInstance.cosmeticItem.item.itemName);
+    }
+
+    [Fact]
+    public void ALockedItemCantBeChosenUntilAGiftOfTheLevelUnlocksIt()
+    {
+        OpenGarage();
+        Line("click Item3");
+        Assert.True(ShownLocked("Pumpkin"));
+        Assert.True(ShownLocked("Crown"));
+        Line("click Item3");
+        Assert.False(ShownAsCurrent("Pumpkin"));
+        Assert.Equal(0, ProgressionManager.Instance.GetAdventureCosmetics().Hat);
+
+        // The level's halloween gift block, and the soapbox entering it.
+        var block = new GameObject("Gift");
+        block.SetActive(false);
+        var gift = block.AddComponent<CosmeticGiftManager>();
+        gift.giftType = (int)GiftsManager.GiftType.Halloween;
+        gift.giftContainer = new GameObject("GiftModel");
+        gift.checkmarkContainer = new GameObject("Checkmark");
+        block.SetActive(true);
+        Frames.Step();
+        Assert.True(gift.giftContainer.activeSelf);
+        gift.OnTriggerEnter(new GameObject("Soapbox").AddComponent<BoxCollider>());
+        Assert.True(gift.checkmarkContainer.activeSelf);
+        Assert.Contains(3, ProgressionManager.Instance.GetUnlockedCosmeticIDs(CosmeticItemType.Hat));
+
+        Line("click Up");
+        Line("click Item3");
+        Assert.False(ShownLocked("Pumpkin"));
+        Line("click Item3");
+        Assert.True(ShownAsCurrent("Pumpkin"));
+        Assert.Equal(3, ProgressionManager.Instance.GetAdventureCosmetics().Hat);
+        Assert.Contains("\"UnlockedHats\":[1,2,3]", File.ReadAllText(Path.Combine(dataPath, "DataZProgressionEditor.json")));
+    }
+
+    [Fact]
+    public void TheConflictTesterReportsACosmeticThatALevelGivesTwiceAndTellsFamiliesApart()
+    {
+        StartToMainMenu();
+        CosmeticWardrobe wardrobe = CosmeticWardrobe.jw;
+        var levels = ScriptableObject.CreateInstance<LevelCollectionScriptableObject>();
+        var twice = new LevelInfo { level_name = "Twice" };
+        twice.CosmeticUnlocks.CosmeticHat.Add(wardrobe.everyHat[3]);
+        var pack = ScriptableObject.CreateInstance<SteamWorkshopPack>();
+        pack.CosmeticsInPack.CosmeticHat.Add(wardrobe.everyHat[3]);
+        twice.CosmeticUnlocks.PacksToUnlock.Add(pack);
+        var once = new LevelInfo { level_name = "Once" };
+        once.CosmeticUnlocks.CosmeticHat.Add(wardrobe.everyHat[1]);
+        once.CosmeticUnlocks.CosmeticGlasses.Add(wardrobe.everyGlasses[1]);
+        levels.collection.Add(twice);
+        levels.collection.Add(once);
+        new GameObject("ConflictTester").AddComponent<TestCosmeticConflicts>().allAdventureLevelsSO = levels;
+
+        TextWriter console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        try
+        {
+            Line("F1");
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Assert.Contains("DUPLICATE COSMETIC: SOURCE HAT: Pumpkin  -  HAT: Pumpkin", log.ToString());
+        Assert.DoesNotContain("Cap  -", log.ToString());
+        Assert.DoesNotContain("Shades", log.ToString());
+    }
+
+    [Fact]
+    public void IDsTurnIntoTheWardrobesCosmeticsAndBackAndUnknownOnesIntoItsErrorItems()
+    {
+        StartToMainMenu();
+        var ids = new CosmeticIDs { Zeepkist = 2, Hat = 1, Glasses = 0, BodyPaint = 2, Wheel = 2, Paraglider = 2, Horn = 2 };
+        var cosmetics = new CosmeticsV16();
+        cosmetics.IDsToCosmetics(ids);
+        Assert.Equal("Racer", cosmetics.zeepkist.itemName);
+        Assert.Equal("Cap", cosmetics.hat.itemName);
+        Assert.Null(cosmetics.glasses);
+        Assert.Equal("Red", cosmetics.color_rightLeg.itemName);
+        Assert.Equal("Offroad", cosmetics.rearwheels.itemName);
+        Assert.Equal(JsonUtility.ToJson(ids), JsonUtility.ToJson(cosmetics.GetIDs()));
+
+        cosmetics.IDsToCosmetics(new CosmeticIDs { Zeepkist = 99, Hat = 99, BodyPaint = 99, Horn = 99 });
+        Assert.True(cosmetics.zeepkist.isErrorCosmetic);
+        Assert.True(cosmetics.hat.isErrorCosmetic);
+        Assert.Null(cosmetics.frontwheels);
+        Assert.Equal("Canvas", cosmetics.GetParaglider().itemName);
+        CosmeticsV16 shown = cosmetics.GetNonErrorObjectCosmetics();
+        Assert.Equal("Classic", shown.zeepkist.itemName);
+        Assert.Null(shown.hat);
+        Assert.Equal("Blue", shown.color_body.itemName);
+        Assert.Equal("Toot", shown.horn.itemName);
+
+        // An item of a shelf that belongs to other players is an error item on this one.
+        CosmeticShelf shelf = CosmeticWardrobe.jw.everyZeepkist[2].parentShelf;
+        shelf.isPlayerSpecific = true;
+        shelf.PlayerSpecificIDs.Add(76561190000000077UL);
+        cosmetics.IDsToCosmetics(ids);
+        Assert.True(cosmetics.zeepkist.isErrorCosmetic);
+        cosmetics.IDsToCosmeticsWithSteamID(ids, 76561190000000077UL);
+        Assert.Equal("Racer", cosmetics.zeepkist.itemName);
+    }
+}

@@ -5,7 +5,7 @@ using TMPro;
 
 /*
  * This is used to accept a new resolution in the settings.
- * It toggles itself off when its timer runs out.
+ * It rejects the resolution and toggles itself off when its timer runs out.
  */
 public class AcceptResolutionPopup : MonoBehaviour
 {
@@ -28,8 +28,8 @@ public class AcceptResolutionPopup : MonoBehaviour
             Timer -= Time.unscaledDeltaTime;
             if(Timer <= 0)
             {
-                Timer = 0;
-                Close();
+                // Not accepted in time: the change is rejected.
+                Cancel();
             }
         }
     }
@@ -38,7 +38,7 @@ public class AcceptResolutionPopup : MonoBehaviour
     public void Open(Vector2Int resolution)
     {
         // Each Open restarts the countdown at fifteen seconds. If nothing is pressed first, Update
-        // calls Close without invoking ShouldApply at all.
+        // rejects the new resolution as Cancel does.
         Timer = 15f;
         gameObject.SetActive(true);
         ResolutionText.text = resolution.x + "x" + resolution.y;

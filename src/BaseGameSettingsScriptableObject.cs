@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -11,6 +12,10 @@ public class BaseGameSettingsScriptableObject : ScriptableObject
 	/// </summary>
 	public void CopyBaseTo(BaseGameSettingsScriptableObject other)
 	{
+		foreach (FieldInfo field in typeof(BaseGameSettingsScriptableObject).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+		{
+			field.SetValue(other, field.GetValue(this));
+		}
 	}
 
 	[Header("Graphics")]

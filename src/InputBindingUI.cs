@@ -66,8 +66,15 @@ public class InputBindingUI : BaseUI
 	public List<Joystick> UsedJoysticks = new List<Joystick>();
 	public Menus CurrentMenu;
 
+	/// <summary>
+	/// One page a player; a controller coming or going is followed on the screen.
+	/// </summary>
 	public override void Awake()
 	{
+		base.Awake();
+		Pages = Players.Length - 1;
+		ReInput.ControllerConnectedEvent += OnControllerChanged;
+		ReInput.ControllerDisconnectedEvent += OnControllerChanged;
 	}
 
 	public override void OnOpen()
@@ -207,6 +214,9 @@ public class InputBindingUI : BaseUI
 
 	public override void OnDestroy()
 	{
+		ReInput.ControllerConnectedEvent -= OnControllerChanged;
+		ReInput.ControllerDisconnectedEvent -= OnControllerChanged;
+		base.OnDestroy();
 	}
 
 	public void EnterInputSettings()
@@ -286,10 +296,15 @@ public class InputBindingUI : BaseUI
 
 	public void NextPage()
 	{
+		// Paging wraps around: from the last player's page it goes back to the first.
+		CurrentPage = ((CurrentPage < Pages) ? (CurrentPage + 1) : 0);
+		Redraw();
 	}
 
 	public void PreviousPage()
 	{
+		CurrentPage = ((CurrentPage > 0) ? (CurrentPage - 1) : Pages);
+		Redraw();
 	}
 
 	public void SetupSingleplayerBindings()
@@ -362,6 +377,7 @@ public class InputBindingUI : BaseUI
 		string type = elementType.ToString();
 
 		InputSettingElement element = Instantiate(InputElement, InputElement.transform.parent);
+		element.name = label;
 		element.gameObject.SetActive(true);
 		element.Setup(controllerMap, action, actionRange, label, bindedInputs);
 		ItemRects.Add(element.GetComponent<RectTransform>());
@@ -487,7 +503,13 @@ public class InputBindingUI : BaseUI
 		LastController = InputElement.Joystick;
 	}
 
+	/// <summary>
+	/// Shows the current page's player with its bindings.
+	/// </summary>
 	public void Redraw()
 	{
+		PageText.text = "Page " + (CurrentPage + 1) + "/" + (Pages + 1);
+		Setup();
+		RerenderInputs();
 	}
 }

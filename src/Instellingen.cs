@@ -9,6 +9,7 @@ using static SerializableClasses;
 using System.Diagnostics;
 using UnityEngine.SceneManagement;
 using TMPro;
+using FMODUnity;
 
 //this script loads and applies the saved settings on game launch.
 //and saves them whenever settings are applied
@@ -43,11 +44,22 @@ public class Instellingen : MonoBehaviour {
 
     [ManualHook]
     public void Awake() {
+        // The settings file lives in the saves folder of the game's folder.
+        zeepkistFolder = new DirectoryInfo(Application.persistentDataPath);
+        zeepkistFolder.CreateSubdirectory("saves");
+        StartCoroutine(WaitAwake());
     }
 
     [ManualHook]
     public IEnumerator WaitAwake() {
-        yield break;
+        // A frame later the scene and the player manager, whose settings the file fills, are up.
+        yield return null;
+
+        // Without a saved file the settings asset's values stand until settings are first applied.
+        if (File.Exists(Application.persistentDataPath + "/saves/config.ini")) {
+            LoadWaarden();
+            ApplySettings(true);
+        }
     }
 
     [ManualHook]
@@ -155,10 +167,10 @@ public class Instellingen : MonoBehaviour {
             try {
                 Settings.FOV = (float)wvalues.stats[10].FindVal;
                 Settings.camEasing = (float)wvalues.stats[11].FindVal;
-                // A count of 19 or more marks the newer layout, where the motion blur and beta
+                // The named beta flag at 14 marks the newer layout, where the motion blur and beta
                 // flags at 13 and 14 push the effect flags to 15 through 25. Older files hold the
                 // effect flags at 13 through 23.
-                if (wvalues.stats.Count >= 19) {
+                if (wvalues.stats.Count >= 15 && wvalues.stats[14].name == "graphicBeta") {
                     //load data (post 4.6.2023)
                     Settings.motionBlurEnabled = (bool)wvalues.stats[13].FindVal;
                     Settings.graphicBeta = (bool)wvalues.stats[14].FindVal;
@@ -238,6 +250,10 @@ public class Instellingen : MonoBehaviour {
 
     [ManualHook]
     public void ApplyAudioSettings() {
+        // The master toggle mutes the master bus; the volumes go to their own buses.
+        RuntimeManager.GetBus("bus:/").setMute(!Settings.masterSet);
+        AudioConstants.instance.SFXVolume.setValue(Settings.SFXVol);
+        AudioConstants.instance.MusicVolume.setValue(Settings.MUSVol);
     }
 
     [ManualHook]
@@ -250,17 +266,31 @@ public class Instellingen : MonoBehaviour {
 
     [ManualHook]
     public void TemporarilyDisableAbberation() {
+        if (PostProfile == null) return;
+
+        if (PostProfile.TryGetSettings(out ChromaticAberration aberration)) {
+            aberration.active = false;
+        }
     }
 
     [ManualHook]
     public void EnableAbberationAgain() {
         if (PostProfile == null) return;
 
+        if (PostProfile.TryGetSettings(out ChromaticAberration aberration)) {
+            aberration.active = Settings.chromaticAberration;
+        }
     }
 
     [ManualHook]
     public void ApplyGraphicsSettings(bool resolutionChanged) {
+        if (resolutionChanged) {
+            Screen.SetResolution(Settings.currentRes.width, Settings.currentRes.height, (FullScreenMode)Settings.currentFSM, Settings.currentRes.refreshRate);
+        }
+        QualitySettings.vSyncCount = Settings.currentVSync;
+
         if (PostProfile != null) {
+            EnableAbberationAgain();
         }
     }
 }

@@ -12,8 +12,15 @@ public class Language : MonoBehaviour
     // Translates original text
     public Dictionary<string, string> dictionary = new Dictionary<string, string>();
 
+    /// <summary>
+    /// Null when the language has no translation for the text: not listed, or listed without one.
+    /// </summary>
     public string getTranslation(string original)
     {
+        if (dictionary.TryGetValue(original, out string translation) && translation != "")
+        {
+            return translation;
+        }
         return null;
     }
 

@@ -10,7 +10,8 @@ public static class Localization
     {
         foreach (Language language in Object.FindObjectsOfType<Language>())
         {
-            if (language.language == PlayerPrefs.GetString("Language") && language.dictionary.TryGetValue(key, out string text))
+            string text = language.language == PlayerPrefs.GetString("Language") ? language.getTranslation(key) : null;
+            if (text != null)
             {
                 return text;
             }

@@ -25,10 +25,15 @@ public class PressButtonPopup : MonoBehaviour
 
 	public void Hide()
 	{
+		gameObject.SetActive(false);
 	}
 
+	/// <summary>
+	/// Stops waiting: no controller is reported.
+	/// </summary>
 	public void Cancel()
 	{
+		Hide();
 	}
 
 	/// <summary>

@@ -18,7 +18,8 @@ public static class l2LocalizationDelegater
         {
             foreach (Language table in manager.languages)
             {
-                if (table.language == language && table.dictionary.TryGetValue(input, out string translation))
+                string translation = table.language == language ? table.getTranslation(input) : null;
+                if (translation != null)
                 {
                     return translation;
                 }

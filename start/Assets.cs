@@ -11,7 +11,7 @@ namespace Start
     {
         static readonly Dictionary<string, ScriptableObject> made = new Dictionary<string, ScriptableObject>();
 
-        static T Asset<T>(string name, Action<T> setup = null) where T : ScriptableObject
+        internal static T Asset<T>(string name, Action<T> setup = null) where T : ScriptableObject
         {
             if (made.TryGetValue(name, out ScriptableObject found) && found != null) return (T)found;
             T asset = ScriptableObject.CreateInstance<T>();
@@ -23,7 +23,7 @@ namespace Start
 
         public static DEV_CONSTANTS DevConstants => Asset<DEV_CONSTANTS>("DEV_CONSTANTS", a => a.PreviousNewsKey = "PreviousNews");
 
-        public static GameSettingsScriptableObject GameSettings => Asset<GameSettingsScriptableObject>("GameSettings");
+        public static GameSettingsScriptableObject GameSettings => Asset<GameSettingsScriptableObject>("GameSettings", SettingsScreens.Defaults);
 
         // The local player and its actions (ids in RewiredConsts); the menu reads the menu actions, the race the
         // gameplay ones.

@@ -64,7 +64,7 @@ namespace Start
                     Button("StartWorkshopEditor", ui.transform, "Workshop Editor", ui.StartWorkshopEditor),
                 }),
                 News(canvas, playerManager),
-                Screen<SettingsUI>("Settings", canvas, playerManager, ui => new GenericButton[0]),
+                Screen<SettingsUI>("Settings", canvas, playerManager, SettingsScreens.Settings),
                 Screen<ExtrasUI>("Extras", canvas, playerManager, ui => new[] { Button("FAQ", ui.transform, "FAQ", ui.OpenFAQ) }),
                 Screen<QuitGameUI>("QuitGame", canvas, playerManager, ui => new[] { Button("Quit", ui.transform, "Quit", ui.QuitGame) }),
             };

@@ -1,5 +1,7 @@
-// Stand-in for FMOD's Unity integration (FMODUnity): RuntimeManager makes event instances that play nothing; StudioListener is a plain component.
+// Stand-in for FMOD's Unity integration (FMODUnity): RuntimeManager makes event instances that play nothing and keeps the buses by path;
+// StudioListener is a plain component.
 using System;
+using System.Collections.Generic;
 using FMOD;
 using FMOD.Studio;
 using UnityEngine;
@@ -8,6 +10,15 @@ namespace FMODUnity
 {
     public static class RuntimeManager
     {
+        static readonly Dictionary<string, Bus.State> buses = new Dictionary<string, Bus.State>();
+
+        public static Bus GetBus(string path)
+        {
+            if (!buses.TryGetValue(path, out Bus.State state))
+                buses[path] = state = new Bus.State();
+            return new Bus(state);
+        }
+
         public static EventInstance CreateInstance(string path)
         {
             return new EventInstance(path);

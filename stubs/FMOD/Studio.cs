@@ -1,4 +1,5 @@
-// Stand-in for FMOD Studio's event instances (FMOD.Studio): nothing sounds; an instance keeps its path, 3D attributes and playing state.
+// Stand-in for FMOD Studio's event instances and buses (FMOD.Studio): nothing sounds; an instance keeps its path, 3D attributes and
+// playing state, a bus its volume and mute.
 using FMOD;
 
 namespace FMOD.Studio
@@ -41,6 +42,34 @@ namespace FMOD.Studio
         public RESULT release()
         {
             state.released = true;
+            return RESULT.OK;
+        }
+    }
+
+    public struct Bus
+    {
+        internal sealed class State
+        {
+            public float volume = 1f;
+            public bool mute;
+        }
+
+        internal State state;
+
+        internal Bus(State state)
+        {
+            this.state = state;
+        }
+
+        public RESULT setVolume(float volume)
+        {
+            state.volume = volume;
+            return RESULT.OK;
+        }
+
+        public RESULT setMute(bool mute)
+        {
+            state.mute = mute;
             return RESULT.OK;
         }
     }

@@ -146,6 +146,7 @@ namespace UnityEngine
             object obj = rt.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes) != null
                 ? Activator.CreateInstance(rt, true) : RuntimeHelpers.GetUninitializedObject(rt);
             CopyFields(value, obj, map, depth + 1);
+            (value as Events.IPersistentCalls)?.CopyPersistentCalls(obj, map);
             result = obj;
             return true;
         }

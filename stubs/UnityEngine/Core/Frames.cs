@@ -78,6 +78,7 @@ namespace UnityEngine
             SceneManager.ResetScenes();
             Time.ResetTime();
             Input.ResetState();
+            Screen.ResetScreen();
             PlayerPrefs.s_Path = null;
             QuitRequested = false;
         }

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine's Screen, Resolution, QualitySettings, Cursor and GUIUtility: a 1920x1080 60 Hz screen; settings keep their values.
+// Stand-in for UnityEngine's Screen, Resolution, QualitySettings, Cursor and GUIUtility: a 1920x1080 60 Hz screen whose window takes the
+// resolution set; settings keep their values.
 namespace UnityEngine
 {
     public struct Resolution
@@ -8,11 +9,37 @@ namespace UnityEngine
         public int refreshRate { get; set; }
     }
 
+    public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
+
+    // The monitor's modes are 1280x720, 1600x900 and 1920x1080 at 60 Hz; SetResolution sizes the game's window.
     public static class Screen
     {
-        public static int width => 1920;
-        public static int height => 1080;
+        static Resolution window;
+
+        public static int width => window.width;
+        public static int height => window.height;
+        public static FullScreenMode fullScreenMode { get; set; }
         public static Resolution currentResolution => new Resolution { width = 1920, height = 1080, refreshRate = 60 };
+        public static Resolution[] resolutions => new[]
+        {
+            new Resolution { width = 1280, height = 720, refreshRate = 60 },
+            new Resolution { width = 1600, height = 900, refreshRate = 60 },
+            currentResolution,
+        };
+
+        public static void SetResolution(int width, int height, FullScreenMode fullscreenMode, int preferredRefreshRate)
+        {
+            window = new Resolution { width = width, height = height, refreshRate = preferredRefreshRate };
+            fullScreenMode = fullscreenMode;
+        }
+
+        internal static void ResetScreen()
+        {
+            window = currentResolution;
+            fullScreenMode = FullScreenMode.FullScreenWindow;
+        }
+
+        static Screen() => ResetScreen();
     }
 
     public static class QualitySettings

@@ -7,6 +7,7 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
+using ZeepkistClient;
 using ZeepkistNetworking;
 
 /// <summary>
@@ -78,6 +79,10 @@ public class LobbyManager : MonoBehaviour
 	[Header("Internal")]
 	public bool connectingToAnything;
 
+	/// <summary>
+	/// 0 not connected, 1 connecting to the master server, 2 on the lobby list, 3 creating or joining a lobby, 4 in a
+	/// lobby.
+	/// </summary>
 	public int connectingState;
 
 	public int connectionFailedResult;
@@ -139,107 +144,240 @@ public class LobbyManager : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Awake()
 	{
+		ZeepkistNetwork.ConnectedToMasterServer += ConnectToPhotonSuccess;
+		ZeepkistNetwork.DisconnectedFromMasterServer += OnDisconnectedFromMasterServer;
+		ZeepkistNetwork.LobbyListUpdated += OnLobbyListUpdated;
+		ZeepkistNetwork.JoinLobbyFailed += OnJoinLobbyFailed;
+		ZeepkistNetwork.ConnectedToGameServer += JoinedOrCreatedRoomSuccess;
+		ZeepkistNetwork.DisconnectedFromGameServer += OnDisconnectedFromGameServer;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnDestroy()
 	{
+		ZeepkistNetwork.ConnectedToMasterServer -= ConnectToPhotonSuccess;
+		ZeepkistNetwork.DisconnectedFromMasterServer -= OnDisconnectedFromMasterServer;
+		ZeepkistNetwork.LobbyListUpdated -= OnLobbyListUpdated;
+		ZeepkistNetwork.JoinLobbyFailed -= OnJoinLobbyFailed;
+		ZeepkistNetwork.ConnectedToGameServer -= JoinedOrCreatedRoomSuccess;
+		ZeepkistNetwork.DisconnectedFromGameServer -= OnDisconnectedFromGameServer;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnLobbyListUpdated()
 	{
+		RoomListGotUpdated(false);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnDisconnectedFromGameServer(string reason)
 	{
+		// ZeepkistNetwork connects to the master server again; a join failure already shown stays.
+		connectingToAnything = true;
+		connectingState = 1;
+		if (connectionFailedTimer <= 0f)
+		{
+			ConnectionFailed(0, "Disconnected from the lobby: " + reason);
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnDisconnectedFromMasterServer(string reason)
 	{
+		connectingToAnything = false;
+		connectingState = 0;
+		ConnectionFailed(0, "Disconnected from the server: " + reason);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Start()
 	{
+		ConnectToZeepkistNetwork();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void GoToLobbyFromJoin()
 	{
+		GoToLobby();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void GoToLobbyFromCreate()
 	{
+		GoToLobby();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void GoToLobby()
 	{
+		ShowMenu(menu_lobby);
+		RoomListGotUpdated(false);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void GoToCreateRoom()
 	{
+		ShowMenu(menu_createRoom);
+		createRoom_maxPlayerInput.text = MaxPlayers.ToString();
+		RedrawRoomVisible();
+		CheckCreateRoomValid();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void GoToJoinRoom()
 	{
+		ShowMenu(menu_joinRoom);
+		CheckJoinRoomValid();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Update()
 	{
+		if (ZeepkistNetwork.NetworkClient != null)
+		{
+			ZeepkistNetwork.NetworkClient.ReadMessages();
+		}
+
+		// A failure stays shown for a while: then back to the list when the master server is there, else to the main menu.
+		if (connectionFailedTimer > 0f)
+		{
+			connectionFailedTimer -= Time.deltaTime;
+			if (connectionFailedTimer <= 0f && connectingState == 2)
+			{
+				GoToLobby();
+			}
+			else if (connectionFailedTimer <= 0f && connectingState == 0)
+			{
+				BackToMainMenu();
+			}
+		}
+
+		if (connectingState == 4 && IsInLobby)
+		{
+			ZeepkistLobby lobby = ZeepkistNetwork.CurrentLobby;
+			List<string> names = ZeepkistNetwork.PlayerList.ConvertAll(player => Filter(player.Username, FilterPurpose.player) + (player.IsHost ? " (host)" : ""));
+			connection_text.text = "In lobby \"" + Filter(lobby.name, FilterPurpose.room) + "\" (" + lobby.id + "), " + names.Count + "/" + lobby.maxplayers + ": " + string.Join(", ", names) + ". Waiting for the lobby's level.";
+		}
+
+		if (ZeepkistNetwork.OnlinePlayers != previousOnlinePlayers)
+		{
+			previousOnlinePlayers = ZeepkistNetwork.OnlinePlayers;
+			RoomListGotUpdated(false);
+		}
+
+		if (escapeInput.buttonDown)
+		{
+			if (menu_createRoom.activeSelf)
+			{
+				GoToLobbyFromCreate();
+			}
+			else if (menu_joinRoom.activeSelf)
+			{
+				GoToLobbyFromJoin();
+			}
+			else
+			{
+				BackToMainMenu();
+			}
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void JoinRoomCustomID()
 	{
+		CheckJoinRoomValid();
+		if (!joinRoom_joinButton.disabled)
+		{
+			JoinRoom(joinRoom_roomInputID.text.Trim());
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void JoinRoom(string ID)
 	{
+		if (connectingToAnything)
+		{
+			return;
+		}
+		if (!ZeepkistNetwork.Lobbies.ContainsKey(ID))
+		{
+			OnJoinLobbyFailed(JoinLobbyResult.LobbyNotFound);
+			return;
+		}
+		connectingToAnything = true;
+		connectingState = 3;
+		ShowConnection("Joining \"" + Filter(ZeepkistNetwork.Lobbies[ID].name, FilterPurpose.room) + "\"...");
+		ZeepkistNetwork.JoinLobby(ID);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void ConnectToZeepkistNetwork()
 	{
+		connectingToAnything = true;
+		connectingState = 1;
+		connectionFailedTimer = 0f;
+		ShowConnection("Connecting to the server...");
+		ZeepkistNetwork.ConnectToMasterServer(NetworkManager.BuildNumber, PlayerManager.Instance.serverSettingsReference.IP, NetworkManager.Port,
+			PlatformManager.MainPlatform.Id, PlatformManager.MainPlatform.Username, PlatformManager.MainPlatform.GetEncryptedAppTicket());
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void ConnectToPhotonSuccess()
 	{
+		connectingToAnything = false;
+		connectingState = 2;
+		if (connectionFailedTimer <= 0f)
+		{
+			GoToLobby();
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void ConnectionFailed(int failureType, string failureMessage)
 	{
+		connectionFailedResult = failureType;
+		connectionFailedTimer = 3f;
+		ShowMenu(menu_connection);
+		connection_text.text = failureMessage;
+		connection_apenstaartje.color = Color.red;
 	}
 
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void RecalcuatePages()
 	{
+		int count = ZeepkistNetwork.AllLobbies.FindAll(lobby => lobby.IsPublic).Count;
+		totalPages = Mathf.Max(1, Mathf.CeilToInt(count / (float)roomListItems.Count));
+		currentPage = Mathf.Clamp(currentPage, 0, totalPages - 1);
+		lobby_pagecounter.text = (currentPage + 1) + "/" + totalPages;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void RoomListGotUpdated(bool forceRefresh)
 	{
+		if (forceRefresh && connectingState == 2)
+		{
+			NetworkClientSender.RequestLobbyListPacketReceived(ZeepkistNetwork.NetworkClient);
+		}
+		RecalcuatePages();
+		DrawRoomList();
+		lobby_funinfo.text = ZeepkistNetwork.OnlinePlayers + " online, " + ZeepkistNetwork.PlayersInLobbies + " in " + ZeepkistNetwork.ActiveLobbies + " lobbies";
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void NextPage()
 	{
+		currentPage = currentPage + 1 >= totalPages ? 0 : currentPage + 1;
+		RecalcuatePages();
+		DrawRoomList();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void PrevPage()
 	{
+		currentPage = currentPage == 0 ? totalPages - 1 : currentPage - 1;
+		RecalcuatePages();
+		DrawRoomList();
 	}
 
 	/// <summary>
@@ -248,17 +386,34 @@ public class LobbyManager : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public string Filter(string input, FilterPurpose purpose)
 	{
-		return default;
+		return TheFilter.Filter(input, purpose);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void DrawRoomList()
 	{
+		// Private lobbies are joined by their ID only; a full one can't be joined from the list.
+		List<ZeepkistLobby> lobbies = ZeepkistNetwork.AllLobbies.FindAll(lobby => lobby.IsPublic);
+		for (int i = 0; i < roomListItems.Count; i++)
+		{
+			int index = currentPage * roomListItems.Count + i;
+			if (index < lobbies.Count)
+			{
+				ZeepkistLobby lobby = lobbies[index];
+				roomListItems[i].DrawItem(lobby.id, Filter(lobby.name, FilterPurpose.room), lobby.PlayerCount + "/" + lobby.maxplayers, i, false, lobby.PlayerCount >= lobby.maxplayers, this, 0);
+			}
+			else
+			{
+				roomListItems[i].DrawItem("", "", "", i, true, true, this, 0);
+			}
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void BackToMainMenu()
 	{
+		ZeepkistNetwork.Disconnect();
+		MainMenu.MoveToMainMenu();
 	}
 
 
@@ -267,56 +422,108 @@ public class LobbyManager : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void CheckCreateRoomValid()
 	{
+		createRoom_createButton.SetDisabled(string.IsNullOrWhiteSpace(createRoom_roomInputName.text));
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void CheckJoinRoomValid()
 	{
+		joinRoom_joinButton.SetDisabled(string.IsNullOrWhiteSpace(joinRoom_roomInputID.text));
 	}
 
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void ToggleRoomVisible()
 	{
+		isRoomVisible = !isRoomVisible;
+		RedrawRoomVisible();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void RedrawRoomVisible()
 	{
+		createRoom_roomPrivateToggle.sprite = isRoomVisible ? off : on;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnJoinLobbyFailed(JoinLobbyResult reason)
 	{
+		connectingToAnything = false;
+		ConnectionFailed((int)reason, reason == JoinLobbyResult.LobbyFull ? "Couldn't join: the lobby is full"
+			: reason == JoinLobbyResult.Banned ? "Couldn't join: you are banned from the lobby"
+			: "Couldn't join: the lobby was not found");
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnMaxPlayerInputChanged(string text)
 	{
+		// Bad text gives the field the last good value back.
+		int num;
+		if (int.TryParse(text, out num))
+		{
+			MaxPlayers = Mathf.Clamp(num, 1, 65535);
+		}
+		createRoom_maxPlayerInput.text = MaxPlayers.ToString();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void MaxPlayersIncrease()
 	{
+		MaxPlayers = Mathf.Clamp(MaxPlayers + 1, 1, 65535);
+		createRoom_maxPlayerInput.text = MaxPlayers.ToString();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void MaxPlayersDecrease()
 	{
+		MaxPlayers = Mathf.Clamp(MaxPlayers - 1, 1, 65535);
+		createRoom_maxPlayerInput.text = MaxPlayers.ToString();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void CreateRoom()
 	{
+		CheckCreateRoomValid();
+		if (connectingToAnything || createRoom_createButton.disabled)
+		{
+			return;
+		}
+		connectingToAnything = true;
+		creatingLobby = true;
+		connectingState = 3;
+		ShowConnection("Creating the lobby...");
+		ZeepkistNetwork.CreateLobby(Filter(createRoom_roomInputName.text.Trim(), FilterPurpose.room), MaxPlayers, isRoomVisible);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void JoinedOrCreatedRoomSuccess()
 	{
+		connectingToAnything = false;
+		connectingState = 4;
+		ShowMenu(menu_connection);
+		connection_apenstaartje.color = Color.white;
 	}
 
 
 
+
+	/// <summary>
+	/// Shows one of the connection, lobby list, create room and join room menus.
+	/// </summary>
+	private void ShowMenu(GameObject menu)
+	{
+		menu_connection.SetActive(menu == menu_connection);
+		menu_lobby.SetActive(menu == menu_lobby);
+		menu_createRoom.SetActive(menu == menu_createRoom);
+		menu_joinRoom.SetActive(menu == menu_joinRoom);
+	}
+
+	private void ShowConnection(string text)
+	{
+		ShowMenu(menu_connection);
+		connection_text.text = text;
+		connection_apenstaartje.color = Color.white;
+	}
 
 	/// <summary>
 	/// Returns an IEnumerator so Unity can run it with StartCoroutine across several frames.

@@ -38,10 +38,27 @@ public class LobbyRoomListItem : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void DrawItem(string newID, string theName, string players, int i, bool disabled, bool disabledButton, LobbyManager _lobby, ulong SteamID)
 	{
+		roomID = newID;
+		lobby = _lobby;
+		roomName.text = theName;
+		roomPlayers.text = players;
+		joinButton.SetDisabled(disabledButton);
+		if (disabled)
+		{
+			background.color = i % 2 == 0 ? backgroundDisabled0 : backgroundDisabled1;
+		}
+		else
+		{
+			background.color = i % 2 == 0 ? backgroundEnabled0 : backgroundEnabled1;
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void JoinRoom()
 	{
+		if (!joinButton.disabled)
+		{
+			lobby.JoinRoom(roomID);
+		}
 	}
 }

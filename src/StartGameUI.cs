@@ -184,13 +184,19 @@ public class StartGameUI : BaseUI
 	}
 
 	/// <summary>
-	/// Only waits and logs; it sets no mode flag and loads no level.
+	/// Waits, then the online lobby screen takes the place of the main menu; it sets no mode flag and loads no level.
 	/// </summary>
 	public IEnumerator AnimateToOnline()
 	{
 		Debug.LogWarning("Starting Online");
 		yield return new WaitForSeconds(.1f);
 		Debug.LogWarning("Done waiting");
+
+		MainMenuUI mainMenu = UIManager.GetInstance().mainMenu;
+		mainMenu.MenuObject.SetActive(false);
+		mainMenu.gameObject.SetActive(false);
+		mainMenu.multiplayerLobbyMenu.gameObject.SetActive(true);
+		CloseStartMenu();
 	}
 
 }

@@ -69,6 +69,7 @@ namespace Start
                 Screen<QuitGameUI>("QuitGame", canvas, playerManager, ui => new[] { Button("Quit", ui.transform, "Quit", ui.QuitGame) }),
             };
 
+            menu.multiplayerLobbyMenu = OnlineScreens.Create(canvas);
             var manager = Add<UIManager>("UIManager", root.transform);
             manager.mainMenu = menu;
             var start = Add<OpenUIOnStart>("OpenUIOnStart", root.transform);

@@ -90,7 +90,7 @@ namespace ZeepkistClient
 #endif
 
             NetworkClient = new NetworkClient(config);
-            NetworkClient.Connect(masterIP, masterPort, NetworkManager.CreateConnectionApproval(build, steamid, username, Token));
+            NetworkClient.Connect(masterIP, masterPort, NetworkManager.CreateConnectionApproval(build, steamid, username, Token, steamticket));
             NetworkClient.RegisterReceivedCallback(velrelor.Zeepkist.Netcode.Client.Callback);
         }
 

@@ -10,5 +10,9 @@ namespace ZeepkistNetworking
 		public ulong SteamID;
 		public string Username;
 		public string Token;
+		/// <summary>
+		/// The platform's app ticket, which the master server checks against SteamID.
+		/// </summary>
+		public byte[] Ticket;
 	}
 }

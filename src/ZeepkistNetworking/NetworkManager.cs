@@ -34,9 +34,9 @@ namespace ZeepkistNetworking
 		/// </summary>
 		public static int Port => PlayerManager.Instance.serverSettingsReference.Port;
 
-		public static ConnectionApprovalPacket CreateConnectionApproval(int build, ulong steamid, string username, string token)
+		public static ConnectionApprovalPacket CreateConnectionApproval(int build, ulong steamid, string username, string token, byte[] ticket)
 		{
-			return new ConnectionApprovalPacket { Build = build, SteamID = steamid, Username = username, Token = token };
+			return new ConnectionApprovalPacket { Build = build, SteamID = steamid, Username = username, Token = token, Ticket = ticket };
 		}
 
 		/// <summary>

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Lidgren.Network;
+using Start;
+using StandIn;
+using UnityEngine;
+using Xunit;
+using ZeepkistClient;
+using ZeepkistNetworking;
+
+// The game server stand-in runs in the test on a free port of 127.0.0.1, and the game's settings point at it. The
+// game's client (ZeepkistNetwork) is static, so the other player is a second client speaking the game's packets
+// through its own NetworkClient.
+public class OnlineTests : GameTest
+{
+    readonly GameServer server = new GameServer("127.0.0.1", 0);
+
+    public OnlineTests()
+    {
+        server.Start();
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
+    }
+
+    public override void Dispose()
+    {
+        ZeepkistNetwork.Disconnect();
+        server.Stop();
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        base.Dispose();
+    }
+
+    class OtherPlayer
+    {
+        public readonly List<object> Received = new List<object>();
+        public readonly NetworkClient Master;
+        public NetworkClient Game;
+        public string GameLeftBecause;
+        readonly string token = Guid.NewGuid().ToString("N");
+
+        public OtherPlayer(int port, ulong steamId, string name)
+        {
+            Master = Connect(port, new ConnectionApprovalPacket { SteamID = steamId, Username = name, Token = token, Ticket = BitConverter.GetBytes(steamId) });
+            Master.Send(new LobbyListPacket());
+        }
+
+        NetworkClient Connect(int port, ConnectionApprovalPacket approval)
+        {
+            var client = new NetworkClient(new NetPeerConfiguration("testguid"));
+            client.RegisterReceivedCallback(message =>
+            {
+                if (message.MessageType == NetIncomingMessageType.Data)
+                    Received.Add(NetworkManager.Read(message));
+                else if ((NetConnectionStatus)message.ReadByte() == NetConnectionStatus.Disconnected && client == Game)
+                    GameLeftBecause = message.ReadString();
+            });
+            client.Connect("127.0.0.1", port, approval);
+            return client;
+        }
+
+        public void Join(ZeepkistLobby lobby) => Game = Connect(lobby.port, new ConnectionApprovalPacket { Token = token });
+
+        public void Read()
+        {
+            Master.ReadMessages();
+            Game?.ReadMessages();
+        }
+
+        public T Find<T>(Func<T, bool> match = null) where T : class
+        {
+            Read();
+            return Received.OfType<T>().LastOrDefault(match ?? (packet => true));
+        }
+    }
+
+    // Frames (and so the game's client) run while the network works, for at most ten seconds; without frames only
+    // the other player reads.
+    static bool Until(Func<bool> done, bool frames = true)
+    {
+        var watch = Stopwatch.StartNew();
+        while (watch.ElapsedMilliseconds < 10000)
+        {
+            if (done()) return true;
+            if (frames) Frames.Step();
+            Thread.Sleep(2);
+        }
+        return done();
+    }
+
+    static LobbyManager GoOnline()
+    {
+        StartToMainMenu();
+        Line("Return");
+        Run(1.5f);
+        Line("click Online");
+        LobbyManager lobby = null;
+        Assert.True(Until(() => (lobby = UnityEngine.Object.FindObjectOfType<LobbyManager>()) != null && lobby.menu_lobby.activeSelf));
+        return lobby;
+    }
+
+    ZeepkistLobby HostedByTheOther(OtherPlayer other, string name, int maxPlayers)
+    {
+        other.Master.Send(new CreateLobbyPacket { Name = name, MaxPlayers = maxPlayers, IsPublic = true });
+        CreateLobbyResponsePacket created = null;
+        Assert.True(Until(() => (created = other.Find<CreateLobbyResponsePacket>()) != null, false));
+        other.Join(created.NewLobby);
+        Assert.True(Until(() => other.Find<InitialStatePacket>() != null, false));
+        return created.NewLobby;
+    }
+
+    [Fact]
+    public void ALobbyCreatedFromTheMenuIsListedAndJoinedAChatLineReachesTheHostAndTheHostKicksTheOther()
+    {
+        GoOnline();
+        var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
+        Line("click Create");
+        Line("type RoomName Race night");
+        Line("type MaxPlayers 4");
+        Line("click CreateRoom");
+        Assert.True(Until(() => ZeepkistNetwork.LocalPlayer != null));
+        Assert.True(ZeepkistNetwork.LocalPlayer.IsHost);
+
+        LobbyListUpdatePacket listed = null;
+        Assert.True(Until(() => (listed = other.Find<LobbyListUpdatePacket>(p => p.Lobbies.Exists(l => l.name == "Race night"))) != null));
+        ZeepkistLobby lobby = listed.Lobbies[0];
+        Assert.Equal(new[] { 1, 4 }, new[] { lobby.PlayerCount, lobby.maxplayers });
+        other.Join(lobby);
+        WorldStatePacket world = null;
+        Assert.True(Until(() => (world = other.Find<WorldStatePacket>()) != null));
+        Assert.Equal(new[] { "Player", "Bob" }, world.Players.Select(p => p.Username));
+        Assert.True(world.Players[0].IsHost);
+        Assert.True(Until(() => HostConsole.Screen().Contains("In lobby \"Race night\" (" + lobby.id + "), 2/4: Player (host), Bob.")));
+
+        other.Game.Send(new ChatMessagePacket { Message = "hello" });
+        Assert.True(Until(() => HUDManager.chatItems.Exists(item => item.name == "Bob" && item.message == "hello" && !item.isLocalPlayer)));
+
+        ZeepkistNetwork.RequestLobbyKickPlayer(ZeepkistNetwork.Players[other.Game.Uid]);
+        Assert.True(Until(() =>
+        {
+            other.Read();
+            return other.GameLeftBecause != null;
+        }));
+        Assert.Equal("Kicked by the host", other.GameLeftBecause);
+        Assert.True(Until(() => ZeepkistNetwork.PlayerList.Count == 1));
+    }
+
+    [Fact]
+    public void AJoinToAFullOrMissingLobbyFailsAsJoinLobbyFailedSaysAndLeadsBackToTheList()
+    {
+        var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
+        ZeepkistLobby lobby = HostedByTheOther(other, "Solo", 1);
+        LobbyManager manager = GoOnline();
+        Assert.True(Until(() => HostConsole.Screen().Contains("Name \"Solo\"")));
+        Assert.Contains("Players \"1/1\"", HostConsole.Screen());
+
+        Line("click JoinByID");
+        Line("type RoomID " + lobby.id);
+        Line("click JoinRoomID");
+        Assert.True(Until(() => HostConsole.Screen().Contains("Couldn't join: the lobby is full")));
+        Assert.True(Until(() => manager.menu_lobby.activeSelf));
+
+        // The lobby closes with its last player while this client's list still holds it.
+        Line("click JoinByID");
+        Line("type RoomID " + lobby.id);
+        other.Game.Disconnect("Left");
+        Assert.True(Until(() => other.Find<LobbyListUpdatePacket>(p => p.RemovedLobbyIds.Contains(lobby.id)) != null, false));
+        Line("click JoinRoomID");
+        Assert.True(Until(() => HostConsole.Screen().Contains("Couldn't join: the lobby was not found")));
+        Assert.Equal((int)JoinLobbyResult.LobbyNotFound, manager.connectionFailedResult);
+        Assert.True(Until(() => manager.menu_lobby.activeSelf));
+        Assert.DoesNotContain("Solo", HostConsole.Screen());
+
+        Line("click JoinByID");
+        Line("type RoomID NOSUCH");
+        Line("click JoinRoomID");
+        Assert.Contains("Couldn't join: the lobby was not found", HostConsole.Screen());
+    }
+
+    [Fact]
+    public void AKickedPlayerIsToldAndBackOnTheListAndALostServerTakesItBackToTheMainMenu()
+    {
+        var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
+        ZeepkistLobby lobby = HostedByTheOther(other, "Bob's lobby", 4);
+        LobbyManager manager = GoOnline();
+        Assert.True(Until(() => HostConsole.Screen().Contains("Name \"Bob's lobby\"")));
+        Line("click JoinRoom0");
+        PlayerConnectedPacket joined = null;
+        Assert.True(Until(() => (joined = other.Find<PlayerConnectedPacket>()) != null && ZeepkistNetwork.LocalPlayer != null));
+        Assert.Equal(ZeepkistNetwork.NetworkClient.Uid, joined.Player.Id);
+        Assert.False(ZeepkistNetwork.LocalPlayer.IsHost);
+
+        other.Game.Send(new KickPlayerPacket { Id = joined.Player.Id });
+        Assert.True(Until(() => HostConsole.Screen().Contains("Disconnected from the lobby: Kicked by the host")));
+        Assert.Null(ZeepkistNetwork.CurrentLobby);
+        Assert.True(Until(() => manager.menu_lobby.activeSelf));
+        Assert.Contains("Name \"Bob's lobby\"", HostConsole.Screen());
+
+        server.Stop();
+        Assert.True(Until(() => HostConsole.Screen().Contains("Disconnected from the server: Server shut down")));
+        Assert.True(Until(() => ActiveScene == "Main_Menu" && UnityEngine.Object.FindObjectOfType<LobbyManager>() == null
+            && UnityEngine.Object.FindObjectOfType<MainMenuUI>() != null));
+        Assert.Null(ZeepkistNetwork.NetworkClient);
+    }
+}

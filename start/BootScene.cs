@@ -31,6 +31,7 @@ namespace Start
             playerManager.controlInput = Assets.Player;
             playerManager.mainMenuScene = Loader.Scene.Main_Menu.ToString();
             SettingsScreens.Boot(playerManager);
+            OnlineScreens.Boot(playerManager);
 
             var root = new GameObject("Boot");
             root.SetActive(false);

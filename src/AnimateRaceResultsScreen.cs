@@ -47,16 +47,42 @@ public class AnimateRaceResultsScreen : MonoBehaviour
 
 
 
+    /// <summary>
+    /// Fills the leaderboard with the race's results, best first: each racer with the time, the
+    /// winner above them and the level's best time on the bottom banner.
+    /// </summary>
     public void AnimateLeaderboard()
     {
-
+        List<WinCompare.Result> results = new List<WinCompare.Result>(GameMaster.instance.results);
+        results.Sort(WinCompare.defaultComparer(0));
+        TextMeshProUGUI[] names = { leaderBoard1, leaderBoard2, leaderBoard3, leaderBoard4 };
+        TextMeshProUGUI[] times = { leaderBoardPoints1, leaderBoardPoints2, leaderBoardPoints3, leaderBoardPoints4 };
+        for (int i = 0; i < names.Length; i++)
+        {
+            names[i].text = i < results.Count ? results[i].playerName : "";
+            times[i].text = i < results.Count ? Appeaser.ConvertToRaceTime(results[i].time) : "";
+        }
+        if (results.Count > 0)
+        {
+            winnerName.text = results[0].playerName;
+            winnerText.text = Appeaser.ConvertToRaceTime(results[0].time);
+        }
+        bottomBanner.text = "Best " + Appeaser.ConvertToRaceTime(WinCompare.instance.soloTimeTrialHighScore);
     }
 
 
 
+    /// <summary>
+    /// Shows the winner's split times, one for each checkpoint and the finish, under the title.
+    /// </summary>
     public void AnimateLeaderboard2()
     {
-
+        List<WinCompare.Result> results = new List<WinCompare.Result>(GameMaster.instance.results);
+        results.Sort(WinCompare.defaultComparer(0));
+        if (results.Count > 0)
+        {
+            leaderBoardTitle.text = "Splits " + string.Join(" ", WinCompare.GetSplitsFromSplitsList(results[0].split_times).ConvertAll(Appeaser.ConvertToRaceTime));
+        }
     }
 
 
@@ -254,12 +280,18 @@ public class AnimateRaceResultsScreen : MonoBehaviour
 
 
 
+    /// <summary>
+    /// The press-to-continue line shows and blinks while the results are open.
+    /// </summary>
     public void ActivateContinueTimer()
     {
+        continueTimer.gameObject.SetActive(true);
+        blinker.StartBlink();
     }
 
     public void KillContinueTimer()
     {
+        continueTimer.gameObject.SetActive(false);
     }
 
 }

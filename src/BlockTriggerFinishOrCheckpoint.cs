@@ -29,10 +29,17 @@ public class BlockTriggerFinishOrCheckpoint : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
-		// Inactive colliders are ignored.
+		// Inactive colliders are ignored; a player's car reports each contact to its player, whose
+		// master counts each checkpoint once and the finish after them.
 		if (other.gameObject.activeInHierarchy)
         {
 			TriggerNewPerson(other.GetInstanceID());
+			ReadyToReset player = other.GetComponentInParent<ReadyToReset>();
+			if (player != null)
+			{
+				Transform car = player.transform;
+				player.HeyYouHitATrigger(isFinish, gameObject, 0f, transform.position, planeNormal, car.position, car.eulerAngles, car.position, "", player.cc.kmh);
+			}
         }
 	}
 

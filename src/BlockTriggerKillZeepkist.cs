@@ -13,9 +13,16 @@ public class BlockTriggerKillZeepkist : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
+		// A player's car that enters is killed by the block: its soapbox breaks and it drives no more.
 		if (other.gameObject.activeInHierarchy)
 		{
 			TriggerNewPerson(other.GetInstanceID());
+			ReadyToReset player = other.GetComponentInParent<ReadyToReset>();
+			if (player != null && !player.cc.dead)
+			{
+				player.KillByKillBlock();
+				player.cc.damageCarScript.BlowUp();
+			}
 		}
 	}
 

@@ -169,6 +169,19 @@ public class GameMaster : MonoBehaviour
 
 	public List<PlaceDynamicObject> allProps = new List<PlaceDynamicObject>();
 
+	/// <summary>
+	/// The checkpoints each player passed and their split times, by network name; the results of
+	/// the players who finished.
+	/// </summary>
+	public Dictionary<string, List<GameObject>> passedCheckpoints = new Dictionary<string, List<GameObject>>();
+
+	public Dictionary<string, List<WinCompare.SplitTime>> splitTimes = new Dictionary<string, List<WinCompare.SplitTime>>();
+
+	public List<WinCompare.Result> results = new List<WinCompare.Result>();
+
+	[Header("Results")]
+	public RaceResultsUI resultsUI;
+
 	[Header("Cosmetics")]
 	public bool runCosmetics;
 
@@ -182,9 +195,18 @@ public class GameMaster : MonoBehaviour
 
 	public List<GameObject> cosmeticsToSpawnFrom = new List<GameObject>();
 
+	[Header("Game Modes")]
+	public GameModeBase raceMode;
+
+	public GameModeBase testMode;
+
+	/// <summary>
+	/// A level tested from the editor is raced in the test mode, any other in the race mode.
+	/// </summary>
 	public void Awake()
 	{
 		instance = this;
+		GameModeManager.current = PlayerManager.testMode ? testMode : raceMode;
 	}
 
 	public void Update()
@@ -213,7 +235,51 @@ public class GameMaster : MonoBehaviour
 		currentLevel.levelBegun = null;
 		raceCheckpointHolder.Clear();
 		finishTimes.Clear();
+		passedCheckpoints.Clear();
+		splitTimes.Clear();
+		results.Clear();
+		if (AnimatedCountdown.instance)
+		{
+			AnimatedCountdown.instance.inputIsActive = false;
+		}
+		if (levelScriptableObject)
+		{
+			foreach (BlockTriggerFinishOrCheckpoint trigger in levelScriptableObject.GetComponentsInChildren<BlockTriggerFinishOrCheckpoint>())
+			{
+				trigger.peopleWhoTriggeredThis.Clear();
+			}
+		}
 		onRestart.Invoke();
+	}
+
+	/// <summary>
+	/// The start countdown is done: the race goes, the players may drive and their clocks start.
+	/// </summary>
+	public void Go()
+	{
+		statesScript.state = State.Go;
+		currentLevel.levelBegun = DateTime.UtcNow.Ticks;
+		if (AnimatedCountdown.instance)
+		{
+			AnimatedCountdown.instance.inputIsActive = true;
+		}
+		foreach (ReadyToReset player in FindObjectsOfType<ReadyToReset>())
+		{
+			player.manager.DoStart();
+		}
+	}
+
+	public int GetCheckpointCount()
+	{
+		int count = 0;
+		foreach (BlockTriggerFinishOrCheckpoint trigger in levelScriptableObject.GetComponentsInChildren<BlockTriggerFinishOrCheckpoint>())
+		{
+			if (!trigger.isFinish)
+			{
+				count++;
+			}
+		}
+		return count;
 	}
 
 	public void ToggleFadeOut(bool on)
@@ -282,17 +348,76 @@ public class GameMaster : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The host's handling of a trigger a player passed: a finish keeps the player's first finish
-	/// time and ends the race when it is the local player's.
+	/// The host's handling of a trigger a player passed: each checkpoint counts once with its split
+	/// time; the finish counts only after every checkpoint, keeps the player's first finish time and
+	/// ends the player's run.
 	/// </summary>
 	public void StartProcessingTrigger(string netName, GameObject trigger, float time, bool isFinish, Vector3 planePosition, Vector3 planeOrientation, Vector3 zeepkistPosition, Vector3 zeepkistOrientation, Vector3 pointOnPlane, float velocityKMH)
 	{
-		if (!isFinish || finishTimes.ContainsKey(netName))
+		if (finishTimes.ContainsKey(netName))
 		{
+			return;
+		}
+		if (!passedCheckpoints.TryGetValue(netName, out List<GameObject> passed))
+		{
+			passedCheckpoints[netName] = passed = new List<GameObject>();
+			splitTimes[netName] = new List<WinCompare.SplitTime>();
+		}
+		if (!isFinish)
+		{
+			if (!passed.Contains(trigger))
+			{
+				passed.Add(trigger);
+				splitTimes[netName].Add(new WinCompare.SplitTime { time = time, velocity = velocityKMH });
+				ProcessLogger("checkpoint", netName + " " + passed.Count + "/" + GetCheckpointCount());
+			}
+			return;
+		}
+		if (passed.Count < GetCheckpointCount())
+		{
+			ProcessLogger("finish skipped", netName + " passed " + passed.Count + "/" + GetCheckpointCount() + " checkpoints");
 			return;
 		}
 		finishTimes[netName] = time;
 		gameState = GameState.Finished;
+		foreach (ReadyToReset player in FindObjectsOfType<ReadyToReset>())
+		{
+			if (player.cc.netName == netName)
+			{
+				FinishRun(player, time, splitTimes[netName]);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The player's clock stops on the finish time, the result is kept (a better time becomes the
+	/// level's best) and the results screen opens over the paused race.
+	/// </summary>
+	public void FinishRun(ReadyToReset player, float time, List<WinCompare.SplitTime> splits)
+	{
+		player.ticker.what_tick = false;
+		player.SetLocalResults(time);
+		player.finished = true;
+		WinCompare.Result result = new WinCompare.Result
+		{
+			playerName = player.manager.username,
+			playerNumber = player.manager.playerNumber,
+			finished = true,
+			split_times = new List<WinCompare.SplitTime>(splits)
+		};
+		result.SetTime(time);
+		results.Add(result);
+		GameModeBase mode = GameModeManager.GetGameMode();
+		if (mode != null && mode.NewHighScore(result))
+		{
+			WinCompare.instance.soloTimeTrialHighScore = time;
+		}
+		ProcessLogger("finished", player.manager.username + " " + Appeaser.ConvertToRaceTime(time));
+		if (resultsUI)
+		{
+			PauseHandler.Get().Pause();
+			resultsUI.Open();
+		}
 	}
 
 	/// <summary>

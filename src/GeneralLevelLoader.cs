@@ -670,11 +670,10 @@ public partial class GeneralLevelLoader : MonoBehaviour
 			newCentral.ToggleFadeOut(false);
 			newCentral.startGate.RecheckStartGate();
 			newCentral.dragDropper.UpdatePossibleDragDropSurfaces();
+			newCentral.startGate.isSortOrderLocked = false;
+			newCentral.startGate.CheckSortOrderLock();
 			Debug.LogError("=========== Level Loaded Okay ===========");
 		}
-		// newCentral is used here in game mode too, so it must be set for a gameplay load.
-		newCentral.startGate.isSortOrderLocked = false;
-		newCentral.startGate.CheckSortOrderLock();
 		return true;
 	}
 

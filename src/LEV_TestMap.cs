@@ -18,7 +18,14 @@ public class LEV_TestMap : MonoBehaviour {
 
         GlobalLevel.JSON = levelCode;
     }
+    /// <summary>
+    /// Races the level being edited: its level code goes to the shared level asset as a level
+    /// under test, and the race scene loads in test mode.
+    /// </summary>
     public void TestMap() {
-        
+        SaveTestMap();
+        GlobalLevel.IsTestLevel = true;
+        PlayerManager.testMode = true;
+        PlayerManager.Instance.LoadSelectedLevel();
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using Steamworks.Ugc;
 using UnityEngine;
 
@@ -12,8 +13,13 @@ public class LevelScriptableObject : ScriptableObject
 		return new string[0];
 	}
 
+	/// <summary>
+	/// Reads the level's lines into LevelData: a level under test from the level code that the
+	/// editor handed over, any other from its level file.
+	/// </summary>
 	public void LoadLevelData()
 	{
+		this.LevelData = this.IsTestLevel ? Regex.Split(this.JSON ?? "", GeneralLevelLoader.LINE_SPLIT_RE) : LevelLoader.GetLines(this.Name);
 	}
 
 	/// <summary>

@@ -273,6 +273,40 @@ public class New_ControlCar : MonoBehaviour
 		get { return GetSpeed() * 3.6f; }
 	}
 
+	/// <summary>
+	/// While the race goes, the player's steering turns the soapbox, the brake drags its velocity
+	/// down and the arms up lift it by the special up force.
+	/// </summary>
+	public void FixedUpdate()
+	{
+		localVelocity = Quaternion.Inverse(transform.rotation) * rb.velocity;
+		if (dead || !GameMaster.instance || GameMaster.instance.statesScript.state != GameMaster.State.Go)
+		{
+			return;
+		}
+		float steer = rw.GetAxis(SteerAction2.ID) * (invertSteering ? -1f : 1f);
+		bool brake = rw.GetButton(BrakeAction2.ID);
+		bool armsUp = rw.GetButton(ArmsUpAction2.ID);
+		lerpedSteering = steer;
+		foreach (New_SteeringModule steeringModule in steeringModules)
+		{
+			steeringModule.currentInput = steer;
+		}
+		rb.AddTorque(transform.up * (steer * steeringMax));
+		isLastDrag = isDrabbing;
+		isDrabbing = brake ? 1 : 0;
+		if (brake)
+		{
+			rb.AddForce(-rb.velocity * brakingTorque);
+		}
+		if (armsUp)
+		{
+			rb.AddForce(transform.up * specialUpForce);
+		}
+		accelerate = localVelocity.z > 0f && !brake;
+		reverse = localVelocity.z < 0f;
+	}
+
 	public bool GetIsGrounded()
 	{
 		return wheels.Exists(wheel => wheel.isGrounded);

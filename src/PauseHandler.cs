@@ -37,14 +37,44 @@ public class PauseHandler : MonoBehaviour
         self = this;
     }
 
+    /// <summary>
+    /// The pause action pauses the race and opens the pause menu; from the open menu it goes back a
+    /// panel or resumes. A race paused by another screen (the results) stays paused.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Update()
     {
+        if (dontAllow || !PauseAction.IsAnyDown())
+        {
+            return;
+        }
+        if (!IsPaused)
+        {
+            Pause();
+            PauseMenuUI.OnOpen();
+        }
+        else if (ContentStack.Count > 0)
+        {
+            DoGoBack();
+        }
+        else if (PauseMenuUI._isOpen)
+        {
+            PauseMenuUI.OnClose();
+            Unpause();
+        }
     }
 
+    /// <summary>
+    /// Leaving the level while paused does not leave the game's time stopped.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnDestroy()
     {
+        isDestroyed = true;
+        if (IsPaused)
+        {
+            Time.timeScale = 1f;
+        }
     }
 
 
@@ -139,14 +169,25 @@ public class PauseHandler : MonoBehaviour
     public bool isDestroyed;
     public bool dontAllow;
 
+    /// <summary>
+    /// Stops the game's time, and with it the race's clock and physics steps.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Pause()
     {
+        PauseCount++;
+        Time.timeScale = 0f;
     }
 
+    /// <summary>
+    /// Time runs again; the pause action is taken again only half a second later.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Unpause()
     {
+        Time.timeScale = 1f;
+        dontAllow = true;
+        StartCoroutine(UnlockAfterSomeFramesIfNeeded());
     }
 
     /// <summary>

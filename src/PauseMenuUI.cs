@@ -143,6 +143,13 @@ public class PauseMenuUI : BaseUI {
         // The guard is cleared before the load call, so a failed load does not leave the menu
         // unable to quit.
         this.IsQuitting = false;
+        // A level tested from the editor goes back to the editor, any other race to the main menu.
+        if (PlayerManager.testMode) {
+            PlayerManager.testMode = false;
+            GlobalLevel.IsTestLevel = false;
+            SceneLoader.Get().LoadSceneAsync("006_LevelEditor");
+            yield break;
+        }
         SceneLoader.Get().LoadSceneAsync(Loader.Scene.Main_Menu.ToString());
         yield break;
     }

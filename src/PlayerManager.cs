@@ -463,7 +463,12 @@ public class PlayerManager : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Awake()
     {
-        Instance = this;
+        // The first manager, the one that lives through every scene, stays the instance; a race
+        // player's own manager does not take its place.
+        if (Instance == null)
+        {
+            Instance = this;
+        }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -524,9 +529,28 @@ public class PlayerManager : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// Puts the player's soapbox back on the level's start, still and facing ahead, with its clock
+    /// stopped at zero, and starts the level's countdown again.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void ResetAll()
     {
+        reset.GiveMaster(currentMaster, PlayerIndex);
+        respawntimer.what_tick = false;
+        respawntimer.what_ticker = 0f;
+        currentMaster.Restart();
+        foreach (TrafficLightCountdown countdown in currentMaster.levelScriptableObject.GetComponentsInChildren<TrafficLightCountdown>())
+        {
+            ownPlayableCar.transform.SetPositionAndRotation(countdown.transform.position, countdown.transform.rotation);
+            countdown.RestartStartCountdown();
+        }
+        controlCar.rb.velocity = Vector3.zero;
+        controlCar.rb.angularVelocity = Vector3.zero;
+        foreach (New_SteeringModule steeringModule in controlCar.steeringModules)
+        {
+            steeringModule.SetUpFace();
+        }
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void UpdatePlayerNames()
@@ -538,9 +562,16 @@ public class PlayerManager : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// The race time on the player's screen follows the player's clock.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Update()
     {
+        if (respawntimer && playerScreens != null && PlayerIndex < playerScreens.Count)
+        {
+            playerScreens[PlayerIndex].elapsedTime.text = Appeaser.ConvertToRaceTime(respawntimer.GetTicker());
+        }
     }
 
     /// <summary>
@@ -589,7 +620,7 @@ public class PlayerManager : MonoBehaviour
     /// </summary>
     public void DoStart()
     {
-        CurrentGameState = ZeepkistClient.ZeepkistNetwork.IsConnectedToGame ? GameState.ONLINE : GameState.OFFLINE;
+        CurrentGameState = ZeepkistClient.ZeepkistNetwork.NetworkClient != null && ZeepkistClient.ZeepkistNetwork.IsConnectedToGame ? GameState.ONLINE : GameState.OFFLINE;
         respawntimer.start();
     }
 
@@ -617,6 +648,7 @@ public class PlayerManager : MonoBehaviour
         reset.ready = false;
         reset.finished = false;
         reset.actuallyFinished = false;
+        ResetAll();
     }
 
     public DisplayResults GetResultsStruct()

@@ -20,7 +20,14 @@ public class QuickResetHandler : MonoBehaviour
         cc = gameObject.GetComponent<New_ControlCar>();
     }
 
+    /// <summary>
+    /// The reset action puts the run back at the start, except while the race is paused.
+    /// </summary>
     public void Update()
     {
+        if (!cc.GetIsPaused() && cc.rw.GetButtonDown(cc.ResetAction.ID))
+        {
+            manager.Relive();
+        }
     }
 }

@@ -47,8 +47,8 @@ public class RaceResultsUI : BaseUI {
         this.RetryBlinker.baseAlpha = 0.4f;
         this.RetryBlinker.lerpTime = 0.1f;
         this.RetryBlinker.frequency = 6.28318548f;
-        // The menu input reader is created here, so Update depends on Awake having run first.
-        this.Input = new GetMenuInput();
+        // The menu input reader sits beside the screen; Update reads it.
+        this.Input = base.GetComponent<GetMenuInput>();
     }
     
     public override void OnOpen() {

@@ -148,6 +148,11 @@ public class SetupGame : MonoBehaviour
 			version = Statics.VERSION,
 			everythingLoaded = 1
 		});
+		// The level's lines become its blocks under the race's level root, and the player starts.
+		this.manager.currentMaster = this.gameMaster;
+		this.manager.loader.PrimeForGameplay(this.gameMaster, this.lines, this.skybox);
+		this.manager.loader.DoLoad();
+		this.manager.ResetAll();
 		base.StartCoroutine(this.DoStartCoroutine());
 	}
 
@@ -155,7 +160,8 @@ public class SetupGame : MonoBehaviour
 	public global::System.Collections.IEnumerator LoadLevelData()
 	{
 		Debug.Log("START LOADING LEVELLINES");
-		this.lines = LevelLoader.GetLines(this.GlobalLevel.levelName);
+		this.GlobalLevel.LoadLevelData();
+		this.lines = this.GlobalLevel.LevelData;
 		Debug.Log("FINISH LOADING LEVELLINES");
 		Debug.Log(this.lines.Length + " lines");
 		Debug.Log("START FINISHLOADING");

@@ -41,6 +41,10 @@ public class StartBlockCountdownSimple : MonoBehaviour
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void RestartStartCountdown()
 	{
+		this.debounce = false;
+		this.doingStartCountdown = true;
+		this.countdownTimer = 0f;
+		this.startCountdownState = 0;
 	}
 
 	public void FixedUpdate()
@@ -80,8 +84,10 @@ public class StartBlockCountdownSimple : MonoBehaviour
 		else if (this.startCountdownState == 2 && this.countdownTimer >= 0.4f)
 		{
 			this.countdownTimer -= 0.4f;
-			// State 3 matches no branch, so the countdown stops here.
+			// State 3 matches no branch, so the countdown stops here and the race goes.
 			this.startCountdownState = 3;
+			this.doingStartCountdown = false;
+			this.master.Go();
 		}
 	}
 }

@@ -18,6 +18,11 @@ public class TrafficLightCountdown : MonoBehaviour
 
     public void Start()
     {
+        // A block spawned from the level finds the race's master itself.
+        if (!master)
+        {
+            master = FindObjectOfType<GameMaster>();
+        }
         master.onRestart.AddListener(Restart);
     }
 
@@ -90,11 +95,12 @@ public class TrafficLightCountdown : MonoBehaviour
                     RedLight.SetActive(false);
                     OrangeLight.SetActive(false);
                     GreenLight.SetActive(true);
-                    // doingStartCountdown goes false here, so FixedUpdate stops running the block
-                    // and state 4 is never reached on a later step. The lights stay green unless
-                    // the green step already passed the full duration.
+                    // doingStartCountdown goes false here and the race goes, so FixedUpdate stops
+                    // running the block and state 4 is never reached on a later step. The lights
+                    // stay green unless the green step already passed the full duration.
                     doingStartCountdown = false; //unlock the player!
                     startCountdownState = 4;
+                    master.Go();
                 }
             }
             if (startCountdownState == 4)

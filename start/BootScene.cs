@@ -30,6 +30,7 @@ namespace Start
             playerManager.GameSettings = Assets.GameSettings;
             playerManager.controlInput = Assets.Player;
             playerManager.mainMenuScene = Loader.Scene.Main_Menu.ToString();
+            RaceScene.Boot(playerManager);
 
             var root = new GameObject("Boot");
             root.SetActive(false);

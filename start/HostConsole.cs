@@ -1,6 +1,7 @@
 // The console is the player's keyboard, pointer and screen. A line is one of: key names (UnityEngine.KeyCode),
 // held for one frame; "click NAME", the pointer clicking the active UI object of that name; "type NAME TEXT",
-// TEXT typed into that input field and ended as Enter ends it; "screen", the active UI of the loaded scenes.
+// TEXT typed into that input field and ended as Enter ends it; "screen", the active UI of the loaded scenes;
+// "touch NAME [N]", the player's soapbox entering the trigger of that name.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,6 +29,8 @@ namespace Start
                     return Click(line.Trim().Substring(6).Trim());
                 case "type":
                     return words.Length >= 2 && Type(words[1], words.Length == 3 ? words[2] : "");
+                case "touch":
+                    return words.Length >= 2 && Touch(words[1], words.Length == 3 && int.TryParse(words[2], out int nth) ? nth : 1);
                 default:
                     return Keys(words.Length == 1 ? words[0] : line);
             }
@@ -83,6 +86,31 @@ namespace Start
             field.text = text;
             field.DeactivateInputField();
             Frames.Step();
+            return true;
+        }
+
+        // The player's soapbox enters the trigger of the active object of that name (the nth of them, in the
+        // scene's order): its OnTriggerEnter, a frame later OnTriggerStay, then OnTriggerExit, as a contact would.
+        public static bool Touch(string name, int nth)
+        {
+            GameObject target = UnityEngine.Object.FindObjectsOfType<Collider>()
+                .Select(c => c.gameObject)
+                .Where(go => go.name == name && go.activeInHierarchy)
+                .Distinct()
+                .Skip(nth - 1)
+                .FirstOrDefault();
+            New_ControlCar car = UnityEngine.Object.FindObjectOfType<New_ControlCar>();
+            if (target == null || car == null)
+            {
+                Console.Error.WriteLine(target == null ? "No trigger named: " + name : "No soapbox");
+                return false;
+            }
+            Collider soapbox = car.GetComponent<Collider>();
+            foreach (string message in new[] { "OnTriggerEnter", "OnTriggerStay", "OnTriggerExit" })
+            {
+                target.SendMessage(message, soapbox, SendMessageOptions.DontRequireReceiver);
+                Frames.Step();
+            }
             return true;
         }
 

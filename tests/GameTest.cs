@@ -29,6 +29,7 @@ public abstract class GameTest : IDisposable
     {
         ReInput.Reset();
         Frames.Reset();
+        SceneManager.BuildScenes.Clear();
     }
 
     protected static string ActiveScene => SceneManager.GetActiveScene().name;

@@ -1,0 +1,173 @@
+using System.Collections.Generic;
+using System.IO;
+using Start;
+using UnityEngine;
+using Xunit;
+
+// The race through start/'s race scene: from the main menu's freeplay to a level file of the Levels folder, driven
+// with keys and the console's touch lines.
+public class RaceTests : GameTest
+{
+    public RaceTests()
+    {
+        WinCompare.instance = new WinCompare.HighScores();
+        PlayerManager.testMode = false;
+    }
+
+    // A level file in the freeplay level's CSV lines: a header, an empty line, then a row a block (its id in the
+    // eighth field): the start, two checkpoints and the finish.
+    void WriteLevel()
+    {
+        var lines = new List<string> { "Freeplay,Player", "" };
+        foreach (int id in new[] { RaceScene.StartBlock, RaceScene.CheckpointBlock, RaceScene.CheckpointBlock, RaceScene.FinishBlock })
+        {
+            string[] fields = new string[49];
+            for (int i = 0; i < fields.Length; i++) fields[i] = "0";
+            fields[7] = id.ToString();
+            lines.Add(string.Join(",", fields));
+        }
+        Directory.CreateDirectory(LevelLoader.LevelsFolder);
+        File.WriteAllLines(Path.Combine(LevelLoader.LevelsFolder, "Freeplay.zeeplevel"), lines);
+    }
+
+    PlayerManager StartFreeplay()
+    {
+        WriteLevel();
+        StartToMainMenu();
+        Line("Return");
+        Run(1.5f);
+        Line("click Freeplay");
+        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 4, 300));
+        return Object.FindObjectOfType<New_ControlCar>().GetComponent<PlayerManager>();
+    }
+
+    static void WaitForGo() =>
+        Assert.True(Frames.RunUntil(() => GameMaster.instance.statesScript.state == GameMaster.State.Go, 300));
+
+    static void Finish()
+    {
+        Line("touch Checkpoint(Clone)");
+        Line("touch Checkpoint(Clone) 2");
+        Line("touch Finish(Clone)");
+    }
+
+    [Fact]
+    public void AFreeplayLevelCountsDownIsDrivenThroughItsCheckpointsToTheFinishAndTheResultsShowTheTimeKeptAsBest()
+    {
+        PlayerManager player = StartFreeplay();
+        Run(0.5f);
+        Assert.Equal(GameMaster.State.Stop, GameMaster.instance.statesScript.state);
+        Assert.Contains("RedLight", HostConsole.Screen());
+        Line("D");
+        Assert.Equal(Vector3.zero, player.controlCar.rb.angularVelocity);
+
+        WaitForGo();
+        Assert.Contains("GreenLight", HostConsole.Screen());
+        Line("D");
+        Assert.True(player.controlCar.rb.angularVelocity.y > 0f);
+        Run(1f);
+        Assert.True(player.respawntimer.what_tick);
+        Finish();
+
+        float time = player.respawntimer.GetTicker();
+        Assert.False(player.respawntimer.what_tick);
+        Assert.True(player.reset.finished);
+        Run(1f);
+        Assert.Equal(time, player.respawntimer.GetTicker());
+        string screen = HostConsole.Screen();
+        Assert.Contains("Time1 \"" + Appeaser.ConvertToRaceTime(time) + "\"", screen);
+        Assert.Contains("Best \"Best " + Appeaser.ConvertToRaceTime(time) + "\"", screen);
+        Assert.Equal(3, GameMaster.instance.results[0].split_times.Count);
+        Assert.Equal(time, WinCompare.instance.soloTimeTrialHighScore);
+    }
+
+    [Fact]
+    public void AFinishBeforeEveryCheckpointDoesNotEndTheRunButAfterThemItDoes()
+    {
+        PlayerManager player = StartFreeplay();
+        WaitForGo();
+        Line("touch Checkpoint(Clone)");
+        Line("touch Finish(Clone)");
+        Assert.True(player.respawntimer.what_tick);
+        Assert.False(player.reset.finished);
+        Assert.False(GameMaster.instance.resultsUI.gameObject.activeSelf);
+
+        Line("touch Checkpoint(Clone)");
+        Line("touch Finish(Clone)");
+        Assert.False(player.reset.finished);
+        Line("touch Checkpoint(Clone) 2");
+        Line("touch Finish(Clone)");
+        Assert.True(player.reset.finished);
+        Assert.True(GameMaster.instance.resultsUI.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void RetryPutsTheRunBackToTheStartAndAWorseTimeKeepsTheBest()
+    {
+        PlayerManager player = StartFreeplay();
+        WaitForGo();
+        Finish();
+        float best = WinCompare.instance.soloTimeTrialHighScore;
+
+        Line("click Retry");
+        Assert.Equal(GameMaster.State.Stop, GameMaster.instance.statesScript.state);
+        Assert.Equal(0f, player.respawntimer.GetTicker());
+        Assert.False(player.reset.finished);
+        Assert.False(GameMaster.instance.resultsUI.gameObject.activeSelf);
+        Assert.Empty(GameMaster.instance.passedCheckpoints);
+        WaitForGo();
+        Run(1f);
+        Finish();
+        Assert.True(player.reset.finished);
+        Assert.True(player.respawntimer.GetTicker() > best);
+        Assert.Equal(best, WinCompare.instance.soloTimeTrialHighScore);
+        Assert.Contains("Best \"Best " + Appeaser.ConvertToRaceTime(best) + "\"", HostConsole.Screen());
+    }
+
+    [Fact]
+    public void PauseStopsTheRaceTimeResumeGoesOnAndQuitReturnsToTheMainMenu()
+    {
+        PlayerManager player = StartFreeplay();
+        WaitForGo();
+        Run(0.5f);
+        Line("Escape");
+        float paused = player.respawntimer.GetTicker();
+        Assert.Contains("PauseMenu", HostConsole.Screen());
+        Run(1f);
+        Assert.Equal(paused, player.respawntimer.GetTicker());
+
+        Line("Escape");
+        Run(1f);
+        Assert.True(player.respawntimer.GetTicker() > paused);
+        Assert.DoesNotContain("PauseMenu", HostConsole.Screen());
+
+        Line("Escape");
+        Line("click Quit");
+        Assert.True(Frames.RunUntil(() => ActiveScene == "Main_Menu", 300));
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void ALevelTestedFromTheEditorIsRacedInTestModeAndQuittingReturnsToTheEditor()
+    {
+        StartToMainMenu();
+        // The editor's part until its scene is built: the test button's LEV_TestMap with the editor's blocks.
+        var editor = new GameObject("Editor");
+        editor.SetActive(false);
+        var testMap = editor.AddComponent<LEV_TestMap>();
+        testMap.central = editor.AddComponent<LEV_LevelEditorCentral>();
+        testMap.central.blocks = new List<BlockProperties>();
+        testMap.GlobalLevel = RaceScene.GlobalLevel;
+        testMap.TestMap();
+        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null, 300));
+        Run(0.5f);
+        Assert.IsType<GameMode_TestMode>(GameModeManager.GetGameMode());
+        Assert.Equal(RaceScene.GlobalLevel.JSON, string.Join("\n", RaceScene.GlobalLevel.LevelData));
+
+        Line("Escape");
+        Line("click Quit");
+        Assert.True(Frames.RunUntil(() => ActiveScene == "006_LevelEditor", 300));
+        Assert.False(PlayerManager.testMode);
+        Assert.False(RaceScene.GlobalLevel.IsTestLevel);
+    }
+}

@@ -21,6 +21,7 @@ public class BootTests : IDisposable
     public void Dispose()
     {
         Frames.Reset();
+        SceneManager.BuildScenes.Clear();
         if (Directory.Exists(dataPath)) Directory.Delete(dataPath, true);
     }
 

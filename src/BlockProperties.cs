@@ -159,11 +159,29 @@ public class BlockProperties : MonoBehaviour
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void LoadProperties()
 	{
+        // Each of the block's editors takes up the block's values again.
+        foreach (BlockEdit script in propertyScripts)
+        {
+            script.LoadProperties();
+        }
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void LoadProperties_v15(BlockPropertyJSON newProperties, bool loadUndoRedoUID)
 	{
+        transform.position = newProperties.position;
+        transform.eulerAngles = newProperties.eulerAngles;
+        transform.localScale = newProperties.localScale;
+        properties = new List<float>(newProperties.properties);
+        blockID = newProperties.blockID;
+        // An undo or redo gives the block back the UID its steps know it by.
+        if (loadUndoRedoUID)
+        {
+            UID = newProperties.UID;
+            myID.uniqueID = newProperties.UID;
+        }
+        LEV_PoolManager.instance.central.paintStuff.PaintBlock(this, newProperties.paint);
+        LoadProperties();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -174,46 +192,94 @@ public class BlockProperties : MonoBehaviour
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void SpreadProperties()
     {    
+        foreach (BlockEdit script in propertyScripts)
+        {
+            script.GiveProperties(this);
+        }
     }
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void UpdateDynamicSelectionMaterialAndReselect(Material selectionPaint, bool isLoadedValue)
 	{
+        // The block's materials changed under the selection paint: they are taken again, and the
+        // selection paint goes back on unless the change came from a loaded value.
+        DynamicDeselected();
+        PopulateDynamicSelectionMaterial();
+        if (!isLoadedValue)
+        {
+            DynamicSelected(selectionPaint);
+        }
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void PopulateDynamicSelectionMaterial()
 	{
+        dynamicSelectionRenderers = new List<Renderer>(GetComponentsInChildren<Renderer>());
+        dynamicSelectionRendererMaterials = new List<Material>();
+        foreach (Renderer renderer in dynamicSelectionRenderers)
+        {
+            dynamicSelectionRendererMaterials.Add(renderer.sharedMaterial);
+        }
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void DynamicSelected(Material selectionPaint)
 	{
+        foreach (Renderer renderer in dynamicSelectionRenderers)
+        {
+            renderer.sharedMaterial = selectionPaint;
+        }
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void DynamicDeselected()
     {
+        for (int i = 0; i < dynamicSelectionRenderers.Count; i++)
+        {
+            dynamicSelectionRenderers[i].sharedMaterial = dynamicSelectionRendererMaterials[i];
+        }
     }
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void CreateBlock()
 	{
+        isBeingCreated = true;
+        foreach (BlockEdit script in propertyScripts)
+        {
+            script.CreateBlock(this);
+        }
+        isBeingCreated = false;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Awake()
 	{
+        tr = transform;
+        if (_renderer == null)
+        {
+            _renderer = GetComponentInChildren<Renderer>();
+        }
+        SpreadProperties();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void SomethingChanged()
     {
+        // A value changed in the inspector: the editors write their values back to the block.
+        foreach (BlockEdit script in propertyScripts)
+        {
+            script.SavePropertiesToMain(true);
+        }
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Update()
 	{
+        if (hasMinimumScale)
+        {
+            Vector3 scale = transform.localScale;
+            transform.localScale = new Vector3(Mathf.Max(scale.x, minimumScale.x), Mathf.Max(scale.y, minimumScale.y), Mathf.Max(scale.z, minimumScale.z));
+        }
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

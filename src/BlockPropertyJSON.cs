@@ -12,4 +12,8 @@ public class BlockPropertyJSON
     public List<float> properties;
     public int blockID;
     public string UID;
+    /// <summary>
+    /// The name of the paint on the block; empty when it shows its own material.
+    /// </summary>
+    public string paint;
 }

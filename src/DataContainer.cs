@@ -9,7 +9,10 @@ public static class DataContainer
 {
 	public const string FILE_EXTENSION = ".json";
 
-	public static List<BlockProperties> selectedBlocks = new List<BlockProperties>();
+	/// <summary>
+	/// The open editor's selected blocks; empty outside the editor.
+	/// </summary>
+	public static List<BlockProperties> selectedBlocks => Object.FindObjectOfType<LEV_Selection>()?.list ?? new List<BlockProperties>();
 
 	public static HashSet<string> takenBlockIDs = new HashSet<string>();
 

@@ -64,6 +64,10 @@ public class LEV_ClickScript : MonoBehaviour
 		onClickBuilding.AddListener(central.dynamicPlacer.OnBuildingClick_grabDynamic);
 		onReleaseGizmo.AddListener(central.dynamicPlacer.OnGizmoRelease);
 		onReleaseGizmo.AddListener(central.dynamicPlacer.OnReleaseDynamic);
+		onClickGizmo.AddListener(central.movementGizmo.GizmoJustGotClicked);
+		onReleaseGizmo.AddListener(central.movementGizmo.GizmoJustGotReleased);
+		onClickBuilding.AddListener(central.selection.Action_BuildingClick);
+		onClickNothing.AddListener(central.selection.Action_NothingClick);
 	}
 
 	public void Update()
@@ -86,10 +90,10 @@ public class LEV_ClickScript : MonoBehaviour
 			ResetAllClick();
 			return;
 		}
-		// The click flags come from F1, F2 and F3, not from mouse buttons.
-		isClickedGizmo = Input.GetKey(KeyCode.F1);
-		isClickedUI = Input.GetKey(KeyCode.F3);
-		isClickedBuilding = Input.GetKey(KeyCode.F2);
+		// The click flags follow the held left mouse button (F3 for the UI while TER is set).
+		isClickedGizmo = Input.GetKey(KeyCode.Mouse0);
+		isClickedUI = (central.TER != null) ? Input.GetKey(KeyCode.F3) : Input.GetKey(KeyCode.Mouse0);
+		isClickedBuilding = Input.GetKey(KeyCode.Mouse0);
 		if (central.isEditor)
 		{
 			// In the editor, any mouse button down clears the click flags for this frame.
@@ -182,9 +186,12 @@ public class LEV_ClickScript : MonoBehaviour
 
 	public void DidNotHitGizmo()
 	{
+		isHoveringGizmo = false;
 	}
 
 	public void DidNotHitBuilding()
 	{
+		isHoveringBuilding = false;
+		hoveredBuilding = null;
 	}
 }

@@ -23,6 +23,10 @@ public class LEV_CollaboratorsPanel : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Awake()
     {
+        changedName = new UnityEngine.Events.UnityAction<string>(Changed);
+        authorInput.onEndEdit.AddListener(changedName);
+        collaboratorsInput.onEndEdit.AddListener(changedName);
+        overrideInput.onEndEdit.AddListener(changedName);
     }
 
 
@@ -136,7 +140,8 @@ public class LEV_CollaboratorsPanel : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnDisable()
     {
-        
+        // Closing the panel gives the level being edited its author line.
+        DataContainer.level.settings.author = GetFullName();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

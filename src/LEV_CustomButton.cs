@@ -325,5 +325,7 @@ public class LEV_CustomButton : MonoBehaviour, IPointerEnterHandler, IEventSyste
 
 	public void OnDisable()
 	{
+		// A hidden button is no longer hovered, held or selected.
+		ResetAllBools();
 	}
 }

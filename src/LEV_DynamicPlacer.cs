@@ -46,6 +46,43 @@ public class LEV_DynamicPlacer : MonoBehaviour
         {
             raycast = hit;
         }
+        HoverClickScript(ray);
+    }
+
+    /// <summary>
+    /// Tells the click script what the mouse is over, on its layers: a gizmo of the selection
+    /// (kept while one is held), else a block, else nothing, which a held button clicks.
+    /// </summary>
+    private void HoverClickScript(Ray ray)
+    {
+        LEV_ClickScript click = central.click;
+        if (!central.movementGizmo.isGrabbing)
+        {
+            LEV_SingleGizmo gizmo = null;
+            if (central.selection.list.Count > 0 && Physics.Raycast(ray.origin, ray.direction, out RaycastHit gizmoHit, 160000f, click.gizmoLayer))
+            {
+                gizmo = gizmoHit.collider.GetComponent<LEV_SingleGizmo>();
+            }
+            foreach (LEV_SingleGizmo single in allGizmos)
+            {
+                single.isHover = single == gizmo && !single.disableMouseDetection;
+            }
+            click.isHoveringGizmo = gizmo != null && gizmo.isHover;
+            if (!click.isHoveringGizmo)
+            {
+                click.DidNotHitGizmo();
+            }
+        }
+        if (!click.isHoveringGizmo && Physics.Raycast(ray.origin, ray.direction, out RaycastHit buildingHit, 160000f, click.buildingLayer) && buildingHit.collider.GetComponentInParent<BlockProperties>() != null)
+        {
+            click.isHoveringBuilding = true;
+            click.hoveredBuilding = buildingHit.transform;
+        }
+        else
+        {
+            click.DidNotHitBuilding();
+        }
+        click.isClickedNothing = !click.isHoveringGizmo && !click.isHoveringBuilding && !isHoveringUI && Input.GetKey(KeyCode.Mouse0);
     }
 
     public Vector3 GetPivot()

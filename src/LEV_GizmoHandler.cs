@@ -170,6 +170,10 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 
 	public void OnDisable()
 	{
+		// A grab ends with the gizmo.
+		currentGizmo = null;
+		isGrabbing = false;
+		isDragging = false;
 	}
 
 	public void Awake()
@@ -236,6 +240,18 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 
 	public void CycleGridY()
 	{
+		if (index_gridY + 1 > list_gridY.Count - 1)
+		{
+			index_gridY = 0;
+		}
+		else
+		{
+			index_gridY++;
+		}
+		gridY = list_gridY[index_gridY];
+		// A drag takes its origin again after the step changed (DragGizmo).
+		cycleGridYDebounce = true;
+		RedrawGridButtons();
 	}
 
 	public void CycleGridR()
@@ -277,6 +293,9 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 
 	public void CycleGridY(int forcedIndex)
 	{
+		index_gridY = forcedIndex;
+		gridY = list_gridY[index_gridY];
+		RedrawGridButtons();
 	}
 
 	public void CycleGridR(int forcedIndex)
@@ -288,11 +307,13 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 
 	public void Activate()
 	{
+		areWeActive = true;
 		ReflectionUtilities.InvokePrivateMethod(central.levelGridHandler, "SetGridActive", new object[3] { "none", null, null });
 	}
 
 	public void Deactivate()
 	{
+		areWeActive = false;
 		isGrabbing = false;
 		isDragging = false;
 		gizmoMode.SetActive(value: false);
@@ -346,6 +367,10 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 
 	public void SnapToGridY()
 	{
+		Vector3 val = GetPivot().WithY(Round(GetPivot().y, gridY));
+		central.dynamicPlacer.TRANSLATE(val);
+		currentGizmo = null;
+		Deactivate();
 	}
 
 	public void ResetRotation()
@@ -445,12 +470,36 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 		newBlockHeight = height;
 	}
 
+	/// <summary>
+	/// The held button went down on a gizmo: the drag of the selection starts from the pivot, as one
+	/// undo step until it is released.
+	/// </summary>
 	public void GizmoJustGotClicked()
 	{
+		if (isGrabbing)
+		{
+			return;
+		}
+		currentGizmo = central.dynamicPlacer.allGizmos.Find(gizmo => gizmo.isHover);
+		if (currentGizmo == null)
+		{
+			return;
+		}
+		Activate();
+		isGrabbing = true;
+		isDragging = currentGizmo == RXgizmo || currentGizmo == RYgizmo || currentGizmo == RZgizmo;
+		rememberTranslation = Vector3.zero;
+		NavigateSelectionUIDGizmo(grab: true);
+		central.undoSystem.SetStabilizerMode(true);
 	}
 
 	public void GizmoJustGotReleased()
 	{
+		GrabGizmo();
+		Deactivate();
+		central.selection.CalculateMiddlePivot();
+		NavigateSelectionUIDGizmo(grab: false);
+		central.undoSystem.SetStabilizerMode(false);
 	}
 
 	public void Update2()
@@ -1303,8 +1352,8 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Where the mouse ray meets the plane through the pivot with the given normal; a zero normal
-	/// means the plane faces the camera.
+	/// Where the mouse ray meets the plane through the drag's origin with the given normal; a zero
+	/// normal means the plane faces the camera. The plane stays put while the gizmo moves.
 	/// </summary>
 	public Vector3 ScreenPointWithPlane(Vector3 normal, Vector3 screenPoint)
 	{
@@ -1316,17 +1365,19 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 		float facing = Vector3.Dot(ray.direction, normal);
 		if (Mathf.Abs(facing) < 0.0001f)
 		{
-			return GetPivot();
+			return motherOrigin;
 		}
-		return ray.origin + ray.direction * (Vector3.Dot(GetPivot() - ray.origin, normal) / facing);
+		return ray.origin + ray.direction * (Vector3.Dot(motherOrigin - ray.origin, normal) / facing);
 	}
 
 	/// <summary>
-	/// Moves the gizmo onto the main dynamic block; on a grab the drag starts from there.
+	/// Moves the gizmo onto the main dynamic block, or else onto the selection's pivot; on a grab
+	/// the drag starts from there.
 	/// </summary>
 	public void NavigateSelectionUIDGizmo(bool grab)
 	{
-		SetMotherPosition(central.dynamicPlacer.mainDynamicScript.transform.position);
+		PlaceDynamicObject mainDynamicScript = central.dynamicPlacer.mainDynamicScript;
+		SetMotherPosition(mainDynamicScript != null ? mainDynamicScript.transform.position : central.repivotize.transform.position);
 		if (grab)
 		{
 			motherOrigin = GetPivot();
@@ -1334,15 +1385,14 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Moves the selected blocks together.
+	/// </summary>
 	public void DoTranslate(Vector3 translation)
 	{
-		for (int i = 0; i < central.selectedPrefabs.Count; i++)
+		foreach (BlockProperties block in central.selection.list)
 		{
-			PlaceDynamicObject placeDynamicObject = central.selectedPrefabs[i];
-			if ((bool)placeDynamicObject)
-			{
-				placeDynamicObject.transform.position += translation;
-			}
+			block.transform.position += translation;
 		}
 	}
 }

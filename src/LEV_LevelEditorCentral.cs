@@ -54,6 +54,7 @@ public class LEV_LevelEditorCentral : MonoBehaviour
     [Header("Components")]
     public LEV_EditorUI UI;
     public LEV_CursorBoy Cursor;
+    public LEV_ClickScript click;
     public LEV_Input input;
     public LEV_Selection selection;
     public LEV_TREEGUNNN natureGun;
@@ -80,6 +81,7 @@ public class LEV_LevelEditorCentral : MonoBehaviour
     public GeneralLevelLoader levelLoader;
     public SkyboxManager skybox;
     public LEV_GizmoHandler movementGizmo;
+    public LEV_RotateFlip rotateFlip;
     public LEV_GridHandler levelGridHandler;
     public LEV_DynamicPlacer dynamicPlacer;
     public LEV_DynamicPlacer dynamicMergeTerrain;
@@ -170,6 +172,10 @@ public class LEV_LevelEditorCentral : MonoBehaviour
     public void Awake()
     {
         current_undoSystem = undoSystem;
+        // The editor opens in the edit tool, building with the block list's first block.
+        current_activeTool = Tool.edit;
+        defaultTilespawn = mySpawnManager.blockList.blocks[0].gameObject;
+        current_blockGrabbing = defaultTilespawn.GetComponent<BlockProperties>();
         SceneManager_StaticHolder.Instance.sceneState = SceneManager_StaticHolder.SceneState.LevelEditor;
     }
 
@@ -202,6 +208,19 @@ public class LEV_LevelEditorCentral : MonoBehaviour
     {
         escKeyUI.Read();
         pressingLeftMouse = Input.GetKey(KeyCode.Mouse0);
+        // R turns the selection by the gizmo's rotation step; Ctrl+R cycles that step.
+        if (current_activeTool == Tool.edit && !input.inputLocked && !input.lockedByInputmode && Input.GetKeyDown(KeyCode.R) && !Input.GetKey(KeyCode.LeftControl))
+        {
+            RotateSelection();
+        }
+    }
+
+    /// <summary>
+    /// Turns the selected blocks around the up axis by the gizmo's rotation step.
+    /// </summary>
+    public void RotateSelection()
+    {
+        rotateFlip.RotateBlocks(Vector3.up, 1f / movementGizmo.gridR);
     }
 
     public void LockInput()

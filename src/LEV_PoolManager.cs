@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Takes placed blocks out of the level.
+/// Takes placed blocks out of the level, back to the pool: they are switched off and kept, so that
+/// an undo can bring them back.
 /// </summary>
 public class LEV_PoolManager : MonoBehaviour
 {
@@ -17,6 +18,6 @@ public class LEV_PoolManager : MonoBehaviour
     {
         BlockProperties block = central.blocks[index];
         central.blocks.RemoveAt(index);
-        Destroy(block.gameObject);
+        block.gameObject.SetActive(false);
     }
 }

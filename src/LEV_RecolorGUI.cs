@@ -3,7 +3,8 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 
 /// <summary>
-/// Holds the panel images and an event for recoloring the editor UI; Start does nothing.
+/// Recolours the editor UI from the scene's colour scheme: the buttons' colours, the panels'
+/// backgrounds, then whatever listens to recolorGUI.
 /// </summary>
 public class LEV_RecolorGUI : MonoBehaviour
 {
@@ -20,5 +21,17 @@ public class LEV_RecolorGUI : MonoBehaviour
 
     public void Start()
     {
+        LEV_ColorScheme scheme = FindObjectOfType<LEV_ColorScheme>();
+        central.UI.normalColor = scheme.buttonNormal;
+        central.UI.hoverColor = scheme.buttonHover;
+        central.UI.clickColor = scheme.buttonClick;
+        central.UI.selectedColor = scheme.buttonSelection;
+        toolbar.color = scheme.backgroundToolbar;
+        inspector.color = scheme.backgroundInspector;
+        settingsPanel.color = scheme.backgroundSettings;
+        saveLoadPanel.color = scheme.backgroundSettings;
+        pausePanel.color = scheme.backgroundSettings;
+        areYouSurePanel.color = scheme.areYouSurePanel;
+        recolorGUI.Invoke();
     }
 }

@@ -8,6 +8,7 @@ public class LEV_ReturnToMainMenu : MonoBehaviour
 
     public void ReturnToMainMenu()
     {
+        Loader.Load(Loader.Scene.Main_Menu);
     }
 
     /// <summary>

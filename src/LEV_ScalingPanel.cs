@@ -374,9 +374,8 @@ public class LEV_ScalingPanel : MonoBehaviour
                 }
                 else
                 {
-                    // Outside global scaling, the result of ModifyScale is divided by the step and
-                    // rounded to 4 places.
-                    p.transform.localScale = (p.transform.localScale / howMuchPercentage).RoundTo(4);
+                    // Outside global scaling, the result of ModifyScale is rounded to 4 places.
+                    p.transform.localScale = p.transform.localScale.RoundTo(4);
                     p.transform.localScale = FixZeroScale(p.transform.localScale);
                     p.transform.position = (Vector3)p.transform.position.RoundTo(0.5f);
                 }

@@ -42,12 +42,13 @@ public partial class LEV_Selection : MonoBehaviour {
     // But what if the block already had this kinda material? 
     // Well, we can then 'ignore' that, and get a refernce to the one it had already, and put it back once deselected, rather than just the standard material.
     public void SelectionPaint(BlockProperties block) {
-        
+        block.PopulateDynamicSelectionMaterial();
+        block.DynamicSelected(selectionMaterial);
     }
 
     // The exact opposite of the above thing's function.
     public void RestorePaint(BlockProperties block) {
-
+        block.DynamicDeselected();
     }
     
 

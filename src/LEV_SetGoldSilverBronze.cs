@@ -36,7 +36,15 @@ public class LEV_SetGoldSilverBronze : MonoBehaviour {
         changedSilver = new UnityAction<string>(Changed);
         changedBronze = new UnityAction<string>(Changed);
 
-        
+        goldMinute.onEndEdit.AddListener(changedGold);
+        goldSecond.onEndEdit.AddListener(changedGold);
+        goldMillisecond.onEndEdit.AddListener(changedGold);
+        silverMinute.onEndEdit.AddListener(changedSilver);
+        silverSecond.onEndEdit.AddListener(changedSilver);
+        silverMillisecond.onEndEdit.AddListener(changedSilver);
+        bronzeMinute.onEndEdit.AddListener(changedBronze);
+        bronzeSecond.onEndEdit.AddListener(changedBronze);
+        bronzeMillisecond.onEndEdit.AddListener(changedBronze);
     }
 
     public void LockInput() {
@@ -45,7 +53,14 @@ public class LEV_SetGoldSilverBronze : MonoBehaviour {
     public void UnlockInput() {
         central.input.lockedByInputmode = false;
     }
+    /// <summary>
+    /// Leaving the panel gives the editor its keys back and keeps valid times as the author's.
+    /// </summary>
     public void OnDisable() {
+        UnlockInput();
+        if (allGood) {
+            central.authorStuff.ChangeAllTo(goldTime, silverTime, bronzeTime);
+        }
     }
 
     /// <summary>
@@ -146,9 +161,9 @@ public class LEV_SetGoldSilverBronze : MonoBehaviour {
         // Set all valid or invalid...
         allGood = false;
         if (goldValid && silverValid && bronzeValid) {
-            // Gold must be strictly greater than silver, and silver strictly greater than bronze.
+            // Gold must be strictly faster than silver, and silver strictly faster than bronze.
             // Equal times fail.
-            if (goldTime > silverTime && silverTime > bronzeTime) {
+            if (goldTime < silverTime && silverTime < bronzeTime) {
                 allGood = true;
                 allTip.text = "";
 

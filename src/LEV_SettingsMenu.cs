@@ -21,7 +21,7 @@ public class LEV_SettingsMenu : MonoBehaviour {
     }
 
     public void DisableSettingsMenu() {
-
+        central.menu_settings.SetActive(false);
     }
     
     

@@ -19,6 +19,7 @@ public class LEV_SingleGizmo : MonoBehaviour {
     }
 
     public void Awake() {
+        RegetOriginal();
     }
 
     public void UnHover() {

@@ -14,6 +14,7 @@ public class LEV_SpawnManager : MonoBehaviour
         block.transform.localScale = scale;
         block.myID.assetID = assetID;
         block.myID.imageID = imageID;
+        block.UID = block.myID.uniqueID = System.Guid.NewGuid().ToString();
         central.blocks.Add(block);
         if (selectIt)
         {

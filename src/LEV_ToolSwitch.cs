@@ -85,6 +85,7 @@ public class LEV_ToolSwitch : MonoBehaviour {
         LEV_LevelEditorCentral.current_activeTool = LEV_LevelEditorCentral.Tool.edit;
         LEV_LevelEditorCentral.current_undoSystem.SetStabilizerMode(false);
         DisableAllTools();
+        central.menu_editTool.SetActive(true);
         RecolorButtons();
         ResetPaintTool();
     }
@@ -98,6 +99,7 @@ public class LEV_ToolSwitch : MonoBehaviour {
         central.blockGrab.ForceRelease();
         central.selection.DeselectAllBlocks(false, null);
         DisableAllTools();
+        central.menu_paintTool.SetActive(true);
         RecolorButtons();
 
         // Just in case they switched to another tool and got back here again
@@ -116,6 +118,7 @@ public class LEV_ToolSwitch : MonoBehaviour {
         central.blockGrab.ForceRelease();
         central.selection.DeselectAllBlocks(false, null);
         DisableAllTools();
+        central.menu_natureTool.SetActive(true);
         RecolorButtons();
         ResetPaintTool();
     }

@@ -18,15 +18,28 @@ public class PaintPreview : MonoBehaviour
 
     public static TileSpawnData repickPipetteCopy;
 
+    public LEV_LevelEditorCentral central;
+
     public GameObject view;
 
     public string pressedColorOrTexture = "";
 
     public int layerIterator;
 
+    /// <summary>
+    /// Chooses the paint of that name; the selected blocks take it at once.
+    /// </summary>
     public void PressColorOrTexture(string colorOrTexture)
     {
         pressedColorOrTexture = colorOrTexture;
+        if (colorOrTexture == "")
+        {
+            return;
+        }
+        foreach (BlockProperties block in central.selection.list)
+        {
+            central.paintStuff.PaintBlock(block, colorOrTexture);
+        }
     }
 
     /// <summary>

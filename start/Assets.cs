@@ -11,7 +11,7 @@ namespace Start
     {
         static readonly Dictionary<string, ScriptableObject> made = new Dictionary<string, ScriptableObject>();
 
-        static T Asset<T>(string name, Action<T> setup = null) where T : ScriptableObject
+        public static T Asset<T>(string name, Action<T> setup = null) where T : ScriptableObject
         {
             if (made.TryGetValue(name, out ScriptableObject found) && found != null) return (T)found;
             T asset = ScriptableObject.CreateInstance<T>();

@@ -1,8 +1,10 @@
 // The console is the player's keyboard, pointer and screen. A line is one of: key names (UnityEngine.KeyCode),
 // held for one frame; "click NAME", the pointer clicking the active UI object of that name; "type NAME TEXT",
-// TEXT typed into that input field and ended as Enter ends it; "screen", the active UI of the loaded scenes.
+// TEXT typed into that input field and ended as Enter ends it; "screen", the active UI of the loaded scenes;
+// "mouse X Y [left] [right] [middle]", the pointer in the 3D view.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using TMPro;
@@ -28,6 +30,8 @@ namespace Start
                     return Click(line.Trim().Substring(6).Trim());
                 case "type":
                     return words.Length >= 2 && Type(words[1], words.Length == 3 ? words[2] : "");
+                case "mouse":
+                    return Mouse(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
                 default:
                     return Keys(words.Length == 1 ? words[0] : line);
             }
@@ -48,6 +52,24 @@ namespace Start
             foreach (KeyCode key in keys) Input.SetKey(key, true);
             Frames.Step();
             foreach (KeyCode key in keys) Input.SetKey(key, false);
+            Frames.Step();
+            return true;
+        }
+
+        // The mouse moves to X Y (pixels from the bottom left of the screen) with the named buttons held and the others
+        // released; they stay so until the next mouse line. Two frames run: a pressed button goes down, then is held.
+        static bool Mouse(string[] words)
+        {
+            string[] buttons = { "left", "right", "middle" };
+            if (words.Length < 3 || !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+                || !float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float y) || words.Skip(3).Any(w => !buttons.Contains(w)))
+            {
+                Console.Error.WriteLine("Usage: mouse X Y [left] [right] [middle]");
+                return false;
+            }
+            Input.SetMousePosition(new Vector3(x, y, 0f));
+            for (int i = 0; i < buttons.Length; i++) Input.SetMouseButton(i, words.Skip(3).Contains(buttons[i]));
+            Frames.Step();
             Frames.Step();
             return true;
         }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Collider and its kinds, JointSpring and PhysicMaterial (physics module): no contacts; keeps the values set on them.
+// Stand-in for UnityEngine's Collider and its kinds, JointSpring and PhysicMaterial (physics module): no contacts; keeps the values set on them (Physics' rays hit boxes).
 namespace UnityEngine
 {
     public class Collider : Component
@@ -9,6 +9,7 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
+        public Vector3 center;
         public Vector3 size = Vector3.one;
     }
 

@@ -46,7 +46,8 @@ public partial class GenericLvlSelListItem : MonoBehaviour
 
 	public void Awake()
 	{
-
+		theButton.onClick.AddListener(SelectThisOne);
+		theButton.onHover.AddListener(HoverThisOne);
 	}
 
 	
@@ -129,7 +130,7 @@ public partial class GenericLvlSelListItem : MonoBehaviour
             return;
 
 		}
-		if(this.theDir.linkedObject != null)
+		if(this.theDir.linkedObject != null && !this.theDir.isLevel)
 		{
 			this.GenericSelectLevelMenu.GoIntoFolder(this.theDir, true);
 			return;
@@ -177,7 +178,7 @@ public partial class GenericLvlSelListItem : MonoBehaviour
 		{
 			if(this.theDir.linkedObject != null&& theDir.linkedObject.theDepth!=0)
 			{
-				this.GenericSelectLevelMenu.DisplayThisLevel(this.theDir, null);
+				this.GenericSelectLevelMenu.DisplayThisLevel(this.theDir, this.theDir.theLevel);
 			}
 			else
 			{

@@ -52,19 +52,16 @@ public class GenericSelectLevelMenu : BaseUI
 	
 	public override void OnOpen()
 	{
-		// Every open goes back to page 0, but only the first open redraws; later opens keep the
-		// items from the last draw.
+		// Every open goes back to page 0 and draws the items again, as closing blanks them; the
+		// first open starts at the overview of all levels.
 		this.ResetLevelSelectPageCount();
 
-		if (firstOpen)
-		{
-			RedrawLevelSelectMenu();
-		}
+		GoIntoFolder(firstOpen ? manager.allLevelsDirectoryNavigation : currentDirectory, true);
 	}
 
 	public override void OnClose()
 	{
-		// Cleanup blanks every slot, so the items are empty after the first close.
+		// Cleanup blanks every slot; the next open draws them again.
 		if (base.loadedYet)
 		{
 			this.ResetLevelSelectPageCount();
@@ -168,8 +165,7 @@ public class GenericSelectLevelMenu : BaseUI
 
 		ResetLevelSelectPageCount();
 
-		// Replaces the event object, dropping every listener registered on it.
-		this.selectZeepLevelEvent = new MyZeepLevelEvent();
+		this.selectZeepLevelEvent.Invoke(selected);
 	}
 
 	

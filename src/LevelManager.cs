@@ -173,6 +173,15 @@ public class LevelManager : MonoBehaviour
         });
 
         #endregion
+
+        // The overview holds the folders that have levels, each entry knowing its folder.
+        OverviewDirectory.directoryName = "Overview";
+        foreach (var folder in new[] { AdventureDirectory, LocalDirectory, WorkshopDirectory }.Where(f => f.content.Count > 0))
+        {
+            folder.parent = OverviewDirectory;
+            folder.content.ForEach(entry => entry.parent = folder);
+            OverviewDirectory.content.Add(folder);
+        }
     }
 
     public async Task LoadAdventureLevelsAsync(UnityAction<float, int, int> callback)
@@ -333,7 +342,7 @@ public class LevelManager : MonoBehaviour
         // Starts a fresh Workshop directory, so earlier content is discarded.
         WorkshopDirectory = new DirectoryOrLevel();
         WorkshopDirectory.directoryName = "Workshop";
-        var address = FileManager.GetZeepkistPath() + "CachedLevels\\steamapps\\workshop\\content\\STEAM_APP_ID";
+        var address = FileManager.GetZeepkistPath() + "CachedLevels/steamapps/workshop/content/STEAM_APP_ID";
         globalWorkshopDir = new DirectoryInfo(address);
         if (!Directory.Exists(address))
         {
@@ -343,8 +352,8 @@ public class LevelManager : MonoBehaviour
             return;
         }
 
-        // scan
-        var files = this.globalWorkshopDir.GetFiles();
+        // scan the item folders
+        var files = this.globalWorkshopDir.GetFiles("*", SearchOption.AllDirectories);
         List<DirectoryOrLevel> allLevels = new();
 
         int current = 0;
@@ -355,11 +364,14 @@ public class LevelManager : MonoBehaviour
             var file = files[i];
 
             // Skips non-JSON files and thumbnails so only level files are parsed.
-            if (file.Extension != ".json" || file.Name.Contains("thumbnail") || file.Name == "listOfCachedLevels")
+            if (file.Extension != ".json" || file.Name.Contains("thumbnail") || file.Name == listOfCachedWorkshopLevelsFile)
                 continue;
             
             var loadedLevel = LoadLevel(file, false, null);
             loadedLevel.isCachedWorkshopLevel = true;
+            // An item's folder is named by its workshop id.
+            loadedLevel.workshopDirectory = file.DirectoryName;
+            ulong.TryParse(file.Directory.Name, out loadedLevel.WorkshopID);
             
             // make dictionary
             LevelDictionary.Add(loadedLevel.LevelUID, loadedLevel);
@@ -381,7 +393,7 @@ public class LevelManager : MonoBehaviour
         var cachedWorkshopLevelsList = new ListOfCachedWorkshopLevels();
         cachedWorkshopLevelsList.levels = allLevels;
 
-        var cachedWorkshopLevelsFile = globalWorkshopDir.FullName + "\\" + listOfCachedWorkshopLevelsFile;
+        var cachedWorkshopLevelsFile = globalWorkshopDir.FullName + "/" + listOfCachedWorkshopLevelsFile;
         string serializedCachedLevels = JsonConvert.SerializeObject(cachedWorkshopLevelsList, Formatting.Indented);
         // Overwrites the list file every time. LoadWorkshopLevelsAsync deserializes this exact
         // file.
@@ -400,7 +412,7 @@ public class LevelManager : MonoBehaviour
         WorkshopDirectory = new DirectoryOrLevel();
         WorkshopDirectory.directoryName = "Workshop";
 
-        var cachedWorkshopLevelsFile = globalWorkshopDir.FullName + "\\" + listOfCachedWorkshopLevelsFile;
+        var cachedWorkshopLevelsFile = globalWorkshopDir.FullName + "/" + listOfCachedWorkshopLevelsFile;
         // A missing file and an empty file are treated the same: both trigger one rebuild attempt.
         var serialized = File.Exists(cachedWorkshopLevelsFile) ? File.ReadAllText(cachedWorkshopLevelsFile) : "";
 
@@ -421,11 +433,12 @@ public class LevelManager : MonoBehaviour
         }
         WorkshopDirectory.content = levelsList.levels;
 
-        // Builds a new dictionary from the existing entries plus the cached workshop levels.
-        // ToDictionary throws if any LevelUID appears twice across the two.
+        // Builds a new dictionary from the existing entries plus the cached workshop levels that
+        // the cache scan has not added yet.
         LevelDictionary = LevelDictionary.Concat(
                 levelsList.levels.
                     Select(l => l.newSingleContent)
+                    .Where(o => !LevelDictionary.ContainsKey(o.LevelUID))
                     .ToDictionary(o => o.LevelUID)).
             ToDictionary(p => p.Key, p => p.Value);
         
@@ -458,11 +471,12 @@ public class LevelManager : MonoBehaviour
 
                 // start parallel download
                 List<Task> workshopDownloads = new();
+                var installedBefore = mostRecentGottenItems.Count;
                 for (int x = 0; x < items.Length; x++)
                 {
                     var publishedItem = items[x];
 
-                    var itemFolder = new DirectoryInfo(globalWorkshopDir.FullName + "\\" + publishedItem.Folder);
+                    var itemFolder = new DirectoryInfo(globalWorkshopDir.FullName + "/" + publishedItem.Folder);
                     Debug.Log($"checking {itemFolder}");
 
                     // A subscribed item counts as cached when a cached level's workshopDirectory
@@ -473,9 +487,8 @@ public class LevelManager : MonoBehaviour
                     if (itemIsInSavedWorkshopFiles == null)
                     {
                         Debug.LogError($"didn't find {itemFolder.Name} item in serialized content, re-download it");
-
-                        // we don't need to do anything extra, as it's not in the list of cached levels, 
-                        // so it will be downloaded when needed
+                        if (!itemFolder.Exists)
+                            workshopDownloads.Add(DownloadWorkshopItem(publishedItem.Id, itemFolder));
                     }
                     else
                     {
@@ -483,9 +496,28 @@ public class LevelManager : MonoBehaviour
                     }
                 }
 
+                await Task.WhenAll(workshopDownloads);
+                var installed = mostRecentGottenItems.Count - installedBefore;
+
+                // Items no longer subscribed to are taken out of the cache.
+                var unsubscribed = levelsList.levels.Where(l => l.newSingleContent.WorkshopID != 0 &&
+                    items.All(i => i.Id != l.newSingleContent.WorkshopID)).ToList();
+                foreach (var level in unsubscribed)
+                    RemoveWorkshopItem(new ExtendedItem { itemID = level.newSingleContent.WorkshopID, directory = level.newSingleContent.workshopDirectory });
+
                 stopwatch.Stop();
 
                 Debug.LogWarning($"redownloading all subscribed workshop levels took {stopwatch.ElapsedMilliseconds}ms");
+
+                // What was installed or taken out is listed anew.
+                if (installed > 0 || unsubscribed.Count > 0)
+                {
+                    foreach (var level in levelsList.levels)
+                        LevelDictionary.Remove(level.newSingleContent.LevelUID);
+                    await CreateListOfAllCachedWorkshopLevels(callback);
+                    await LoadWorkshopLevelsAsync(callback);
+                    return;
+                }
             }
 
             #endregion
@@ -506,7 +538,7 @@ public class LevelManager : MonoBehaviour
                 // Cached workshop levels are expected to hold a WorkshopLevelDataHolder; the cast
                 // throws for any other holder type.
                 var accessToData = ((WorkshopLevelDataHolder)workshopLevel.newSingleContent.baseDataHolder);
-                if (accessToData.item == null)
+                if (accessToData?.item == null)
                 {
                     Debug.LogError($"{workshopLevel.newSingleContent.LevelName}... don't see item. skipping.");
                     continue;
@@ -580,7 +612,7 @@ public class LevelManager : MonoBehaviour
         
         // delete from CachedLevels/steamapps/workshop/content/STEAM_APP_ID/*x*
         
-        DirectoryInfo globalWorkshopContent = new DirectoryInfo(FileManager.GetZeepkistPath() + "CachedLevels\\steamapps\\workshop\\content\\STEAM_APP_ID");
+        DirectoryInfo globalWorkshopContent = new DirectoryInfo(FileManager.GetZeepkistPath() + "CachedLevels/steamapps/workshop/content/STEAM_APP_ID");
         
         var list = globalWorkshopContent.GetDirectories();
         var workshopidString = item.SteamID.ToString();
@@ -591,7 +623,7 @@ public class LevelManager : MonoBehaviour
         if (entryForIdRemoval != null)
             mostRecentGottenItems.Remove(entryForIdRemoval);
         
-        var path = globalWorkshopContent.FullName + "\\" + workshopidString;
+        var path = globalWorkshopContent.FullName + "/" + workshopidString;
         // if this doesn't exist then my implementation of getting files for downloaded 
         // workshop stuff is broken and not downloaded properly. nice.
 
@@ -612,6 +644,25 @@ public class LevelManager : MonoBehaviour
     public void RemoveWorkshopItem(LevelScriptableObject level)
     {
         RemoveWorkshopItem(new ExtendedItem { itemID = level.SteamID, directory = level.workshopDirectory });
+    }
+
+    /// <summary>
+    /// Installs a subscribed item into its cache folder: the platform downloads it and its files
+    /// are copied there.
+    /// </summary>
+    public async Task DownloadWorkshopItem(ulong id, DirectoryInfo itemFolder)
+    {
+        var item = await Steamworks.SteamUGC.QueryFileAsync(id);
+        if (item == null || !await item.Value.DownloadAsync())
+        {
+            Debug.LogError($"Failed to download workshop item {id}");
+            return;
+        }
+
+        itemFolder.Create();
+        foreach (var file in Directory.GetFiles(item.Value.Directory))
+            File.Copy(file, Path.Combine(itemFolder.FullName, Path.GetFileName(file)), true);
+        AddWorkshopItem(new ExtendedItem { itemID = id, directory = itemFolder.FullName, name = item.Value.Title });
     }
 
     public void AddWorkshopItem(ExtendedItem item)

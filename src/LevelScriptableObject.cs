@@ -206,6 +206,7 @@ public class LevelScriptableObject : ScriptableObject
 
 	public string fromFilename;
 
+	[Newtonsoft.Json.JsonIgnore]
 	public FileInfo systemFileInfo;
 
 	public DateTime fileLastEdited;

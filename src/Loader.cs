@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -43,6 +44,18 @@ public static class Loader
             yield return null;
         }
         lastStatus = Report(onProgress, 1f, "Loading 100%", lastStatus);
+        // Then all levels load, reporting their own progress, and the level select is handed them.
+        Task levels = LevelManager.Instance.LoadAllLevels((progress, status) => lastStatus = Report(onProgress, progress, status, lastStatus));
+        while (!levels.IsCompleted)
+        {
+            yield return null;
+        }
+        if (levels.IsFaulted)
+        {
+            Debug.LogException(levels.Exception);
+        }
+        PlayerManager.Instance.allLevels = LevelManager.Instance.GetAllLevels();
+        PlayerManager.Instance.allLevelsDirectoryNavigation = LevelManager.Instance.GetOverviewDirectory();
         if (fakeDelay > 0)
         {
             yield return new WaitForSecondsRealtime(fakeDelay / 1000f);

@@ -9,6 +9,11 @@ public partial class PlaylistListItem : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Awake()
     {
+        button_play.onClick.AddListener(GoPlayThisLevelNow);
+        button_playnext.onClick.AddListener(PlayNext);
+        button_up.onClick.AddListener(MoveUp);
+        button_down.onClick.AddListener(MoveDown);
+        button_trash.onClick.AddListener(Trash);
     }
 
     /// <summary>

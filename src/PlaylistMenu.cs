@@ -32,8 +32,8 @@ public class PlaylistMenu : BaseUI
     {
         base.Awake();
         // These are relative paths, so they resolve against the process working directory.
-        playlistDir = new DirectoryInfo("ZeepkistClient\\Playlists");
-        backup = new DirectoryInfo("ZeepkistClient\\PlaylistBackup");
+        playlistDir = new DirectoryInfo("ZeepkistClient/Playlists");
+        backup = new DirectoryInfo("ZeepkistClient/PlaylistBackup");
 
         // Stores this instance as the shared playlist, which other rows use for filtering.
         theUserPlaylist = this;
@@ -208,7 +208,7 @@ public class PlaylistMenu : BaseUI
     public void SelectedALevel(LevelScriptableObject newZeeplevel)
     {
         //New level is scrobbled in, but this creates IDENTICAL duplicate in both lists. 
-        OnlineZeeplevel dilliCanEat_Glizzyboi = new OnlineZeeplevel(999, newZeeplevel.name, newZeeplevel.levelID, "");
+        OnlineZeeplevel dilliCanEat_Glizzyboi = new OnlineZeeplevel(999, newZeeplevel.levelName, newZeeplevel.LevelUID, "");
         // 999 marks a newly added entry's index; it is not a real position in the list.
         thePlaylist.Add(dilliCanEat_Glizzyboi);
 
@@ -256,12 +256,12 @@ public class PlaylistMenu : BaseUI
     public void SavePlaylist()
     {
         Debug.Log("Saving playlist..");
-        var ownDirectory = new DirectoryInfo("ZeepkistClient\\Playlists");
+        var ownDirectory = new DirectoryInfo("ZeepkistClient/Playlists");
         if (ownDirectory.Exists == false)
         {
             ownDirectory.Create();
         }
-        var backupDirectory = new DirectoryInfo("ZeepkistClient\\PlaylistBackup");
+        var backupDirectory = new DirectoryInfo("ZeepkistClient/PlaylistBackup");
         if (backupDirectory.Exists == false)
         {
             backupDirectory.Create();
@@ -279,8 +279,11 @@ public class PlaylistMenu : BaseUI
             booboo.name = jajaja.name;
             booboo.id = jajaja.levelID;
             string fileName = jajaja.name + "_" + jajaja.levelID + ".zeeplevel";
-            // The file name is built as name_levelID.zeeplevel under the local levels folder.
-            var ids = Path.Combine(Application.persistentDataPath + "/UGC/levels", fileName);
+            // The level's own file as the level manager loaded it, else name_levelID.zeeplevel under
+            // the local levels folder.
+            var ids = LevelManager.Instance.TryGetLevel(jajaja.levelID, out var known) && known.systemFileInfo != null
+                ? known.systemFileInfo.FullName
+                : Path.Combine(Application.persistentDataPath + "/UGC/levels", fileName);
             if (File.Exists(ids))
             {
                 booboo.base64 = Convert.ToBase64String(File.ReadAllBytes(ids));
@@ -367,7 +370,7 @@ public class PlaylistMenu : BaseUI
         {
             loadPlaylistButtons[k].playlistLevelCount.text = "0";
         }
-        var ownDirectory = new DirectoryInfo("ZeepkistClient\\PlaylistBackup");
+        var ownDirectory = new DirectoryInfo("ZeepkistClient/PlaylistBackup");
         if (ownDirectory.Exists == false)
         {
             ownDirectory.Create();
@@ -384,7 +387,7 @@ public class PlaylistMenu : BaseUI
 
             // A relative directory's ToString may give the relative path, so the file path is
             // built from it plus the file name.
-            PlaylistSaveJSON valid_or_not = loadPlaylistJSON(ownDirectory.ToString() + Path.DirectorySeparatorChar + files[i].ToString());
+            PlaylistSaveJSON valid_or_not = loadPlaylistJSON(ownDirectory.ToString() + Path.DirectorySeparatorChar + files[i].Name);
             if (valid_or_not == null)
             {
                 loadPlaylistButtons[whichbutton].playlistName.text = "Invalid Playlist";
@@ -401,7 +404,7 @@ public class PlaylistMenu : BaseUI
             {
                 loadPlaylistButtons[whichbutton].playlistName.text = Path.GetFileNameWithoutExtension(files[i].ToString());
                 loadPlaylistButtons[whichbutton].playlistLevelCount.text = valid_or_not.playlist.Length.ToString();
-                string themfinder = ownDirectory.ToString() + Path.DirectorySeparatorChar + files[i].ToString();
+                string themfinder = ownDirectory.ToString() + Path.DirectorySeparatorChar + files[i].Name;
                 if (themfinder.Length == 0) {
                     loadPlaylistButtons[whichbutton].playlistURL = "";
                     loadPlaylistButtons[whichbutton].playlistName.text = "Empty Playlist";
@@ -564,8 +567,8 @@ public class PlaylistMenu : BaseUI
         
         GetListOfUnplayedIndices().Clear();
         
-        // If the old next index was -1, this reads index -1 and throws.
-        for (int i = nextPlayListIndex; i < thePlaylist.Count; i++)
+        // An old next index of -1 starts from the first level.
+        for (int i = Math.Max(nextPlayListIndex, 0); i < thePlaylist.Count; i++)
         {
             GetListOfUnplayedIndices().Add(thePlaylist[i].theIndex);
         }
@@ -616,7 +619,7 @@ public class PlaylistMenu : BaseUI
             loadPlaylistButtons[k].playlistLevelCount.text = "0";
         }
 
-        var ownDirectory = new DirectoryInfo("ZeepkistClient\\PlaylistBackup");
+        var ownDirectory = new DirectoryInfo("ZeepkistClient/PlaylistBackup");
         if (ownDirectory.Exists == false)
         {
             ownDirectory.Create();
@@ -635,7 +638,7 @@ public class PlaylistMenu : BaseUI
 
             loadPlaylistButtons[i].theButton.ResetFade();
 
-            PlaylistSaveJSON valid_or_not = loadPlaylistJSON(ownDirectory.ToString() + Path.DirectorySeparatorChar + files[actual_index].ToString());
+            PlaylistSaveJSON valid_or_not = loadPlaylistJSON(ownDirectory.ToString() + Path.DirectorySeparatorChar + files[actual_index].Name);
             if (valid_or_not == null)
             {
                 loadPlaylistButtons[i].playlistName.text = "Invalid Playlist";
@@ -652,7 +655,7 @@ public class PlaylistMenu : BaseUI
             {
                 loadPlaylistButtons[i].playlistName.text = Path.GetFileNameWithoutExtension(files[actual_index].ToString());
                 loadPlaylistButtons[i].playlistLevelCount.text = valid_or_not.playlist.Length.ToString();
-                string themfinder = ownDirectory.ToString() + Path.DirectorySeparatorChar + files[actual_index].ToString();
+                string themfinder = ownDirectory.ToString() + Path.DirectorySeparatorChar + files[actual_index].Name;
                 if (themfinder.Length == 0) {
                     loadPlaylistButtons[i].playlistURL = "";
                 } else { 
@@ -684,7 +687,7 @@ public class PlaylistMenu : BaseUI
             loadPlaylistButtons[k].playlistLevelCount.text = "0";
         }
 
-        var ownDirectory = new DirectoryInfo("ZeepkistClient\\PlaylistBackup");
+        var ownDirectory = new DirectoryInfo("ZeepkistClient/PlaylistBackup");
         if (ownDirectory.Exists == false)
         {
             ownDirectory.Create();
@@ -702,7 +705,7 @@ public class PlaylistMenu : BaseUI
 
             loadPlaylistButtons[i].theButton.ResetFade();
 
-            PlaylistSaveJSON valid_or_not = loadPlaylistJSON(ownDirectory.ToString() + Path.DirectorySeparatorChar + files[actual_index].ToString());
+            PlaylistSaveJSON valid_or_not = loadPlaylistJSON(ownDirectory.ToString() + Path.DirectorySeparatorChar + files[actual_index].Name);
             if (valid_or_not == null)
             {
                 loadPlaylistButtons[i].playlistName.text = "Invalid Playlist";
@@ -719,7 +722,7 @@ public class PlaylistMenu : BaseUI
             {
                 loadPlaylistButtons[i].playlistName.text = Path.GetFileNameWithoutExtension(files[actual_index].ToString());
                 loadPlaylistButtons[i].playlistLevelCount.text = valid_or_not.playlist.Length.ToString();
-                string themfinder = ownDirectory.ToString() + Path.DirectorySeparatorChar + files[actual_index].ToString();
+                string themfinder = ownDirectory.ToString() + Path.DirectorySeparatorChar + files[actual_index].Name;
                 if (themfinder.Length == 0) {
                     loadPlaylistButtons[i].playlistURL = "";
                     loadPlaylistButtons[i].playlistName.text = "Empty Playlist";
@@ -804,9 +807,28 @@ public class PlaylistMenu : BaseUI
         return LevelTracker.unplayedLevelIDs;
     }
 
+    /// <summary>
+    /// Moves on: the next level becomes the current one, and the level after it is picked: the
+    /// following one in order, or when shuffled one not played yet, so that each level is played
+    /// once before the playlist starts over.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void GetNextIndex()
     {
+        currentPlayListIndex = (nextPlayListIndex + thePlaylist.Count) % thePlaylist.Count;
+        List<int> unplayed = GetListOfUnplayedIndices();
+        unplayed.Remove(thePlaylist[currentPlayListIndex].theIndex);
+        if (!random)
+        {
+            nextPlayListIndex = (currentPlayListIndex + 1) % thePlaylist.Count;
+            return;
+        }
+        if (unplayed.Count == 0)
+        {
+            thePlaylist.ForEach(level => unplayed.Add(level.theIndex));
+        }
+        int pick = unplayed[UnityEngine.Random.Range(0, unplayed.Count)];
+        nextPlayListIndex = thePlaylist.FindIndex(level => level.theIndex == pick);
     }
 
     /// <summary>
@@ -817,7 +839,7 @@ public class PlaylistMenu : BaseUI
     public void RebuildPlaylist(RebuildPlaylistOptions options, int index)
     {
         Debug.Log("Rebuilding:" + (options).ToString());
-        var ownDirectory = new DirectoryInfo("ZeepkistClient\\Playlists"); // reload the directory!
+        var ownDirectory = new DirectoryInfo("ZeepkistClient/Playlists"); // reload the directory!
         Debug.Log(ownDirectory);
 
         if (ZeepkistNetwork.IsConnected)
@@ -1006,10 +1028,10 @@ public class PlaylistMenu : BaseUI
             theVisualRepresentationOfThePlaylist[i].nextLevelImage.enabled = false;
             theVisualRepresentationOfThePlaylist[i].currentLevelImage.enabled = false;
             int playListNext = nextPlayListIndex;
-            // -1 % Count stays -1 in C#, so a next index of -1 is used to index the list as -1.
+            // A next index past the end wraps around, and -1 wraps to the last level.
             if (playListNext >= thePlaylist.Count || playListNext == -1)
             {
-                playListNext = playListNext % thePlaylist.Count;
+                playListNext = (playListNext + thePlaylist.Count) % thePlaylist.Count;
             }
             if (thePlaylist[playListNext].theIndex == thePlaylist[thisIndex].theIndex)
             {

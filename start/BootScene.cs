@@ -32,6 +32,7 @@ namespace Start
             playerManager.mainMenuScene = Loader.Scene.Main_Menu.ToString();
             SettingsScreens.Boot(playerManager);
             OnlineScreens.Boot(playerManager);
+            LevelScreens.Boot();
 
             var root = new GameObject("Boot");
             root.SetActive(false);

@@ -70,6 +70,7 @@ namespace Start
             };
 
             menu.multiplayerLobbyMenu = OnlineScreens.Create(canvas);
+            LevelScreens.Create(menu, playerManager);
             var manager = Add<UIManager>("UIManager", root.transform);
             manager.mainMenu = menu;
             var start = Add<OpenUIOnStart>("OpenUIOnStart", root.transform);

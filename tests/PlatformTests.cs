@@ -57,8 +57,10 @@ public class PlatformTests : IDisposable
     {
         Environment.SetEnvironmentVariable("STEAM_OFFLINE", "1");
         Assert.False(StartSteam().ready);
-        Directory.CreateDirectory(Path.Combine(dataPath, "CachedLevels\\steamapps\\workshop\\content\\STEAM_APP_ID"));
-        LevelManager levels = new GameObject("LevelManager").AddComponent<LevelManager>();
+        Directory.CreateDirectory(Path.Combine(dataPath, "CachedLevels/steamapps/workshop/content/STEAM_APP_ID"));
+        var holder = new GameObject("LevelManager");
+        holder.AddComponent<Singleton>();
+        LevelManager levels = holder.AddComponent<LevelManager>();
         levels.AllAdventureLevels = ScriptableObject.CreateInstance<LevelCollectionScriptableObject>();
         var reports = new List<(float progress, string status)>();
 

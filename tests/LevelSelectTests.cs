@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Start;
+using UnityEngine;
+using Xunit;
+
+// Levels in the data folder's LocalLevels and a workshop item in the platform stand-in's workshop folder, subscribed
+// to; the game's workshop cache folder is there as an installed game has it. The playlist folders are relative to the
+// working folder, so the tests run in the data folder.
+public class LevelSelectTests : GameTest
+{
+    readonly string workshop;
+    readonly string cache;
+    readonly string workingFolder = Environment.CurrentDirectory;
+
+    public LevelSelectTests()
+    {
+        workshop = Path.Combine(dataPath, "workshop");
+        cache = Path.Combine(dataPath, "CachedLevels/steamapps/workshop/content/STEAM_APP_ID");
+        Environment.SetEnvironmentVariable("STEAM_WORKSHOP_PATH", workshop);
+        Directory.CreateDirectory(cache);
+        Environment.CurrentDirectory = dataPath;
+        LocalLevel("Hill Run", "Sam", "HILLRUN");
+        LocalLevel("Sand Pit", "Sam", "SANDPIT");
+        WorkshopItem(4242, "Canyon Drop", "Kim", "CANYOND");
+        Subscribe(4242);
+    }
+
+    public override void Dispose()
+    {
+        Environment.CurrentDirectory = workingFolder;
+        Environment.SetEnvironmentVariable("STEAM_WORKSHOP_PATH", null);
+        base.Dispose();
+    }
+
+    void LocalLevel(string name, string author, string uid)
+    {
+        Directory.CreateDirectory(Path.Combine(dataPath, "LocalLevels"));
+        File.WriteAllText(Path.Combine(dataPath, "LocalLevels", name + ".json"), "$author:" + author + "$level_uid:" + uid + "$BaseBlock\n0,0,0");
+    }
+
+    void WorkshopItem(ulong id, string name, string author, string uid)
+    {
+        string item = Path.Combine(workshop, id.ToString());
+        Directory.CreateDirectory(Path.Combine(item, "content"));
+        File.WriteAllText(Path.Combine(item, "item.json"), "{\"Title\":\"" + name + "\",\"Owner\":76561190000000077}");
+        File.WriteAllText(Path.Combine(item, "content", name + ".json"), "$author:" + author + "$level_uid:" + uid + "$BaseBlock\n0,0,0");
+    }
+
+    // The player's subscriptions as the platform keeps them.
+    void Subscribe(params ulong[] ids)
+    {
+        Directory.CreateDirectory(Path.Combine(dataPath, "steam-stand-in"));
+        File.WriteAllText(Path.Combine(dataPath, "steam-stand-in", "stats.json"), "{\"Subscribed\":[" + string.Join(",", ids) + "]}");
+    }
+
+    static string Item(string select, int i) => GameObject.Find(select + "Item" + i).GetComponent<GenericLvlSelListItem>().levelName.text;
+
+    static List<string> Items(string select) => Enumerable.Range(0, 6).Select(i => Item(select, i)).Where(t => t != "").ToList();
+
+    [Fact]
+    public void LocalAndWorkshopLevelsAreListedByFolderAndTheChosenOneLoadsIntoTheRace()
+    {
+        StartToMainMenu();
+        Line("Return");
+        Run(1.5f);
+        Assert.Equal(new[] { "Local/", "Overview", "Workshop/" }, Items("LevelSelect"));
+
+        Line("click LevelSelectItem0");
+        Assert.Equal(new[] { "Overview", "Hill Run.json", "Sand Pit.json" }, Items("LevelSelect"));
+        Line("click LevelSelectItem0");
+        Line("click LevelSelectItem2");
+        Assert.Equal(new[] { "Overview", "Canyon Drop.json" }, Items("LevelSelect"));
+        Line("click LevelSelectItem1");
+        Assert.Contains("LevelAuthor \"By Kim\"", HostConsole.Screen());
+        LevelScriptableObject chosen = PlayerManager.Instance.currentlySelectedMap;
+        Assert.Equal("CANYOND", chosen.LevelUID);
+        Assert.Equal(4242UL, chosen.WorkshopID);
+        Assert.True(File.Exists(Path.Combine(cache, "4242", "Canyon Drop.json")));
+
+        // The race scene is registered by the race's part; until then the load is asked for under its name.
+        PlayerManager.Instance.raceScene ??= "Race";
+        Line("click Freeplay");
+        Run(0.5f);
+        Assert.True(PlayerManager.Instance.isFreeplay);
+        Assert.Equal(PlayerManager.Instance.raceScene, ActiveScene);
+        Assert.Same(chosen, PlayerManager.Instance.currentlySelectedMap);
+    }
+
+    [Fact]
+    public void AnUnsubscribedWorkshopItemLeavesTheListAndTheCache()
+    {
+        StartToMainMenu();
+        Assert.Contains(LevelManager.Instance.GetAllLevels(), level => level.LevelUID == "CANYOND");
+
+        Restart();
+        Subscribe();
+        StartToMainMenu();
+        Line("Return");
+        Run(1.5f);
+        Assert.Equal(new[] { "Local/", "Overview" }, Items("LevelSelect"));
+        Assert.DoesNotContain(LevelManager.Instance.GetAllLevels(), level => level.LevelUID == "CANYOND");
+        Assert.False(Directory.Exists(Path.Combine(cache, "4242")));
+    }
+
+    [Fact]
+    public void AnEmptyLevelFileIsLoadedWithoutBlocksAndAFileThatIsNoLevelIsPassedOver()
+    {
+        File.WriteAllText(Path.Combine(dataPath, "LocalLevels", "Empty.json"), "");
+        File.WriteAllText(Path.Combine(dataPath, "LocalLevels", "notes.txt"), "$author:Sam$level_uid:NOTESXX");
+        StartToMainMenu();
+        Line("Return");
+        Run(1.5f);
+        Line("click LevelSelectItem0");
+        Assert.Equal(new[] { "Overview", "Empty.json", "Hill Run.json", "Sand Pit.json" }, Items("LevelSelect").OrderBy(t => t != "Overview").ThenBy(t => t));
+        LevelScriptableObject empty = LevelManager.Instance.GetAllLevels().Single(level => level.levelName == "Empty.json");
+        Assert.Equal("Unknown Creator", empty.author);
+        Assert.Empty(empty.blockStringArr);
+    }
+
+    // The playlist sits in the online lobby screen's host options; its own level select adds the chosen levels.
+    PlaylistMenu OpenPlaylist()
+    {
+        StartToMainMenu();
+        Line("Return");
+        Run(1.5f);
+        Line("click Online");
+        Run(1f);
+        return PlayerManager.Instance.playerManagerMenu;
+    }
+
+    [Fact]
+    public void APlaylistIsBuiltSavedLoadedBackAfterARestartAndGivesItsLevelsInOrderAndShuffledEachOnce()
+    {
+        PlaylistMenu playlist = OpenPlaylist();
+        // Add level opens the level select once the host's menus are closed (the online host controls).
+        playlist.GenericSelectLevelUI.Open();
+        Line("click PlaylistLevelSelectItem0");
+        Line("click PlaylistLevelSelectItem1");
+        playlist.GenericSelectLevelUI.Open();
+        Line("click PlaylistLevelSelectItem0");
+        Line("click PlaylistLevelSelectItem2");
+        Line("click PlaylistLevelSelectItem1");
+        Assert.Equal(new[] { "Hill Run.json", "Canyon Drop.json" }, playlist.thePlaylist.Select(level => level.name));
+        Line("type PlaylistName Two/Runs");
+        Line("click SavePlaylist");
+        Assert.True(File.Exists(Path.Combine(dataPath, "ZeepkistClient/PlaylistBackup/TwoRuns.json")));
+
+        Restart();
+        playlist = OpenPlaylist();
+        Assert.Contains("Name \"TwoRuns\"", HostConsole.Screen());
+        Line("click LoadSavedPlaylist0");
+        Assert.Equal(new[] { "HILLRUN", "CANYOND" }, playlist.thePlaylist.Select(level => level.levelID));
+
+        playlist.nextPlayListIndex = 0;
+        var order = new List<int>();
+        for (int i = 0; i < 4; i++)
+        {
+            playlist.GetNextIndex();
+            order.Add(playlist.currentPlayListIndex);
+        }
+        Assert.Equal(new[] { 0, 1, 0, 1 }, order);
+
+        playlist.thePlaylist.Add(new OnlineZeeplevel(2, "Third", "THIRDXX", ""));
+        playlist.random = true;
+        playlist.RebuildPlayedUnplayed();
+        playlist.nextPlayListIndex = 0;
+        for (int round = 0; round < 3; round++)
+        {
+            var played = new List<int>();
+            for (int i = 0; i < 3; i++)
+            {
+                playlist.GetNextIndex();
+                played.Add(playlist.currentPlayListIndex);
+            }
+            Assert.Equal(new[] { 0, 1, 2 }, played.OrderBy(p => p));
+        }
+    }
+
+    [Fact]
+    public void APlaylistNameWithForbiddenCharactersIsCleanedAndAnEmptyOneIsNamed()
+    {
+        OpenPlaylist();
+        Line("type PlaylistName a/b/c");
+        Assert.Contains("PlaylistName [input \"abc\"]", HostConsole.Screen());
+        Line("type PlaylistName /");
+        Assert.Contains("PlaylistName [input \"Need playlist name\"]", HostConsole.Screen());
+    }
+}

@@ -28,13 +28,11 @@ namespace Start
             level.playerCount = new FloatReference { ConstantValue = 1f };
         });
 
-        // The boot scene's part: the PlayerManager knows the race scene and the selected map, and the level
-        // catalogue lives beside it.
+        // The boot scene's part: the PlayerManager knows the race scene and the selected map.
         public static void Boot(PlayerManager playerManager)
         {
             playerManager.raceScene = Name;
             playerManager.currentlySelectedMap = GlobalLevel;
-            playerManager.gameObject.AddComponent<LevelManager>();
         }
 
         public static void Create()

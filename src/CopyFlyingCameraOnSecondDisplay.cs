@@ -22,13 +22,25 @@ public class CopyFlyingCameraOnSecondDisplay : MonoBehaviour
     [ManualHook]
     public void OnEnable()
     {
-       
+        // Every display past the main one is a device the copy can be shown on; with none, nothing is
+        // connected and no copy camera is made.
+        this.deviceHandleArray = new int[Display.displays.Length - 1];
+        for (int i = 0; i < this.deviceHandleArray.Length; i++)
+        {
+            this.deviceHandleArray[i] = i + 1;
+        }
+        this.isConnected = this.deviceHandleArray.Length > 0;
+        if (this.isConnected && this.allowCreatingCamera)
+        {
+            Display.displays[this.deviceHandleArray[0]].Activate();
+            this.CreateNewCamera();
+        }
     }
 
     [ManualHook]
     public void OnDisable()
     {
-
+        this.DisconnectDevices();
     }
 
     [ManualHook]
@@ -41,7 +53,8 @@ public class CopyFlyingCameraOnSecondDisplay : MonoBehaviour
     [ManualHook]
     public void DisconnectDevices()
     {
-
+        this.isConnected = false;
+        this.deviceHandleArray = new int[0];
     }
 
     [ManualHook]
@@ -54,7 +67,8 @@ public class CopyFlyingCameraOnSecondDisplay : MonoBehaviour
     [ManualHook]
     public void ResetCopyCameraPosition()
     {
-         
+        this.copyCameraGame.transform.SetPositionAndRotation(this.mainCameraGame.transform.position, this.mainCameraGame.transform.rotation);
+        this.copyCameraSky.transform.SetPositionAndRotation(this.mainCameraSky.transform.position, this.mainCameraSky.transform.rotation);
     }
 
     [ManualHook]

@@ -6,6 +6,10 @@ public class CopyRect : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Start()
 	{
+		if (this.thisCamera == null)
+		{
+			this.thisCamera = base.GetComponent<Camera>();
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -38,6 +38,7 @@ public class FadeGhostModel : MonoBehaviour
 
     public void Awake()
     {
+        DoSetup();
     }
 
     /// <summary>

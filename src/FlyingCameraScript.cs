@@ -18,7 +18,7 @@ public partial class FlyingCameraScript : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Start()
 	{
-		// These handlers are added in Start and not removed in OnDestroy.
+		// These handlers are added in Start and removed in OnDestroy.
 		this.OnlineChatUI.OnChatToggleEvent += this.OnChatToggle;
 		this.OnlineChatUI.OnEnterChatMessageEvent += this.OnChatEntered;
 	}
@@ -39,6 +39,8 @@ public partial class FlyingCameraScript : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnDestroy()
 	{
+		this.OnlineChatUI.OnChatToggleEvent -= this.OnChatToggle;
+		this.OnlineChatUI.OnEnterChatMessageEvent -= this.OnChatEntered;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -401,8 +403,8 @@ public partial class FlyingCameraScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Follows the ghost of another player: index counts the players with a ghost and wraps around
-	/// (see LoopListIterator). With none, nothing is followed.
+	/// Follows the ghost of another player, or a ghost of the race (the level's best run): index
+	/// counts them and wraps around (see LoopListIterator). With none, nothing is followed.
 	/// </summary>
 	public void SetCurrentZeepkist(int index)
 	{
@@ -412,6 +414,13 @@ public partial class FlyingCameraScript : MonoBehaviour
 			if (!player.IsLocal && player.Zeepkist != null)
 			{
 				ghosts.Add(player.Zeepkist);
+			}
+		}
+		foreach (NetworkedZeepkistGhost ghost in this.GameMaster.Ghosts)
+		{
+			if (!ghosts.Contains(ghost))
+			{
+				ghosts.Add(ghost);
 			}
 		}
 		if (ghosts.Count == 0)

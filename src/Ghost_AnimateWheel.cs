@@ -50,10 +50,34 @@ public class Ghost_AnimateWheel : MonoBehaviour
 
     public void Start()
     {
+        defaultWheelPosition = wheel.localPosition;
+        if (holderForOffroadOffset != null)
+        {
+            defaultHolderPosition = holderForOffroadOffset.localPosition;
+            offroadHolderPosition = defaultHolderPosition + new Vector3(0f, offroadDefaultYoffset, 0f);
+        }
     }
 
+    /// <summary>
+    /// Turns the wheel with the ghost's speed (one revolution per circumference travelled; a braking
+    /// brake wheel stands still); on the ground it rests on the ground below its axis.
+    /// </summary>
     public void Update()
     {
+        rps = daGhost.derivedVelocity.magnitude / (2f * Mathf.PI * wheelRadius);
+        if (isBrakeWheel && daGhost.brake)
+        {
+            rps = 0f;
+        }
+        rotation += rotationAxis * rps * toDegrees * Time.deltaTime;
+        wheel.localEulerAngles = rotation;
+
+        isGrounded = Physics.Raycast(wheelAxis.position, -wheelAxis.up, out hit, raycastLength + wheelRadius, raymask);
+        wheel.localPosition = defaultWheelPosition;
+        if (isGrounded)
+        {
+            wheel.position = hit.point + wheelAxis.up * wheelRadius;
+        }
     }
 
     public void OnDrawGizmos()

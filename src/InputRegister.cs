@@ -5,8 +5,10 @@ using UnityEngine;
 
 /// <summary>
 /// Registers every configured input player at startup. In TestMode it also draws each action's live
-/// state in a scrolling debug panel.
+/// state in a scrolling debug panel. It runs after the other scripts, so their LateUpdate still
+/// reads the frame's actions before its LateUpdate clears them.
 /// </summary>
+[DefaultExecutionOrder(1000)]
 public class InputRegister : MonoBehaviour
 {
     public List<InputPlayerScriptableObject> Inputs;

@@ -46,6 +46,15 @@ public class LOC_SetCameraToolTips : MonoBehaviour
     /// </summary>
     public void OnEnable()
     {
-
+        this.newline = System.Environment.NewLine;
+        InputActionScriptableObject[] actions = { this.UpDownAction, this.LeftRightAction, this.ForwardBackwardsAction, this.ZoomAction, this.RollAction, this.ResetRollAction, this.FasterAction, this.SlowerAction, this.Time1Action, this.TimeSlowAction, this.Time0Action, this.TooltipAction };
+        this.tooltips.text = "";
+        this.tooltipsController.text = "";
+        // One line an action: its key (on the keyboard, the first key bound to it now), then its name.
+        foreach (InputActionScriptableObject action in actions)
+        {
+            this.tooltips.text += action.RegularKey + " - " + action.Name + this.newline;
+            this.tooltipsController.text += action.GetLocalizedControllerName() + " - " + action.Name + this.newline;
+        }
     }
 }

@@ -15,11 +15,16 @@ public class Lookat : MonoBehaviour
 
     public void Start()
     {
-
+        // The soapbox starts standing still, at the narrowest view.
+        theCamera.fieldOfView = minFOV;
     }
 
+    /// <summary>
+    /// Keeps looking at the target; the view widens with the soapbox's speed along the curve.
+    /// </summary>
     public void Update()
     {
-
+        transform.LookAt(target.position);
+        theCamera.fieldOfView = Mathf.Lerp(minFOV, maxFOV, curve.Evaluate(cc.GetSpeed()));
     }
 }

@@ -144,10 +144,16 @@ public class PauseHandler : MonoBehaviour
         Unpause();
     }
 
+    /// <summary>
+    /// The race goes on under the photo camera, which takes the mouse (it moves only while the game
+    /// runs and the cursor is locked).
+    /// </summary>
     public void TogglePhotoMode()
     {
         PauseMenuUI.OnClose();
+        Unpause();
         PhotoModeCamera.ToggleFlyingCamera();
+        PhotoModeCamera.ResetMouseAfterXFixedFrames(0);
     }
 
     public void Retry()

@@ -31,6 +31,10 @@ public class ReplayManager : MonoBehaviour
 
         public List<float> Splits;
         public List<float> velocities;
+        /// <summary>
+        /// The run itself: the soapbox's snapshots over the race time, which the ghost follows.
+        /// </summary>
+        public BadReplay ghost;
     }
     
     [Serializable]
@@ -68,6 +72,31 @@ public class ReplayManager : MonoBehaviour
     {
         Instance = this;
         instance = this;
+        ReplayDirectory = new DirectoryInfo(FileManager.GetZeepkistPath() + "Replays/Json");
+        // The first time there is no replay folder yet, the old replays are converted into it.
+        if (!ReplayDirectory.Exists)
+        {
+            ConvertOldReplays((progress, current, total) => Debug.Log($"Converting old replays {current + 1}/{total}"));
+            return;
+        }
+        LoadReplays();
+    }
+
+    /// <summary>
+    /// Reads every saved replay back; a file that reads as nothing is skipped, as LoadLegacyReplay does.
+    /// </summary>
+    public void LoadReplays()
+    {
+        foreach (var file in ReplayDirectory.GetFiles("*.json"))
+        {
+            var replay = JsonConvert.DeserializeObject<ReplayInfo>(FileManager.UsefulRead(file.FullName));
+            if (replay == null)
+            {
+                Debug.Log($"Replay {file.Name} is empty, skipping");
+                continue;
+            }
+            Replays[replay.LevelUID] = replay;
+        }
     }
 
     public void SaveReplays()

@@ -60,12 +60,13 @@ public class GlobalVariables
 		}
 
 		/// <summary>
-		/// The v14 text: "$"-separated author, UID and block segments, as LevelManager.LoadLevel
-		/// reads them.
+		/// The v14 text: the level code (LEV_SaveLoad.ConvertToLevelCode) of the blocks, skybox and
+		/// camera of the level open in the editor, under this level's metadata.
 		/// </summary>
 		public string GetSaveData_v14()
 		{
-			return "author:" + settings.author + "$level_uid:" + UID + "$" + string.Join("\n", blocks);
+			LEV_LevelEditorCentral central = UnityEngine.Object.FindObjectOfType<LEV_LevelEditorCentral>();
+			return LEV_SaveLoad.ConvertToLevelCode(central.blocks, central.skybox, central.cam.transform);
 		}
 
 		public v15LevelJSON GetSaveData_v15()

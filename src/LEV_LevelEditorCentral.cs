@@ -346,11 +346,22 @@ public class LEV_LevelEditorCentral : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads a level file into the editor, replacing the blocks there.
+    /// Loads a level file into the editor, replacing the blocks there; the level takes the file's
+    /// name. The older save panels' levels are JSON objects, which LoadLevel reads.
     /// </summary>
     public void LoadFromExternal(FileInfo file)
     {
-        LoadLines(File.ReadAllLines(file.FullName));
+        string text = File.ReadAllText(file.FullName);
+        if (text.TrimStart().StartsWith("{"))
+        {
+            CleanUpLevel(false);
+            blocks.AddRange(ScriptableObject.CreateInstance<LoadLevel>().LoadingLevel(file.DirectoryName, file.Name, true, mySpawnManager.blockList, true, false, null, skybox.gameObject));
+        }
+        else
+        {
+            LoadLines(Regex.Split(text, GeneralLevelLoader.LINE_SPLIT_RE));
+        }
+        DataContainer.level.fileName = DataContainer.level.title = Path.GetFileNameWithoutExtension(file.Name);
     }
 
     /// <summary>
@@ -391,11 +402,35 @@ public class LEV_LevelEditorCentral : MonoBehaviour
         return currentLevelScriptableObject.transform.childCount;
     }
 
-    private void LoadLines(string[] lines)
+    /// <summary>
+    /// Puts a level code's blocks (LEV_SaveLoad.ReadLevelCode) back into the editor in place of the
+    /// blocks there, each as the block of its block ID (the error block when the list has none)
+    /// with its place, properties and paint; then the level's skybox, editor camera and metadata.
+    /// </summary>
+    public void LoadLines(string[] lines)
     {
         CleanUpLevel(false);
-        levelLoader.PrimeForLevelEditor(this, lines, skybox);
-        levelLoader.DoLoad();
+        v15LevelJSON level = LEV_SaveLoad.ReadLevelCode(lines);
+        List<BlockProperties> list = mySpawnManager.blockList.blocks;
+        foreach (string line in level.allBlocks)
+        {
+            BlockPropertyJSON properties = LEV_SaveLoad.ReadLevelLine(line);
+            int assetID = list.FindIndex(prefab => prefab.blockID == properties.blockID);
+            if (assetID < 0)
+            {
+                assetID = list.IndexOf(mySpawnManager.blockList.errorBlock);
+            }
+            BlockProperties block = mySpawnManager.SpawnBlock(properties.position, Quaternion.Euler(properties.eulerAngles), properties.localScale, assetID, assetID, false);
+            block.LoadProperties_v15(properties, true);
+        }
+        skybox.currentSkybox = level.skybox;
+        if (level.editorCam_Position != Vector3.zero)
+        {
+            cam.transform.SetPositionAndRotation(level.editorCam_Position, Quaternion.Euler(level.editorCam_EulerAngles));
+        }
+        DataContainer.level.name = level.levelName ?? "";
+        DataContainer.level.settings.author = level.authorName ?? "";
+        DataContainer.level.UID = level.level_UID ?? "";
     }
 
     public static int RoundToInt(float value)

@@ -5,10 +5,36 @@ public class LEV_ReturnToMainMenu : MonoBehaviour
 {
     //references
     public LEV_LevelEditorCentral central;
+    public UnsavedContentPopup unsavedContentPopup;
 
+    /// <summary>
+    /// A level whose blocks differ from its last save or load asks first whether to save.
+    /// </summary>
     public void ReturnToMainMenu()
     {
+        PlayerManager.Instance.unsavedContent = central.blocks.Count > 0 && LEV_SaveLoad.ConvertToLevelCode(central.blocks, central.skybox, null) != LEV_SaveLoad.savedLevelCode;
+        if (PlayerManager.Instance.unsavedContent)
+        {
+            unsavedContentPopup.Open(false);
+            return;
+        }
         Loader.Load(Loader.Scene.Main_Menu);
+    }
+
+    /// <summary>
+    /// The unsaved-content popup's answer: yes opens the save panel in place of the pause menu, no
+    /// leaves without saving.
+    /// </summary>
+    public void SaveBeforeLeaving(bool save)
+    {
+        unsavedContentPopup.Close();
+        if (!save)
+        {
+            Loader.Load(Loader.Scene.Main_Menu);
+            return;
+        }
+        central.central_pause.DisablePauseMenu();
+        central.toolSwitch.EnableSavePanel();
     }
 
     /// <summary>

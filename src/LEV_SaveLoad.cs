@@ -242,9 +242,9 @@ public partial class LEV_SaveLoad : MonoBehaviour
         //if below version 6.2, use the original save system
         if (GlobalVariables.GameMetadata.CompareVersions(GlobalVariables.GameMetadata.GetGameVersion(), "6.2") == -1)
         {
-	        homeDir = Application.persistentDataPath + "\\Levels";
-	        autosavesDir = Application.persistentDataPath + "\\Autosaves";
-	        backupsDir = Application.persistentDataPath + "\\UndoManager\\Backups";
+	        homeDir = Path.Combine(Application.persistentDataPath, "Levels");
+	        autosavesDir = Path.Combine(Application.persistentDataPath, "Autosaves");
+	        backupsDir = Path.Combine(Application.persistentDataPath, "UndoManager", "Backups");
 
         }
         else
@@ -253,22 +253,23 @@ public partial class LEV_SaveLoad : MonoBehaviour
 
             if (Prefs.isActualFirstTimeLaunchMods)
             {
-                homeDir = Application.persistentDataPath + "\\Mods";
+                homeDir = Path.Combine(Application.persistentDataPath, "Mods");
                 central.UI_Manager.folderForModsLine.SetActive(false);
                 Prefs.isActualFirstTimeLaunchMods = false;
             }
             else
             {
                 homeDir = DataContainer.path + "Levels";
-                autosavesDir = Application.persistentDataPath + "\\Autosaves";
-                backupsDir = Application.persistentDataPath + "\\UndoManager\\Backups";
+                autosavesDir = Path.Combine(Application.persistentDataPath, "Autosaves");
+                backupsDir = Path.Combine(Application.persistentDataPath, "UndoManager", "Backups");
 	            central.UI_Manager.folderForModsLine.SetActive(true);
             }
         }
 
-        // The explorer below reads the current directory, which must exist for the listing.
+        // The explorer opens at the home folder, which must exist for the listing.
         if (!Directory.Exists(homeDir))
             Directory.CreateDirectory(homeDir);
+        SetToThisDir(homeDir);
         PaintExplorer();
 
     }
@@ -292,10 +293,10 @@ public partial class LEV_SaveLoad : MonoBehaviour
         try
         {
             dir = Directory.GetParent(dir.FullName);
-            // The trailing backslash is added because the normalised paths compared here end in
+            // The trailing separator is added because the normalised paths compared here end in
             // one.
-            if (dir.FullName + @"\" != KeepDirectoryProperForMainPath(KeepDirectoryProper(Application.persistentDataPath)) &&
-                dir.FullName + @"\" != KeepDirectoryProperForMainPath(KeepDirectoryProper(homeDir)))
+            if (dir.FullName + Path.DirectorySeparatorChar != KeepDirectoryProperForMainPath(KeepDirectoryProper(Application.persistentDataPath)) &&
+                dir.FullName + Path.DirectorySeparatorChar != KeepDirectoryProperForMainPath(KeepDirectoryProper(homeDir)))
             {
                 SetToThisDir(dir.FullName);
                 fileName.text = "";
@@ -303,17 +304,17 @@ public partial class LEV_SaveLoad : MonoBehaviour
             PaintExplorer();
 
             // Button highlight follows whichever known folder the parent turned out to be.
-            if(dir.FullName + @"\" == KeepDirectoryProperForMainPath(KeepDirectoryProper(homeDir)))
+            if(dir.FullName + Path.DirectorySeparatorChar == KeepDirectoryProperForMainPath(KeepDirectoryProper(homeDir)))
             {
 	            goHomeButton.TurnOn(false);
             }
 
-	        if (dir.FullName + @"\" == KeepDirectoryProperForMainPath(KeepDirectoryProper(autosavesDir)))
+	        if (dir.FullName + Path.DirectorySeparatorChar == KeepDirectoryProperForMainPath(KeepDirectoryProper(autosavesDir)))
 	        {
 		        goAutosavesButton.TurnOn(true);
 	        }
 
-	        if (dir.FullName + @"\" == KeepDirectoryProperForMainPath(KeepDirectoryProper(backupsDir)))
+	        if (dir.FullName + Path.DirectorySeparatorChar == KeepDirectoryProperForMainPath(KeepDirectoryProper(backupsDir)))
 	        {
 		        goBackupsButton.TurnOn(true);
 	        }
@@ -372,7 +373,7 @@ public partial class LEV_SaveLoad : MonoBehaviour
 
         // An empty name makes no folder but still closes the dialog and redraws.
         if(newFolderName.text != "")
-            Directory.CreateDirectory(KeepDirectoryProper(dir.FullName) + KeepDirectoryProperForMainPath(newFolderPath));
+            Directory.CreateDirectory(KeepDirectoryProper(dir.FullName) + KeepDirectoryProper(newFolderPath));
 
         ExitNewFolder();
 
@@ -415,8 +416,9 @@ public partial class LEV_SaveLoad : MonoBehaviour
         }
         
         central.LoadFromExternal(new FileInfo(Prefs.settingsFilePath));
+        savedLevelCode = ConvertToLevelCode(central.blocks, central.skybox, null);
         
-        FindObjectOfType<LEV_PauseMenu>().gameObject.SetActive(false);
+        central.central_pause.gameObject.SetActive(false);
     }
 
 
@@ -430,7 +432,7 @@ public partial class LEV_SaveLoad : MonoBehaviour
             
             // A DirectoryInfo built with new is never null, so this branch always runs for
             // non-empty text.
-            if (new DirectoryInfo(Path.GetDirectoryName(fileName.text)) != null)
+            if (new DirectoryInfo(Path.GetDirectoryName(KeepDirectoryProperForMainPath(fileName.text))) != null)
             {
         
                 FindObjectOfType<Canvas>().transform.parent.GetComponent<AudioSource>().PlayOneShot((AudioClip)central.referenceContainer.lookup["UI_Normal"]);
@@ -494,14 +496,12 @@ public partial class LEV_SaveLoad : MonoBehaviour
                 try
                 {
                     isNotInHomeDir = false;
+                    isGood = true;
 
                     testDir2 = fileName.text + ".json";
-                // The part after the first backslash is prefixed with the normalised persistent
-                // path; if that equals the full name, the name was already a full path under that
-                // folder.
-                if (testDir2.Length > 0 && KeepDirectoryProperForMainPath(KeepDirectoryProper(Application.persistentDataPath)) + "\\" + testDir2.Substring(
-                    testDir2.IndexOf(@"\") + 1,
-                    testDir2.Length - testDir2.IndexOf(@"\") - 1) == testDir2)
+                // A name that starts with the normalised persistent path is already a full path
+                // under that folder.
+                if (testDir2.Length > 0 && KeepDirectoryProper(testDir2).StartsWith(KeepDirectoryProperForMainPath(KeepDirectoryProper(Application.persistentDataPath))))
                 {
                     isNotInHomeDir = true;
                     testDir = KeepDirectoryProperForMainPath(testDir);
@@ -509,16 +509,18 @@ public partial class LEV_SaveLoad : MonoBehaviour
                 else
                 {
 	                // Otherwise the first path segment is replaced by the home folder, so a typed
-	                // "Levels\track" maps to the home folder plus "\track".
-	                testDir = homeDir + "\\" + testDir.Substring(
-	                			testDir.IndexOf(@"\") + 1,
-	                			testDir.Length - testDir.IndexOf(@"\") - 1);
+	                // "Levels/track" maps to the home folder plus "/track".
+	                testDir = KeepDirectoryProper(testDir);
+	                testDir = homeDir + Path.DirectorySeparatorChar + testDir.Substring(
+	                			testDir.IndexOf(Path.DirectorySeparatorChar) + 1,
+	                			testDir.Length - testDir.IndexOf(Path.DirectorySeparatorChar) - 1);
 	                testDir = KeepDirectoryProper(testDir);
                 }
                 }catch(Exception e)
                 {
+                isGood = false;
                 testDir2 = testDir;
-                testDir = homeDir + testDir.Substring(testDir2.IndexOf(@"\") + 1, testDir2.Length - testDir2.IndexOf(@"\") - 1);
+                testDir = homeDir + testDir.Substring(testDir2.IndexOf(Path.DirectorySeparatorChar) + 1, testDir2.Length - testDir2.IndexOf(Path.DirectorySeparatorChar) - 1);
 
                 }
 
@@ -529,7 +531,7 @@ public partial class LEV_SaveLoad : MonoBehaviour
                 else
                 {
                     // Saving needs isGood and an existing parent folder for the resolved path.
-                    if (isGood && Directory.Exists((Directory.GetParent(testDir)).FullName + @"\"))
+                    if (isGood && Directory.Exists((Directory.GetParent(testDir)).FullName + Path.DirectorySeparatorChar))
                     {
                         if (File.Exists(testDir + ".json"))
                         {
@@ -702,24 +704,31 @@ public partial class LEV_SaveLoad : MonoBehaviour
 			return new DirectoryInfo(directory);
 	}
 	
+	/// <summary>
+	/// Writes the level as it is now under a generated name, as the autosave names its files: into
+	/// the autosaves folder for an autosave, else into the backups folder.
+	/// </summary>
 	public void SaveBackup(bool isAutosave)
 	{
+		string generatedFileName = ((DataContainer.level.settings.author + "_" + DataContainer.level.name).Length < 64 ? "" : "__SHORTENED__") + (DataContainer.level.settings.author + "_" + DataContainer.level.name).CleanFromSanitizedFilename() + "_" + GenerateRandomNumber(8) + ".json";
+		DirectoryInfo directory = AssignOrCreateDirectory(KeepDirectoryProperForMainPath(isAutosave ? autosavesDir : backupsDir));
+		File.WriteAllText(Path.Combine(directory.FullName, generatedFileName), GlobalVariables.Instance.level.GetSaveData_v14());
 	}
 
 	/// <summary>
 	/// Adds a .json extension when none is given and creates the file empty if absent before
-	/// fetching the v14 data.
+	/// fetching the v14 data; before the first save there is no such file.
 	/// </summary>
 	public string GetOldStyleLevelContent() //v14 and below
 	{
 		FileInfo file = levelWeJustSaved;
 
-		if (Path.GetExtension(file.Name) == "")
+		if (file != null && Path.GetExtension(file.Name) == "")
 		{
 			file = new FileInfo(file.FullName + ".json");
 		}
 
-		if (File.Exists(file.FullName) == false)
+		if (file != null && File.Exists(file.FullName) == false)
 		{
 			FileStream tempF = File.Create(file.FullName);
 			tempF.Close();
@@ -810,9 +819,10 @@ public partial class LEV_SaveLoad : MonoBehaviour
 
         try
         {
-            // The typed name becomes the folder path; the file below is also named from the same
-            // text.
-            directory = new DirectoryInfo(KeepDirectoryProperForMainPath(intendedName));
+            // The typed name, under the home folder unless it is a full path, names the folder and
+            // the file.
+            directory = new DirectoryInfo(Path.GetDirectoryName(KeepDirectoryProperForMainPath(intendedName)));
+            intendedName = Path.GetFileName(KeepDirectoryProperForMainPath(intendedName));
         }
         catch
             {
@@ -820,7 +830,7 @@ public partial class LEV_SaveLoad : MonoBehaviour
                 // persistent subfolder when home is null.
                 directory = new DirectoryInfo(homeDir != null
                     ? Path.GetDirectoryName(homeDir)
-                    : Application.persistentDataPath + "\\COCONUT");
+                    : Path.Combine(Application.persistentDataPath, "COCONUT"));
             }
 		if(directory != null)
         directory.Create();
@@ -851,11 +861,14 @@ public partial class LEV_SaveLoad : MonoBehaviour
 			File.Delete(levelWeJustSaved.FullName);
 			File.WriteAllText(levelWeJustSaved.FullName, levelFinalResult);
 		}
+		SaveBackup(false);
 
         // The level's file name and title follow the saved name, and the pause title is refreshed.
         DataContainer.level.fileName = intendedName;
         DataContainer.level.title = intendedName;
         PauseUIManager.instance.UpdateTitleText();
+        savedLevelCode = ConvertToLevelCode(central.blocks, central.skybox, null);
+        DataContainer.SAVED_THUMBNAIL = false;
 }
 
 		
@@ -1056,21 +1069,21 @@ public partial class LEV_SaveLoad : MonoBehaviour
     public void UpdateButtonAspects()
     {
         // Up is disabled at the persistent data root, and the white sprite marks it as disabled.
-        upOneLevelButton.interactable = dir.FullName + @"\" != KeepDirectoryProper(Application.persistentDataPath);
-        upOneLevelButton.imageBackup = dir.FullName + @"\" == KeepDirectoryProper(Application.persistentDataPath) ? superWhite : file;
+        upOneLevelButton.interactable = dir.FullName + Path.DirectorySeparatorChar != KeepDirectoryProper(Application.persistentDataPath);
+        upOneLevelButton.imageBackup = dir.FullName + Path.DirectorySeparatorChar == KeepDirectoryProper(Application.persistentDataPath) ? superWhite : file;
 
-        goHomeButton.interactable = dir.FullName + @"\" != KeepDirectoryProperForMainPath(homeDir);
-        goHomeButton.imageBackup = dir.FullName + @"\" == KeepDirectoryProperForMainPath(homeDir) ? superWhite : folder;
+        goHomeButton.interactable = dir.FullName + Path.DirectorySeparatorChar != KeepDirectoryProperForMainPath(homeDir);
+        goHomeButton.imageBackup = dir.FullName + Path.DirectorySeparatorChar == KeepDirectoryProperForMainPath(homeDir) ? superWhite : folder;
 
         // The autosave and backup buttons also need their folder to exist, since Start may not
         // have set or created them.
-        goAutosavesButton.interactable = (dir.FullName + @"\" != KeepDirectoryProperForMainPath(autosavesDir))
+        goAutosavesButton.interactable = (dir.FullName + Path.DirectorySeparatorChar != KeepDirectoryProperForMainPath(autosavesDir))
                                          && Directory.Exists(KeepDirectoryProperForMainPath(autosavesDir));
-	    goAutosavesButton.imageBackup = dir.FullName + @"\" == KeepDirectoryProperForMainPath(autosavesDir) ? superWhite : folder;
+	    goAutosavesButton.imageBackup = dir.FullName + Path.DirectorySeparatorChar == KeepDirectoryProperForMainPath(autosavesDir) ? superWhite : folder;
 
-        goBackupsButton.interactable = (dir.FullName + @"\" != KeepDirectoryProperForMainPath(backupsDir))
+        goBackupsButton.interactable = (dir.FullName + Path.DirectorySeparatorChar != KeepDirectoryProperForMainPath(backupsDir))
                                        && Directory.Exists(KeepDirectoryProperForMainPath(backupsDir));
-        goBackupsButton.imageBackup = dir.FullName + @"\" == KeepDirectoryProperForMainPath(backupsDir) ? superWhite : folder;
+        goBackupsButton.imageBackup = dir.FullName + Path.DirectorySeparatorChar == KeepDirectoryProperForMainPath(backupsDir) ? superWhite : folder;
         
         sortButton.imageBackup = DataContainer.sortByAbc ? sortAbc : sortTime;
 
@@ -1130,43 +1143,134 @@ public partial class LEV_SaveLoad : MonoBehaviour
     }
 
     /// <summary>
-    /// Writes both kinds of slash as this system's separator and ends a folder path (one without
-    /// an extension) with exactly one separator; a file path keeps its end.
+    /// Writes both kinds of slash as this system's separator and ends the path of an existing
+    /// folder with exactly one separator; any other path keeps its end.
     /// </summary>
     public string KeepDirectoryProper(string path)
     {
         path = path.Replace('\\', Path.DirectorySeparatorChar).Replace('/', Path.DirectorySeparatorChar);
-        if (Path.HasExtension(path))
+        if (!Directory.Exists(path))
             return path;
         return path.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
     }
 
     /// <summary>
-    /// The same rule, for the folders and files under the data path that the browser opens.
+    /// The same rule for a path under the main path: a full path stays, a relative one lies in the
+    /// home folder, its first folder (the "Levels/" that SelectThisFile writes) standing for the
+    /// home folder itself.
     /// </summary>
     public string KeepDirectoryProperForMainPath(string path)
     {
-        return KeepDirectoryProper(path.Trim());
+        path = KeepDirectoryProper(path.Trim());
+        if (Path.IsPathRooted(path))
+            return path;
+        return KeepDirectoryProper(Path.Combine(homeDir, path.Substring(path.IndexOf(Path.DirectorySeparatorChar) + 1)));
     }
 
     /// <summary>
-    /// The blocks and skybox as v15 level JSON. Each block is one line: its block ID, then the
-    /// position, rotation and scale, comma-separated. With an editor camera its place is kept too.
+    /// The level code as last saved or loaded (without the editor camera), to tell unsaved changes
+    /// by; it outlives the editor scene, as a level tested in a race comes back.
+    /// </summary>
+    public static string savedLevelCode;
+
+    /// <summary>
+    /// The level code: a first line with the metadata of the level open in the editor (its v15
+    /// JSON without the blocks, encrypted as level files keep it, see GeneralLevelLoadStatic), an
+    /// empty line, then a block a line (LevelLine). The race's level loader reads the lines after
+    /// the first. With an editor camera its place is kept too.
     /// </summary>
     public static string ConvertToLevelCode(List<BlockProperties> blocks, SkyboxManager skybox, Transform editorCamera)
     {
         v15LevelJSON level = new v15LevelJSON();
+        level.levelName = DataContainer.level.name;
+        level.authorName = DataContainer.level.settings.author;
+        level.level_UID = DataContainer.level.UID;
         level.skybox = skybox != null ? skybox.currentSkybox : 0;
-        level.allBlocks = blocks.Select(b => string.Join(",", new object[] { b.blockID,
-            b.transform.position.x, b.transform.position.y, b.transform.position.z,
-            b.transform.eulerAngles.x, b.transform.eulerAngles.y, b.transform.eulerAngles.z,
-            b.transform.localScale.x, b.transform.localScale.y, b.transform.localScale.z }
-            .Select(v => Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture)))).ToList();
         if (editorCamera != null)
         {
             level.editorCam_Position = editorCamera.position;
             level.editorCam_EulerAngles = editorCamera.eulerAngles;
         }
-        return JsonConvert.SerializeObject(level);
+        List<string> lines = new List<string> { Encryption.Encrypt(JsonConvert.SerializeObject(level, JSONSettings.GetZeeplevelSettings())), "" };
+        lines.AddRange(blocks.Select(b => LevelLine(new BlockPropertyJSON
+        {
+            position = b.transform.position,
+            eulerAngles = b.transform.eulerAngles,
+            localScale = b.transform.localScale,
+            properties = b.properties,
+            blockID = b.blockID,
+            UID = b.UID,
+            paint = b.overrideBlockMaterial != null ? b.overrideBlockMaterial.name : ""
+        })));
+        return string.Join("\n", lines);
+    }
+
+    /// <summary>
+    /// A block's line of the level code: the 49 comma fields that the race's level loader reads
+    /// (the block ID in the eighth, the others it reads left at 0), the editor's values in fields
+    /// it leaves: the UID first, then position and rotation, after the block ID the scale and the
+    /// paint; the property values follow the 49.
+    /// </summary>
+    public static string LevelLine(BlockPropertyJSON block)
+    {
+        string[] fields = Enumerable.Repeat("0", 49).ToArray();
+        fields[0] = block.UID;
+        WriteVector(fields, 1, block.position);
+        WriteVector(fields, 4, block.eulerAngles);
+        fields[7] = block.blockID.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        WriteVector(fields, 8, block.localScale);
+        fields[11] = block.paint;
+        return string.Join(",", fields.Concat(block.properties.Select(Number)));
+    }
+
+    /// <summary>
+    /// The block of a level code line, as LevelLine writes it.
+    /// </summary>
+    public static BlockPropertyJSON ReadLevelLine(string line)
+    {
+        string[] fields = line.Split(',');
+        return new BlockPropertyJSON
+        {
+            UID = fields[0],
+            position = ReadVector(fields, 1),
+            eulerAngles = ReadVector(fields, 4),
+            blockID = (int)float.Parse(fields[7], System.Globalization.CultureInfo.InvariantCulture),
+            localScale = ReadVector(fields, 8),
+            paint = fields[11],
+            properties = fields.Skip(49).Select(f => float.Parse(f, System.Globalization.CultureInfo.InvariantCulture)).ToList()
+        };
+    }
+
+    /// <summary>
+    /// A level code's lines as a v15 level: its metadata from the first line when that holds them
+    /// (a line without commas), its blocks from the lines after the first, unless the metadata
+    /// bring their own.
+    /// </summary>
+    public static v15LevelJSON ReadLevelCode(string[] lines)
+    {
+        v15LevelJSON level = lines.Length > 0 && LevelSerializer.IsMetadataLine(lines[0])
+            ? JsonConvert.DeserializeObject<v15LevelJSON>(Encryption.Decrypt(lines[0]), JSONSettings.GetNoSelfReferencesNo())
+            : new v15LevelJSON();
+        level.allBlocks = level.allBlocks ?? lines.Skip(1).Where(l => l.Trim().Length > 0).ToList();
+        return level;
+    }
+
+    static string Number(float value)
+    {
+        return value.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    static void WriteVector(string[] fields, int index, Vector3 value)
+    {
+        fields[index] = Number(value.x);
+        fields[index + 1] = Number(value.y);
+        fields[index + 2] = Number(value.z);
+    }
+
+    static Vector3 ReadVector(string[] fields, int index)
+    {
+        return new Vector3(float.Parse(fields[index], System.Globalization.CultureInfo.InvariantCulture),
+            float.Parse(fields[index + 1], System.Globalization.CultureInfo.InvariantCulture),
+            float.Parse(fields[index + 2], System.Globalization.CultureInfo.InvariantCulture));
     }
 }

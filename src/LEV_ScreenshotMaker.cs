@@ -163,9 +163,8 @@ public class LEV_ScreenshotMaker : MonoBehaviour
         Directory.CreateDirectory(path);
 
 
-        // Named from author and level name, not from the level file, so the explorer's per-file
-        // thumbnail lookup matches only if the level file has that name.
-        string thumbnailFilePath = path + "\\" + DataContainer.level.settings.author + "_" + DataContainer.level.name + "_Thumbnail.png";
+        // Named from the level's file, beside which the explorer looks for it.
+        string thumbnailFilePath = Path.Combine(path, DataContainer.level.fileName + "_Thumbnail.png");
         FileInfo thumbnailFile = new FileInfo(thumbnailFilePath);
 
         System.IO.File.WriteAllBytes(thumbnailFile.FullName, bytes);
@@ -184,8 +183,19 @@ public class LEV_ScreenshotMaker : MonoBehaviour
 
 
 
+    /// <summary>
+    /// A level just saved (SAVED_THUMBNAIL cleared) gets its thumbnail, taken once into the folder
+    /// it was saved in.
+    /// </summary>
     public void Update()
     {
+        LEV_CamManager camManager = GetComponent<LEV_CamManager>();
+        if (!DataContainer.SAVED_THUMBNAIL && !camManager.areWeSaving && central.mySave.GetFolderWeJustSavedInto() != null)
+        {
+            camManager.areWeSaving = true;
+            path = central.mySave.GetFolderWeJustSavedInto().FullName;
+            Screenshot(path);
+        }
     }
 
 }

@@ -1,11 +1,19 @@
 using UnityEngine;
 using Newtonsoft.Json;
+using System.Text.RegularExpressions;
 
 public class LEV_TestMap : MonoBehaviour {
     public LEV_LevelEditorCentral central;
     public LevelScriptableObject GlobalLevel;
     // Start is called before the first frame update
+    /// <summary>
+    /// Back from racing it, the level under test comes into the editor again; the editor opened
+    /// from the main menu starts as it is.
+    /// </summary>
     public void Start() {
+        if (!PlayerManager.Instance.weLoadedLevelEditorFromMainMenu) {
+            central.LoadLines(Regex.Split(GlobalLevel.JSON, GeneralLevelLoader.LINE_SPLIT_RE));
+        }
     }
     
 
@@ -26,6 +34,7 @@ public class LEV_TestMap : MonoBehaviour {
         SaveTestMap();
         GlobalLevel.IsTestLevel = true;
         PlayerManager.testMode = true;
+        PlayerManager.Instance.weLoadedLevelEditorFromMainMenu = false;
         PlayerManager.Instance.LoadSelectedLevel();
     }
 }

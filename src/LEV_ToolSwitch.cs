@@ -129,6 +129,7 @@ public class LEV_ToolSwitch : MonoBehaviour {
         LEV_LevelEditorCentral.current_activeTool = LEV_LevelEditorCentral.Tool.none;
         LEV_LevelEditorCentral.current_undoSystem.SetStabilizerMode(false);
         DisableAllTools();
+        central.menu_save.SetActive(true);
         RecolorButtons();
         ResetPaintTool();
     }
@@ -139,6 +140,7 @@ public class LEV_ToolSwitch : MonoBehaviour {
         LEV_LevelEditorCentral.current_activeTool = LEV_LevelEditorCentral.Tool.none;
         LEV_LevelEditorCentral.current_undoSystem.SetStabilizerMode(false);
         DisableAllTools();
+        central.menu_load.SetActive(true);
         RecolorButtons();
         ResetPaintTool();
     }

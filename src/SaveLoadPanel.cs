@@ -538,8 +538,12 @@ public class SaveLoadPanel : MonoBehaviour
         PaintExplorer();
     }
 
+    /// <summary>
+    /// Up and home are offered only where UpOneLevel and GoHome would move.
+    /// </summary>
     public void UpdateButtonAspects()
     {
-
+        upOneLevelButton.interactable = dir != null && dir.FullName != homeDir && dir.Parent != null;
+        goHomeButton.interactable = dir != null && homeDir != "" && dir.FullName != homeDir;
     }
 }

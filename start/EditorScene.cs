@@ -19,14 +19,15 @@ namespace Start
 
         public const int GizmoLayer = 7, GroundLayer = 8;
 
-        // The block list: name, size, and what it is to the level (0 none, 1 start, 2 finish, 3 checkpoint).
-        static readonly (string name, Vector3 size, int kind)[] Blocks =
+        // The block list: name, size, what it is to the level (0 none, 1 start, 2 finish, 3 checkpoint) and its block
+        // ID in level files, the race's (RaceScene).
+        static readonly (string name, Vector3 size, int kind, int id)[] Blocks =
         {
-            ("Start", new Vector3(4f, 1f, 4f), 1),
-            ("Finish", new Vector3(4f, 1f, 4f), 2),
-            ("Checkpoint", new Vector3(4f, 1f, 1f), 3),
-            ("Road", new Vector3(4f, 0.5f, 4f), 0),
-            ("Cube", new Vector3(1f, 1f, 1f), 0),
+            ("Start", new Vector3(4f, 1f, 4f), 1, RaceScene.StartBlock),
+            ("Finish", new Vector3(4f, 1f, 4f), 2, RaceScene.FinishBlock),
+            ("Checkpoint", new Vector3(4f, 1f, 1f), 3, RaceScene.CheckpointBlock),
+            ("Road", new Vector3(4f, 0.5f, 4f), 0, RaceScene.RoadBlock),
+            ("Cube", new Vector3(1f, 1f, 1f), 0, RaceScene.CubeBlock),
         };
 
         static readonly string[] Paints = { "Red", "Blue", "Green", "Yellow" };
@@ -140,10 +141,10 @@ namespace Start
             Palette(central, canvas);
             Inspector(central, canvas);
             PauseMenu(central, canvas);
-            // Still to come with their own scene parts: the save and load panels (LEV_SaveLoad as central.mySave and
-            // myLoad, shown in central.menu_save and menu_load), the skybox tool (central.skybox, also the settings
-            // menu's) and the block-edit panels with their connectors (the blocks' propertyScripts,
-            // central.connectorContainer, blockDisplayCols).
+            LevelFilesParts.Create(central, canvas);
+            // Still to come with their own scene parts: the skybox tool (on central.skybox, also the settings menu's)
+            // and the block-edit panels with their connectors (the blocks' propertyScripts, central.connectorContainer,
+            // blockDisplayCols).
 
             var recolor = root.AddComponent<LEV_RecolorGUI>();
             recolor.central = central;
@@ -174,9 +175,9 @@ namespace Start
             list.blocks = new List<BlockProperties>();
             for (int i = 0; i < Blocks.Length; i++)
             {
-                var (name, size, kind) = Blocks[i];
+                var (name, size, kind, id) = Blocks[i];
                 var block = Add<BlockProperties>(name, prefabs);
-                block.blockID = i;
+                block.blockID = id;
                 block.prefabName = name;
                 block.UID = "";
                 block.isEditor = true;
@@ -253,7 +254,7 @@ namespace Start
         }
 
         // An editor button: the pointer's hover and click go to the LEV_CustomButton, whose onClick holds the action.
-        static LEV_CustomButton EditorButton(string name, Transform parent, string label, LEV_LevelEditorCentral central, UnityAction action = null)
+        public static LEV_CustomButton EditorButton(string name, Transform parent, string label, LEV_LevelEditorCentral central, UnityAction action = null)
         {
             var button = UI<LEV_CustomButton>(name, parent);
             button.central = central;

@@ -12,4 +12,20 @@ public class AdventurePauseUI : BaseUI
     public AvonturenKaartScript Adventure;
     [SerializeField]
     public SettingsUI SettingsUI;
+
+    public void OnContinue()
+    {
+        OnClose();
+        PauseHandler.Unpause();
+    }
+
+    /// <summary>
+    /// Leaves the adventure for the main menu.
+    /// </summary>
+    public void OnQuit()
+    {
+        PauseHandler.Unpause();
+        PauseHandler.PlayerManager.isAdventure = false;
+        MainMenu.MoveToMainMenu();
+    }
 }

@@ -109,9 +109,17 @@ public class AvonturenDing : MonoBehaviour
 
 
 
+    /// <summary>
+    /// Takes the level's state from the progression: its best time, the medal of it, and whether
+    /// the level may be entered (a level with no previous levels, or one that was unlocked).
+    /// </summary>
     public void Awake()
     {
-
+        ProgressionManager progression = ProgressionManager.Instance;
+        ProgressionManager.AdventureTime best = progression.GetAdventureTime(theLevel.UID);
+        personalBest = (best != null) ? best.Time : 0f;
+        label_time.text = (best != null) ? "Best " + Appeaser.ConvertToRaceTime(best.Time) + " - " + progression.GetAdventureMedal(theLevel) : "";
+        allowInteraction = theLevel.PreviousLevels.Count == 0 || progression.HasLevelUnlocked(theLevel.UID);
     }
 
 

@@ -303,22 +303,38 @@ public class AvonturenGarage : MonoBehaviour
     }
 
     /// <summary>
-    /// The wardrobe's unlocked items of a family the garage offers, or null for another family.
+    /// The wardrobe's unlocked items of a family the garage offers, or null for another family;
+    /// an empty list is first filled with the unlocked items of the wardrobe.
     /// </summary>
     private List<CosmeticItemBase> GetItems(CosmeticItemType family)
     {
         CosmeticWardrobe wardrobe = koning.wardrobe;
+        List<CosmeticItemBase> items;
         switch (family)
         {
         case CosmeticItemType.Zeepkist:
-            return wardrobe.zeepkistList ?? (wardrobe.zeepkistList = new List<CosmeticItemBase>());
+            items = wardrobe.zeepkistList ?? (wardrobe.zeepkistList = new List<CosmeticItemBase>());
+            break;
         case CosmeticItemType.Hat:
-            return wardrobe.hatList ?? (wardrobe.hatList = new List<CosmeticItemBase>());
+            items = wardrobe.hatList ?? (wardrobe.hatList = new List<CosmeticItemBase>());
+            break;
         case CosmeticItemType.BodyPaint:
-            return wardrobe.colorList ?? (wardrobe.colorList = new List<CosmeticItemBase>());
+            items = wardrobe.colorList ?? (wardrobe.colorList = new List<CosmeticItemBase>());
+            break;
         default:
             return null;
         }
+        if (items.Count == 0)
+        {
+            foreach (CosmeticItemBase item in wardrobe.GetDictionary(family).Values)
+            {
+                if (item.GetUnlock())
+                {
+                    items.Add(item);
+                }
+            }
+        }
+        return items;
     }
 
     private static CosmeticItemBase Find(List<CosmeticItemBase> items, int id)

@@ -30,8 +30,20 @@ public class AvonturenPoppetjeController : MonoBehaviour
 
 	public Vector3 addMotion;
 
+	/// <summary>
+	/// Back from a level the figure stands where it left the map; the map's garages are set up and
+	/// the figure wears the player's cosmetics.
+	/// </summary>
 	public void Start()
 	{
+		PlayerManager manager = PlayerManager.Instance;
+		if (manager.respawnAvonturenPoppetje)
+		{
+			sphereRb.position = manager.avonturenKaartPosition;
+			manager.respawnAvonturenPoppetje = false;
+		}
+		koning.SetupPages();
+		zeepkistPoppetjeModel.DoCarSetup(manager.CreateCosmeticsFromSplitscreenPlayers(0), false, false, false);
 	}
 
 	public void Update()
@@ -98,7 +110,31 @@ public class AvonturenPoppetjeController : MonoBehaviour
 		return true;
 	}
 
+	/// <summary>
+	/// While the map allows it, the ball rolls where the held keys point (W and S or up and down
+	/// forward and back, D and A or right and left sideways) with moveDrag, up to maxSpeed, and
+	/// slows with stopDrag when they are let go; the figure's body follows the ball, upOffset above
+	/// it.
+	/// </summary>
 	public void FixedUpdate()
 	{
+		if (!koning.AllowControl() || koning.isGarage)
+		{
+			return;
+		}
+		if (areWeMoving())
+		{
+			Vector3 direction = new Vector3(
+				boolToFloat(Input.GetKey(KeyCode.D) || Input.GetKey(KeyCode.RightArrow)) - boolToFloat(Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.LeftArrow)), 0f,
+				boolToFloat(Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow)) - boolToFloat(Input.GetKey(KeyCode.S) || Input.GetKey(KeyCode.DownArrow)));
+			sphereRb.drag = moveDrag;
+			sphereRb.AddForce(direction.normalized * motionSpeed + Vector3.up * motionRise + addMotion);
+			sphereRb.velocity = Vector3.ClampMagnitude(sphereRb.velocity, maxSpeed);
+		}
+		else
+		{
+			sphereRb.drag = stopDrag;
+		}
+		rbThatFollowsSphere.MovePosition(sphereRb.position + Vector3.up * upOffset);
 	}
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Rewired;
 using TMPro;
 using UnityEngine;
@@ -38,12 +40,36 @@ public class AvonturenUnlockPrefab : MonoBehaviour
 		ResetValues();
 	}
 
+	/// <summary>
+	/// Shows what the last run unlocked, a line each, and how many; with nothing unlocked the panel
+	/// hides.
+	/// </summary>
 	public void Start()
 	{
+		List<AvonturenUnlockData> unlocks = PlayerManager.Instance.avonturenUnlocks;
+		if (unlocks.Count == 0)
+		{
+			SetActiveLogged(false, "Start");
+			return;
+		}
+		titleText.text = "Unlocked!";
+		level_label.text = string.Join("\n", unlocks.Select(unlock => unlock.UnlockName));
+		amountOfCosmeticsCount.text = unlocks.Count.ToString();
+		animatedIn = true;
 	}
 
+	/// <summary>
+	/// Once the panel goes, the unlocks it showed are done with.
+	/// </summary>
 	public void OnDisable()
 	{
+		List<AvonturenUnlockData> unlocks = PlayerManager.Instance.avonturenUnlocks;
+		foreach (AvonturenUnlockData unlock in unlocks)
+		{
+			UnityEngine.Object.Destroy(unlock.gameObject);
+		}
+		unlocks.Clear();
+		animatedOut = true;
 	}
 
 	public void ResetValues()

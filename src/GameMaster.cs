@@ -200,13 +200,16 @@ public class GameMaster : MonoBehaviour
 
 	public GameModeBase testMode;
 
+	public GameModeBase adventureMode;
+
 	/// <summary>
-	/// A level tested from the editor is raced in the test mode, any other in the race mode.
+	/// A level tested from the editor is raced in the test mode, a level of the adventure in the
+	/// adventure mode, any other in the race mode.
 	/// </summary>
 	public void Awake()
 	{
 		instance = this;
-		GameModeManager.current = PlayerManager.testMode ? testMode : raceMode;
+		GameModeManager.current = PlayerManager.testMode ? testMode : PlayerManager.Instance != null && PlayerManager.Instance.isAdventure ? adventureMode : raceMode;
 	}
 
 	public void Update()
@@ -411,6 +414,10 @@ public class GameMaster : MonoBehaviour
 		if (mode != null && mode.NewHighScore(result))
 		{
 			WinCompare.instance.soloTimeTrialHighScore = time;
+		}
+		if (GameModeManager.IsAdventure())
+		{
+			PlayerManager.Instance.FinishAdventureLevel(time, splits);
 		}
 		ProcessLogger("finished", player.manager.username + " " + Appeaser.ConvertToRaceTime(time));
 		if (resultsUI)

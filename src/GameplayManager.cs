@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Starts the run of the current level: time runs at normal speed and the player gets driving
-/// input.
+/// Starts the run of the current level: time runs at normal speed, the player gets driving input
+/// and the selected level is loaded to race.
 /// </summary>
 public static class GameplayManager
 {
@@ -13,5 +13,6 @@ public static class GameplayManager
         {
             InputPlayerScriptableObject.currentPlayer.EnableGameplayInput();
         }
+        PlayerManager.Instance.LoadSelectedLevel();
     }
 }

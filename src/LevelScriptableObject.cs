@@ -15,11 +15,12 @@ public class LevelScriptableObject : ScriptableObject
 
 	/// <summary>
 	/// Reads the level's lines into LevelData: a level under test from the level code that the
-	/// editor handed over, any other from its level file.
+	/// editor handed over, an adventure level from the lines copied from it, any other from its
+	/// level file.
 	/// </summary>
 	public void LoadLevelData()
 	{
-		this.LevelData = this.IsTestLevel ? Regex.Split(this.JSON ?? "", GeneralLevelLoader.LINE_SPLIT_RE) : LevelLoader.GetLines(this.Name);
+		this.LevelData = this.IsTestLevel ? Regex.Split(this.JSON ?? "", GeneralLevelLoader.LINE_SPLIT_RE) : this.UseAvonturenLevel ? this.LevelData : LevelLoader.GetLines(this.Name);
 	}
 
 	/// <summary>

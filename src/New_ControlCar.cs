@@ -351,6 +351,24 @@ public class New_ControlCar : MonoBehaviour
 		rb.AddForce(force);
 	}
 
+	/// <summary>
+	/// Takes the worn horn: its type, tone, whether it plays once, and its sound; without a horn
+	/// the current one stays.
+	/// </summary>
+	public void SetupHorn(Object_Horn horn)
+	{
+		if (horn == null)
+		{
+			return;
+		}
+		currentHornType = horn.hornType;
+		currentHornTone = horn.tone;
+		currentHornIsOneShot = horn.currentHornIsOneShot;
+		string[] events = FMOD_HornsIndex.stringArraysPerHorn[(int)currentHornType];
+		currentHorn = currentHornIsOneShot ? new RoyTheunissen.FMODSyntax.FmodAudioPlayback(events[currentHornTone]) :
+			new RoyTheunissen.FMODSyntax.FmodAudioPlayback(events[0], events[1]);
+	}
+
 	public void ToggleCatchDownForce(bool isOn)
 	{
 		antiRoll.catchForceDownEnabled = isOn;

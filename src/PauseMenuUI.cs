@@ -143,7 +143,12 @@ public class PauseMenuUI : BaseUI {
         // The guard is cleared before the load call, so a failed load does not leave the menu
         // unable to quit.
         this.IsQuitting = false;
-        // A level tested from the editor goes back to the editor, any other race to the main menu.
+        // A level tested from the editor goes back to the editor, an adventure level to the
+        // adventure map, any other race to the main menu.
+        if (GameModeManager.IsAdventure()) {
+            PlayerManager.Instance.ResetForAdventure();
+            yield break;
+        }
         if (PlayerManager.testMode) {
             PlayerManager.testMode = false;
             GlobalLevel.IsTestLevel = false;

@@ -307,6 +307,11 @@ public class PlayerManager : MonoBehaviour
     /// The scene that races are played in; LoadSelectedLevel loads it.
     /// </summary>
     public string raceScene;
+    /// <summary>
+    /// The scene of the adventure map; LoadSelectedLevel loads it in the adventure until a level of
+    /// the map is selected.
+    /// </summary>
+    public string adventureScene;
 
     [Header("Local Player")]
     public string PlayerUUID;
@@ -401,7 +406,9 @@ public class PlayerManager : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public CosmeticsV16 CreateCosmeticsFromSplitscreenPlayers(int playerIndex)
     {
-        return null;
+        // Every local player wears the cosmetics saved in the progression.
+        adventureCosmetics.IDsToCosmetics(ProgressionManager.Instance.GetAdventureCosmetics());
+        return adventureCosmetics;
     }
 
     /// <summary>
@@ -474,16 +481,35 @@ public class PlayerManager : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Start()
     {
+        if (Instance == this)
+        {
+            SceneManager.sceneLoaded += OnSceneLoaded;
+        }
     }
 
+    /// <summary>
+    /// Unlocks the cosmetics queued for the next load and saves the progression, when a save waits.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void SaveProgressionIfTheresAnyWaiting()
     {
+        if (!saveProgressionNextLoad)
+        {
+            return;
+        }
+        foreach (CosmeticItemBase item in unlockTheseNextLoad)
+        {
+            ProgressionManager.Instance.UnlockCosmetics(item.FamilyType, new List<int> { item.Id }, false);
+        }
+        unlockTheseNextLoad.Clear();
+        ProgressionManager.Instance.SaveProgression();
+        saveProgressionNextLoad = false;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnSceneLoaded(Scene scene, LoadSceneMode mode)
     {
+        SaveProgressionIfTheresAnyWaiting();
     }
 
     /// <summary>
@@ -517,6 +543,60 @@ public class PlayerManager : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void ResetForAdventure()
     {
+        // Back from an adventure level to the map: no level is selected, the race's level no longer
+        // holds the adventure level's lines, and the figure comes back where it left the map.
+        adventureSelectedLevel = null;
+        currentlySelectedMap.UseAvonturenLevel = false;
+        respawnAvonturenPoppetje = true;
+        LoadSelectedLevel();
+    }
+
+    /// <summary>
+    /// The selected adventure level was finished: its time and splits are kept; the medal of the
+    /// time unlocks the cosmetics of the level's lists up to that medal (queued for the next load),
+    /// and the medal that unlocks new levels completes the level and unlocks the levels after it.
+    /// Each new unlock is kept as unlock data for the map to show.
+    /// </summary>
+    public void FinishAdventureLevel(float time, List<WinCompare.SplitTime> splits)
+    {
+        AdventureLevelScriptableObject level = adventureSelectedLevel;
+        ProgressionManager progression = ProgressionManager.Instance;
+        progression.SetAdventureTime(level.UID, time, splits);
+        LevelModeBase.MedalType medal = ProgressionManager.GetMedal(level, time);
+        List<CosmeticItemBase>[] unlockLists = { level.UnlockListFinished, level.UnlockListBronze, level.UnlockListSilver, level.UnlockListGold, level.UnlockListAuthor };
+        for (int i = 0; i < unlockLists.Length && LevelModeBase.MedalType.Finished + i <= medal; i++)
+        {
+            foreach (CosmeticItemBase item in unlockLists[i])
+            {
+                if (!item.GetUnlock() && !unlockTheseNextLoad.Contains(item))
+                {
+                    unlockTheseNextLoad.Add(item);
+                    AddAvonturenUnlock(item.itemName, LevelUnlockAttributes.LevelUnlockTypeEnum.CosmeticHeader).unlockItem = item;
+                }
+            }
+        }
+        if (medal >= medalThatUnlocksNewLevels)
+        {
+            progression.SetLevelCompleted(level.UID);
+            foreach (AdventureLevelScriptableObject next in level.UnlockLevels)
+            {
+                if (!progression.HasLevelUnlocked(next.UID))
+                {
+                    progression.SetLevelUnlocked(next.UID);
+                    AddAvonturenUnlock(next.Name, LevelUnlockAttributes.LevelUnlockTypeEnum.Level).unlockLevel = next.UID;
+                }
+            }
+        }
+        saveProgressionNextLoad = true;
+    }
+
+    public AvonturenUnlockData AddAvonturenUnlock(string unlockName, LevelUnlockAttributes.LevelUnlockTypeEnum type)
+    {
+        AvonturenUnlockData data = Instantiate(avonturenUnlockDataPrefab, transform);
+        data.UnlockName = unlockName;
+        data.type = type;
+        avonturenUnlocks.Add(data);
+        return data;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -626,7 +706,7 @@ public class PlayerManager : MonoBehaviour
 
     public void LoadSelectedLevel()
     {
-        SceneManager.LoadScene(raceScene);
+        SceneManager.LoadScene(isAdventure && adventureSelectedLevel == null ? adventureScene : raceScene);
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Newtonsoft.Json;
 using UnityEngine;
 using ZeepkistNetworking;
 
@@ -293,10 +294,10 @@ public class ProgressionManager : MonoBehaviour
 		// straight on, so no separator is added between the folder and the file.
 		string extensionPath = Path.Combine(path.Replace("/Zeepkist_Data", "").Replace("/ZeepkistVR_Data", ""));
 		string progressionPath = extensionPath + this.ProgressionFile;
-		// A missing file gives an empty string, which JsonUtility turns into null. That is handled
+		// A missing file gives an empty string, which the reader turns into null. That is handled
 		// below as a missing or corrupt file.
 		string json = File.Exists(progressionPath) ? File.ReadAllText(progressionPath) : string.Empty;
-		this.Progression = JsonUtility.FromJson<ProgressionManager.ProgressionInfo>(json);
+		this.Progression = JsonConvert.DeserializeObject<ProgressionManager.ProgressionInfo>(json);
 		if (this.Progression == null)
 		{
 			Debug.LogWarning("[PROGRESSION] Progression file was missing or corrupt, creating new.");
@@ -307,14 +308,14 @@ public class ProgressionManager : MonoBehaviour
 		}
 		string str = "[PROGRESSION] Loaded ";
 		Dictionary<string, ProgressionManager.AdventureTime> adventureTimes = this.Progression.AdventureTimes;
-		// AdventureTimes is a Dictionary, which JsonUtility does not serialize. After a load it
-		// can be null, and the count then prints as empty.
+		// A file without adventure times leaves the count empty.
 		Debug.LogWarning(str + ((adventureTimes != null) ? adventureTimes.Count.ToString() : null) + " Adventure Times");
 	}
 
 	public void SaveProgression()
 	{
-		string json = JsonUtility.ToJson(this.Progression);
+		// Written through Newtonsoft.Json, so the Dictionary of adventure times is kept too.
+		string json = JsonConvert.SerializeObject(this.Progression);
 		string path;
 		if (BetaFileLocations.IsBetaBuildInstalled())
 		{
@@ -335,8 +336,6 @@ public class ProgressionManager : MonoBehaviour
 		{
 			this.LoadProgression();
 		}
-		// This throws if AdventureTimes is null, for example right after a load, since the
-		// JsonUtility round trip drops the Dictionary.
 		if (this.Progression.AdventureTimes.ContainsKey(leveluid))
 		{
 			return this.Progression.AdventureTimes[leveluid];
@@ -409,6 +408,44 @@ public class ProgressionManager : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The medal of a finish time on a level: the fastest of the level's medal times that the time
+	/// is within, Finished above them all, HelaasPindakaas without a time.
+	/// </summary>
+	public static LevelModeBase.MedalType GetMedal(LevelScriptableObject level, float time)
+	{
+		if (time <= 0f)
+		{
+			return LevelModeBase.MedalType.HelaasPindakaas;
+		}
+		if (time <= level.TimeAuthor)
+		{
+			return LevelModeBase.MedalType.Author;
+		}
+		if (time <= level.TimeGold)
+		{
+			return LevelModeBase.MedalType.Gold;
+		}
+		if (time <= level.TimeSilver)
+		{
+			return LevelModeBase.MedalType.Silver;
+		}
+		if (time <= level.TimeBronze)
+		{
+			return LevelModeBase.MedalType.Bronze;
+		}
+		return LevelModeBase.MedalType.Finished;
+	}
+
+	/// <summary>
+	/// The medal of the best time kept for the level.
+	/// </summary>
+	public LevelModeBase.MedalType GetAdventureMedal(LevelScriptableObject level)
+	{
+		ProgressionManager.AdventureTime best = this.GetAdventureTime(level.UID);
+		return ProgressionManager.GetMedal(level, (best != null) ? best.Time : 0f);
+	}
+
 	public bool HasLevelCompleted(string leveluid)
 	{
 		return this.Progression != null && this.Progression.CompletedLevels != null && this.Progression.CompletedLevels.Contains(leveluid);
@@ -424,8 +461,6 @@ public class ProgressionManager : MonoBehaviour
 		{
 			return;
 		}
-		// This throws if CompletedLevels was never created, because HasLevelCompleted treats null
-		// as "not completed".
 		this.Progression.CompletedLevels.Add(leveluid);
 	}
 
@@ -774,8 +809,7 @@ public class ProgressionManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// JsonUtility serializes only the public fields of these classes. Dictionary fields are
-	/// skipped on both save and load.
+	/// The public fields of these classes are saved; a new ProgressionInfo starts with empty lists.
 	/// </summary>
 	[Serializable]
 	public class AdventureTime
@@ -797,11 +831,11 @@ public class ProgressionManager : MonoBehaviour
 
 		public CosmeticIDs CurrentCosmetics = new CosmeticIDs();
 
-		public Dictionary<string, ProgressionManager.AdventureTime> AdventureTimes;
+		public Dictionary<string, ProgressionManager.AdventureTime> AdventureTimes = new Dictionary<string, ProgressionManager.AdventureTime>();
 
-		public List<string> CompletedLevels;
+		public List<string> CompletedLevels = new List<string>();
 
-		public List<string> UnlockedLevels;
+		public List<string> UnlockedLevels = new List<string>();
 
 		public List<int> UnlockedZeepkists;
 

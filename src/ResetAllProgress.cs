@@ -27,6 +27,13 @@ public class ResetAllProgress : MonoBehaviour
         System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Start()
     {
+        // The reset screen wipes the progress as it comes up: a blank progression with only the
+        // initial cosmetics, saved, and the player wears what it holds.
+        ProgressionManager progression = ProgressionManager.Instance;
+        progression.ResetProgress();
+        progression.UnlockInitialCosmetics();
+        progression.SaveProgression();
+        manager.adventureCosmetics.IDsToCosmetics(progression.GetAdventureCosmetics());
     }
 
     [System.Runtime.CompilerServices.MethodImpl(

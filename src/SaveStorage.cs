@@ -1,26 +1,32 @@
 using System.Collections.Generic;
-using System.IO;
-using Newtonsoft.Json;
 using UnityEngine;
 
 /// <summary>
-/// The adventure save file: per level id the prize won there, 0 while the level is not won.
+/// The adventure save: per adventure level id the medal of its best time (a LevelModeBase.MedalType),
+/// 0 while the level is not won. It is read from the progression that ProgressionManager keeps.
 /// </summary>
 public class SaveStorage
 {
     public Dictionary<string, int> adventureProgress = new Dictionary<string, int>();
 
-    private static string FilePath => Path.Combine(Application.persistentDataPath, "SaveStorage.json");
-
     /// <summary>
-    /// Reads the save file; a missing file gives an empty save.
+    /// Reads the progression's adventure levels; without a progression the save is empty.
     /// </summary>
     public static SaveStorage ReadFromFile()
     {
-        if (!File.Exists(FilePath))
+        SaveStorage saveStorage = new SaveStorage();
+        ProgressionManager progression = ProgressionManager.Instance;
+        if (progression == null || progression.AllAdventureLevels == null)
         {
-            return new SaveStorage();
+            return saveStorage;
         }
-        return JsonConvert.DeserializeObject<SaveStorage>(File.ReadAllText(FilePath)) ?? new SaveStorage();
+        foreach (LevelScriptableObject level in progression.AllAdventureLevels.Levels)
+        {
+            if (level is AdventureLevelScriptableObject adventureLevel)
+            {
+                saveStorage.adventureProgress[adventureLevel.id.ToString()] = (int)progression.GetAdventureMedal(adventureLevel);
+            }
+        }
+        return saveStorage;
     }
 }

@@ -153,6 +153,10 @@ public class SetupGame : MonoBehaviour
 		this.manager.loader.PrimeForGameplay(this.gameMaster, this.lines, this.skybox);
 		this.manager.loader.DoLoad();
 		this.manager.ResetAll();
+		// The player's soapbox wears the player's cosmetics and horn.
+		CosmeticsV16 cosmetics = this.manager.CreateCosmeticsFromSplitscreenPlayers(this.manager.PlayerIndex);
+		this.manager.ownPlayableCar.GetComponentInChildren<SetupModelCar>().DoCarSetup(cosmetics, true, false, false);
+		this.manager.controlCar.SetupHorn(cosmetics.GetNonErrorObjectCosmetics().horn);
 		base.StartCoroutine(this.DoStartCoroutine());
 	}
 

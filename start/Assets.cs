@@ -50,6 +50,8 @@ namespace Start
         // The main menu's right turn reads the positive half of the horizontal axis as its own asset.
         public static InputActionScriptableObject MenuRight => Action("MenuRight", RewiredConsts.Action.Menu_MenuHorizontal, RewiredConsts.Category.Menu);
         public static InputActionScriptableObject MenuUp => Action("MenuUp", RewiredConsts.Action.Menu_MenuVertical, RewiredConsts.Category.Menu);
+        // The horn of the garage and of the race's soapbox: no action id exists for it, so it is a placeholder (-1).
+        public static InputActionScriptableObject Horn => Action("Horn", -1, RewiredConsts.Category.Gameplay);
 
         public static InputActionGroupScriptableObject Group(string name, params InputActionScriptableObject[] actions) =>
             Asset<InputActionGroupScriptableObject>(name, group => group.Actions = new List<InputActionScriptableObject>(actions));

@@ -33,6 +33,7 @@ namespace Start
             SettingsScreens.Boot(playerManager);
             OnlineScreens.Boot(playerManager);
             RaceScene.Boot(playerManager);
+            AdventureScene.Boot(playerManager);
 
             var root = new GameObject("Boot");
             root.SetActive(false);

@@ -49,7 +49,7 @@ namespace Start
             var garage = Add<v16_Garage>("Garage", prefabs);
             garage.useInMainMenu = true;
             garage.gameObject.AddComponent<StartGameUI>().PlayerManager = playerManager;
-            garage.hornAction = Assets.Action("Horn", -1, RewiredConsts.Category.Gameplay);
+            garage.hornAction = Assets.Horn;
             garage.garageCamera = Add<Camera>("GarageCamera", garage.transform);
             Add<CameraPostProcEffectsAdventure>("PostProcEffects", Add<Transform>("PostProcessing", garage.transform));
             garage.mainDisplayZeepkist = SoapboxModel("DisplaySoapbox", garage.transform, playerManager);
@@ -265,6 +265,7 @@ namespace Start
             gifts.gifts_5_colors = new List<CosmeticItemBase> { gold };
 
             root.SetActive(true);
+            progression.AllAdventureLevels = AdventureScene.Levels(wardrobe);
             return wardrobe;
         }
 

@@ -40,6 +40,7 @@ namespace Start
         public static void Create()
         {
             LevelScriptableObject level = GlobalLevel;
+            _ = GarageParts.Wardrobe;
 
             var master = new GameObject("GameMaster");
             master.SetActive(false);
@@ -55,6 +56,7 @@ namespace Start
             raceMode.currentWinComparer = GameModeBase.WinComparerEnum.DefaultRace;
             gameMaster.raceMode = raceMode;
             gameMaster.testMode = Add<GameMode_TestMode>("TestMode", master.transform);
+            gameMaster.adventureMode = Add<GameMode_Solo_Avontuur_Regular>("AdventureMode", master.transform);
             var skybox = Add<SkyboxManager>("Skybox", master.transform);
             var photoMode = Add<PhotoModeHandler>("PhotoMode", master.transform);
             Add<CamStates>("CamStates", master.transform);
@@ -202,6 +204,7 @@ namespace Start
             cc.BrakeAction2 = Assets.Action("Brake", RewiredConsts.Action.Gameplay_Break, RewiredConsts.Category.Gameplay);
             cc.ArmsUpAction2 = Assets.Action("ArmsUp", RewiredConsts.Action.Gameplay_ArmsUp, RewiredConsts.Category.Gameplay);
             cc.ResetAction = Assets.Action("Reset", RewiredConsts.Action.Gameplay_Reset, RewiredConsts.Category.Gameplay);
+            cc.Horn = Assets.Horn;
             cc.steeringMax = 30f;
             cc.brakingTorque = 2f;
             cc.specialUpForce = 20f;
@@ -250,7 +253,7 @@ namespace Start
             quickReset.manager = manager;
             quickReset.ready = reset;
             car.AddComponent<RotateDragOnBrake>().rb = cc.rb;
-            car.AddComponent<SetupModelCar>().manager = manager;
+            GarageParts.SoapboxModel("Model", car.transform, manager);
             return manager;
         }
 

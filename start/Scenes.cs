@@ -14,10 +14,11 @@ namespace Start
             [Loader.Scene.TitleScreenStart2.ToString()] = TitleScene.Create,
             [Loader.Scene.Main_Menu.ToString()] = MainMenuScene.Create,
             [RaceScene.Name] = RaceScene.Create,
+            [AdventureScene.Name] = AdventureScene.Create,
         };
 
         // The scenes in the build, in build order; the first is the one the program starts in.
-        static readonly string[] build = { BootScene.Name, Loader.Scene.TitleScreenStart2.ToString(), Loader.Scene.Main_Menu.ToString(), RaceScene.Name };
+        static readonly string[] build = { BootScene.Name, Loader.Scene.TitleScreenStart2.ToString(), Loader.Scene.Main_Menu.ToString(), RaceScene.Name, AdventureScene.Name };
 
         // Installs the scene files and builds the first scene, as the program's start does.
         public static GameLoader Start()

@@ -487,6 +487,11 @@ public class PlayerManager : MonoBehaviour
         }
     }
 
+    public void OnDestroy()
+    {
+        SceneManager.sceneLoaded -= OnSceneLoaded;
+    }
+
     /// <summary>
     /// Unlocks the cosmetics queued for the next load and saves the progression, when a save waits.
     /// </summary>

@@ -58,11 +58,16 @@ public class GarageTests : GameTest
         v16_Garage garage = UnityEngine.Object.FindObjectOfType<v16_Garage>();
         Assert.True(garage.currentHornIsOneShot);
 
-        // The race's soapbox, as its prefab holds the model, dressed in the player's cosmetics.
-        CosmeticsV16 cosmetics = PlayerManager.Instance.adventureCosmetics;
-        cosmetics.IDsToCosmetics(ProgressionManager.Instance.GetAdventureCosmetics());
-        SetupModelCar soapbox = GarageParts.SoapboxModel("Soapbox", null, PlayerManager.Instance);
-        soapbox.DoCarSetup(cosmetics, true, false, false);
+        // The soapbox that the race spawns (an adventure level's race) wears the player's cosmetics and horn.
+        PlayerManager.testMode = false;
+        Line("click Back");
+        Line("click Adventure");
+        Assert.True(Frames.RunUntil(() => ActiveScene == AdventureScene.Name, 300));
+        Frames.Step();
+        Line("Return");
+        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 3, 300));
+        New_ControlCar car = UnityEngine.Object.FindObjectOfType<New_ControlCar>();
+        SetupModelCar soapbox = car.GetComponentInChildren<SetupModelCar>();
         Assert.Equal("Racer body", soapbox.soapbox.sharedMaterial.name);
         Assert.Equal("Top hat", soapbox.theHat.item.itemName);
         Assert.Same(soapbox.hatParent, soapbox.theHat.transform.parent);
@@ -70,6 +75,9 @@ public class GarageTests : GameTest
         Assert.Equal("Red skin", soapbox.rightLeg.sharedMaterial.name);
         Assert.Equal("Honk", soapbox.activeStuff.Find(a => a.cosmeticInstance.whereCanThisCosmeticBeApplied[0] == ApplyCosmeticToEnum.Horn)
             .cosmeticInstance.cosmeticItem.item.itemName);
+        Assert.True(car.currentHornIsOneShot);
+        Assert.Equal(1, car.currentHornTone);
+        Assert.Same(garage.hornAction, car.Horn);
     }
 
     [Fact]

@@ -1,0 +1,165 @@
+using System.IO;
+using Start;
+using UnityEngine;
+using ZeepkistNetworking;
+using Xunit;
+
+// The adventure through start/'s map scene: from the main menu's Play > Adventure to the map, into its first level
+// (Meadow: author 3 s, gold 5, silver 8, bronze 12; finishing unlocks the Gold colour, bronze the Monocle, gold the
+// Pumpkin hat and the level Quarry, author the Offroad wheel), raced in the race scene and back to the map.
+public class AdventureTests : GameTest
+{
+    public AdventureTests()
+    {
+        WinCompare.instance = new WinCompare.HighScores();
+        PlayerManager.testMode = false;
+    }
+
+    string ProgressionFile => Path.Combine(dataPath, "DataZProgressionEditor.json");
+
+    static ProgressionManager Progression => ProgressionManager.Instance;
+
+    static void StartToMap()
+    {
+        StartToMainMenu();
+        Line("Return");
+        Run(1.5f);
+        Line("click Adventure");
+        Assert.True(Frames.RunUntil(() => ActiveScene == AdventureScene.Name, 300));
+        Frames.Step();
+    }
+
+    // Accept at the first level enters it; once the race goes, after the given seconds the soapbox passes the
+    // checkpoint and the finish.
+    static void RaceMeadow(float seconds)
+    {
+        Line("Return");
+        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.statesScript.state == GameMaster.State.Go, 600));
+        Run(seconds);
+        Line("touch Checkpoint(Clone)");
+        Line("touch Finish(Clone)");
+    }
+
+    // From the results the pause menu's quit goes back to the map.
+    static void BackToMap()
+    {
+        Line("click Continue");
+        Run(0.5f);
+        Line("Escape");
+        Line("click Quit");
+        Assert.True(Frames.RunUntil(() => ActiveScene == AdventureScene.Name, 300));
+        Frames.Step();
+    }
+
+    [Fact]
+    public void AnAdventureLevelFinishedUnderAMedalTimeKeepsTheMedalAndBestTimeUnlocksWhatItNamesAndIsLoadedBackAfterARestart()
+    {
+        StartToMap();
+        Assert.Contains("LevelName \"Meadow\"", HostConsole.Screen());
+        RaceMeadow(4f);
+        Assert.IsType<GameMode_Solo_Avontuur_Regular>(GameModeManager.current);
+        float time = GameMaster.instance.finishTimes["Player"];
+        BackToMap();
+
+        string screen = HostConsole.Screen();
+        Assert.Contains("BestAndMedal \"Best " + Appeaser.ConvertToRaceTime(time) + " - Gold\"", screen);
+        Assert.Contains("UnlockNames \"Gold\nMonocle\nPumpkin\nQuarry\"", screen);
+        Assert.Contains("\"ADV-MEADOW\":{\"LevelUID\":\"ADV-MEADOW\",\"Time\":", File.ReadAllText(ProgressionFile));
+
+        Restart();
+        StartToMap();
+        Assert.Equal(time, Progression.GetAdventureTime("ADV-MEADOW").Time);
+        Assert.InRange(Progression.GetAdventureTime("ADV-MEADOW").Splits[0], 0f, time);
+        Assert.True(Progression.HasLevelCompleted("ADV-MEADOW"));
+        Assert.True(Progression.HasLevelUnlocked("ADV-QUARRY"));
+        Assert.Equal(new[] { 1, 2, 3 }, Progression.GetUnlockedCosmeticIDs(CosmeticItemType.Hat));
+        Assert.Equal(new[] { 1, 2 }, Progression.GetUnlockedCosmeticIDs(CosmeticItemType.Glasses));
+        Assert.Equal(new[] { 1 }, Progression.GetUnlockedCosmeticIDs(CosmeticItemType.Wheel));
+        screen = HostConsole.Screen();
+        Assert.Contains("BestAndMedal \"Best " + Appeaser.ConvertToRaceTime(time) + " - Gold\"", screen);
+        Assert.DoesNotContain("UnlockNames", screen);
+    }
+
+    [Fact]
+    public void ATimeAboveEveryMedalTimeUnlocksOnlyWhatFinishingGivesAndCompletesNothing()
+    {
+        StartToMap();
+        RaceMeadow(13f);
+        BackToMap();
+
+        Assert.Contains("UnlockNames \"Gold\"", HostConsole.Screen());
+        Assert.Contains("- Finished\"", HostConsole.Screen());
+        Assert.Equal(new[] { 1, 2, 3 }, Progression.GetUnlockedCosmeticIDs(CosmeticItemType.BodyPaint));
+        Assert.Equal(new[] { 1, 2 }, Progression.GetUnlockedCosmeticIDs(CosmeticItemType.Hat));
+        Assert.Equal(new[] { 1 }, Progression.GetUnlockedCosmeticIDs(CosmeticItemType.Glasses));
+        Assert.False(Progression.HasLevelCompleted("ADV-MEADOW"));
+        Assert.False(Progression.HasLevelUnlocked("ADV-QUARRY"));
+    }
+
+    [Fact]
+    public void AWorseTimeAfterRetryKeepsTheBestTime()
+    {
+        StartToMap();
+        RaceMeadow(4f);
+        float best = GameMaster.instance.finishTimes["Player"];
+        Line("click Retry");
+        Assert.True(Frames.RunUntil(() => GameMaster.instance.statesScript.state == GameMaster.State.Go, 600));
+        Run(9f);
+        Line("touch Checkpoint(Clone)");
+        Line("touch Finish(Clone)");
+        Assert.True(GameMaster.instance.finishTimes["Player"] > best);
+        BackToMap();
+
+        Assert.Equal(best, Progression.GetAdventureTime("ADV-MEADOW").Time);
+        Assert.Contains("- Gold\"", HostConsole.Screen());
+    }
+
+    [Fact]
+    public void AProgressionOfAnOlderBuildIsUpgradedAndOneOlderThanBuild42IsCleared()
+    {
+        Directory.CreateDirectory(dataPath);
+        File.WriteAllText(ProgressionFile, "{\"Version\":15,\"Build\":50,\"CurrentCosmetics\":{\"Zeepkist\":1,\"Hat\":3,\"BodyPaint\":2}," +
+            "\"AdventureTimes\":{\"ADV-MEADOW\":{\"LevelUID\":\"ADV-MEADOW\",\"Time\":4.5}}," +
+            "\"CompletedLevels\":[\"ADV-MEADOW\",\"1d6f884a-31b5-487a-b33b-9cfd1daa30a0\"]," +
+            "\"UnlockedLevels\":[\"31f47ad2-6808-4676-92c0-44108c0da3cf\",\"ADV-QUARRY\"],\"UnlockedHats\":[2,3]}");
+        StartToMainMenu();
+        Run(0.1f);
+        ProgressionManager.ProgressionInfo progression = Progression.Progression;
+        Assert.Equal(new[] { "ADV-MEADOW" }, progression.CompletedLevels);
+        Assert.Equal(new[] { "ADV-QUARRY" }, progression.UnlockedLevels);
+        Assert.Equal(2, progression.CurrentCosmetics.Hat);
+        Assert.Equal(2, progression.CurrentCosmetics.BodyPaint);
+        Assert.Equal(4.5f, Progression.GetAdventureTime("ADV-MEADOW").Time);
+        Assert.Equal(16, progression.Version);
+        Assert.Contains("\"Build\":1,", File.ReadAllText(ProgressionFile));
+
+        Restart();
+        File.WriteAllText(ProgressionFile, File.ReadAllText(ProgressionFile).Replace("\"Build\":1,", "\"Build\":41,"));
+        StartToMainMenu();
+        Run(0.1f);
+        Assert.Null(Progression.GetAdventureTime("ADV-MEADOW"));
+        Assert.Empty(Progression.Progression.CompletedLevels);
+        Assert.Equal(new[] { 1, 2 }, Progression.GetUnlockedCosmeticIDs(CosmeticItemType.Hat));
+    }
+
+    [Fact]
+    public void TheMapsPauseResetsTheProgressToTheInitialCosmetics()
+    {
+        Directory.CreateDirectory(dataPath);
+        File.WriteAllText(ProgressionFile, "{\"Version\":16,\"Build\":1,\"AdventureTimes\":{\"ADV-MEADOW\":{\"LevelUID\":\"ADV-MEADOW\",\"Time\":4.5}}," +
+            "\"CompletedLevels\":[\"ADV-MEADOW\"],\"UnlockedLevels\":[\"ADV-QUARRY\"],\"UnlockedHats\":[1,2,3]}");
+        StartToMap();
+        Assert.Contains("- Gold\"", HostConsole.Screen());
+        Line("Escape");
+        Line("click ResetProgress");
+
+        Assert.Null(Progression.GetAdventureTime("ADV-MEADOW"));
+        Assert.False(Progression.HasLevelUnlocked("ADV-QUARRY"));
+        Assert.Equal(new[] { 1, 2 }, Progression.GetUnlockedCosmeticIDs(CosmeticItemType.Hat));
+        Assert.DoesNotContain("ADV-", File.ReadAllText(ProgressionFile));
+
+        Restart();
+        StartToMap();
+        Assert.Contains("BestAndMedal \"\"", HostConsole.Screen());
+    }
+}

@@ -487,6 +487,7 @@ public class PlayerManager : MonoBehaviour
         }
     }
 
+    [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnDestroy()
     {
         SceneManager.sceneLoaded -= OnSceneLoaded;
@@ -595,6 +596,9 @@ public class PlayerManager : MonoBehaviour
         saveProgressionNextLoad = true;
     }
 
+    /// <summary>
+    /// Keeps a new unlock of the run as unlock data made from the prefab, for the map to show.
+    /// </summary>
     public AvonturenUnlockData AddAvonturenUnlock(string unlockName, LevelUnlockAttributes.LevelUnlockTypeEnum type)
     {
         AvonturenUnlockData data = Instantiate(avonturenUnlockDataPrefab, transform);

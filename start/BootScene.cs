@@ -34,6 +34,7 @@ namespace Start
             OnlineScreens.Boot(playerManager);
             RaceScene.Boot(playerManager);
             LevelScreens.Boot();
+            AdventureScene.Boot(playerManager);
 
             var root = new GameObject("Boot");
             root.SetActive(false);

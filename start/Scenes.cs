@@ -15,10 +15,11 @@ namespace Start
             [Loader.Scene.Main_Menu.ToString()] = MainMenuScene.Create,
             [RaceScene.Name] = RaceScene.Create,
             [EditorScene.Name] = EditorScene.Create,
+            [AdventureScene.Name] = AdventureScene.Create,
         };
 
         // The scenes in the build, in build order; the first is the one the program starts in.
-        static readonly string[] build = { BootScene.Name, Loader.Scene.TitleScreenStart2.ToString(), Loader.Scene.Main_Menu.ToString(), RaceScene.Name, EditorScene.Name };
+        static readonly string[] build = { BootScene.Name, Loader.Scene.TitleScreenStart2.ToString(), Loader.Scene.Main_Menu.ToString(), RaceScene.Name, EditorScene.Name, AdventureScene.Name };
 
         // Installs the scene files and builds the first scene, as the program's start does.
         public static GameLoader Start()

@@ -40,11 +40,15 @@ public class BlockEdit : MonoBehaviour {
 
     [ManualHook]
     public void GiveProperties(BlockProperties _properties) {
+        properties2 = _properties;
+        if (central == null) {
+            central = FindObjectOfType<LEV_LevelEditorCentral>();
+        }
     }
 
     [ManualHook]
     public BlockProperties GetBlockPropertiesScript() {
-        return null;
+        return properties2;
     }
 
     [ManualHook]

@@ -75,36 +75,106 @@ public class BlockEdit_LogicGate : BlockEdit
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Awake()
 	{
+		ACTION_gateBehaviorChanged = ACTION_gateTypeChanged = ACTION_triggerVisibilityChanged = ACTION_inputDistance1Changed =
+			ACTION_inputDistance2Changed = ACTION_inputHeight1Changed = ACTION_inputHeight2Changed = ACTION_affection = LogicValueChanged;
+		bridge.GetValueChanged(NUMBER_behavior).AddListener(ACTION_gateBehaviorChanged);
+		bridge.GetValueChanged(NUMBER_gateType).AddListener(ACTION_gateTypeChanged);
+		bridge.GetValueChanged(NUMBER_invisibleTriggers).AddListener(ACTION_triggerVisibilityChanged);
+		bridge.GetValueChanged(NUMBER_distance1).AddListener(ACTION_inputDistance1Changed);
+		bridge.GetValueChanged(NUMBER_distance2).AddListener(ACTION_inputDistance2Changed);
+		bridge.GetValueChanged(NUMBER_height1).AddListener(ACTION_inputHeight1Changed);
+		bridge.GetValueChanged(NUMBER_height2).AddListener(ACTION_inputHeight2Changed);
+		bridge.GetValueChanged(NUMBER_affection).AddListener(ACTION_affection);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void LogicValueChanged()
     {
+		behavior = Mathf.RoundToInt(bridge.GetFloatValue(NUMBER_behavior));
+		gateType = Mathf.RoundToInt(bridge.GetFloatValue(NUMBER_gateType));
+		invisibleTriggers = bridge.GetFloatValue(NUMBER_invisibleTriggers) == 1f;
+		distance1 = bridge.GetFloatValue(NUMBER_distance1);
+		distance2 = bridge.GetFloatValue(NUMBER_distance2);
+		height1 = bridge.GetFloatValue(NUMBER_height1);
+		height2 = bridge.GetFloatValue(NUMBER_height2);
+		affection = Mathf.RoundToInt(bridge.GetFloatValue(NUMBER_affection));
+		SavePropertiesToMain(true);
+		UpdateBooster(false);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Restart()
 	{
+		// Out of the editor, the gate's output switches the blocks that its connectors lead to,
+		// together with its own on-objects.
+		if (!BlockProperties.EditorIsEditor(central))
+		{
+			foreach (Connector_Base output in GetComponentsInChildren<Connector_Base>())
+			{
+				foreach (ConnectionStruct connection in output.outgoingConnections)
+				{
+					if (StaticConnectorTracker.allBlocksByUID.TryGetValue(connection.targetUID, out BlockProperties connected) && connected != null
+						&& !ballLogicBrain.gateObjects_on.Contains(connected.gameObject))
+					{
+						ballLogicBrain.gateObjects_on.Add(connected.gameObject);
+					}
+				}
+			}
+		}
+		ballLogicBrain.Restart();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public override void LoadProperties()
 	{
+		List<float> values = properties2.properties;
+		behavior = Mathf.RoundToInt(values[NUMBER_behavior]);
+		gateType = Mathf.RoundToInt(values[NUMBER_gateType]);
+		invisibleTriggers = values[NUMBER_invisibleTriggers] == 1f;
+		distance1 = values[NUMBER_distance1];
+		distance2 = values[NUMBER_distance2];
+		height1 = values[NUMBER_height1];
+		height2 = values[NUMBER_height2];
+		affection = Mathf.RoundToInt(values[NUMBER_affection]);
+		UpdateBooster(true);
 	}
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public override void SavePropertiesToMain(bool breakValidation)
     {
+		List<float> values = properties2.properties;
+		values[NUMBER_behavior] = behavior;
+		values[NUMBER_gateType] = gateType;
+		values[NUMBER_invisibleTriggers] = invisibleTriggers ? 1f : 0f;
+		values[NUMBER_distance1] = distance1;
+		values[NUMBER_distance2] = distance2;
+		values[NUMBER_height1] = height1;
+		values[NUMBER_height2] = height2;
+		values[NUMBER_affection] = affection;
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public override void CreateBlock(BlockProperties prop)
     {
+		while (prop.properties.Count <= Mathf.Max(NUMBER_behavior, NUMBER_gateType, NUMBER_invisibleTriggers, NUMBER_distance1, NUMBER_distance2, NUMBER_height1, NUMBER_height2, NUMBER_affection))
+		{
+			prop.properties.Add(0f);
+		}
+		SavePropertiesToMain(false);
+		LoadProperties();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void UpdateBooster(bool loadedValue)
 	{
+		bridge.ShowFloatValue(NUMBER_behavior, behavior);
+		bridge.ShowFloatValue(NUMBER_gateType, gateType);
+		bridge.ShowFloatValue(NUMBER_invisibleTriggers, invisibleTriggers ? 1f : 0f);
+		bridge.ShowFloatValue(NUMBER_distance1, distance1);
+		bridge.ShowFloatValue(NUMBER_distance2, distance2);
+		bridge.ShowFloatValue(NUMBER_height1, height1);
+		bridge.ShowFloatValue(NUMBER_height2, height2);
+		bridge.ShowFloatValue(NUMBER_affection, affection);
 
 		// StartCoroutine fails on an inactive object, so an inactive gate applies nothing.
 		if(base.gameObject.activeInHierarchy)
@@ -136,7 +206,7 @@ public class BlockEdit_LogicGate : BlockEdit
 
 					// Restart runs only after all values and positions are set. If any earlier
 					// line throws, the empty catch ends the step and Restart is skipped.
-					ballLogicBrain.Restart();
+					Restart();
 				}
 				catch { }
 			}

@@ -73,9 +73,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 		switch (slotNumber)
 		{
 			case 0:
-				// Toggle 6 is read here, but CreateGUI never adds key 6 to toggleSlots, so this
-				// lookup throws when it is reached.
-				if (toggleSlots[0].changedValue || toggleSlots[2].changedValue || toggleSlots[4].changedValue || toggleSlots[6].changedValue)
+				if (toggleSlots[0].changedValue || toggleSlots[2].changedValue || toggleSlots[4].changedValue)
 				{
 					if (blockMode == ToggleMode.KeepOneActive)
 					{
@@ -99,12 +97,6 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 						}
 
 						if (toggleSlots[4].toggle.isOn)
-						{
-							isMultiple_c = 2;
-						}
-
-						// Toggle 6 sets the same index as toggle 4, so either one selects part c.
-						if (toggleSlots[6].toggle.isOn)
 						{
 							isMultiple_c = 2;
 						}

@@ -159,11 +159,17 @@ public class BlockProperties : MonoBehaviour
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void LoadProperties()
 	{
-        // Each of the block's editors takes up the block's values again.
+        // Each of the block's editors takes up the block's values again, its connectors their
+        // connections, and the block can be found by its UID.
         foreach (BlockEdit script in propertyScripts)
         {
             script.LoadProperties();
         }
+        foreach (Connector_Base connector in GetComponentsInChildren<Connector_Base>())
+        {
+            connector.SetOutGoingConnectionsFromJSON((string)GetValue(connector.GetJsonKey(GetMainKeyBase())) ?? "[]");
+        }
+        StaticConnectorTracker.AddBlockToTracker(UID, this, "");
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -173,6 +179,10 @@ public class BlockProperties : MonoBehaviour
         transform.eulerAngles = newProperties.eulerAngles;
         transform.localScale = newProperties.localScale;
         properties = new List<float>(newProperties.properties);
+        if (newProperties.modIOPropertyData != null)
+        {
+            modIOPropertyData = newProperties.modIOPropertyData;
+        }
         blockID = newProperties.blockID;
         // An undo or redo gives the block back the UID its steps know it by.
         if (loadUndoRedoUID)
@@ -312,7 +322,7 @@ public class BlockProperties : MonoBehaviour
     /// </summary>
     public void SetValue(string key, object value)
     {
-        modIOPropertyData.t[key] = value?.ToString();
+        modIOPropertyData.stringValues[key] = value?.ToString();
     }
 
     /// <summary>
@@ -320,7 +330,7 @@ public class BlockProperties : MonoBehaviour
     /// </summary>
     public object GetValue(string key)
     {
-        return modIOPropertyData.t.TryGetValue(key, out string value) ? value : null;
+        return modIOPropertyData.stringValues.TryGetValue(key, out string value) ? value : null;
     }
 
     /// <summary>

@@ -16,4 +16,8 @@ public class BlockPropertyJSON
     /// The name of the paint on the block; empty when it shows its own material.
     /// </summary>
     public string paint;
+    /// <summary>
+    /// The block's values by key (connections, v18 editors' values).
+    /// </summary>
+    public PropertyDictionariesJSON modIOPropertyData;
 }

@@ -7,7 +7,8 @@ using UnityEngine;
 public class ConnectorManager : MonoBehaviour
 {
     /// <summary>
-    /// Adds the target to the origin's outgoing connections once, then redraws the origin.
+    /// Adds the target to the origin's outgoing connections once, redraws the origin and tells the
+    /// target; the origin's block keeps the connections under the connector's key.
     /// </summary>
     public void ConnectTwoConnectors(Connector_Base origin, Connector_Base target)
     {
@@ -18,6 +19,9 @@ public class ConnectorManager : MonoBehaviour
             origin.outgoingConnections.Add(connection);
         }
         origin.RedrawConnector();
+        target.Connect(origin);
+        BlockProperties block = origin.GetBlockProperties();
+        block.SetValue(origin.GetJsonKey(block.GetMainKeyBase()), origin.GetOutgoingConnectionJSON());
     }
 
     public void DisableConnectorCollider(Connector_Base connector)

@@ -170,6 +170,8 @@ public partial class Connector_Base : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual void Connect(Connector_Base origin)
     {
+        // The origin now leads here: the links drawn at this end follow.
+        RedrawConnector();
     }
     //Calling this function will make the assigned collider tied to this connector not accessible to the level editor anymore.
 

@@ -3,7 +3,7 @@ using Newtonsoft.Json;
 using UnityEngine;
 
 /// <summary>
-/// Its Connect override does nothing. The blockedit field is not read here.
+/// A connector of a connector template block: a link made to it is kept by that block edit.
 /// </summary>
 public class Connector_Template : Connector_Base
 {
@@ -13,5 +13,6 @@ public class Connector_Template : Connector_Base
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void Connect(Connector_Base origin)
 	{
+		blockedit.Connect(origin, localConnectorID);
 	}
 }

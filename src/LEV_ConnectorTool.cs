@@ -29,7 +29,31 @@ public partial class LEV_ConnectorTool : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Update()
 	{
-		
+		// A click on a connector (they sit on the gizmo layer) grabs it, or joins the grabbed one
+		// to it; a click elsewhere lets the grabbed one go.
+		if (!Input.GetKeyDown(KeyCode.Mouse0))
+		{
+			return;
+		}
+		Ray ray = central.cam.ScreenPointToRay(Input.mousePosition);
+		Connector_Base clicked = Physics.RaycastAll(ray.origin, ray.direction, 160000f, central.click.gizmoLayer).OrderBy(hit => hit.distance)
+			.Select(hit => hit.collider.GetComponent<Connector_Base>()).FirstOrDefault(connector => connector != null);
+		if (clicked != null)
+		{
+			if (currentlyGrabbedConnector == null)
+			{
+				SelectedAConnector(clicked);
+			}
+			else
+			{
+				central.SetClickedObject(clicked.gameObject);
+				ClickedGizmo();
+			}
+		}
+		else
+		{
+			ClickedNotGizmo();
+		}
 	}
 
 	/// <summary>

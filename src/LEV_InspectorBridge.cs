@@ -233,9 +233,50 @@ public class LEV_InspectorBridge : MonoBehaviour
                 break;
         }
     }
+
+    /// <summary>
+    /// Tells the open panel's slots that slot which has a new value (or override text) to show.
+    /// </summary>
+    public void InvokeExternalBridgeUpdate(int which, bool overrideText = false)
+    {
+        EVENT_Int bridgeUpdate = overrideText ? externalBridgeUpdateOverrideText : externalBridgeUpdate;
+        bridgeUpdate.value = which;
+        bridgeUpdate.RaiseEvent();
+    }
+
+    /// <summary>
+    /// A value set from the block: the open panel's slot shows it.
+    /// </summary>
+    public void ShowFloatValue(int which, float value)
+    {
+        SetFloatValue(which, value);
+        InvokeExternalBridgeUpdate(which);
+    }
     #endregion
 
     #region Getters
+    /// <summary>
+    /// The event of a slot, for the block's editors to listen to; like InvokeValueChanged, other
+    /// indexes give slot 10's.
+    /// </summary>
+    public UnityEvent GetValueChanged(int which)
+    {
+        switch (which)
+        {
+            case 0: return valueChanged0;
+            case 1: return valueChanged1;
+            case 2: return valueChanged2;
+            case 3: return valueChanged3;
+            case 4: return valueChanged4;
+            case 5: return valueChanged5;
+            case 6: return valueChanged6;
+            case 7: return valueChanged7;
+            case 8: return valueChanged8;
+            case 9: return valueChanged9;
+            default: return valueChanged10;
+        }
+    }
+
     /// <summary>
     /// Unknown indexes return slot 0's entry.
     /// </summary>

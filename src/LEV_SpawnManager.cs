@@ -15,6 +15,7 @@ public class LEV_SpawnManager : MonoBehaviour
         block.myID.assetID = assetID;
         block.myID.imageID = imageID;
         block.UID = block.myID.uniqueID = System.Guid.NewGuid().ToString();
+        block.CreateBlock();
         central.blocks.Add(block);
         if (selectIt)
         {

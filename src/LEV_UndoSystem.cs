@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Newtonsoft.Json;
 using UnityEngine;
 
 /// <summary>
@@ -25,7 +26,8 @@ public class LEV_UndoSystem : MonoBehaviour
 
     public bool stabilizerMode;
 
-    // Each block's properties as last recorded (BlockPropertyJSON), the selection then, and whether
+    // Each block's properties as last recorded (BlockPropertyJSON, written as the level files write it, with its
+    // keyed values), the selection then, and whether
     // a step is being applied (its reselection is no new step).
     private Dictionary<BlockProperties, string> recordedStates = new Dictionary<BlockProperties, string>();
     private List<string> recordedSelection = new List<string>();
@@ -196,7 +198,7 @@ public class LEV_UndoSystem : MonoBehaviour
             }
             else
             {
-                change.theBlock.LoadProperties_v15(JsonUtility.FromJson<BlockPropertyJSON>(state), true);
+                change.theBlock.LoadProperties_v15(JsonConvert.DeserializeObject<BlockPropertyJSON>(state), true);
             }
         }
         List<string> uids = undo ? step.beforeSelectionUIDs : step.afterSelectionUIDs;
@@ -214,7 +216,7 @@ public class LEV_UndoSystem : MonoBehaviour
         {
             if (block != null && block.gameObject.activeSelf)
             {
-                states[block] = JsonUtility.ToJson(new BlockPropertyJSON
+                states[block] = JsonConvert.SerializeObject(new BlockPropertyJSON
                 {
                     position = block.transform.position,
                     eulerAngles = block.transform.eulerAngles,
@@ -222,7 +224,8 @@ public class LEV_UndoSystem : MonoBehaviour
                     properties = block.properties,
                     blockID = block.blockID,
                     UID = block.UID,
-                    paint = block.overrideBlockMaterial != null ? block.overrideBlockMaterial.name : ""
+                    paint = block.overrideBlockMaterial != null ? block.overrideBlockMaterial.name : "",
+                    modIOPropertyData = block.modIOPropertyData
                 });
             }
         }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
@@ -24,11 +25,32 @@ public partial class SLOT_ConnectButton : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Awake()
     {
+        GetCentral();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void GetCentral()
     {
+        if (central == null)
+        {
+            GameObject levelEditorObject = GameObject.FindGameObjectWithTag("LevelEditor");
+            if (levelEditorObject != null)
+            {
+                central = levelEditorObject.GetComponent<LEV_LevelEditorCentral>();
+            }
+        }
+        if (hotkey == null)
+        {
+            hotkey = GetComponent<LEV_HotkeyButton>();
+        }
+    }
+
+    /// <summary>
+    /// The block's connector on this slot's flank.
+    /// </summary>
+    public Connector_Base GetConnector()
+    {
+        return bridge.GetBlockProperties().GetComponentsInChildren<Connector_Base>().FirstOrDefault(connector => connector.GetConnectorID() == nr);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -52,6 +74,15 @@ public partial class SLOT_ConnectButton : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void UpdateText()
     {
+        // The button names the blocks that the flank's connector leads to, and the toggle is on while the connector
+        // tool holds the connector.
+        Connector_Base connector = GetConnector();
+        string[] targets = connector.outgoingConnections.Select(connection => central.blocks.Find(block => block.UID == connection.targetUID))
+            .Where(block => block != null).Select(block => block.bridge.localizedName).ToArray();
+        buttonText.text = targets.Length > 0 ? string.Join(", ", targets) : "Connect";
+        holdUpDontInvokeAnything = true;
+        ourToggle.isOn = central.GetComponent<LEV_ConnectorTool>().currentlyGrabbedConnector == connector;
+        holdUpDontInvokeAnything = false;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -107,7 +138,7 @@ public partial class SLOT_ConnectButton : MonoBehaviour
     public void Update()
 
     {
-
+        UpdateText();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -117,6 +148,11 @@ public partial class SLOT_ConnectButton : MonoBehaviour
         if (holdUpDontInvokeAnything == true)
         {
             return;
+        }
+        // Pressed, the connector tool takes the flank's connector: a click on another block's connector joins them.
+        if (value)
+        {
+            central.GetComponent<LEV_ConnectorTool>().SelectedAConnector(GetConnector());
         }
     }
 

@@ -217,7 +217,7 @@ public class SLOT_Value : MonoBehaviour
             number.text = value.ToString();
         }
 
-        if (updateNumber)
+        if (updateNumber || newNumber != "")
         {
             number.text = newNumber;
         }

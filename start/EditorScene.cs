@@ -140,10 +140,10 @@ namespace Start
             Palette(central, canvas);
             Inspector(central, canvas);
             PauseMenu(central, canvas);
+            BlockEditParts.Create(central, canvas);
             // Still to come with their own scene parts: the save and load panels (LEV_SaveLoad as central.mySave and
-            // myLoad, shown in central.menu_save and menu_load), the skybox tool (central.skybox, also the settings
-            // menu's) and the block-edit panels with their connectors (the blocks' propertyScripts,
-            // central.connectorContainer, blockDisplayCols).
+            // myLoad, shown in central.menu_save and menu_load) and the skybox tool (central.skybox, also the settings
+            // menu's).
 
             var recolor = root.AddComponent<LEV_RecolorGUI>();
             recolor.central = central;

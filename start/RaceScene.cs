@@ -16,7 +16,7 @@ namespace Start
         public const string Name = "GameScene";
 
         // The block ids of the level lines' eighth field.
-        public const int StartBlock = 1, CheckpointBlock = 2, FinishBlock = 3, KillBlock = 4;
+        public const int StartBlock = 1, CheckpointBlock = 2, FinishBlock = 3, KillBlock = 4, LogicGateBlock = 5;
 
         // The level asset that the race scenes, the editor's test and the PlayerManager share; freeplay races the
         // level file of its name in the Levels folder.
@@ -134,6 +134,7 @@ namespace Start
                 Block("Checkpoint", CheckpointBlock, prefabs.transform, 2),
                 Block("Finish", FinishBlock, prefabs.transform, 3),
                 Block("Kill", KillBlock, prefabs.transform, 4),
+                BlockEditParts.RaceLogicGate(prefabs.transform, LogicGateBlock, 5),
             };
             list.errorBlock = list.blocks[0];
 

@@ -20,6 +20,7 @@ namespace UnityEngine
         public static int Min(int a, int b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
         public static int Max(int a, int b) => a > b ? a : b;
+        public static int Max(params int[] values) => System.Linq.Enumerable.Max(values);
         public static float Sign(float f) => f >= 0f ? 1f : -1f;
 
         public static float Round(float f) => MathF.Round(f);

@@ -142,9 +142,8 @@ namespace Start
             Inspector(central, canvas);
             PauseMenu(central, canvas);
             LevelFilesParts.Create(central, canvas);
-            // Still to come with their own scene parts: the skybox tool (on central.skybox, also the settings menu's)
-            // and the block-edit panels with their connectors (the blocks' propertyScripts, central.connectorContainer,
-            // blockDisplayCols).
+            BlockEditParts.Create(central, canvas);
+            // Still to come with its own scene parts: the skybox tool (on central.skybox, also the settings menu's).
 
             var recolor = root.AddComponent<LEV_RecolorGUI>();
             recolor.central = central;

@@ -64,9 +64,13 @@ public class AvonturenUnlockPrefab : MonoBehaviour
 	public void OnDisable()
 	{
 		List<AvonturenUnlockData> unlocks = PlayerManager.Instance.avonturenUnlocks;
+		// A scene that unloads has destroyed them already.
 		foreach (AvonturenUnlockData unlock in unlocks)
 		{
-			UnityEngine.Object.Destroy(unlock.gameObject);
+			if (unlock != null)
+			{
+				UnityEngine.Object.Destroy(unlock.gameObject);
+			}
 		}
 		unlocks.Clear();
 		animatedOut = true;

@@ -417,7 +417,7 @@ public class GameMaster : MonoBehaviour
 		}
 		if (GameModeManager.IsAdventure())
 		{
-			PlayerManager.Instance.FinishAdventureLevel(time, splits);
+			PlayerManager.Instance.FinishAdventureLevel(time, new List<WinCompare.SplitTime>(splits));
 		}
 		ProcessLogger("finished", player.manager.username + " " + Appeaser.ConvertToRaceTime(time));
 		if (resultsUI)

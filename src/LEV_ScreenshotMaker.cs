@@ -189,8 +189,9 @@ public class LEV_ScreenshotMaker : MonoBehaviour
     /// </summary>
     public void Update()
     {
+        // Outside the editor (the race's photo mode) there is no level to take a thumbnail of.
         LEV_CamManager camManager = GetComponent<LEV_CamManager>();
-        if (!DataContainer.SAVED_THUMBNAIL && !camManager.areWeSaving && central.mySave.GetFolderWeJustSavedInto() != null)
+        if (central != null && !DataContainer.SAVED_THUMBNAIL && !camManager.areWeSaving && central.mySave.GetFolderWeJustSavedInto() != null)
         {
             camManager.areWeSaving = true;
             path = central.mySave.GetFolderWeJustSavedInto().FullName;

@@ -383,7 +383,7 @@ public partial class GeneralLevelLoader : MonoBehaviour
 			{
 				continue;
 			}
-			string[] array2 = lines[i].Split(',');
+			string[] array2 = FastCSVSplit(lines[i]);
 			LevelBlock newBlock;
 			int newStageNumber;
 			int assetCount;
@@ -394,6 +394,15 @@ public partial class GeneralLevelLoader : MonoBehaviour
 			{
 				obj = UnityEngine.Object.Instantiate(block.gameObject, newGameMaster.levelScriptableObject.transform);
 				newBlock = obj.GetComponent<LevelBlock>();
+				// The block takes the place, UID, properties and keyed values (its connections) that the
+				// editor wrote into its line, and its editors and connectors take them up.
+				BlockPropertyJSON saved = LEV_SaveLoad.ReadLevelLine(lines[i]);
+				BlockProperties blockProperties = obj.GetComponent<BlockProperties>();
+				obj.transform.SetPositionAndRotation(saved.position, Quaternion.Euler(saved.eulerAngles));
+				blockProperties.UID = saved.UID;
+				blockProperties.properties = saved.properties;
+				blockProperties.modIOPropertyData = saved.modIOPropertyData ?? blockProperties.modIOPropertyData;
+				blockProperties.LoadProperties();
 				newBlock.GUID = GeneralFunctions.ConvertToGUID(newGameMaster.levelScriptableObject.UID, i - 1);
 				newBlock.startAtObjectGuid = GeneralFunctions.ConvertToGUID(newGameMaster.levelScriptableObject.UID, int.Parse(array2[15]));
 				// A start reference that converts to "d00000" means no parent, so the stage number

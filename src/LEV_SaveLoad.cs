@@ -1200,7 +1200,8 @@ public partial class LEV_SaveLoad : MonoBehaviour
             properties = b.properties,
             blockID = b.blockID,
             UID = b.UID,
-            paint = b.overrideBlockMaterial != null ? b.overrideBlockMaterial.name : ""
+            paint = b.overrideBlockMaterial != null ? b.overrideBlockMaterial.name : "",
+            modIOPropertyData = b.modIOPropertyData
         })));
         return string.Join("\n", lines);
     }
@@ -1208,8 +1209,9 @@ public partial class LEV_SaveLoad : MonoBehaviour
     /// <summary>
     /// A block's line of the level code: the 49 comma fields that the race's level loader reads
     /// (the block ID in the eighth, the others it reads left at 0), the editor's values in fields
-    /// it leaves: the UID first, then position and rotation, after the block ID the scale and the
-    /// paint; the property values follow the 49.
+    /// it leaves: the UID first, then position and rotation, after the block ID the scale, the
+    /// paint and the keyed values (their JSON, quoted as a CSV field); the property values follow
+    /// the 49.
     /// </summary>
     public static string LevelLine(BlockPropertyJSON block)
     {
@@ -1220,15 +1222,17 @@ public partial class LEV_SaveLoad : MonoBehaviour
         fields[7] = block.blockID.ToString(System.Globalization.CultureInfo.InvariantCulture);
         WriteVector(fields, 8, block.localScale);
         fields[11] = block.paint;
+        fields[12] = "\"" + JsonConvert.SerializeObject(block.modIOPropertyData).Replace("\"", "\"\"") + "\"";
         return string.Join(",", fields.Concat(block.properties.Select(Number)));
     }
 
     /// <summary>
-    /// The block of a level code line, as LevelLine writes it.
+    /// The block of a level code line, as LevelLine writes it; an older line without keyed values
+    /// gives none.
     /// </summary>
     public static BlockPropertyJSON ReadLevelLine(string line)
     {
-        string[] fields = line.Split(',');
+        string[] fields = Regex.Split(line, SPLIT_RE);
         return new BlockPropertyJSON
         {
             UID = fields[0],
@@ -1237,6 +1241,7 @@ public partial class LEV_SaveLoad : MonoBehaviour
             blockID = (int)float.Parse(fields[7], System.Globalization.CultureInfo.InvariantCulture),
             localScale = ReadVector(fields, 8),
             paint = fields[11],
+            modIOPropertyData = fields[12].StartsWith("\"") ? JsonConvert.DeserializeObject<PropertyDictionariesJSON>(fields[12].Substring(1, fields[12].Length - 2).Replace("\"\"", "\"")) : null,
             properties = fields.Skip(49).Select(f => float.Parse(f, System.Globalization.CultureInfo.InvariantCulture)).ToList()
         };
     }

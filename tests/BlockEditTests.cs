@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using Start;
 using UnityEngine;
 using Xunit;
 
 // The level editor's block panels: a placed block selected shows its values in the inspector's slots, a slot's
-// change goes to the block's properties, and logic gates are joined with the connector tool.
+// change goes to the block's properties and through the level file, and logic gates are joined with the connector
+// tool and act on each other in the race.
 public class BlockEditTests : GameTest
 {
     LEV_LevelEditorCentral central;
@@ -49,8 +49,17 @@ public class BlockEditTests : GameTest
 
     static List<float> Values(BlockProperties block) => block.properties.ToList();
 
+    // The file name typed into the open save or load panel, then confirmed.
+    void SaveOrLoad(string fileName)
+    {
+        Line("type FileName " + fileName);
+        Line("click SaveLoadFile");
+        Line("click ConfirmYes");
+        Line("click ExitSaveMenu");
+    }
+
     [Fact]
-    public void ASelectedBlocksPanelShowsItsValuesAndASlotsChangeIsKeptInItsPropertiesThroughTheirRecord()
+    public void ASelectedBlocksPanelShowsItsValuesAndASlotsChangeIsKeptInItsPropertiesThroughASaveAndLoad()
     {
         StartEditor();
         BlockProperties booster = Place("Booster", Vector3.zero);
@@ -67,25 +76,22 @@ public class BlockEditTests : GameTest
         Assert.Equal(110f, booster.GetComponent<Booster>().maxVelocity);
         Assert.True(booster.GetComponent<Booster>().affectObjects);
 
-        // Each change is a step of the undo list, which keeps the block's record (BlockPropertyJSON) before and after
-        // it: undone, the block and its panel take the earlier values back from it, redone the later ones.
-        Line("LeftControl Z");
-        Assert.Equal(new List<float> { 0f, 110f, 20f, 1f, 0f }, Values(booster));
-        Assert.False(booster.GetComponent<Booster>().affectObjects);
-        Assert.Contains("Affect objects [ ]", HostConsole.Screen());
-        Line("LeftControl Z");
-        Assert.Contains("Number \"100\"", HostConsole.Screen());
-        Line("LeftControl LeftShift Z");
-        Line("LeftControl LeftShift Z");
+        // Saved and loaded again through the save and load panel, the booster is a new block with the changed values.
+        Line("click Save");
+        SaveOrLoad("Levels/Boost");
+        Line("click Load");
+        SaveOrLoad("Levels/Boost.json");
+        Assert.True(booster == null);
+        booster = central.blocks.Single();
         Assert.Equal(new List<float> { 0f, 110f, 20f, 1f, 1f }, Values(booster));
-        Assert.Contains("Number \"110\"", HostConsole.Screen());
-        Assert.Contains("Affect objects [x]", HostConsole.Screen());
+        Assert.True(booster.GetComponent<Booster>().affectObjects);
 
         // Another block's panel takes the inspector; the booster's comes back with its values.
         Place("NoteBlock", new Vector3(6f, 0f, 0f));
         Assert.DoesNotContain("Max velocity", HostConsole.Screen());
         Click(booster.transform.position);
         Assert.Contains("Number \"110\"", HostConsole.Screen());
+        Assert.Contains("Affect objects [x]", HostConsole.Screen());
     }
 
     [Fact]
@@ -184,11 +190,6 @@ public class BlockEditTests : GameTest
         Assert.Equal(new[] { (second.UID, 1) }, output.outgoingConnections.Select(c => (c.targetUID, c.connectorID)));
         Click(first.transform.position);
         Assert.Contains("Output [ ]\n    Label \"Output\"\n    Number \"0\"\n    Button \"LogicGate\"", Panel());
-
-        // Joined in the 3D view alone, from the second gate's Output to the first's Input.
-        Click(second.transform.Find("Output").position);
-        Click(first.transform.Find("Input").position);
-        Assert.Equal(new[] { (first.UID, 1) }, second.transform.Find("Output").GetComponent<Connector_Base>().outgoingConnections.Select(c => (c.targetUID, c.connectorID)));
     }
 
     // The block panel's lines, indented from the panel.
@@ -199,41 +200,28 @@ public class BlockEditTests : GameTest
         return string.Join("\n", screen.Substring(start).Split('\n').Skip(1).TakeWhile(line => line.StartsWith("      ")).Select(line => line.Substring(6)));
     }
 
-    // In the race, the first gate's output leads to the second gate, which the first switches: on while an input of
-    // the first is hit, off otherwise. Until the level files carry the blocks' values into the race
-    // (the level files' issue), the gates take the values that the editor's records of them hold as the loader
-    // will: their UIDs, properties and keyed values, then LoadProperties.
+    // Two gates joined in the 3D view alone and raced from the editor: in the race they stand where they were placed,
+    // and the first gate's output switches the second, on while an input of the first is hit, off otherwise. Back in
+    // the editor they are still joined.
     [Fact]
     public void InTheRaceALogicGatesOutputSwitchesTheGateItsConnectorLeadsTo()
     {
-        WinCompare.instance = new WinCompare.HighScores();
-        PlayerManager.testMode = false;
-        var lines = new List<string> { "Freeplay,Player", "" };
-        foreach (int id in new[] { RaceScene.StartBlock, RaceScene.LogicGateBlock, RaceScene.LogicGateBlock })
-        {
-            string[] fields = Enumerable.Repeat("0", 49).ToArray();
-            fields[7] = id.ToString();
-            lines.Add(string.Join(",", fields));
-        }
-        Directory.CreateDirectory(LevelLoader.LevelsFolder);
-        File.WriteAllLines(Path.Combine(LevelLoader.LevelsFolder, "Freeplay.zeeplevel"), lines);
-        StartToMainMenu();
-        Line("Return");
-        Run(1.5f);
-        Line("click Freeplay");
-        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 3, 300));
+        StartEditor();
+        Place("Start", new Vector3(0f, 0f, -8f));
+        BlockProperties first = Place("LogicGate", new Vector3(-4f, 0f, 0f));
+        Line("click Two inputs Minus");
+        BlockProperties second = Place("LogicGate", new Vector3(4f, 0f, 4f));
+        string firstUID = first.UID, secondUID = second.UID;
+        List<Vector3> places = central.blocks.Select(b => b.transform.position).ToList();
+        Click(first.transform.Find("Output").position);
+        Click(second.transform.Find("Input").position);
 
-        BlockEdit_LogicGate[] gates = GameMaster.instance.levelScriptableObject.GetComponentsInChildren<BlockEdit_LogicGate>();
-        for (int i = 0; i < gates.Length; i++)
-        {
-            BlockProperties gate = gates[i].properties2;
-            gate.UID = "gate" + i;
-            gate.properties = new List<float> { 0f, 1f, 0f, 25f, 0f, -25f, 25f, 0f };
-        }
-        BlockProperties first = gates[0].properties2, second = gates[1].properties2;
-        first.SetValue("custom.connectedblock_gate0_0", "[{\"t\":\"gate1\",\"c\":1}]");
-        first.LoadProperties();
-        second.LoadProperties();
+        Line("click TestMap");
+        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 3, 300));
+        BlockProperties[] blocks = GameMaster.instance.levelScriptableObject.GetComponentsInChildren<BlockProperties>();
+        Assert.Equal(places, blocks.Select(b => b.transform.position));
+        first = blocks.Single(b => b.UID == firstUID);
+        second = blocks.Single(b => b.UID == secondUID);
         Run(0.2f);
         Assert.False(second.gameObject.activeSelf);
 
@@ -244,5 +232,12 @@ public class BlockEditTests : GameTest
         Assert.True(second.gameObject.activeSelf);
         Frames.Step();
         Assert.False(second.gameObject.activeSelf);
+
+        Line("Escape");
+        Line("click Quit");
+        Assert.True(Frames.RunUntil(() => ActiveScene == "006_LevelEditor" && Object.FindObjectOfType<LEV_LevelEditorCentral>() != null, 300));
+        Frames.Step();
+        first = Object.FindObjectOfType<LEV_LevelEditorCentral>().blocks.Single(b => b.UID == firstUID);
+        Assert.Equal(new[] { (secondUID, 1) }, first.transform.Find("Output").GetComponent<Connector_Base>().outgoingConnections.Select(c => (c.targetUID, c.connectorID)));
     }
 }

@@ -70,5 +70,16 @@ public class InterfaceWithLevelSelector : MonoBehaviour
         {
             SelectLevelMenu.public_MoveCursorDown();
         }
+
+        // Accept picks the row under the cursor; cancel goes up a folder.
+        if (MenuAccept.GetPressed())
+        {
+            SelectLevelMenu.public_SelectCurrentCard();
+        }
+
+        if (MenuCancel.GetPressed())
+        {
+            SelectLevelMenu.public_GoUpOneFolder();
+        }
     }
 }

@@ -768,6 +768,8 @@ public class LevelManager : MonoBehaviour
 
         levelScriptableObject.valueArr = valueArr;
         levelScriptableObject.blockStringArr = blockstringlist.ToArray();
+        // The block segment's lines are the lines that the race reads.
+        levelScriptableObject.LevelData = levelScriptableObject.blockStringArr;
 
         levelScriptableObject.loadedFromFile = true;
         

@@ -90,28 +90,151 @@ public class SelectNextLevelMenu : MonoBehaviour
 	public int totalPages;
 
 	/// <summary>
-	/// Moves the list cursor one row up, stopping at the first row, and highlights that row.
+	/// Shown with the race's results: the list opens at the overview of all levels.
+	/// </summary>
+	public void OnEnable()
+	{
+		isStarting = false;
+		OpenDirectory(manager.allLevelsDirectoryNavigation);
+	}
+
+	/// <summary>
+	/// Lists a folder a page at a time: the way up first (below the overview), then its folders and
+	/// levels.
+	/// </summary>
+	public void OpenDirectory(DirectoryOrLevel directory)
+	{
+		currentDirectory = directory;
+		currentPage = 0;
+		currentCard = 0;
+		totalPages = Mathf.Max(1, Mathf.CeilToInt(Entries().Count / (float)fileList.Count));
+		DrawList();
+	}
+
+	/// <summary>
+	/// Moves the list cursor one row up, from the first row to the last row of the page before,
+	/// and highlights that row.
 	/// </summary>
 	public void public_MoveCursorUp()
 	{
+		if (currentCard == 0 && currentPage > 0)
+		{
+			currentPage--;
+			currentCard = fileList.Count - 1;
+			DrawList();
+			return;
+		}
 		currentCard = Mathf.Clamp(currentCard - 1, 0, fileList.Count - 1);
 		HighlightCurrentCard();
 	}
 
 	/// <summary>
-	/// Moves the list cursor one row down, stopping at the last row, and highlights that row.
+	/// Moves the list cursor one row down, from the last row to the first row of the next page,
+	/// and highlights that row.
 	/// </summary>
 	public void public_MoveCursorDown()
 	{
+		if (currentCard == fileList.Count - 1 && currentPage < totalPages - 1)
+		{
+			currentPage++;
+			currentCard = 0;
+			DrawList();
+			return;
+		}
 		currentCard = Mathf.Clamp(currentCard + 1, 0, fileList.Count - 1);
 		HighlightCurrentCard();
 	}
 
+	/// <summary>
+	/// The row under the cursor: a folder opens, the way up goes up, a level is chosen and raced.
+	/// </summary>
+	public void public_SelectCurrentCard()
+	{
+		DirectoryOrLevel entry = EntryAt(currentCard);
+		if (entry == null || isStarting)
+		{
+			return;
+		}
+		if (!entry.isLevel)
+		{
+			OpenDirectory(entry);
+			return;
+		}
+		isStarting = true;
+		manager.SetLevelAndSendItToEveryone(entry.theLevel);
+		manager.LoadSelectedLevel();
+	}
+
+	public void public_GoUpOneFolder()
+	{
+		if (currentDirectory.HasParent())
+		{
+			OpenDirectory(currentDirectory.parentDirectory);
+		}
+	}
+
+	private List<DirectoryOrLevel> Entries()
+	{
+		List<DirectoryOrLevel> entries = new List<DirectoryOrLevel>();
+		if (currentDirectory.HasParent())
+		{
+			entries.Add(currentDirectory.parentDirectory);
+		}
+		entries.AddRange(currentDirectory.content);
+		return entries;
+	}
+
+	private DirectoryOrLevel EntryAt(int row)
+	{
+		List<DirectoryOrLevel> entries = Entries();
+		int index = currentPage * fileList.Count + row;
+		return index < entries.Count ? entries[index] : null;
+	}
+
+	private void DrawList()
+	{
+		for (int i = 0; i < fileList.Count; i++)
+		{
+			DirectoryOrLevel entry = EntryAt(i);
+			SelectNextLevel_ListFolderFile row = fileList[i];
+			if (entry == null)
+			{
+				row.icon.sprite = null;
+				row.label.text = "";
+			}
+			else if (entry == currentDirectory.parentDirectory)
+			{
+				row.icon.sprite = img_parent;
+				row.label.text = entry.directoryName;
+			}
+			else if (entry.isLevel)
+			{
+				row.icon.sprite = entry.theLevel.HasThumbnailImage() ? img_level : img_level_missingThumbnail;
+				row.label.text = entry.theLevel.levelName;
+			}
+			else
+			{
+				row.icon.sprite = img_folder;
+				row.label.text = entry.directoryName + "/";
+			}
+		}
+		card_folderName.text = currentDirectory.directoryName;
+		card_folderPage.text = (currentPage + 1) + "/" + totalPages;
+		HighlightCurrentCard();
+	}
+
+	/// <summary>
+	/// Highlights the row under the cursor; the card shows its level.
+	/// </summary>
 	private void HighlightCurrentCard()
 	{
 		for (int i = 0; i < fileList.Count; i++)
 		{
 			fileList[i].background.color = i == currentCard ? highlightColor : fileList[i].backgroundColor;
 		}
+		DirectoryOrLevel entry = EntryAt(currentCard);
+		bool isLevel = entry != null && entry.isLevel;
+		card_levelName.text = isLevel ? entry.theLevel.levelName : "";
+		card_levelAuthor.text = isLevel ? entry.theLevel.GetLevelByAuthorString() : "";
 	}
 }

@@ -164,6 +164,14 @@ public class SetupGame : MonoBehaviour
 	public global::System.Collections.IEnumerator LoadLevelData()
 	{
 		Debug.Log("START LOADING LEVELLINES");
+		// A level chosen in the level select is raced: its lines go into the race's level, as the
+		// adventure's do.
+		LevelScriptableObject selected = PlayerManager.Instance.currentlySelectedMap;
+		if (selected != this.GlobalLevel && !PlayerManager.Instance.isAdventure)
+		{
+			this.GlobalLevel.Copy(selected);
+			this.GlobalLevel.UseAvonturenLevel = true;
+		}
 		this.GlobalLevel.LoadLevelData();
 		this.lines = this.GlobalLevel.LevelData;
 		Debug.Log("FINISH LOADING LEVELLINES");

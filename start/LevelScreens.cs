@@ -1,8 +1,8 @@
 // The host's part for the levels. In the loading scene: the LevelManager (with its folders and the adventure's level
 // collection asset) and the Singleton that it reads, kept through the scenes, and the platform's SteamManager. In the
-// main menu: the level select (GenericSelectLevelMenu with its list items and display, and SelectNextLevelMenu's
-// list) opened with the Play screen, and the playlist (PlaylistMenu with its rows, its own level select and the
-// saved playlist loader) in the online lobby screen's host options.
+// main menu: the level select (GenericSelectLevelMenu with its list items and display) opened with the Play screen,
+// and the playlist (PlaylistMenu with its rows, its own level select and the saved playlist loader) in the online
+// lobby screen's host options.
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
@@ -85,32 +85,7 @@ namespace Start
             Button(name + "PreviousPage", select.transform, "<", select.PreviousPage);
             select.display_currentPage = (TextMeshProUGUI)Text("CurrentPage", select.transform);
             Button(name + "NextPage", select.transform, ">", select.NextPage);
-            NextLevelList(select.transform);
             return select;
-        }
-
-        // SelectNextLevelMenu's folder and file list, whose cursor the menu keys move.
-        static void NextLevelList(Transform parent)
-        {
-            var next = UI<SelectNextLevelMenu>("NextLevelList", parent);
-            next.highlightColor = Color.yellow;
-            next.fileList = new List<SelectNextLevel_ListFolderFile>();
-            for (int i = 0; i < 6; i++)
-            {
-                var row = UI<SelectNextLevel_ListFolderFile>("File" + i, next.transform);
-                row.background = row.gameObject.AddComponent<Image>();
-                row.icon = UI<Image>("Icon", row.transform);
-                row.label = (TextMeshProUGUI)Text("Label", row.transform);
-                row.backgroundColor = Color.white;
-                next.fileList.Add(row);
-            }
-            var keys = next.gameObject.AddComponent<InterfaceWithLevelSelector>();
-            keys.MenuUp = Assets.Group("GoUp", Assets.MenuVertical);
-            keys.MenuDown = Assets.Group("GoDown", Assets.MenuVertical);
-            keys.MenuLeft = Assets.Group("GoLeft", Assets.MenuHorizontal);
-            keys.MenuRight = Assets.Group("GoRight", Assets.MenuHorizontal);
-            keys.MenuAccept = Assets.Group("Accept", Assets.MenuAccept);
-            keys.MenuCancel = Assets.Group("Cancel", Assets.MenuCancel);
         }
 
         public static PlaylistMenu Playlist(Transform parent, PlayerManager playerManager)

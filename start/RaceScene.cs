@@ -103,6 +103,7 @@ namespace Start
 
             pauseHandler.PauseMenuUI = PauseMenu(canvas, gameMaster, pauseHandler, player, level);
             gameMaster.resultsUI = Results(canvas, gameMaster, pauseHandler);
+            NextLevelParts.Create(gameMaster.resultsUI.transform);
             ReplayParts.Create(gameMaster, player, pauseHandler, (PauseMenuUI)pauseHandler.PauseMenuUI, canvas, level);
 
             var setup = Add<SetupGame>("SetupGame", master.transform);

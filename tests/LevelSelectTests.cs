@@ -22,9 +22,9 @@ public class LevelSelectTests : GameTest
         Environment.SetEnvironmentVariable("STEAM_WORKSHOP_PATH", workshop);
         Directory.CreateDirectory(cache);
         Environment.CurrentDirectory = dataPath;
-        LocalLevel("Hill Run", "Sam", "HILLRUN");
-        LocalLevel("Sand Pit", "Sam", "SANDPIT");
-        WorkshopItem(4242, "Canyon Drop", "Kim", "CANYOND");
+        LocalLevel("Hill Run", "Sam", "HILLRUN", RaceScene.StartBlock, RaceScene.FinishBlock);
+        LocalLevel("Sand Pit", "Sam", "SANDPIT", RaceScene.StartBlock, RaceScene.CheckpointBlock, RaceScene.FinishBlock);
+        WorkshopItem(4242, "Canyon Drop", "Kim", "CANYOND", RaceScene.StartBlock, RaceScene.CheckpointBlock, RaceScene.CheckpointBlock, RaceScene.FinishBlock);
         Subscribe(4242);
     }
 
@@ -35,18 +35,24 @@ public class LevelSelectTests : GameTest
         base.Dispose();
     }
 
-    void LocalLevel(string name, string author, string uid)
+    // The level text: its block segment holds the race's lines, the BaseBlock line as their header, an empty line,
+    // then a block a line (its id in the eighth of 49 fields).
+    static string LevelText(string author, string uid, int[] blocks) =>
+        "$author:" + author + "$level_uid:" + uid + "$BaseBlock\n\n" +
+        string.Join("\n", blocks.Select(id => string.Join(",", Enumerable.Range(0, 49).Select(i => i == 7 ? id.ToString() : "0"))));
+
+    void LocalLevel(string name, string author, string uid, params int[] blocks)
     {
         Directory.CreateDirectory(Path.Combine(dataPath, "LocalLevels"));
-        File.WriteAllText(Path.Combine(dataPath, "LocalLevels", name + ".json"), "$author:" + author + "$level_uid:" + uid + "$BaseBlock\n0,0,0");
+        File.WriteAllText(Path.Combine(dataPath, "LocalLevels", name + ".json"), LevelText(author, uid, blocks));
     }
 
-    void WorkshopItem(ulong id, string name, string author, string uid)
+    void WorkshopItem(ulong id, string name, string author, string uid, params int[] blocks)
     {
         string item = Path.Combine(workshop, id.ToString());
         Directory.CreateDirectory(Path.Combine(item, "content"));
         File.WriteAllText(Path.Combine(item, "item.json"), "{\"Title\":\"" + name + "\",\"Owner\":76561190000000077}");
-        File.WriteAllText(Path.Combine(item, "content", name + ".json"), "$author:" + author + "$level_uid:" + uid + "$BaseBlock\n0,0,0");
+        File.WriteAllText(Path.Combine(item, "content", name + ".json"), LevelText(author, uid, blocks));
     }
 
     // The player's subscriptions as the platform keeps them.
@@ -61,7 +67,7 @@ public class LevelSelectTests : GameTest
     static List<string> Items(string select) => Enumerable.Range(0, 6).Select(i => Item(select, i)).Where(t => t != "").ToList();
 
     [Fact]
-    public void LocalAndWorkshopLevelsAreListedByFolderAndTheChosenOneLoadsIntoTheRace()
+    public void LocalAndWorkshopLevelsAreListedByFolderTheChosenOneIsRacedAndAfterTheResultsTheNextIsChosen()
     {
         StartToMainMenu();
         Line("Return");
@@ -80,14 +86,33 @@ public class LevelSelectTests : GameTest
         Assert.Equal(4242UL, chosen.WorkshopID);
         Assert.True(File.Exists(Path.Combine(cache, "4242", "Canyon Drop.json")));
 
-        // The race scene is registered by the race's part; until then the load is asked for under its name.
-        PlayerManager.Instance.raceScene ??= "Race";
         Line("click Freeplay");
+        Assert.True(RaceLoaded());
+        Assert.Equal(new[] { "Start(Clone)", "Checkpoint(Clone)", "Checkpoint(Clone)", "Finish(Clone)" }, Blocks());
+
+        // After the results the next level is chosen from the list beside them: the Local folder, then its second level.
+        Assert.True(Frames.RunUntil(() => GameMaster.instance.statesScript.state == GameMaster.State.Go, 300));
+        Line("touch Checkpoint(Clone)");
+        Line("touch Checkpoint(Clone) 2");
+        Line("touch Finish(Clone)");
+        Run(1f);
+        Assert.Contains("Label \"Workshop/\"", HostConsole.Screen());
+        Line("Return");
+        Line("DownArrow");
+        Line("DownArrow");
+        Assert.Contains("NextLevelName \"Sand Pit.json\"", HostConsole.Screen());
+        Line("Return");
         Run(0.5f);
-        Assert.True(PlayerManager.Instance.isFreeplay);
-        Assert.Equal(PlayerManager.Instance.raceScene, ActiveScene);
-        Assert.Same(chosen, PlayerManager.Instance.currentlySelectedMap);
+        Assert.True(RaceLoaded());
+        Assert.Equal(new[] { "Start(Clone)", "Checkpoint(Clone)", "Finish(Clone)" }, Blocks());
     }
+
+    static bool RaceLoaded() =>
+        Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() > 0, 300);
+
+    // The blocks that the race loaded into its level.
+    static IEnumerable<string> Blocks() =>
+        GameMaster.instance.levelScriptableObject.GetComponentsInChildren<LevelBlock>().Select(block => block.name);
 
     [Fact]
     public void AnUnsubscribedWorkshopItemLeavesTheListAndTheCache()

@@ -28,6 +28,7 @@ public class CreateSkyboxCamera : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Start()
 	{
+		this.DoStart();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -39,7 +39,7 @@ public class Editor_Enum : Editor_SkyboxEditorBase
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Start()
     {
-        
+        Redraw();
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -74,7 +74,7 @@ public partial class Editor_Inputnumber : Editor_SkyboxEditorBase
         // fails to parse.
         if (Decimal.TryParse(unparsed, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out decimal parsed))
         {
-            newValue = parsed;
+            newValue = Math.Max(minValue, Math.Min(parsed, maxValue));
             internalValue = newValue;
             Redraw();
             BeforeChange.Invoke();
@@ -109,8 +109,8 @@ public partial class Editor_Inputnumber : Editor_SkyboxEditorBase
     {
         if (fieldToChange != null && objectToChange != null)
         {
-            // Commits a boxed decimal, so the target field must be decimal or SetValue throws.
-            CommitChange(internalValue);
+            // Committed in the field's own type, as SetValue needs it.
+            CommitChange(Convert.ChangeType(internalValue, fieldToChange.FieldType));
         }
     }
 }

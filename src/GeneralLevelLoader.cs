@@ -325,6 +325,12 @@ public partial class GeneralLevelLoader : MonoBehaviour
 
 	public bool DoLoad()
 	{
+		// A level code's metadata line holds the level's skybox.
+		if (skybox != null && lines.Length > 0 && LevelSerializer.IsMetadataLine(lines[0]))
+		{
+			v15LevelJSON level = LEV_SaveLoad.ReadLevelCode(lines);
+			skybox.SetToLevelSkybox(level.skybox, level.skyboxCustom);
+		}
 		return DoLoad_v14();
 	}
 

@@ -423,7 +423,7 @@ public class LEV_LevelEditorCentral : MonoBehaviour
             BlockProperties block = mySpawnManager.SpawnBlock(properties.position, Quaternion.Euler(properties.eulerAngles), properties.localScale, assetID, assetID, false);
             block.LoadProperties_v15(properties, true);
         }
-        skybox.currentSkybox = level.skybox;
+        skybox.SetToLevelSkybox(level.skybox, level.skyboxCustom);
         if (level.editorCam_Position != Vector3.zero)
         {
             cam.transform.SetPositionAndRotation(level.editorCam_Position, Quaternion.Euler(level.editorCam_EulerAngles));

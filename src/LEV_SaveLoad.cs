@@ -1186,6 +1186,7 @@ public partial class LEV_SaveLoad : MonoBehaviour
         level.authorName = DataContainer.level.settings.author;
         level.level_UID = DataContainer.level.UID;
         level.skybox = skybox != null ? skybox.currentSkybox : 0;
+        level.skyboxCustom = SkyboxManager.creator.ToRawCustomSkyObjects();
         if (editorCamera != null)
         {
             level.editorCam_Position = editorCamera.position;

@@ -279,12 +279,13 @@ public class LEV_SkyboxTool : MonoBehaviour
 	}
 
 	/// <summary>
-	/// pageCount is the fixed page count; custom object pages are not part of it. If pageCount is 0
-	/// or less, the upper bound drops below 0 and Clamp returns 0.
+	/// pageCount is the fixed page count; the custom object pages after it count in
+	/// adjustedPageCount, the pages there are. If that is 0 or less, the upper bound drops below 0
+	/// and Clamp returns 0.
 	/// </summary>
 	public void ClampPages()
 	{
-		currentPage = Mathf.Clamp(currentPage, 0, pageCount - 1);
+		currentPage = Mathf.Clamp(currentPage, 0, adjustedPageCount - 1);
 	}
 
 	public void AddCustomSkyObject()

@@ -70,9 +70,9 @@ public class LEV_ToolSwitch : MonoBehaviour {
         currentTool = 6;
         LEV_LevelEditorCentral.current_activeTool = LEV_LevelEditorCentral.Tool.none;
         LEV_LevelEditorCentral.current_undoSystem.SetStabilizerMode(false);
+        DisableAllTools();
         central.menu_settings.SetActive(true);
         central.settingsStuff.EnterSettingsMenu();
-        DisableAllTools();
         RecolorButtons();
         ResetPaintTool();
     }

@@ -65,6 +65,14 @@ public class SkyboxCreator_DataObject
     }
 
     /// <summary>
+    /// The custom sky objects in the same text, as a level keeps them.
+    /// </summary>
+    public string ToRawCustomSkyObjects()
+    {
+        return JsonConvert.SerializeObject(skyObjects.ConvertAll(skyObject => skyObject.ToSkyboxCreatorDataObject_SkyObject()));
+    }
+
+    /// <summary>
     /// Back to the default: active on start, profile 0, no custom sky objects.
     /// </summary>
     public void ResetCustomSkyObject()

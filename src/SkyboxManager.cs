@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using TMPro;
 using UnityEngine;
@@ -11,14 +12,51 @@ public class SkyboxManager : MonoBehaviour
 	/// </summary>
 	public static SkyboxManager Current { get; set; }
 
+	/// <summary>
+	/// The skybox that the skybox editor edits and that levels keep with their custom sky objects.
+	/// </summary>
+	public static SkyboxCreator_DataObject creator => SharedAppStorageOnlyUseOnStandaloneApp.instance.skyboxObject;
+
+	/// <summary>
+	/// The skybox editor's profile and custom sky objects as last taken; Update applies a change.
+	/// </summary>
+	public string creatorState;
+
+	public string CreatorState()
+	{
+		return creator.profile + " " + creator.ToRawCustomSkyObjects();
+	}
+
+	/// <summary>
+	/// The reflection settings as they stand now, and the current skybox drawn when the skybox
+	/// editor has it active on start.
+	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Start()
 	{
+		SetPrevReflectionSettings();
+		creatorState = CreatorState();
+		if (creator.isActiveOnStart)
+		{
+			SetToSkybox(current, true);
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void SetRealtimeReflectionProbePosition(Vector3 position)
 	{
+		reflectionProbe_realTime.transform.position = position;
+	}
+
+	/// <summary>
+	/// A level's skybox: its number, and its custom sky objects (as v15DataJSON keeps them), which
+	/// the skybox editor takes.
+	/// </summary>
+	public void SetToLevelSkybox(int skybox, string skyboxCustom)
+	{
+		creator.FromV15DataJSON(new v15DataJSON { skybox = skybox, skyboxCustom = skyboxCustom });
+		creatorState = CreatorState();
+		SetToSkybox(skybox, true);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -38,7 +76,7 @@ public class SkyboxManager : MonoBehaviour
 	public int currentSkybox
 	{
 		get { return current; }
-		set { current = value; }
+		set { SetToSkybox(value, false); }
 	}
 
 	/// <summary>
@@ -85,9 +123,24 @@ public class SkyboxManager : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// A change made in the skybox editor is applied; changed reflection settings bake the probes
+	/// again.
+	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Update()
 	{
+		string state = CreatorState();
+		if (state != creatorState)
+		{
+			creatorState = state;
+			SetToSkybox(creator.profile, true);
+		}
+		if (DidReflectionSettingsChange())
+		{
+			SetPrevReflectionSettings();
+			SetToSkybox(current, true);
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -100,42 +153,151 @@ public class SkyboxManager : MonoBehaviour
 
 	public void PreviousCurrent()
 	{
+		SetToSkybox(current - 1, false);
 	}
 
 	public void AdvanceCurrent()
 	{
+		SetToSkybox(current + 1, false);
 	}
 
+	/// <summary>
+	/// The realtime probe goes where the camera went this frame.
+	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void LateUpdate()
 	{
+		if (Camera.main != null)
+		{
+			SetRealtimeReflectionProbePosition(Camera.main.transform.position);
+		}
 	}
 
+	/// <summary>
+	/// 1, 2, 4, 8...: a whole number above 0 with a single bit set.
+	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public bool IsPowerOfTwo_2(float number)
 	{
-		return false;
+		if (number < 1f || number != Mathf.Floor(number))
+		{
+			return false;
+		}
+		int whole = (int)number;
+		return (whole & (whole - 1)) == 0;
 	}
 
+	/// <summary>
+	/// A reflection resolution setting is a step of the probe resolutions 16, 32, 64... up to
+	/// 2048; a setting that names one of those resolutions itself is taken as it is.
+	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public int GetResolutionFromSettings(int settingsIndex)
 	{
-		return 0;
+		if (settingsIndex >= 16 && IsPowerOfTwo_2(settingsIndex))
+		{
+			return Mathf.Min(settingsIndex, 2048);
+		}
+		return 16 << Mathf.Clamp(settingsIndex, 0, 7);
 	}
 
+	/// <summary>
+	/// Draws a profile: the sky's material, ambient light and fog, the sun, the sky objects it
+	/// has, the reflection probes at the resolutions the settings ask for, and for the custom
+	/// profile the skybox editor's sky objects; then tells the listeners. A number past either end
+	/// of the profiles comes round to the other end. Without dooverride the skybox that is already
+	/// current is left as it is.
+	/// </summary>
 	public void SetToSkybox(int skybox, bool dooverride)
 	{
+		if (profiles.Count == 0)
+		{
+			current = skybox;
+			return;
+		}
+		skybox = (skybox % profiles.Count + profiles.Count) % profiles.Count;
+		if (skybox == current && !dooverride)
+		{
+			return;
+		}
+		current = skybox;
+		SkyboxProfile profile = profiles[current];
+		BaseGameSettingsScriptableObject settings = PlayerManager.Instance.GameSettings;
+		RenderSettings.skybox = profile.skybox;
+		RenderSettings.ambientSkyColor = profile.top;
+		RenderSettings.ambientEquatorColor = profile.mid;
+		RenderSettings.ambientGroundColor = profile.low;
+		RenderSettings.fog = profile.FOG_Eanbled;
+		RenderSettings.fogDensity = profile.FOG_Density;
+		RenderSettings.fogColor = profile.FOG_Color;
+		sun.transform.eulerAngles = profile.sunEuler;
+		sun.color = settings.lights_toggle_streetlamps ? profile.sunColor : profile.sunColorNoStreetlamps;
+		sun.intensity = profile.sunIntensity;
+		sun.shadowStrength = profile.shadowIntensity;
+		sun_object.SetActive(profile.have_sun);
+		brightsun_object.SetActive(profile.have_brightsun);
+		moon_object.SetActive(profile.have_moon);
+		stars_object.SetActive(profile.have_stars);
+		lazercity_object.SetActive(profile.have_lazercity);
+		lazercity_backlight.SetActive(profile.have_lazercityBacklight);
+		cloud_overcast.SetActive(profile.have_cloud_overcast);
+		bloodmoon_object.SetActive(profile.have_bloodmoon);
+		reflectionProbe.resolution = GetResolutionFromSettings(settings.v16_baked_reflection_resolution);
+		reflectionProbe_realTime.enabled = settings.v16_realtime_reflections;
+		reflectionProbe_realTime.resolution = GetResolutionFromSettings(settings.v16_realtime_reflection_resolution);
+		ClearExtraObjects();
+		if (current == (int)SkyboxCreator_DataObject.SkyboxCreator_Profiles.Custom)
+		{
+			// Each sky object is its type's prefab, in sort order, with the material of its clip
+			// plane; objects that turn off self rotation or big scale keep the prefab's.
+			SkyboxV17Prefabs prefabs = SkyboxV17Prefabs.Instance;
+			foreach (SkyboxCreator_DataObject_SkyObjectSettings skyObject in creator.skyObjects.OrderBy(o => o.sortOrder))
+			{
+				SkyboxV17Object made = Instantiate(prefabs.skyboxObjects[skyObject.skyboxType], skyObjects);
+				made.transform.localPosition = skyObject.position.ConvertToVector3();
+				if (!made.disableEulerSelf)
+				{
+					made.transform.localEulerAngles = skyObject.rotation.ConvertToVector3();
+				}
+				if (!made.disableBigScale)
+				{
+					made.transform.localScale = new Vector3(skyObject.scale.x, skyObject.scale.y, 1f);
+				}
+				made.childRenderer.sharedMaterial = prefabs.materials.list[skyObject.orientation];
+			}
+		}
+		skyboxChanged.Invoke();
 	}
 
+	/// <summary>
+	/// Keeps the reflection settings as they are now, to tell a change by.
+	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void SetPrevReflectionSettings()
 	{
+		BaseGameSettingsScriptableObject settings = PlayerManager.Instance.GameSettings;
+		prev_baked_reflection_resolution = settings.v16_baked_reflection_resolution;
+		prev_baked_reflections_gray_baseplate = settings.v16_baked_reflections_gray_baseplate;
+		prev_realtime_reflections = settings.v16_realtime_reflections;
+		prev_realtime_reflection_resolution = settings.v16_realtime_reflection_resolution;
+		prev_realtime_reflection_draw_distance = settings.v16_realtime_reflection_draw_distance;
+		prev_reflections_realtime_boxsize = settings.v16_reflections_realtime_boxsize;
+		prev_reflections_time_slicing_quality = settings.v16_reflections_time_slicing_quality;
+		prev_reflections_disalbeParticles = settings.v16_disableParticleReflections;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public bool DidReflectionSettingsChange()
 	{
-		return false;
+		BaseGameSettingsScriptableObject settings = PlayerManager.Instance.GameSettings;
+		return prev_baked_reflection_resolution != settings.v16_baked_reflection_resolution
+			|| prev_baked_reflections_gray_baseplate != settings.v16_baked_reflections_gray_baseplate
+			|| prev_realtime_reflections != settings.v16_realtime_reflections
+			|| prev_realtime_reflection_resolution != settings.v16_realtime_reflection_resolution
+			|| prev_realtime_reflection_draw_distance != settings.v16_realtime_reflection_draw_distance
+			|| prev_reflections_realtime_boxsize != settings.v16_reflections_realtime_boxsize
+			|| prev_reflections_time_slicing_quality != settings.v16_reflections_time_slicing_quality
+			|| prev_reflections_disalbeParticles != settings.v16_disableParticleReflections;
 	}
 
 	public TextMeshProUGUI optionalDebugText;

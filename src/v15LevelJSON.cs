@@ -32,6 +32,10 @@ public class v15LevelJSON
 
     /* EDITOR SKYBOX */
     public int skybox;
+    /// <summary>
+    /// The skybox editor's custom sky objects, as v15DataJSON reads them with the skybox.
+    /// </summary>
+    public string skyboxCustom;
 
     /* EDITOR GROUND FLOOR */
     public int groundMaterial;

@@ -142,6 +142,7 @@ namespace Start
             Inspector(central, canvas);
             PauseMenu(central, canvas);
             LevelFilesParts.Create(central, canvas);
+            SkyboxParts.Editor(central, canvas);
             // Still to come with their own scene parts: the skybox tool (on central.skybox, also the settings menu's)
             // and the block-edit panels with their connectors (the blocks' propertyScripts, central.connectorContainer,
             // blockDisplayCols).

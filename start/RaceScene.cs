@@ -54,6 +54,7 @@ namespace Start
             gameMaster.raceMode = raceMode;
             gameMaster.testMode = Add<GameMode_TestMode>("TestMode", master.transform);
             var skybox = Add<SkyboxManager>("Skybox", master.transform);
+            SkyboxParts.Manager(skybox);
             var photoMode = Add<PhotoModeHandler>("PhotoMode", master.transform);
             Add<CamStates>("CamStates", master.transform);
             Add<BlockReferenceManager>("BlockReferenceManager", master.transform);

@@ -33,9 +33,12 @@ public static class LevelSerializer
 		return Path.GetExtension(path) == ".zeepbin";
 	}
 
+	/// <summary>
+	/// The metadata line is the level's encrypted JSON, kept as Base64; a plain header has other characters.
+	/// </summary>
 	public static bool IsMetadataLine(string line)
 	{
-		return line.Trim().Length > 0 && !line.Contains(",");
+		return line.Trim().Length > 0 && System.Convert.TryFromBase64String(line.Trim(), new byte[line.Length], out _);
 	}
 
 	public static bool IsMetadataLine(byte[] bytes)

@@ -143,7 +143,7 @@ namespace Start
             PauseMenu(central, canvas);
             LevelFilesParts.Create(central, canvas);
             BlockEditParts.Create(central, canvas);
-            // Still to come with its own scene parts: the skybox tool (on central.skybox, also the settings menu's).
+            SkyboxParts.Editor(central, canvas);
 
             var recolor = root.AddComponent<LEV_RecolorGUI>();
             recolor.central = central;

@@ -56,6 +56,7 @@ namespace Start
             gameMaster.testMode = Add<GameMode_TestMode>("TestMode", master.transform);
             gameMaster.adventureMode = Add<GameMode_Solo_Avontuur_Regular>("AdventureMode", master.transform);
             var skybox = Add<SkyboxManager>("Skybox", master.transform);
+            SkyboxParts.Manager(skybox);
             var photoMode = Add<PhotoModeHandler>("PhotoMode", master.transform);
             Add<CamStates>("CamStates", master.transform);
             Add<BlockReferenceManager>("BlockReferenceManager", master.transform);

@@ -15,7 +15,14 @@ public class ChatLineOfText : MonoBehaviour
     public GenericButton theButton;
 
 
+    /// <summary>
+    /// The sender's profile on the platform.
+    /// </summary>
     public void OpenSteamID()
     {
+        if (steamID != 0)
+        {
+            Application.OpenURL("steam://url/SteamIDPage/" + steamID);
+        }
     }
 }

@@ -65,10 +65,15 @@ public class GUI_OnlineLeaderboardPosition : MonoBehaviour
 
     public void DrawLeaderboard(ulong SteamID, string name)
     {
+        steamID = SteamID;
+        player_name.text = name;
+        RedrawFavoriteImage();
     }
 
     public void RedrawFavoriteImage()
     {
+        isFavorite = ZeepkistNetwork.Friends.Contains(steamID);
+        favoriteImage.sprite = isFavorite ? favoriteSprite : unFavoriteSprite;
     }
 
     /// <summary>

@@ -127,6 +127,7 @@ public class HostControlsMenu : BaseUI
 
     public override void OnOpen()
     {
+	    base.OnOpen();
 	    if (base.loadedYet)
 	    {
 		    // Only the host can edit the name and size; other players see the panel greyed out.
@@ -175,6 +176,7 @@ public class HostControlsMenu : BaseUI
         Networker.Instance.OnOnPlayerReadyChanged -= OnPlayerJoinedOrDisconnected;
         Networker.Instance.OnOnPlayerDisconnected -= OnPlayerJoinedOrDisconnected;
         Networker.Instance.OnOnPlayerJoined -= OnPlayerJoinedOrDisconnected;
+        base.OnClose();
     }
 
     /// <summary>

@@ -60,7 +60,7 @@ public partial class KickPlayerListItem : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string Filter(string input, FilterPurpose purpose)
     {
-        string RegexWhitelist = "[^A-Za-z0-9!#\\-\\_\\+\\-\\(\\)⭐^=°\\{\\}\\%]";
+        string RegexWhitelist = "[^A-Za-z0-9!#\\-_\\+\\-\\(\\)⭐^=°\\{\\}\\%]";
 
         //filter the steamprofilename
 

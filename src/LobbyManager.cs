@@ -192,7 +192,20 @@ public class LobbyManager : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Start()
 	{
-		ConnectToZeepkistNetwork();
+		// The menu's lobby screen connects when it opens; the race's keeps the connection of the lobby it was joined
+		// from, showing nothing until it is lost.
+		if (firstloadAutomaticRefresh)
+		{
+			ConnectToZeepkistNetwork();
+			return;
+		}
+		connectingState = ZeepkistNetwork.NetworkClient != null ? 4 : 0;
+		ShowMenu(null);
+		hostOptionsTrigger.SetActive(false);
+		if (ZeepkistNetwork.NetworkClient != null)
+		{
+			ReflectionHelpers.SetPropertyValue(ZeepkistNetwork.NetworkClient, "CantSendOrReceiveMessages", false);
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -238,15 +251,16 @@ public class LobbyManager : MonoBehaviour
 			ZeepkistNetwork.NetworkClient.ReadMessages();
 		}
 
-		// A failure stays shown for a while: then back to the list when the master server is there, else to the main menu.
+		// A failure stays shown for a while: then back to the list when the master server is there, else (and always
+		// from the race) to the main menu.
 		if (connectionFailedTimer > 0f)
 		{
 			connectionFailedTimer -= Time.deltaTime;
-			if (connectionFailedTimer <= 0f && connectingState == 2)
+			if (connectionFailedTimer <= 0f && connectingState == 2 && firstloadAutomaticRefresh)
 			{
 				GoToLobby();
 			}
-			else if (connectionFailedTimer <= 0f && connectingState == 0)
+			else if (connectionFailedTimer <= 0f && (connectingState == 0 || !firstloadAutomaticRefresh))
 			{
 				BackToMainMenu();
 			}
@@ -275,7 +289,7 @@ public class LobbyManager : MonoBehaviour
 			{
 				GoToLobbyFromJoin();
 			}
-			else
+			else if (menu_lobby.activeSelf || menu_connection.activeSelf)
 			{
 				BackToMainMenu();
 			}
@@ -502,6 +516,7 @@ public class LobbyManager : MonoBehaviour
 		connectingState = 4;
 		ShowMenu(menu_connection);
 		connection_apenstaartje.color = Color.white;
+		PlayerManager.Instance.StartCoroutine(StartGameCoroutine());
 	}
 
 
@@ -531,6 +546,19 @@ public class LobbyManager : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public IEnumerator StartGameCoroutine()
 	{
-		return null;
+		// Runs on the PlayerManager, which lives on. What follows the join reply (the lobby's world and initial state,
+		// then its level) is read in the race scene, which waits for the lobby's level.
+		ReflectionHelpers.SetPropertyValue(ZeepkistNetwork.NetworkClient, "CantSendOrReceiveMessages", true);
+		PlayerManager.Instance.currentlySelectedMap.connected.Value = true;
+		PlayerManager.Instance.LoadSelectedLevel();
+		while (ZeepkistNetwork.NetworkClient != null && ZeepkistNetwork.CurrentLobby == null)
+		{
+			yield return null;
+		}
+		// The host gives the lobby its level: its selected one.
+		if (ZeepkistNetwork.CurrentLobby != null && ZeepkistNetwork.LocalPlayer.IsHost)
+		{
+			PlayerManager.Instance.SetLevelAndSendItToEveryone(PlayerManager.Instance.currentlySelectedMap);
+		}
 	}
 }

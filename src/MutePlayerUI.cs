@@ -57,7 +57,7 @@ public class MutePlayerUI : BaseUI
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string Filter(string input)
     {
-        string RegexWhitelist = "[^A-Za-z0-9!#\\-\\_\\+\\-\\(\\)⭐^=°\\{\\}\\%]";
+        string RegexWhitelist = "[^A-Za-z0-9!#\\-_\\+\\-\\(\\)⭐^=°\\{\\}\\%]";
 
         //filter the steamprofilename
 

@@ -312,11 +312,70 @@ public class NetworkedZeepkistGhost : MonoBehaviour
 		UpdateState(GhostController.GState.Driving);
 	}
 
+	/// <summary>
+	/// The local player's ghost tells the others of its cosmetics now and of each restart of the level.
+	/// </summary>
+	private void Start()
+	{
+		if (player == null || !player.IsLocal)
+			return;
+		GameMaster.instance.onRestart.AddListener(SendReset);
+		CosmeticsV16 worn = PlayerManager.Instance.adventureCosmetics;
+		if (worn != null)
+		{
+			CosmeticIDs ids = worn.GetIDs();
+			NetworkClientSender.SendCosmetics(ZeepkistClient.ZeepkistNetwork.NetworkClient, new PlayerCosmeticsPacket { GhostColor = ids.BodyPaint, FrontTire = ids.Wheel, BackTire = ids.Wheel, Antenna = ids.Hat, Eyes = ids.Glasses, Horns = ids.Horn });
+		}
+	}
+
+	private void OnDestroy()
+	{
+		if (player != null && player.IsLocal && GameMaster.instance != null)
+			GameMaster.instance.onRestart.RemoveListener(SendReset);
+	}
+
+	private void SendReset()
+	{
+		if (ZeepkistClient.ZeepkistNetwork.NetworkClient != null)
+			NetworkClientSender.SendReset(ZeepkistClient.ZeepkistNetwork.NetworkClient);
+	}
+
 	private void Update()
 	{
+		if (player != null && player.IsLocal)
+		{
+			SendLocalState();
+			return;
+		}
 		if (frames.Count == 0)
 			return;
 		transform.position = position;
 		transform.rotation = rotation;
+	}
+
+	/// <summary>
+	/// The local player's ghost rides on its soapbox: at most UpdateFrequency times a second it tells the others what
+	/// the soapbox does, and where it is when it moved or turned past the thresholds.
+	/// </summary>
+	private void SendLocalState()
+	{
+		UpdateTime += Time.unscaledDeltaTime;
+		if (UpdateTime < 1f / UpdateFrequency || ZeepkistClient.ZeepkistNetwork.NetworkClient == null)
+			return;
+		UpdateTime = 0f;
+		PlayerManager soapbox = GetComponentInParent<PlayerManager>();
+		GhostController.GState newState = soapbox.controlCar.dead ? GhostController.GState.Dead
+			: soapbox.reset.actuallyFinished ? GhostController.GState.Finished : GhostController.GState.Driving;
+		if (newState != state)
+		{
+			state = newState;
+			NetworkClientSender.SendState(ZeepkistClient.ZeepkistNetwork.NetworkClient, (byte)state);
+		}
+		if (LocalNetworkState == null || Vector3.Distance(LocalNetworkState.Position, transform.position) > PositionThreshold
+			|| Mathf.Max(Vector3.Angle(LocalNetworkState.Rotation * Vector3.forward, transform.forward), Vector3.Angle(LocalNetworkState.Rotation * Vector3.up, transform.up)) > RotAngleThreshold)
+		{
+			LocalNetworkState = new NetworkTransformState { Position = transform.position, Rotation = transform.rotation };
+			NetworkClientSender.SendPosition(ZeepkistClient.ZeepkistNetwork.NetworkClient, transform.position, transform.rotation, soapbox.controlCar.GetIsGrounded(), ZeepkistClient.ZeepkistNetwork.Time);
+		}
 	}
 }

@@ -111,16 +111,25 @@ public class OnlineChatUI : BaseUI
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void Awake()
 	{
+		base.Awake();
+		receivedChatList = new List<string>();
+		receivedChatIDs = new List<ulong>();
+		currentMessage = "";
+		EnableSmallBox(false);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void OnOpen()
 	{
+		base.OnOpen();
+		EnableSmallBox(false);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void OnClose()
 	{
+		EnableSmallBox(false);
+		base.OnClose();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -131,16 +140,21 @@ public class OnlineChatUI : BaseUI
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void ClearChat()
 	{
+		receivedChatList.Clear();
+		receivedChatIDs.Clear();
+		UpdateChatFields(null, 0);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnEnable()
 	{
+		ZeepkistNetwork.ChatMessageReceived += GetChatMessage;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnDisable()
 	{
+		ZeepkistNetwork.ChatMessageReceived -= GetChatMessage;
 	}
 
 	/// <summary>
@@ -149,17 +163,50 @@ public class OnlineChatUI : BaseUI
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public bool GetChatLocked()
 	{
-		return default;
+		return !allowedToChat || PauseHandler.IsPaused;
 	}
 
+	/// <summary>
+	/// Adds the line (none with a null message) and redraws both layouts: each shows the newest lines that fit it.
+	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void UpdateChatFields(string newMessage, ulong steamID)
 	{
+		if (newMessage != null)
+		{
+			receivedChatList.Add(newMessage);
+			receivedChatIDs.Add(steamID);
+			if (receivedChatList.Count > bigChats.Count)
+			{
+				receivedChatList.RemoveAt(0);
+				receivedChatIDs.RemoveAt(0);
+			}
+		}
+		foreach (List<ChatLineOfText> lines in new[] { bigChats, smallChats })
+		{
+			for (int i = 0; i < lines.Count; i++)
+			{
+				int index = receivedChatList.Count - lines.Count + i;
+				lines[i].chatline.text = index >= 0 ? receivedChatList[index] : "";
+				lines[i].steamID = index >= 0 ? receivedChatIDs[index] : 0;
+			}
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void EnableBigBox()
 	{
+		currentlyTyping = true;
+		wasTyping = true;
+		smallChatsHolder.SetActive(false);
+		smallChatInput.SetActive(false);
+		bigChatsHolder.SetActive(true);
+		bigChatInput.SetActive(true);
+		if (EventSystem != null)
+		{
+			EventSystem.SetSelectedGameObject(bigChatInput);
+		}
+		OnChatToggleEvent?.Invoke(true);
 	}
 
 	/// <summary>
@@ -168,31 +215,80 @@ public class OnlineChatUI : BaseUI
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void EnableSmallBox(bool disable_cursor)
 	{
+		bool wasOpen = currentlyTyping;
+		currentlyTyping = false;
+		bigChatsHolder.SetActive(false);
+		bigChatInput.SetActive(false);
+		smallChatsHolder.SetActive(true);
+		smallChatInput.SetActive(true);
+		if (disable_cursor)
+		{
+			Cursor.visible = false;
+		}
+		if (wasOpen)
+		{
+			OnChatToggleEvent?.Invoke(false);
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void ExternalInvokeOnClick()
 	{
+		if (!GetChatLocked())
+		{
+			EnableBigBox();
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public string Filter(string input, FilterPurpose purpose)
 	{
-		return default;
+		return TheFilter.Filter(input, purpose);
 	}
 
+	/// <summary>
+	/// A line from the lobby, unless its sender is muted here.
+	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void GetChatMessage(ZeepkistChatMessage chatMessage)
 	{
+		if (TheAchiever.Master.MutedSteamIDs != null && TheAchiever.Master.MutedSteamIDs.Contains(chatMessage.Player.Steamid))
+		{
+			return;
+		}
+		UpdateChatFields(Filter(chatMessage.Player.Username, FilterPurpose.player) + ": " + Filter(chatMessage.Message, FilterPurpose.chat), chatMessage.Player.Steamid);
 	}
 
+	/// <summary>
+	/// The typed line (the chat input's end of edit) goes to the lobby, which sends it back to every player.
+	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void SendChatMessage(string message)
 	{
+		if (!currentlyTyping)
+		{
+			return;
+		}
+		if (!string.IsNullOrWhiteSpace(message) && ZeepkistNetwork.NetworkClient != null)
+		{
+			OnEnterChatMessageEvent?.Invoke(message);
+			ZeepkistNetworking.NetworkClientSender.SendChatMessage(ZeepkistNetwork.NetworkClient, message.Trim());
+		}
+		currentMessage = "";
+		EnableSmallBox(true);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void Update()
 	{
+		if (!currentlyTyping && ChatAction.buttonDown && !GetChatLocked())
+		{
+			EnableBigBox();
+		}
+		else if (currentlyTyping && CancelAction.buttonDown)
+		{
+			currentMessage = "";
+			EnableSmallBox(true);
+		}
 	}
 }

@@ -134,6 +134,7 @@ public class PauseMenuUI : BaseUI {
         yield return new WaitForSeconds(0.15f);
         // Lobby and level references are cleared before the main-menu scene starts loading.
         ZeepkistNetwork.CurrentLobby = null;
+        ZeepkistNetwork.Disconnect();
         LevelManager.Instance.CurrentLevel = null;
         
         if (PlayerManager.BelongsToSteam && ZeepkistNetwork.CameraDistanceUpdateOpt_Out) {

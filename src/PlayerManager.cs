@@ -636,6 +636,7 @@ public class PlayerManager : MonoBehaviour
     {
         currentlySelectedMap = level;
         NetworkingManager.RaiseEvent((byte)NetworkEvent.SwitchMap, level.UID, true);
+        ZeepkistClient.ZeepkistNetwork.SendLevel(level);
     }
 
     /// <summary>

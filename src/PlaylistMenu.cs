@@ -1146,7 +1146,7 @@ public class PlaylistMenu : BaseUI
     /// </summary>
     public string Filter(string input, Steam_TheAchiever.FilterPurpose purpose = default)
     {
-        string filtered = System.Text.RegularExpressions.Regex.Replace(input, "[^A-Za-z0-9!#\\-\\_\\+\\-\\(\\)\\. ]", "");
+        string filtered = System.Text.RegularExpressions.Regex.Replace(input, "[^A-Za-z0-9!#\\-_\\+\\-\\(\\)\\. ]", "");
         return filtered.Trim();
     }
 

@@ -356,6 +356,11 @@ public class ReadyToReset : MonoBehaviour
             actuallyFinished = true;
             NetworkingManager.RaiseEvent((byte)NetworkEvent.FinishedRaceEvent, cc.netName, true);
             manager.players.FinishRaceEvent(cc.netName);
+            // Online the result goes to the lobby's leaderboard.
+            if (ZeepkistClient.ZeepkistNetwork.NetworkClient != null && ZeepkistClient.ZeepkistNetwork.IsConnectedToGame)
+            {
+                ZeepkistClient.ZeepkistNetwork.LocalPlayer.SetLocalResult(ZeepkistClient.LevelData.LevelDataArray.LevelUID, time, master.GetCheckpointCount());
+            }
 
             //debug message for finish if online
             if (ConnectionProperties.IsOnline)

@@ -37,7 +37,7 @@ public class UnbanPlayerListItem : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string Filter(string input, FilterPurpose purpose)
     {
-        string RegexWhitelist = "[^A-Za-z0-9!#\\-\\_\\+\\-\\(\\)⭐^=°\\{\\}\\%]";
+        string RegexWhitelist = "[^A-Za-z0-9!#\\-_\\+\\-\\(\\)⭐^=°\\{\\}\\%]";
 
         //filter the steamprofilename
 

@@ -37,6 +37,7 @@ namespace Start
         {
             var lobby = Panel("OnlineLobby", canvas, false).gameObject.AddComponent<LobbyManager>();
             lobby.escapeInput = Assets.Escape;
+            lobby.firstloadAutomaticRefresh = true;
             lobby.hostOptionsTrigger = Panel("HostOptions", lobby.transform).gameObject;
 
             Transform connection = Panel("ConnectionMenu", lobby.transform);

@@ -103,6 +103,7 @@ namespace Start
 
             pauseHandler.PauseMenuUI = PauseMenu(canvas, gameMaster, pauseHandler, player, level);
             gameMaster.resultsUI = Results(canvas, gameMaster, pauseHandler);
+            OnlineRaceParts.Create(canvas, gameMaster, pauseHandler, player, online);
 
             var setup = Add<SetupGame>("SetupGame", master.transform);
             setup.skybox = skybox;

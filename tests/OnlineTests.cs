@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Lidgren.Network;
@@ -92,6 +93,12 @@ public class OnlineTests : GameTest
     static LobbyManager GoOnline()
     {
         StartToMainMenu();
+        return GoOnlineAgain();
+    }
+
+    static LobbyManager GoOnlineAgain()
+    {
+        Frames.Step();
         Line("Return");
         Run(1.5f);
         Line("click Online");
@@ -110,16 +117,34 @@ public class OnlineTests : GameTest
         return created.NewLobby;
     }
 
-    [Fact]
-    public void ALobbyCreatedFromTheMenuIsListedAndJoinedAChatLineReachesTheHostAndTheHostKicksTheOther()
+    // A level file in the race's CSV lines: the start, two checkpoints and the finish; returns its lines.
+    string[] WriteLevel(string folder)
     {
+        var lines = new List<string> { "Freeplay,Player", "" };
+        foreach (int id in new[] { RaceScene.StartBlock, RaceScene.CheckpointBlock, RaceScene.CheckpointBlock, RaceScene.FinishBlock })
+        {
+            string[] fields = Enumerable.Repeat("0", 49).ToArray();
+            fields[7] = id.ToString();
+            lines.Add(string.Join(",", fields));
+        }
+        Directory.CreateDirectory(folder);
+        File.WriteAllLines(Path.Combine(folder, "Freeplay.zeeplevel"), lines);
+        return lines.ToArray();
+    }
+
+    static bool Racing() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 4;
+
+    [Fact]
+    public void ALobbyCreatedFromTheMenuRacesTheHostsLevelWithTheOtherWhoGetsItsPositionsChatAndFinishAndIsKicked()
+    {
+        string[] level = WriteLevel(LevelLoader.LevelsFolder);
         GoOnline();
         var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
         Line("click Create");
         Line("type RoomName Race night");
         Line("type MaxPlayers 4");
         Line("click CreateRoom");
-        Assert.True(Until(() => ZeepkistNetwork.LocalPlayer != null));
+        Assert.True(Until(Racing));
         Assert.True(ZeepkistNetwork.LocalPlayer.IsHost);
 
         LobbyListUpdatePacket listed = null;
@@ -130,20 +155,56 @@ public class OnlineTests : GameTest
         WorldStatePacket world = null;
         Assert.True(Until(() => (world = other.Find<WorldStatePacket>()) != null));
         Assert.Equal(new[] { "Player", "Bob" }, world.Players.Select(p => p.Username));
-        Assert.True(world.Players[0].IsHost);
-        Assert.True(Until(() => HostConsole.Screen().Contains("In lobby \"Race night\" (" + lobby.id + "), 2/4: Player (host), Bob.")));
+        Assert.True(world.HasLevel);
+        other.Game.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = world.LevelUID } });
+        LevelDataPacket levelData = null;
+        Assert.True(Until(() => (levelData = other.Find<LevelDataPacket>()) != null));
+        Assert.Equal("Freeplay", levelData.LevelDataArray.LevelName);
+        Assert.Equal(level, File.ReadAllLines(new Uri(levelData.LevelDataArray.DownloadUrl).LocalPath));
 
-        other.Game.Send(new ChatMessagePacket { Message = "hello" });
-        Assert.True(Until(() => HUDManager.chatItems.Exists(item => item.name == "Bob" && item.message == "hello" && !item.isLocalPlayer)));
+        // The other's soapbox is a ghost here that follows its positions; this soapbox's reach the other.
+        NetworkedZeepkistGhost ghost = null;
+        Assert.True(Until(() => (ghost = UnityEngine.Object.FindObjectsOfType<NetworkedZeepkistGhost>().FirstOrDefault(g => g.player.Username == "Bob")) != null));
+        other.Game.Send(new PlayerZeepkistPositionPacket { Position = new Vector3(1f, 2f, 3f), Rotation = Quaternion.identity });
+        Assert.True(Until(() => ghost.transform.position == new Vector3(1f, 2f, 3f)));
+        UnityEngine.Object.FindObjectOfType<New_ControlCar>().transform.position = new Vector3(5f, 0f, 7f);
+        Assert.True(Until(() => other.Find<PlayerZeepkistPositionPacket>(p => p.Position == new Vector3(5f, 0f, 7f) && p.Id == ZeepkistNetwork.LocalPlayer.Id) != null));
 
-        ZeepkistNetwork.RequestLobbyKickPlayer(ZeepkistNetwork.Players[other.Game.Uid]);
+        Line("T");
+        Line("type ChatInput hello");
+        Assert.True(Until(() => other.Find<ChatMessagePacket>(p => p.Message == "hello" && p.Id == ZeepkistNetwork.LocalPlayer.Id) != null));
+        other.Game.Send(new ChatMessagePacket { Message = "hi" });
+        Assert.True(Until(() => HostConsole.Screen().Contains("Text \"Bob: hi\"")));
+
+        // A finish here and one of the other's reach both leaderboards, best time first.
+        Assert.True(Until(() => GameMaster.instance.statesScript.state == GameMaster.State.Go));
+        Run(1f);
+        Line("touch Checkpoint(Clone)");
+        Line("touch Checkpoint(Clone) 2");
+        Line("touch Finish(Clone)");
+        float time = GameMaster.instance.results[0].time;
+        Assert.True(Until(() => other.Find<LeaderboardPacket>(p => p.Results.Count == 1 && p.Results[0].Username == "Player" && p.Results[0].Time == time) != null));
+        other.Game.Send(new PlayerUpdateResultPacket { Result = new PlayerBase.Result { LevelUID = world.LevelUID, Time = time - 0.5f, CPs = 2 } });
+        Assert.True(Until(() => other.Find<LeaderboardPacket>(p => p.Results.Count == 2) != null));
+        Assert.Equal(new[] { "Bob", "Player" }, other.Find<LeaderboardPacket>().Results.Select(r => r.Username));
+        Assert.True(Until(() => HostConsole.Screen().Contains("Name \"Bob\"\n          Time \"" + Appeaser.ConvertToRaceTime(time - 0.5f) + "\"")));
+        Assert.Contains("YourPlace\n          Position \"2\"\n          Name \"Player\"\n          Time \"" + Appeaser.ConvertToRaceTime(time) + "\"", HostConsole.Screen());
+
+        // Back in the race, the host kicks the other from the pause menu's host controls.
+        Line("click Continue");
+        Run(1f);
+        Line("Escape");
+        Line("click HostControls");
+        Line("click PlayerManager");
+        Assert.Contains("Name \"Bob (0 %)\"", HostConsole.Screen());
+        Line("click Kick2");
         Assert.True(Until(() =>
         {
             other.Read();
             return other.GameLeftBecause != null;
         }));
         Assert.Equal("Kicked by the host", other.GameLeftBecause);
-        Assert.True(Until(() => ZeepkistNetwork.PlayerList.Count == 1));
+        Assert.True(Until(() => ZeepkistNetwork.PlayerList.Count == 1 && ghost == null));
     }
 
     [Fact]
@@ -179,24 +240,30 @@ public class OnlineTests : GameTest
     }
 
     [Fact]
-    public void AKickedPlayerIsToldAndBackOnTheListAndALostServerTakesItBackToTheMainMenu()
+    public void AJoinedPlayerRacesTheLobbysLevelIsToldOfAKickBackInTheMenuAndALostServerTakesItToTheMainMenu()
     {
         var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
         ZeepkistLobby lobby = HostedByTheOther(other, "Bob's lobby", 4);
-        LobbyManager manager = GoOnline();
+        string hostLevels = Path.Combine(dataPath, "host");
+        WriteLevel(hostLevels);
+        other.Game.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = "BOB1", LevelName = "Bob's level", DownloadUrl = new Uri(Path.Combine(hostLevels, "Freeplay.zeeplevel")).AbsoluteUri } });
+        GoOnline();
         Assert.True(Until(() => HostConsole.Screen().Contains("Name \"Bob's lobby\"")));
         Line("click JoinRoom0");
         PlayerConnectedPacket joined = null;
-        Assert.True(Until(() => (joined = other.Find<PlayerConnectedPacket>()) != null && ZeepkistNetwork.LocalPlayer != null));
+        Assert.True(Until(() => (joined = other.Find<PlayerConnectedPacket>()) != null && Racing()));
         Assert.Equal(ZeepkistNetwork.NetworkClient.Uid, joined.Player.Id);
         Assert.False(ZeepkistNetwork.LocalPlayer.IsHost);
+        Assert.Equal("Bob's level", LevelData.LevelDataArray.LevelName);
 
         other.Game.Send(new KickPlayerPacket { Id = joined.Player.Id });
         Assert.True(Until(() => HostConsole.Screen().Contains("Disconnected from the lobby: Kicked by the host")));
         Assert.Null(ZeepkistNetwork.CurrentLobby);
-        Assert.True(Until(() => manager.menu_lobby.activeSelf));
-        Assert.Contains("Name \"Bob's lobby\"", HostConsole.Screen());
+        Assert.True(Until(() => ActiveScene == "Main_Menu" && UnityEngine.Object.FindObjectOfType<MainMenuUI>() != null));
+        Assert.False(RaceScene.GlobalLevel.connected.Value);
 
+        LobbyManager manager = GoOnlineAgain();
+        Assert.Contains("Name \"Bob's lobby\"", HostConsole.Screen());
         server.Stop();
         Assert.True(Until(() => HostConsole.Screen().Contains("Disconnected from the server: Server shut down")));
         Assert.True(Until(() => ActiveScene == "Main_Menu" && UnityEngine.Object.FindObjectOfType<LobbyManager>() == null

@@ -219,7 +219,8 @@ namespace ZeepkistClient
                         Steamworks = playerBasePacket.Steamworks,
                         Steamid = playerBasePacket.Steamid,
                         DiscordID = playerBasePacket.DiscordID,
-                        IsLocal = playerBasePacket.Id == NetworkClient.Uid
+                        IsLocal = playerBasePacket.Id == NetworkClient.Uid,
+                        Zeepkist = new NetworkedZeepkistGhost(playerBasePacket.Cosmetics)
                     };
 
                     if (player.Steamworks)
@@ -291,6 +292,7 @@ namespace ZeepkistClient
                 LevelDevFieldManager.Instance.RefreshInventoryTab();
 
                 UI_MainMenu.IsPlaying = false;
+                LevelDataReceived?.Invoke(packet.LevelDataArray.LevelName, File.ReadAllLines(LevelData.Path), null);
             }
             else
             {
@@ -334,6 +336,8 @@ namespace ZeepkistClient
                     downloader.DownloadEnd += path =>
                     {
                         act(1f);
+                        Levels[playlist.LevelUID] = new Medals_DataObject { isLegit = true, author = playlist.Author, gold = playlist.Gold, silver = playlist.Silver, bronze = playlist.Bronze };
+                        OnLevelData(packet);
                     };
 
                     downloader.Downloading += x =>
@@ -538,6 +542,7 @@ namespace ZeepkistClient
 
                 HUDManager.chatItems.Add(item);
                 Development.Log($"Received chat message: {item.name}: {item.message}");
+                ChatMessageReceived?.Invoke(new ZeepkistChatMessage { Player = Players[packet.Id], Message = packet.Message, Badges = new List<string>() });
             }
         }
 
@@ -806,6 +811,7 @@ namespace ZeepkistClient
             CurrentLobby = null;
 
             lobbyType = LobbyType.Multiplayer;
+            if (PlayerManager.Instance != null) PlayerManager.Instance.currentlySelectedMap.connected.Value = false;
             timeOffset = 0;
             serverTime = 0;
             localTime = 0;
@@ -869,6 +875,26 @@ namespace ZeepkistClient
         public static bool IsHost => IsMasterClient;
         public static VersionScriptableObject Version => PlayerManager.Instance.version;
         public static List<ZeepkistNetworkPlayer> AllPlayersWithoutSelf => Players.Values.Where(p => !p.IsLocal).ToList();
+
+        /// <summary>
+        /// The host makes its level the lobby's: the server hands it to every player, the host too, who get it from its file.
+        /// </summary>
+        public static void SendLevel(LevelScriptableObject level)
+        {
+            if (NetworkClient == null || LocalPlayer == null || !LocalPlayer.IsHost) return;
+            NetworkClientSender.SendLevelData(NetworkClient, new LobbyLevel
+            {
+                LevelUID = level.UID,
+                LevelName = level.Name,
+                AuthorName = level.Author,
+                WorkshopID = level.WorkshopID,
+                DownloadUrl = new Uri(Path.Combine(LevelLoader.LevelsFolder, level.Name + ".zeeplevel")).AbsoluteUri,
+                Gold = level.TimeGold,
+                Silver = level.TimeSilver,
+                Bronze = level.TimeBronze,
+                Author = level.TimeAuthor
+            });
+        }
 
         /// <summary>
         /// The lobby level's local file: where it is downloaded to and checked.

@@ -28,6 +28,14 @@ namespace ZeepkistNetworking
 			client.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = levelUID } });
 		}
 
+		/// <summary>
+		/// The host's level for the lobby, with where to get it.
+		/// </summary>
+		public static void SendLevelData(NetworkClient client, LobbyLevel level)
+		{
+			client.Send(new LevelDataPacket { LevelDataArray = level });
+		}
+
 		public static void UpdateTimePacketReceived(NetworkClient client)
 		{
 			client.Send(new TimeSyncPacket());
@@ -76,6 +84,34 @@ namespace ZeepkistNetworking
 		public static void SendResult(NetworkClient client, PlayerBase player, PlayerBase.Result result)
 		{
 			client.Send(new PlayerUpdateResultPacket { Player = new PlayerBasePacket { Id = player.Id }, Result = result });
+		}
+
+		/// <summary>
+		/// The local player's chat line, soapbox and cosmetics; the server fills in the player's id.
+		/// </summary>
+		public static void SendChatMessage(NetworkClient client, string message)
+		{
+			client.Send(new ChatMessagePacket { Message = message });
+		}
+
+		public static void SendPosition(NetworkClient client, UnityEngine.Vector3 position, UnityEngine.Quaternion rotation, bool isGrounded, double time)
+		{
+			client.Send(new PlayerZeepkistPositionPacket { Position = position, Rotation = rotation, IsGrounded = isGrounded, Time = time });
+		}
+
+		public static void SendState(NetworkClient client, byte state)
+		{
+			client.Send(new PlayerZeepkistStatePacket { State = state });
+		}
+
+		public static void SendReset(NetworkClient client)
+		{
+			client.Send(new PlayerResetPacket());
+		}
+
+		public static void SendCosmetics(NetworkClient client, PlayerCosmeticsPacket cosmetics)
+		{
+			client.Send(cosmetics);
 		}
 	}
 }

@@ -324,7 +324,8 @@ namespace StandIn
                 case CanActAsHostIDs _:
                     Send(player.Connection, new CanActAsHostIDs { MasterIDs = lobby.Players.Where(p => p.Base.CanActAsHost).Select(p => p.Base.Steamid).ToList() });
                     break;
-                // Sent with only the level's UID it asks for the level; the host's full one sets the lobby's level.
+                // Sent with only the level's UID it asks for the level; the host's full one sets the lobby's level, for all (the
+                // host too) to load.
                 case LevelDataPacket p when p.LevelDataArray != null && p.LevelDataArray.LevelName == null:
                     if (lobby.Level != null && lobby.Level.LevelUID == p.LevelDataArray.LevelUID)
                         Send(player.Connection, new LevelDataPacket { LevelDataArray = lobby.Level });
@@ -332,7 +333,7 @@ namespace StandIn
                 case LevelDataPacket p when host && p.LevelDataArray != null:
                     lobby.Level = p.LevelDataArray;
                     lobby.Leaderboard.Clear();
-                    SendToLobby(lobby, p, player);
+                    SendToLobby(lobby, p, null);
                     break;
                 case ChatMessagePacket p:
                     p.Id = player.Base.Id;

@@ -112,6 +112,14 @@ public class HostControlsMenu : BaseUI
 
 
         }
+
+        // The lists go stale after a second, or at once after a kick, ban or new host.
+        if (Time.realtimeSinceStartup - lastUpdateTime > 1f)
+        {
+            lastUpdateTime = Time.realtimeSinceStartup;
+            RebuildPlayerList(false);
+            RebuildUnbanList();
+        }
 	        
     }
     

@@ -548,15 +548,16 @@ public class LobbyManager : MonoBehaviour
 	{
 		// Runs on the PlayerManager, which lives on. What follows the join reply (the lobby's world and initial state,
 		// then its level) is read in the race scene, which waits for the lobby's level.
-		ReflectionHelpers.SetPropertyValue(ZeepkistNetwork.NetworkClient, "CantSendOrReceiveMessages", true);
+		NetworkClient client = ZeepkistNetwork.NetworkClient;
+		ReflectionHelpers.SetPropertyValue(client, "CantSendOrReceiveMessages", true);
 		PlayerManager.Instance.currentlySelectedMap.connected.Value = true;
 		PlayerManager.Instance.LoadSelectedLevel();
-		while (ZeepkistNetwork.NetworkClient != null && ZeepkistNetwork.CurrentLobby == null)
+		while (ZeepkistNetwork.NetworkClient == client && ZeepkistNetwork.CurrentLobby == null)
 		{
 			yield return null;
 		}
 		// The host gives the lobby its level: its selected one.
-		if (ZeepkistNetwork.CurrentLobby != null && ZeepkistNetwork.LocalPlayer.IsHost)
+		if (ZeepkistNetwork.NetworkClient == client && ZeepkistNetwork.LocalPlayer.IsHost)
 		{
 			PlayerManager.Instance.SetLevelAndSendItToEveryone(PlayerManager.Instance.currentlySelectedMap);
 		}

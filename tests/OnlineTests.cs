@@ -28,6 +28,7 @@ public class OnlineTests : GameTest
     public override void Dispose()
     {
         ZeepkistNetwork.Disconnect();
+        ZeepkistNetwork.Levels.Clear();
         server.Stop();
         Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
         base.Dispose();
@@ -204,7 +205,7 @@ public class OnlineTests : GameTest
             return other.GameLeftBecause != null;
         }));
         Assert.Equal("Kicked by the host", other.GameLeftBecause);
-        Assert.True(Until(() => ZeepkistNetwork.PlayerList.Count == 1 && ghost == null));
+        Assert.True(Until(() => ZeepkistNetwork.PlayerList.Count == 1 && ghost == null && !HostConsole.Screen().Contains("Bob (0 %)")));
     }
 
     [Fact]

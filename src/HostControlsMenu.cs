@@ -112,6 +112,14 @@ public class HostControlsMenu : BaseUI
 
 
         }
+
+        // The lists go stale after a second, or at once after a kick, ban or new host.
+        if (Time.realtimeSinceStartup - lastUpdateTime > 1f)
+        {
+            lastUpdateTime = Time.realtimeSinceStartup;
+            RebuildPlayerList(false);
+            RebuildUnbanList();
+        }
 	        
     }
     
@@ -127,6 +135,7 @@ public class HostControlsMenu : BaseUI
 
     public override void OnOpen()
     {
+	    base.OnOpen();
 	    if (base.loadedYet)
 	    {
 		    // Only the host can edit the name and size; other players see the panel greyed out.
@@ -175,6 +184,7 @@ public class HostControlsMenu : BaseUI
         Networker.Instance.OnOnPlayerReadyChanged -= OnPlayerJoinedOrDisconnected;
         Networker.Instance.OnOnPlayerDisconnected -= OnPlayerJoinedOrDisconnected;
         Networker.Instance.OnOnPlayerJoined -= OnPlayerJoinedOrDisconnected;
+        base.OnClose();
     }
 
     /// <summary>

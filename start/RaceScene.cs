@@ -105,7 +105,8 @@ namespace Start
             pauseHandler.PauseMenuUI = PauseMenu(canvas, gameMaster, pauseHandler, player, level);
             gameMaster.resultsUI = Results(canvas, gameMaster, pauseHandler);
             NextLevelParts.Create(gameMaster.resultsUI.transform);
-            ReplayParts.Create(gameMaster, player, pauseHandler, (PauseMenuUI)pauseHandler.PauseMenuUI, canvas, level);
+            OnlineRaceParts.Create(canvas, gameMaster, pauseHandler, player, online);
+            ReplayParts.Create(gameMaster, player, pauseHandler, (PauseMenuUI)pauseHandler.PauseMenuUI, canvas, level, online.ChatUI);
 
             var setup = Add<SetupGame>("SetupGame", master.transform);
             setup.skybox = skybox;

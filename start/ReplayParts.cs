@@ -13,7 +13,7 @@ namespace Start
 {
     public static class ReplayParts
     {
-        public static void Create(GameMaster gameMaster, PlayerManager player, PauseHandler pauseHandler, PauseMenuUI pauseMenu, Transform canvas, LevelScriptableObject level)
+        public static void Create(GameMaster gameMaster, PlayerManager player, PauseHandler pauseHandler, PauseMenuUI pauseMenu, Transform canvas, LevelScriptableObject level, OnlineChatUI chat)
         {
             Transform master = gameMaster.transform;
             Add<ReplayManager>("ReplayManager", master);
@@ -37,8 +37,6 @@ namespace Start
             Add<MenuManager>("MenuManager", master);
             var filter = Add<Steam_TheAchiever>("Steam_TheAchiever", master);
             filter.manager = player;
-            var chat = Panel("OnlineChat", canvas, false).gameObject.AddComponent<OnlineChatUI>();
-            chat.PauseHandler = pauseHandler;
             gameMaster.TwitterBird = Add<LEV_ScreenshotMaker>("TwitterBird", master);
             gameMaster.TwitterBird.path = Application.persistentDataPath + "/Screenshots";
 

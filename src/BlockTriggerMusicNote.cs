@@ -16,9 +16,11 @@ public class BlockTriggerMusicNote : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
+		// Whatever enters plays the block's note.
 		if (other.gameObject.activeInHierarchy)
 		{
 			TriggerNewPerson(other.GetInstanceID());
+			noteBlock.TriggerNote();
 		}
 	}
 

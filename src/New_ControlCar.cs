@@ -285,14 +285,18 @@ public class New_ControlCar : MonoBehaviour
 			return;
 		}
 		float steer = rw.GetAxis(SteerAction2.ID) * (invertSteering ? -1f : 1f);
-		bool brake = rw.GetButton(BrakeAction2.ID);
+		bool brake = rw.GetButton(BrakeAction2.ID) != invertBraking;
 		bool armsUp = rw.GetButton(ArmsUpAction2.ID);
 		lerpedSteering = steer;
 		foreach (New_SteeringModule steeringModule in steeringModules)
 		{
 			steeringModule.currentInput = steer;
 		}
-		rb.AddTorque(transform.up * (steer * steeringMax));
+		// The front wheels steer; with both of them dead the soapbox doesn't turn.
+		if (steeringModules.Exists(steeringModule => !steeringModule.damageWheel.isdead))
+		{
+			rb.AddTorque(transform.up * (steer * steeringMax));
+		}
 		isLastDrag = isDrabbing;
 		isDrabbing = brake ? 1 : 0;
 		if (brake)
@@ -305,6 +309,86 @@ public class New_ControlCar : MonoBehaviour
 		}
 		accelerate = localVelocity.z > 0f && !brake;
 		reverse = localVelocity.z < 0f;
+	}
+
+	/// <summary>
+	/// The changer blocks that the soapbox enters act on it: they switch the camera, kill or bring
+	/// back the wheels, switch the steering's or the braking's inversion, and set the soapbox's state.
+	/// </summary>
+	public void OnTriggerEnter(Collider other)
+	{
+		BlockTriggerSwitchCamera switchCamera = other.GetComponent<BlockTriggerSwitchCamera>();
+		if (switchCamera != null)
+		{
+			cameraManager.SetFirstPerson(switchCamera.whatTo == BlockTriggerSwitchCamera.SwitchCameraTo.First_Person);
+		}
+		BlockTriggerToggleWheels toggleWheels = other.GetComponent<BlockTriggerToggleWheels>();
+		if (toggleWheels != null)
+		{
+			SetWheelsDead(toggleWheels.MakeDead);
+		}
+		BlockTriggerInvertControls invertControls = other.GetComponent<BlockTriggerInvertControls>();
+		if (invertControls != null)
+		{
+			if (invertControls.whatTo == BlockTriggerInvertControls.SwitchControlsTo.InvertSteering)
+			{
+				invertSteering = !invertSteering;
+			}
+			else
+			{
+				invertBraking = !invertBraking;
+			}
+		}
+		BlockTriggerSetZeepkistState setState = other.GetComponent<BlockTriggerSetZeepkistState>();
+		if (setState != null)
+		{
+			SetZeepkistState(setState.stateToSwitchTo);
+		}
+	}
+
+	/// <summary>
+	/// 0 normal, 1 offroad, 2 soap, 3 paraglider: the wheels' models and places and the centre of
+	/// gravity follow the state, and the paraglider is out in state 3 only.
+	/// </summary>
+	public void SetZeepkistState(byte newState)
+	{
+		currentZeepkistState = newState;
+		foreach (AnimateWheels animateWheel in animateWheels)
+		{
+			animateWheel.SetWheelState(newState);
+		}
+		foreach (SetWheelPosition setWheelPosition in setWheelPositions)
+		{
+			setWheelPosition.SetWheelState(newState);
+		}
+		setCOG.SetWheelState(newState);
+		if (newState == 3)
+		{
+			paraglider.EnableParaglider();
+		}
+		else
+		{
+			paraglider.DisableParaglider("state " + newState);
+		}
+	}
+
+	public void SetWheelsDead(bool makeDead)
+	{
+		foreach (DamageWheel damageWheel in damageWheels)
+		{
+			damageWheel.isdead = makeDead;
+		}
+	}
+
+	/// <summary>
+	/// A new run starts with the soapbox's wheels, controls and state as they were at first.
+	/// </summary>
+	public void ResetZeepkistState()
+	{
+		invertSteering = false;
+		invertBraking = false;
+		SetWheelsDead(false);
+		SetZeepkistState(0);
 	}
 
 	public bool GetIsGrounded()

@@ -418,6 +418,25 @@ public class PlayerManager : MonoBehaviour
     public void SetActiveCameraReference(int playerNumZeroIndexed, Camera newActiveCamera,
         Rigidbody optionalRigidbody = null)
     {
+        switch (playerNumZeroIndexed)
+        {
+            case 0:
+                cameraPlayer1 = newActiveCamera;
+                cameraPlayer1_rb = optionalRigidbody;
+                break;
+            case 1:
+                cameraPlayer2 = newActiveCamera;
+                cameraPlayer2_rb = optionalRigidbody;
+                break;
+            case 2:
+                cameraPlayer3 = newActiveCamera;
+                cameraPlayer3_rb = optionalRigidbody;
+                break;
+            case 3:
+                cameraPlayer4 = newActiveCamera;
+                cameraPlayer4_rb = optionalRigidbody;
+                break;
+        }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -636,6 +655,7 @@ public class PlayerManager : MonoBehaviour
         }
         controlCar.rb.velocity = Vector3.zero;
         controlCar.rb.angularVelocity = Vector3.zero;
+        controlCar.ResetZeepkistState();
         foreach (New_SteeringModule steeringModule in controlCar.steeringModules)
         {
             steeringModule.SetUpFace();

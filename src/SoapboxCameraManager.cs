@@ -39,4 +39,17 @@ public class SoapboxCameraManager : MonoBehaviour
 	/// Same kind of saved state as the flying camera slot, kept separately for the paraglider.
 	/// </summary>
 	public int cameraBeforeParaglider;
+
+	/// <summary>
+	/// Shows the first-person bonnet view (state 1) or the third-person view (state 0), and makes it
+	/// the player's active camera.
+	/// </summary>
+	public void SetFirstPerson(bool firstPerson)
+	{
+		isFirstPerson = firstPerson;
+		currentCameraState = firstPerson ? 1 : 0;
+		cam1_bonnet.enabled = firstPerson;
+		cam3.enabled = !firstPerson;
+		PlayerManager.Instance.SetActiveCameraReference(cc.playerNum - 1, firstPerson ? cam1_bonnet : cam3, cc.rb);
+	}
 }

@@ -151,7 +151,7 @@ namespace Start
             return part;
         }
 
-        static BlockProperties Booster(Transform parent)
+        public static BlockProperties Booster(Transform parent)
         {
             BlockProperties block = Block("Booster", new Vector3(2f, 0.5f, 4f), parent);
             var edit = block.gameObject.AddComponent<BlockEdit_Booster>();
@@ -269,7 +269,7 @@ namespace Start
             return block;
         }
 
-        static BlockProperties NoteBlock(Transform parent)
+        public static BlockProperties NoteBlock(Transform parent)
         {
             BlockProperties block = Block("NoteBlock", new Vector3(1f, 1f, 1f), parent);
             var edit = block.gameObject.AddComponent<BlockEdit_NoteBlock>();

@@ -112,7 +112,8 @@ namespace Start
         }
 
         // The player's soapbox enters the trigger of the active object of that name (the nth of them, in the
-        // scene's order): its OnTriggerEnter, a frame later OnTriggerStay, then OnTriggerExit, as a contact would.
+        // scene's order): its OnTriggerEnter, a frame later OnTriggerStay, then OnTriggerExit, as a contact would; the
+        // soapbox gets them too, with the trigger's collider.
         public static bool Touch(string name, int nth)
         {
             GameObject target = UnityEngine.Object.FindObjectsOfType<Collider>()
@@ -128,9 +129,11 @@ namespace Start
                 return false;
             }
             Collider soapbox = car.GetComponent<Collider>();
+            Collider trigger = target.GetComponent<Collider>();
             foreach (string message in new[] { "OnTriggerEnter", "OnTriggerStay", "OnTriggerExit" })
             {
                 target.SendMessage(message, soapbox, SendMessageOptions.DontRequireReceiver);
+                car.gameObject.SendMessage(message, trigger, SendMessageOptions.DontRequireReceiver);
                 Frames.Step();
             }
             return true;

@@ -104,6 +104,7 @@ namespace Start
             pauseHandler.PauseMenuUI = PauseMenu(canvas, gameMaster, pauseHandler, player, level);
             gameMaster.resultsUI = Results(canvas, gameMaster, pauseHandler);
             ReplayParts.Create(gameMaster, player, pauseHandler, (PauseMenuUI)pauseHandler.PauseMenuUI, canvas, level);
+            RaceBlocks.Create(loader.globalBlockList, player);
 
             var setup = Add<SetupGame>("SetupGame", master.transform);
             setup.skybox = skybox;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Start;
 using UnityEngine;
 using Xunit;
@@ -15,11 +16,11 @@ public class RaceTests : GameTest
     }
 
     // A level file in the freeplay level's CSV lines: a header, an empty line, then a row a block (its id in the
-    // eighth field): the start, two checkpoints and the finish.
-    void WriteLevel()
+    // eighth field): the start, two checkpoints and the finish, then the other blocks given.
+    void WriteLevel(int[] others)
     {
         var lines = new List<string> { "Freeplay,Player", "" };
-        foreach (int id in new[] { RaceScene.StartBlock, RaceScene.CheckpointBlock, RaceScene.CheckpointBlock, RaceScene.FinishBlock })
+        foreach (int id in new[] { RaceScene.StartBlock, RaceScene.CheckpointBlock, RaceScene.CheckpointBlock, RaceScene.FinishBlock }.Concat(others))
         {
             string[] fields = new string[49];
             for (int i = 0; i < fields.Length; i++) fields[i] = "0";
@@ -30,14 +31,14 @@ public class RaceTests : GameTest
         File.WriteAllLines(Path.Combine(LevelLoader.LevelsFolder, "Freeplay.zeeplevel"), lines);
     }
 
-    PlayerManager StartFreeplay()
+    PlayerManager StartFreeplay(params int[] others)
     {
-        WriteLevel();
+        WriteLevel(others);
         StartToMainMenu();
         Line("Return");
         Run(1.5f);
         Line("click Freeplay");
-        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 4, 300));
+        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 4 + others.Length, 300));
         return Object.FindObjectOfType<New_ControlCar>().GetComponent<PlayerManager>();
     }
 
@@ -169,5 +170,94 @@ public class RaceTests : GameTest
         Assert.True(Frames.RunUntil(() => ActiveScene == "006_LevelEditor", 300));
         Assert.False(PlayerManager.testMode);
         Assert.False(RaceScene.GlobalLevel.IsTestLevel);
+    }
+
+    // The soapbox's turn from one frame of steering right.
+    static float SteerRight(New_ControlCar car)
+    {
+        car.rb.angularVelocity = Vector3.zero;
+        Line("D");
+        return car.rb.angularVelocity.y;
+    }
+
+    [Fact]
+    public void TheChangerBlocksSwitchTheControlsTheWheelsTheCameraAndTheStateUntilTheRunIsReset()
+    {
+        PlayerManager player = StartFreeplay(RaceBlocks.InvertSteeringBlock, RaceBlocks.InvertBrakingBlock, RaceBlocks.WheelsOffBlock,
+            RaceBlocks.WheelsOnBlock, RaceBlocks.FirstPersonBlock, RaceBlocks.ThirdPersonBlock, RaceBlocks.StateBlock + 1, RaceBlocks.StateBlock + 3);
+        New_ControlCar car = player.controlCar;
+        WaitForGo();
+
+        // Each pass through an inverter switches its inversion.
+        Line("touch InvertSteering(Clone)");
+        Assert.True(SteerRight(car) < 0f);
+        Line("touch InvertSteering(Clone)");
+        Assert.True(SteerRight(car) > 0f);
+        car.rb.velocity = new Vector3(0f, 0f, 10f);
+        Line("touch InvertBraking(Clone)");
+        Assert.True(car.rb.velocity.z < 10f);
+
+        Line("touch WheelsOff(Clone)");
+        Assert.Equal(0f, SteerRight(car));
+        Line("touch WheelsOn(Clone)");
+        Assert.True(SteerRight(car) > 0f);
+
+        Line("touch FirstPerson(Clone)");
+        Assert.True(car.cameraManager.cam1_bonnet.enabled);
+        Assert.False(car.cameraManager.cam3.enabled);
+        Assert.Same(car.cameraManager.cam1_bonnet, PlayerManager.Instance.cameraPlayer1);
+        Line("touch ThirdPerson(Clone)");
+        Assert.Same(car.cameraManager.cam3, PlayerManager.Instance.cameraPlayer1);
+
+        // Offroad: the wheels' offroad models and places and the offroad centre of gravity; the paraglider only in its state.
+        SetWheelPosition wheel = car.setWheelPositions[0];
+        Line("touch StateOffroad(Clone)");
+        Assert.Equal(wheel.offroadLocalPosition, wheel.transform.localPosition);
+        Assert.True(car.animateWheels[0].offroadWheelModel.gameObject.activeSelf);
+        Assert.False(car.animateWheels[0].wheelModel.gameObject.activeSelf);
+        Assert.Equal(car.setCOG.offroadCOG.localPosition, car.rb.centerOfMass);
+        Assert.True(car.paraglider.isDisabled);
+        Line("touch StateParaglider(Clone)");
+        Assert.Equal(wheel.defaultLocalPositon, wheel.transform.localPosition);
+        Assert.False(car.paraglider.isDisabled);
+
+        Line("Escape");
+        Line("click Reset");
+        Assert.Equal(0, car.currentZeepkistState);
+        Assert.True(car.paraglider.isDisabled);
+        Assert.True(car.animateWheels[0].wheelModel.gameObject.activeSelf);
+        car.rb.velocity = new Vector3(0f, 0f, 10f);
+        WaitForGo();
+        Assert.Equal(10f, car.rb.velocity.z);
+        Assert.True(SteerRight(car) > 0f);
+    }
+
+    [Fact]
+    public void BoostersFansAndSlowstersPushTheSoapboxTowardTheirSpeedAndTheTrasherWrecksIt()
+    {
+        PlayerManager player = StartFreeplay(RaceBlocks.BoosterBlock, RaceBlocks.FanBlock, RaceBlocks.SlowsterBlock, RaceBlocks.TrasherBlock);
+        Rigidbody body = player.controlCar.rb;
+        WaitForGo();
+
+        // The booster speeds up along its forward below its max velocity (100 km/h), not above it.
+        Line("touch Booster(Clone)");
+        Assert.True(body.velocity.z > 0f);
+        body.velocity = new Vector3(0f, 0f, 30f);
+        Line("touch Booster(Clone)");
+        Assert.Equal(30f, body.velocity.z);
+        Line("touch Fan(Clone)");
+        Assert.True(body.velocity.y > 0f);
+
+        // The slowster slows above its top speed (50 km/h), not below it.
+        body.velocity = new Vector3(0f, 0f, 20f);
+        Line("touch Slowster(Clone)");
+        Assert.True(body.velocity.z < 20f);
+        body.velocity = new Vector3(0f, 0f, 10f);
+        Line("touch Slowster(Clone)");
+        Assert.Equal(10f, body.velocity.z);
+
+        Line("touch Trasher(Clone)");
+        Assert.True(player.controlCar.dead);
+        Assert.True(Object.FindObjectOfType<Trasher>().poofParticles.isPlaying);
     }
 }

@@ -13,7 +13,10 @@ namespace UnityEngine
         public Vector3 size = Vector3.one;
     }
 
-    public class SphereCollider : Collider { }
+    public class SphereCollider : Collider
+    {
+        public float radius = 0.5f;
+    }
 
     public class CapsuleCollider : Collider
     {

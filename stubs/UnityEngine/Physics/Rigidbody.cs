@@ -12,6 +12,7 @@ namespace UnityEngine
         public bool useGravity = true;
         public float maxAngularVelocity = 7f;
         public float drag;
+        public Vector3 centerOfMass;
 
         public Vector3 position { get => transform.position; set => transform.position = value; }
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }

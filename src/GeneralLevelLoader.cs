@@ -406,7 +406,16 @@ public partial class GeneralLevelLoader : MonoBehaviour
 				BlockProperties blockProperties = obj.GetComponent<BlockProperties>();
 				obj.transform.SetPositionAndRotation(saved.position, Quaternion.Euler(saved.eulerAngles));
 				blockProperties.UID = saved.UID;
-				blockProperties.properties = saved.properties;
+				// A line written without the block's values (an older race line) gives the block the values a
+				// new block starts with, as the editor's spawn does.
+				if (saved.properties.Count > 0)
+				{
+					blockProperties.properties = saved.properties;
+				}
+				else
+				{
+					blockProperties.CreateBlock();
+				}
 				blockProperties.modIOPropertyData = saved.modIOPropertyData ?? blockProperties.modIOPropertyData;
 				blockProperties.LoadProperties();
 				newBlock.GUID = GeneralFunctions.ConvertToGUID(newGameMaster.levelScriptableObject.UID, i - 1);

@@ -107,6 +107,7 @@ namespace Start
             NextLevelParts.Create(gameMaster.resultsUI.transform);
             OnlineRaceParts.Create(canvas, gameMaster, pauseHandler, player, online);
             ReplayParts.Create(gameMaster, player, pauseHandler, (PauseMenuUI)pauseHandler.PauseMenuUI, canvas, level, online.ChatUI);
+            RaceBlocks.Create(loader.globalBlockList, player);
 
             var setup = Add<SetupGame>("SetupGame", master.transform);
             setup.skybox = skybox;

@@ -14,7 +14,7 @@ namespace Start
     public static class RaceBlocks
     {
         // The block ids of the level lines' eighth field; the state changers are StateBlock + the state (0 to 3).
-        public const int BoosterBlock = 7, NoteBlock = 10, TrasherBlock = 12, FanBlock = 13, SimpleFanBlock = 14, SlowsterBlock = 15,
+        public const int BoosterBlock = 7, NoteBlock = 10, TrasherBlock = 12, FanBlock = 13, SlowsterBlock = 15,
             FirstPersonBlock = 16, ThirdPersonBlock = 17, WheelsOffBlock = 18, WheelsOnBlock = 19, InvertSteeringBlock = 20,
             InvertBrakingBlock = 21, StateBlock = 22;
 
@@ -36,11 +36,6 @@ namespace Start
             fan.localDirection = Vector3.up;
             fan.fan_force = 60f;
             fan.acceleration = 30f;
-            var simpleFan = Block("SimpleFan", SimpleFanBlock, list).gameObject.AddComponent<FanSimple>();
-            simpleFan.triggerCollider = simpleFan.GetComponent<BoxCollider>();
-            simpleFan.localDirection = Vector3.up;
-            simpleFan.fan_force = 60;
-            simpleFan.acceleration = 30;
             var slowster = Block("Slowster", SlowsterBlock, list).gameObject.AddComponent<Slowster>();
             slowster.slowsterCross = Add<MeshRenderer>("Cross", slowster.transform);
             slowster.top_speed = 50f;

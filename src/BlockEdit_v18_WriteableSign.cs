@@ -49,6 +49,7 @@ public class BlockEdit_v18_WriteableSign : BlockEdit_v18
 	{
 		// -- Code to load properties from a loaded level ---
 		InternalLoadProperties();
+		UpdateThisBlockEdit(true);
 	}
 	
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -58,9 +59,7 @@ public class BlockEdit_v18_WriteableSign : BlockEdit_v18
 
 		switch (slotNumber)
 		{
-			case 1:
-				// Input slot 1 is handled here, but CreateGUI sets up the input as slot 3, so only
-				// a slot that reports 1 reaches this case.
+			case 3:
 				writeableText = inputSlot.textValue;
                 
 				labelSlot.RedrawSlot();
@@ -81,19 +80,26 @@ public class BlockEdit_v18_WriteableSign : BlockEdit_v18
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void InternalLoadProperties()
 	{
-		writeableText = localBlockProperties.modIOPropertyData.stringValues[keysToEdit[0]];
+		// A new block has no text yet and keeps the default one.
+		if (localBlockProperties.modIOPropertyData.stringValues.TryGetValue(keysToEdit[0], out string text))
+		{
+			writeableText = text;
+		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void CreateGUI(int currentPage, List<RectTransform> slots, LEV_SlotPrefabHolder slotPrefabs)
 	{
-		//Due to this being an Example block, for multiple needed "keys" or "locations", the code writer has fixed this by letting you write the "location" for every slot manually, since each slot has a field that says "int x" to fill it in. Another examnple is that it has a direct reference to the GUI element, so it doesn't need to fetch the GUI itself like in previous versions.
+		//Due to this being an Example block, for multiple needed "keys" or "locations", the code writer has fixed this by letting you write the "location" for every slot manually, since each slot has a field that says "int x" to fill it in. Its slot fields are taken from the panel's slots at those numbers, and then referenced directly.
+		labelSlot = (SLOT_v18_Label) slots[2].GetComponentInChildren<LEV_InspectorSlot>().theSlot;
+		inputSlot = (SLOT_v18_InputField) slots[3].GetComponentInChildren<LEV_InspectorSlot>().theSlot;
+
+		// The text is pushed to the slot before its setup, so the setup's redraw shows the stored
+		// text.
+		inputSlot.textValue = writeableText;
+
 		labelSlot.SetupSlot(this, KeyList(KEY_writeableText), 2);
 		inputSlot.SetupSlot(this, KeyList(KEY_writeableText), 3);
-
-		// The text is pushed to the slot before the slots are moved, so the first redraw shows the
-		// stored text.
-		inputSlot.textValue = writeableText;
 	   
 		foreach (TextMeshPro t in signTexts)
 		{

@@ -7,7 +7,8 @@ using UnityEngine.UI;
 /// <summary>
 /// Builds a block's inspector panel and pages through its slots: a slot for each value of the
 /// block's bridge, of the value's type, named after the value, whose changes go to the bridge's
-/// events, and a connect button for each of its connectors; a v18 block edit then adds its own.
+/// events, and a connect button for each of its connectors; a v18 block edit then sets up the slots of
+/// the block's own panel.
 /// </summary>
 public class LEV_InspectorGUICreator : MonoBehaviour
 {
@@ -56,6 +57,16 @@ public class LEV_InspectorGUICreator : MonoBehaviour
             return;
         }
         bridge.inspectorGUICreator = this;
+        // A block with a panel of its own (a v18 block's) has that panel's slots first, in their order.
+        if (block.inspectorUIprefab != null)
+        {
+            foreach (RectTransform prefab in block.inspectorUIprefab.slots)
+            {
+                RectTransform slot = Instantiate(prefab, transform);
+                slot.name = prefab.name;
+                slots.Add(slot);
+            }
+        }
         for (int i = 0; i <= 10; i++)
         {
             switch (bridge.GetInspectorType(i))

@@ -13,7 +13,21 @@ public class SLOT_v18_InputField : SLOT_v18
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void InputFieldChanged()
     {
+	    textValue = input.text;
 	    ourBlockEdit.GetUpdateFromSlot(slotNumber);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public override void RunCustomSetupCode()
+    {
+	    // An ended edit reports the typed text.
+	    input.onEndEdit.RemoveListener(EndEdit);
+	    input.onEndEdit.AddListener(EndEdit);
+    }
+
+    public void EndEdit(string text)
+    {
+	    InputFieldChanged();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,5 +1,6 @@
 // The level editor's block-edit parts (scene 006_LevelEditor): the blocks whose panels configure them (booster, road
-// with pieces A to D, logic gate with an input and an output connector, note block, checkpoint state block) as prefab
+// with pieces A to D, logic gate with an input and an output connector, note block, checkpoint state block, writeable
+// sign with its own v18 panel) as prefab
 // objects of the block list with blank art, their palette buttons, the inspector's block panel (UI_BuildingInspector
 // with LEV_InspectorGUICreator and the slot prefabs it makes a slot of each bridge value and connector with), and the
 // connector tool with the connector manager. The blocks' bridges share the bridge update events, as asset references
@@ -32,9 +33,11 @@ namespace Start
             // The block list's new blocks, each with its palette button.
             BlockList list = central.mySpawnManager.blockList;
             Transform prefabs = list.blocks[0].transform.parent;
+            Transform slotPrefabs = Panel("SlotPrefabs", root, false);
             var blocks = new List<BlockProperties>
             {
                 Booster(prefabs), Road(prefabs), LogicGate(prefabs, manager), NoteBlock(prefabs), StateBlock(prefabs),
+                Sign(prefabs, slotPrefabs),
             };
             foreach (BlockProperties block in blocks)
             {
@@ -61,7 +64,6 @@ namespace Start
             panel.central = central;
             var creator = panel.inspectorGUICreator = UI<LEV_InspectorGUICreator>("Slots", panel.transform);
             creator.title = (TextMeshProUGUI)Text("BlockTitle", panel.transform);
-            Transform slotPrefabs = Panel("SlotPrefabs", root, false);
             creator.valueSlot = ValueSlot(slotPrefabs);
             creator.toggleSlot = ToggleSlot(slotPrefabs);
             creator.labelSlot = UI<SLOT_Label>("LabelSlot", slotPrefabs);
@@ -301,6 +303,45 @@ namespace Start
             edit.checkpointScripts = new List<BlockTriggerFinishOrCheckpoint> { checkpoint };
             block.propertyScripts.Add(edit);
             Slot(block, 0, "Act as checkpoint", ValueType.Toggle);
+            return block;
+        }
+
+        // A v18 slot of a block's own panel, found through its inspector slot.
+        static T V18Slot<T>(string name, Transform parent) where T : SLOT_v18
+        {
+            var slot = UI<T>(name, parent);
+            slot.rectTransform = (RectTransform)slot.transform;
+            slot.gameObject.AddComponent<LEV_InspectorSlot>().theSlot = slot;
+            return slot;
+        }
+
+        // The writeable sign: its text on the sign, and its own panel (a v18 one): slot 0 empty, 1 the page selector,
+        // 2 the label, 3 the input field that the sign's text is typed into.
+        static BlockProperties Sign(Transform parent, Transform slotPrefabs)
+        {
+            BlockProperties block = Block("Sign", new Vector3(2f, 2f, 0.2f), parent);
+            var edit = block.gameObject.AddComponent<BlockEdit_v18_WriteableSign>();
+            edit.KEY_writeableText = "custom.writeablesign";
+            edit.writeableText = "Sign";
+            edit.signTexts = new List<TextMeshPro> { Add<TextMeshPro>("Text", block.transform) };
+            block.propertyScripts.Add(edit);
+
+            var panel = block.inspectorUIprefab = UI<LEV_InspectorGUICreator>("SignPanel", slotPrefabs);
+            panel.slots.Add(Panel("Top", panel.transform));
+            var pages = V18Slot<SLOT18_PageSelector>("Pages", panel.transform);
+            pages.pageNumber = (TextMeshProUGUI)Text("PageNumber", pages.transform, "1");
+            UI<Button>("PreviousPage", pages.transform).onClick.AddListener(pages.PreviousPage);
+            UI<Button>("NextPage", pages.transform).onClick.AddListener(pages.NextPage);
+            panel.slots.Add(pages.rectTransform);
+            var label = V18Slot<SLOT_v18_Label>("Label", panel.transform);
+            label.label = (TextMeshProUGUI)Text("Text", label.transform);
+            label.textValue = "Sign text";
+            panel.slots.Add(label.rectTransform);
+            var input = V18Slot<SLOT_v18_InputField>("SignText", panel.transform);
+            input.gameObject.AddComponent<Image>();
+            input.gameObject.AddComponent<LEV_InspectorInputField>();
+            input.input = input.gameObject.AddComponent<TMP_InputField>();
+            panel.slots.Add(input.rectTransform);
             return block;
         }
     }

@@ -94,6 +94,31 @@ public class BlockEditTests : GameTest
         Assert.Contains("Affect objects [x]", HostConsole.Screen());
     }
 
+    // The writeable sign's own (v18) panel: its input slot shows the sign's text, and a text typed into it is the
+    // sign's keyed value and its sign's text, through a save and load.
+    [Fact]
+    public void TextTypedIntoTheSignsPanelIsItsKeyedValueThroughASaveAndLoad()
+    {
+        StartEditor();
+        BlockProperties sign = Place("Sign", Vector3.zero);
+        Assert.Contains("SignText [input \"Sign\"]", HostConsole.Screen());
+
+        Line("type SignText Hello, world");
+        Assert.Equal("Hello, world", sign.modIOPropertyData.stringValues["custom.writeablesign"]);
+        Assert.Equal("Hello, world", sign.GetComponentInChildren<TMPro.TextMeshPro>().text);
+
+        Line("click Save");
+        SaveOrLoad("Levels/Sign");
+        Line("type SignText Not saved");
+        Line("click Load");
+        SaveOrLoad("Levels/Sign.json");
+        sign = central.blocks.Single();
+        Assert.Equal("Hello, world", sign.modIOPropertyData.stringValues["custom.writeablesign"]);
+        Assert.Equal("Hello, world", sign.GetComponentInChildren<TMPro.TextMeshPro>().text);
+        Click(sign.transform.position);
+        Assert.Contains("SignText [input \"Hello, world\"]", HostConsole.Screen());
+    }
+
     [Fact]
     public void TheRoadsPieceTogglesKeepOnePieceOnAndTheBridgeShowsThePiecesThatAreOn()
     {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using Start;
 using UnityEngine;
@@ -11,27 +10,10 @@ public class EditorTests : GameTest
     LEV_LevelEditorCentral central;
 
     // From the start through the main menu's level editor screen into the editor.
-    void StartEditor()
-    {
-        StartToMainMenu();
-        Line("LeftArrow");
-        Run(1.5f);
-        Line("click StartLevelEditor");
-        Assert.True(Frames.RunUntil(() => ActiveScene == "006_LevelEditor", 600));
-        Frames.Step();
-        central = Object.FindObjectOfType<LEV_LevelEditorCentral>();
-    }
+    void StartEditor() => central = StartToEditor();
 
     // A mouse line at the screen point of a world point, through the editor camera.
-    void Mouse(Vector3 world, string buttons = "")
-    {
-        Camera cam = central.cam;
-        Vector3 local = Quaternion.Inverse(cam.transform.rotation) * (world - cam.transform.position);
-        float tan = System.MathF.Tan(cam.fieldOfView * System.MathF.PI / 360f);
-        float x = (local.x / (local.z * tan * Screen.width / Screen.height) + 1f) / 2f * Screen.width;
-        float y = (local.y / (local.z * tan) + 1f) / 2f * Screen.height;
-        Line(string.Format(CultureInfo.InvariantCulture, "mouse {0} {1} {2}", x, y, buttons));
-    }
+    void Mouse(Vector3 world, string buttons = "") => MouseAt(central.cam, world, buttons);
 
     void Click(Vector3 world)
     {

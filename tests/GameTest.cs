@@ -50,4 +50,26 @@ public abstract class GameTest : IDisposable
         Frames.Step();
         return UnityEngine.Object.FindObjectOfType<MainMenuUI>();
     }
+
+    // From the main menu's level editor screen into the editor.
+    protected static LEV_LevelEditorCentral StartToEditor()
+    {
+        StartToMainMenu();
+        Line("LeftArrow");
+        Run(1.5f);
+        Line("click StartLevelEditor");
+        Assert.True(Frames.RunUntil(() => ActiveScene == "006_LevelEditor", 600));
+        Frames.Step();
+        return UnityEngine.Object.FindObjectOfType<LEV_LevelEditorCentral>();
+    }
+
+    // A mouse line at the screen point of a world point, through the camera.
+    protected static void MouseAt(Camera cam, Vector3 world, string buttons = "")
+    {
+        Vector3 local = Quaternion.Inverse(cam.transform.rotation) * (world - cam.transform.position);
+        float tan = System.MathF.Tan(cam.fieldOfView * System.MathF.PI / 360f);
+        float x = (local.x / (local.z * tan * Screen.width / Screen.height) + 1f) / 2f * Screen.width;
+        float y = (local.y / (local.z * tan) + 1f) / 2f * Screen.height;
+        Line(string.Format(System.Globalization.CultureInfo.InvariantCulture, "mouse {0} {1} {2}", x, y, buttons));
+    }
 }

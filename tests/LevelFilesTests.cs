@@ -19,16 +19,7 @@ public class LevelFilesTests : GameTest
 
     string LevelsFolder => Path.Combine(dataPath, "Levels");
 
-    void StartEditor()
-    {
-        StartToMainMenu();
-        Line("LeftArrow");
-        Run(1.5f);
-        Line("click StartLevelEditor");
-        Assert.True(Frames.RunUntil(() => ActiveScene == "006_LevelEditor", 600));
-        Frames.Step();
-        central = Object.FindObjectOfType<LEV_LevelEditorCentral>();
-    }
+    void StartEditor() => central = StartToEditor();
 
     // The block of the palette goes where the mouse points, at these pixels of the screen.
     BlockProperties Place(string block, int x, int y)

@@ -21,16 +21,7 @@ public class SkyboxTests : GameTest
         SkyboxManager.creator.ResetCustomSkyObject();
     }
 
-    void StartEditor()
-    {
-        StartToMainMenu();
-        Line("LeftArrow");
-        Run(1.5f);
-        Line("click StartLevelEditor");
-        Assert.True(Frames.RunUntil(() => ActiveScene == "006_LevelEditor", 600));
-        Frames.Step();
-        central = Object.FindObjectOfType<LEV_LevelEditorCentral>();
-    }
+    void StartEditor() => central = StartToEditor();
 
     static string[] SkyObjects(SkyboxManager skybox) =>
         skybox.skyObjects.Cast<Transform>().Select(t => t.name).ToArray();

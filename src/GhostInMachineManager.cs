@@ -40,8 +40,16 @@ public class GhostInMachineManager : MonoBehaviour
     /// </summary>
     void OnSceneLoaded(Scene scene, LoadSceneMode mode)
     {
-        // The level's best run, when one was kept, races along as a ghost.
+        // A level under test keeps no score, so no run of it is kept or shown.
+        if (PlayerManager.testMode)
+        {
+            enabled = false;
+            return;
+        }
+        // The raced level's best run, when one was kept, races along as a ghost, and its time is the best to beat.
+        GlobalLevel = PlayerManager.Instance.GetRacedLevel(GlobalLevel);
         bestRun = ReplayManager.Instance.GetReplay(GlobalLevel.LevelUID);
+        WinCompare.instance.soloTimeTrialHighScore = bestRun != null ? bestRun.Time : 0f;
         if (bestRun == null || bestRun.ghost == null || bestRun.ghost.listOfSnapshots.Count == 0)
         {
             return;

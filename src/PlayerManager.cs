@@ -733,6 +733,20 @@ public class PlayerManager : MonoBehaviour
         respawntimer.start();
     }
 
+    /// <summary>
+    /// The level that a race goes by (its name and author in the header, its best time and its
+    /// ghost): the shared race level when it is under test or came from an online lobby, else the
+    /// adventure's selected level or the selected map (the shared level itself in freeplay).
+    /// </summary>
+    public LevelScriptableObject GetRacedLevel(LevelScriptableObject globalLevel)
+    {
+        if (globalLevel.IsTestLevel || globalLevel.connected.Value)
+        {
+            return globalLevel;
+        }
+        return isAdventure ? adventureSelectedLevel : currentlySelectedMap;
+    }
+
     public void LoadSelectedLevel()
     {
         SceneManager.LoadScene(isAdventure && adventureSelectedLevel == null ? adventureScene : raceScene);

@@ -150,6 +150,10 @@ public class SetupGame : MonoBehaviour
 		});
 		// The level's lines become its blocks under the race's level root, and the player starts.
 		this.manager.currentMaster = this.gameMaster;
+		// The header names the raced level: before the race and above its results.
+		LevelScriptableObject raced = PlayerManager.Instance.GetRacedLevel(this.GlobalLevel);
+		GLOBAL.instance.theLevelNameText.text = raced.levelName;
+		GLOBAL.instance.theAuthorNameText.text = raced.GetLevelByAuthorString();
 		this.manager.loader.PrimeForGameplay(this.gameMaster, this.lines, this.skybox);
 		this.manager.loader.DoLoad();
 		this.manager.ResetAll();

@@ -275,7 +275,7 @@ public static class WinCompare
 	}
 
 	/// <summary>
-	/// The best solo times, kept for the whole session.
+	/// The best solo times of the level being raced; its race starts from the level's kept best run.
 	/// </summary>
 	public class HighScores
 	{

@@ -69,11 +69,7 @@ namespace Start
             ui.SetActive(false);
             var canvas = Add<Canvas>("Canvas", ui.transform).transform;
             Add<LoadingScreenPanel>("LoadingScreenPanel", canvas);
-            var global = Add<GLOBAL>("GLOBAL", ui.transform);
-            var header = Panel("Header", canvas);
-            global.theLevelNameText = (TextMeshProUGUI)Text("LevelName", header, level.Name);
-            global.theAuthorNameText = (TextMeshProUGUI)Text("Author", header);
-            global.theGameModeText = (TextMeshProUGUI)Text("GameMode", header);
+            PreRaceScreen(canvas, Add<GLOBAL>("GLOBAL", ui.transform));
 
             PlayerManager player = Soapbox(level, gameMaster, loader, photoMode);
             PlayerScreenPointer screen = Screen(canvas);
@@ -122,6 +118,23 @@ namespace Start
             ui.SetActive(true);
             player.gameObject.SetActive(true);
             master.SetActive(true);
+        }
+
+        // The pre-race screen: the course name and creator (GLOBAL's result header) between its top and bottom bands, with
+        // the foreground camera that shows them.
+        static void PreRaceScreen(Transform canvas, GLOBAL global)
+        {
+            var screen = Panel("Header", canvas).gameObject.AddComponent<AnimatePreRaceScreen>();
+            screen.top = Panel("Top", screen.transform);
+            screen.center = Panel("Center", screen.transform);
+            screen.bottom = Panel("Bottom", screen.transform);
+            screen.courseName = global.theLevelNameText = (TextMeshProUGUI)Text("LevelName", screen.center);
+            screen.creator = global.theAuthorNameText = (TextMeshProUGUI)Text("Author", screen.center);
+            screen.bottomBanner = global.theGameModeText = (TextMeshProUGUI)Text("GameMode", screen.bottom);
+            screen.localizer_by = "by";
+            screen.foregroundCamera = Add<Camera>("ForegroundCamera", screen.transform);
+            screen.curve = new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.5f, 0f));
+            screen.animateTime = 0.5f;
         }
 
         // The block list and its blocks: switched-off prefab objects that the loader clones into the level.

@@ -24,26 +24,41 @@ public class BlockEdit_CycleOffset : BlockEdit {
     [ManualHook]
     public void Awake()
     {
+        ACTION_boosterValueChanged = BoosterValueChanged;
+        bridge.GetValueChanged(cycleValueNR).AddListener(ACTION_boosterValueChanged);
     }
 
     [ManualHook]
     public void BoosterValueChanged() {
+        cycleOffset = bridge.GetFloatValue(cycleValueNR);
+        SavePropertiesToMain(true);
+        UpdateBooster(false);
     }
 
     [ManualHook]
     public override void LoadProperties() {
+        cycleOffset = properties2.properties[cycleValueNR];
+        UpdateBooster(true);
     }
 
     [ManualHook]
     public override void SavePropertiesToMain(bool breakValidation) {
+        properties2.properties[cycleValueNR] = cycleOffset;
     }
 
     [ManualHook]
     public override void CreateBlock(BlockProperties prop)
     {
+        // A new block starts with its own offset.
+        while (prop.properties.Count <= cycleValueNR) {
+            prop.properties.Add(0f);
+        }
+        SavePropertiesToMain(false);
+        LoadProperties();
     }
 
     [ManualHook]
     public void UpdateBooster(bool loadedValue) {
+        bridge.ShowFloatValue(cycleValueNR, cycleOffset);
     }
 }

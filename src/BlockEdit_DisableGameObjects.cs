@@ -25,5 +25,16 @@ public class BlockEdit_DisableGameObjects : BlockEdit
 
     [ManualHook]
     public override void LoadProperties() {
+        // In the editor the editor objects show and the player objects don't; in the game the other way round.
+        bool inEditor = BlockProperties.EditorIsEditor(central);
+        if (onlyListenInGame && inEditor) {
+            return;
+        }
+        foreach (GameObject editorObject in editorObjects) {
+            editorObject.SetActive(inEditor);
+        }
+        foreach (GameObject playerObject in playerObjects) {
+            playerObject.SetActive(!inEditor);
+        }
     }
 }

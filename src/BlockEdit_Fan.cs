@@ -38,26 +38,66 @@ public class BlockEdit_Fan : BlockEdit
     [ManualHook]
     public void Awake()
     {
+        ACTION_boosterValueChanged = BoosterValueChanged;
+        ACTION_fanRangeChanged = BoosterValueChanged;
+        ACTION_fanColorChanged = BoosterValueChanged;
+        bridge.GetValueChanged(fanColorNR).AddListener(ACTION_fanColorChanged);
+        bridge.GetValueChanged(fanRangeNR).AddListener(ACTION_fanRangeChanged);
+        bridge.GetValueChanged(fanForceNR).AddListener(ACTION_boosterValueChanged);
     }
 
     [ManualHook]
     public void BoosterValueChanged() {
+        fanColor = Mathf.RoundToInt(bridge.GetFloatValue(fanColorNR));
+        fanRange = bridge.GetFloatValue(fanRangeNR);
+        fanForce = bridge.GetFloatValue(fanForceNR);
+        SavePropertiesToMain(true);
+        UpdateBooster(false);
     }
 
     [ManualHook]
     public override void LoadProperties() {
+        fanColor = Mathf.RoundToInt(properties2.properties[fanColorNR]);
+        fanRange = properties2.properties[fanRangeNR];
+        fanForce = properties2.properties[fanForceNR];
+        UpdateBooster(true);
     }
 
     [ManualHook]
     public override void SavePropertiesToMain(bool breakValidation) {
+        properties2.properties[fanColorNR] = fanColor;
+        properties2.properties[fanRangeNR] = fanRange;
+        properties2.properties[fanForceNR] = fanForce;
     }
 
     [ManualHook]
     public override void CreateBlock(BlockProperties prop)
     {
+        // A new block starts with the fan's own values.
+        while (prop.properties.Count <= Mathf.Max(fanColorNR, fanRangeNR, fanForceNR)) {
+            prop.properties.Add(0f);
+        }
+        SavePropertiesToMain(false);
+        LoadProperties();
     }
 
     [ManualHook]
     public void UpdateBooster(bool loadedValue) {
+        // The blades take the colour's material; the wind's trigger reaches the range along the fan's
+        // direction, with the range markers at its ends; the wind blows up to the force.
+        foreach (MeshRenderer fanRenderer in fanScript.fanRenderers) {
+            fanRenderer.sharedMaterial = fanScript.fanMaterials[fanColor];
+        }
+        fanScript.range_float = fanRange;
+        Vector3 along = new Vector3(Mathf.Abs(fanScript.localDirection.x), Mathf.Abs(fanScript.localDirection.y), Mathf.Abs(fanScript.localDirection.z));
+        BoxCollider trigger = fanScript.triggerCollider;
+        trigger.size = Vector3.Scale(trigger.size, Vector3.one - along) + along * fanRange;
+        trigger.center = fanScript.localDirection * (fanRange / 2f);
+        fanScript.debugRangeShowerBot.localPosition = Vector3.zero;
+        fanScript.debugRangeShower.localPosition = fanScript.localDirection * fanRange;
+        fanScript.fan_force = fanForce;
+        bridge.ShowFloatValue(fanColorNR, fanColor);
+        bridge.ShowFloatValue(fanRangeNR, fanRange);
+        bridge.ShowFloatValue(fanForceNR, fanForce);
     }
 }

@@ -30,26 +30,56 @@ public class BlockEdit_FeatherForcefield : BlockEdit
     [ManualHook]
     public void Awake()
     {
+        ACTION_boosterValueChanged = BoosterValueChanged;
+        bridge.GetValueChanged(heightValueNR).AddListener(ACTION_boosterValueChanged);
+        bridge.GetValueChanged(velocityValueNR).AddListener(ACTION_boosterValueChanged);
+        bridge.GetValueChanged(dampingValueNR).AddListener(ACTION_boosterValueChanged);
     }
 
     [ManualHook]
     public void BoosterValueChanged() {
+        height = bridge.GetFloatValue(heightValueNR);
+        featherVelocity = bridge.GetFloatValue(velocityValueNR);
+        featherDamping = bridge.GetFloatValue(dampingValueNR);
+        SavePropertiesToMain(true);
+        UpdateBooster(false);
     }
 
     [ManualHook]
     public override void LoadProperties() {
+        height = properties2.properties[heightValueNR];
+        featherVelocity = properties2.properties[velocityValueNR];
+        featherDamping = properties2.properties[dampingValueNR];
+        UpdateBooster(true);
     }
 
     [ManualHook]
     public override void SavePropertiesToMain(bool breakValidation) {
+        properties2.properties[heightValueNR] = height;
+        properties2.properties[velocityValueNR] = featherVelocity;
+        properties2.properties[dampingValueNR] = featherDamping;
     }
 
     [ManualHook]
     public override void CreateBlock(BlockProperties prop)
     {
+        // A new block starts with the field's own values.
+        while (prop.properties.Count <= Mathf.Max(heightValueNR, velocityValueNR, dampingValueNR)) {
+            prop.properties.Add(0f);
+        }
+        SavePropertiesToMain(false);
+        LoadProperties();
     }
 
     [ManualHook]
     public void UpdateBooster(bool loadedValue) {
+        // The field's block stands as high as its height; it pushes with the velocity and damping.
+        featherScript.heighttt = height;
+        featherScript.block.localScale = new Vector3(featherScript.block.localScale.x, height, featherScript.block.localScale.z);
+        featherScript.velocity = featherVelocity;
+        featherScript.damping = featherDamping;
+        bridge.ShowFloatValue(heightValueNR, height);
+        bridge.ShowFloatValue(velocityValueNR, featherVelocity);
+        bridge.ShowFloatValue(dampingValueNR, featherDamping);
     }
 }

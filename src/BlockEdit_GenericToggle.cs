@@ -25,26 +25,43 @@ public class BlockEdit_GenericToggle : BlockEdit {
 
     [ManualHook]
     public void Awake() {
+        ACTION_boosterValueChanged = BoosterValueChanged;
+        bridge.GetValueChanged(NUMBER_GenericToggle).AddListener(ACTION_boosterValueChanged);
     }
 
     [ManualHook]
     public void BoosterValueChanged() {
+        genericToggle = bridge.GetFloatValue(NUMBER_GenericToggle) == 1f;
+        SavePropertiesToMain(true);
+        UpdateBooster(false);
     }
 
     [ManualHook]
     public override void LoadProperties() {
+        genericToggle = properties2.properties[NUMBER_GenericToggle] == 1f;
+        UpdateBooster(true);
     }
 
     [ManualHook]
     public override void SavePropertiesToMain(bool breakValidation) {
+        properties2.properties[NUMBER_GenericToggle] = genericToggle ? 1f : 0f;
     }
 
     [ManualHook]
     public override void CreateBlock(BlockProperties prop)
     {
+        // A new block starts with the toggle as it is set.
+        while (prop.properties.Count <= NUMBER_GenericToggle) {
+            prop.properties.Add(0f);
+        }
+        SavePropertiesToMain(false);
+        LoadProperties();
     }
 
     [ManualHook]
     public void UpdateBooster(bool loadedValue) {
+        bridge.ShowFloatValue(NUMBER_GenericToggle, genericToggle ? 1f : 0f);
+        Event_GenericUpdate.Invoke();
+        ChangeWasToggled.Invoke();
     }
 }

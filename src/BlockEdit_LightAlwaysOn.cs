@@ -25,27 +25,48 @@ public class BlockEdit_LightAlwaysOn : BlockEdit
     [ManualHook]
     public void Awake()
     {
+        ACTION_lightValueChanged = LightValueChanged;
+        bridge.GetValueChanged(valueNR).AddListener(ACTION_lightValueChanged);
     }
 
     [ManualHook]
     public void LightValueChanged()
     {
+        alwaysOn = bridge.GetFloatValue(valueNR) == 1f;
+        SavePropertiesToMain(true);
+        UpdateLight(false);
     }
 
     [ManualHook]
     public override void LoadProperties() {
+        alwaysOn = properties2.properties[valueNR] == 1f;
+        UpdateLight(true);
     }
 
     [ManualHook]
     public override void SavePropertiesToMain(bool breakValidation) {
+        properties2.properties[valueNR] = alwaysOn ? 1f : 0f;
     }
 
     [ManualHook]
     public override void CreateBlock(BlockProperties prop)
     {
+        // A new block starts with the toggle as it is set.
+        while (prop.properties.Count <= valueNR) {
+            prop.properties.Add(0f);
+        }
+        SavePropertiesToMain(false);
+        LoadProperties();
     }
 
     [ManualHook]
     public void UpdateLight(bool loadedValue) {
+        // The lamp shines where the player's settings turn the street lamps on, or always when it is
+        // always on.
+        bool on = alwaysOn || PlayerManager.Instance.GameSettings.lights_toggle_streetlamps;
+        foreach (Light light in brightnessScript.GetComponentsInChildren<Light>(true)) {
+            light.enabled = on;
+        }
+        bridge.ShowFloatValue(valueNR, alwaysOn ? 1f : 0f);
     }
 }

@@ -17,6 +17,11 @@ namespace Start
 {
     public static class BlockEditParts
     {
+        // The block ids of the editor's blocks that the race has no id for (the level lines' eighth field); the
+        // others are the race's (RaceBlocks, RaceScene).
+        public const int RoadABCDBlock = 8, StateBlockBlock = 11, SignBlock = 14, PendulumBlock = 26, LampBlock = 27,
+            StreetLampBlock = 28, FeatherFieldBlock = 29, GiftBlock = 30, SunflowerBlock = 31;
+
         public static EVENT_Int BridgeUpdate => Assets.Asset<EVENT_Int>("BridgeUpdate");
         public static EVENT_Int BridgeUpdateOverrideText => Assets.Asset<EVENT_Int>("BridgeUpdateOverrideText");
 
@@ -34,15 +39,20 @@ namespace Start
             BlockList list = central.mySpawnManager.blockList;
             Transform prefabs = list.blocks[0].transform.parent;
             Transform slotPrefabs = Panel("SlotPrefabs", root, false);
-            var blocks = new List<BlockProperties>
+            var blocks = new List<(BlockProperties, int)>
             {
-                Booster(prefabs), Road(prefabs), LogicGate(prefabs, manager), NoteBlock(prefabs), StateBlock(prefabs),
-                Sign(prefabs, slotPrefabs),
+                (Booster(prefabs), RaceBlocks.BoosterBlock), (Road(prefabs), RoadABCDBlock), (LogicGate(prefabs, manager), RaceScene.LogicGateBlock),
+                (NoteBlock(prefabs), RaceBlocks.NoteBlock), (StateBlock(prefabs), StateBlockBlock), (Sign(prefabs, slotPrefabs), SignBlock),
+                (BlockPanelParts.Trasher(prefabs), RaceBlocks.TrasherBlock), (BlockPanelParts.Fan(prefabs), RaceBlocks.FanBlock),
+                (BlockPanelParts.Slowster(prefabs), RaceBlocks.SlowsterBlock), (BlockPanelParts.Pendulum(prefabs), PendulumBlock),
+                (BlockPanelParts.Lamp(prefabs), LampBlock), (BlockPanelParts.StreetLamp(prefabs), StreetLampBlock),
+                (BlockPanelParts.FeatherField(prefabs), FeatherFieldBlock), (BlockPanelParts.Gift(prefabs), GiftBlock),
+                (BlockPanelParts.Sunflower(prefabs), SunflowerBlock),
             };
-            foreach (BlockProperties block in blocks)
+            foreach ((BlockProperties block, int id) in blocks)
             {
                 int assetID = list.blocks.Count;
-                block.blockID = list.blocks.Max(b => b.blockID) + 1;
+                block.blockID = id;
                 block.myID.assetID = block.myID.imageID = assetID;
                 list.blocks.Add(block);
                 list.globalBlocksFolder.blocks.Add(block);
@@ -132,7 +142,7 @@ namespace Start
         }
 
         // A bridge value of the block's panel: its name and type, and for a value its range and step.
-        static void Slot(BlockProperties block, int which, string text, ValueType type, float min = 0f, float max = 0f, float step = 1f, bool loop = false)
+        public static void Slot(BlockProperties block, int which, string text, ValueType type, float min = 0f, float max = 0f, float step = 1f, bool loop = false)
         {
             LEV_InspectorBridge bridge = block.bridge;
             typeof(LEV_InspectorBridge).GetField("localizedText" + which).SetValue(bridge, text);
@@ -143,7 +153,7 @@ namespace Start
             });
         }
 
-        static GameObject Part(string name, Transform parent, Vector3 position, Vector3 size)
+        public static GameObject Part(string name, Transform parent, Vector3 position, Vector3 size)
         {
             var part = new GameObject(name);
             part.transform.SetParent(parent, false);

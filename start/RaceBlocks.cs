@@ -1,7 +1,7 @@
 // The race's block triggers (scene GameScene) as blocks of the race's block list with blank art, and the soapbox's
-// parts that they act on. The booster and the note block are the editor's (same ids as the editor gives them), with
-// their trigger; the others are a trigger box each: the trasher, the fan and the simple fan (blowing up), the
-// slowster, the camera changers (first and third person), the wheel changers (off and on), the control inverters
+// parts that they act on. The booster, the note block, the trasher, the fan (blowing up) and the slowster are the
+// editor's (the same ids and panels, so their values come from the level), the note block with its trigger; the others
+// are a trigger box each: the camera changers (first and third person), the wheel changers (off and on), the control inverters
 // (steering and braking) and the state changers (normal, offroad, soap, paraglider). The soapbox gets the first-person
 // camera beside the race camera, its wheels' damage links, models (the soapbox model's wheels) and places, the centre
 // of gravity, the anti-roll, the paraglider and the booster pointer with its particles.
@@ -29,18 +29,9 @@ namespace Start
             note.noteBlock = noteBlock.GetComponent<BlockEdit_NoteBlock>();
             note.properties = noteBlock;
 
-            var trasher = Block("Trasher", TrasherBlock, list).gameObject.AddComponent<Trasher>();
-            trasher.poofParticles = Add<ParticleSystem>("Poof", trasher.transform);
-            var fan = Block("Fan", FanBlock, list).gameObject.AddComponent<Fan>();
-            fan.triggerCollider = fan.GetComponent<BoxCollider>();
-            fan.localDirection = Vector3.up;
-            fan.fan_force = 60f;
-            fan.acceleration = 30f;
-            var slowster = Block("Slowster", SlowsterBlock, list).gameObject.AddComponent<Slowster>();
-            slowster.slowsterCross = Add<MeshRenderer>("Cross", slowster.transform);
-            slowster.top_speed = 50f;
-            slowster.acceleration = 30f;
-            slowster.affectZeepkists = true;
+            InRace(BlockPanelParts.Trasher(prefabs), TrasherBlock, list);
+            InRace(BlockPanelParts.Fan(prefabs), FanBlock, list);
+            InRace(BlockPanelParts.Slowster(prefabs), SlowsterBlock, list);
 
             Block("FirstPerson", FirstPersonBlock, list).gameObject.AddComponent<BlockTriggerSwitchCamera>().whatTo = BlockTriggerSwitchCamera.SwitchCameraTo.First_Person;
             Block("ThirdPerson", ThirdPersonBlock, list).gameObject.AddComponent<BlockTriggerSwitchCamera>().whatTo = BlockTriggerSwitchCamera.SwitchCameraTo.Third_Person;

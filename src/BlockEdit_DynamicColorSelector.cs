@@ -59,27 +59,55 @@ public class BlockEdit_DynamicColorSelector : BlockEdit
     [ManualHook]
     public void Awake()
     {
+        ACTION_boosterValueChanged = ColorValueChanged;
+        ACTION_monorailSpeedChanged = ColorValueChanged;
+        ACTION_monorailWaitForStartChanged = ColorValueChanged;
+        bridge.GetValueChanged(number_ObjectColor).AddListener(ACTION_boosterValueChanged);
+        bridge.GetValueChanged(number_monorailSpeed).AddListener(ACTION_monorailSpeedChanged);
+        bridge.GetValueChanged(number_monorailWait).AddListener(ACTION_monorailWaitForStartChanged);
     }
 
     [ManualHook]
     public void ColorValueChanged() {
+        objectColor = Mathf.RoundToInt(bridge.GetFloatValue(number_ObjectColor));
+        monorailSpeed = bridge.GetFloatValue(number_monorailSpeed);
+        monorailWaitForStart = bridge.GetFloatValue(number_monorailWait) == 1f;
+        SavePropertiesToMain(true);
+        UpdateObject(false);
     }
 
     [ManualHook]
     public override void LoadProperties() {
+        objectColor = Mathf.RoundToInt(properties2.properties[number_ObjectColor]);
+        monorailSpeed = properties2.properties[number_monorailSpeed];
+        monorailWaitForStart = properties2.properties[number_monorailWait] == 1f;
+        UpdateObject(true);
     }
 
     [ManualHook]
     public void FixColorRange() {
+        // A colour the block has no object for falls back to the first.
+        if (objectColor < 0 || objectColor >= editorObjects.Count) {
+            objectColor = 0;
+        }
     }
 
     [ManualHook]
     public override void SavePropertiesToMain(bool breakValidation) {
+        properties2.properties[number_ObjectColor] = objectColor;
+        properties2.properties[number_monorailSpeed] = monorailSpeed;
+        properties2.properties[number_monorailWait] = monorailWaitForStart ? 1f : 0f;
     }
 
     [ManualHook]
     public override void CreateBlock(BlockProperties prop)
     {
+        // A new block starts with the selector's own values.
+        while (prop.properties.Count <= Mathf.Max(number_ObjectColor, number_monorailSpeed, number_monorailWait)) {
+            prop.properties.Add(0f);
+        }
+        SavePropertiesToMain(false);
+        LoadProperties();
     }
 
     [ManualHook]
@@ -92,5 +120,17 @@ public class BlockEdit_DynamicColorSelector : BlockEdit
 
     [ManualHook]
     public void UpdateObject(bool loadedValue) {
+        // The editor shows the object of the chosen colour only, and never the objects that are always
+        // hidden in it.
+        FixColorRange();
+        for (int i = 0; i < editorObjects.Count; i++) {
+            editorObjects[i].SetActive(i == objectColor);
+        }
+        foreach (GameObject hidden in alwaysDisableEditor) {
+            hidden.SetActive(false);
+        }
+        bridge.ShowFloatValue(number_ObjectColor, objectColor);
+        bridge.ShowFloatValue(number_monorailSpeed, monorailSpeed);
+        bridge.ShowFloatValue(number_monorailWait, monorailWaitForStart ? 1f : 0f);
     }
 }

@@ -111,8 +111,12 @@ public class ConnectorHub_Base : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A hub enabled after its collider was assigned finishes the setup its Awake left.
+    /// </summary>
     public void OnEnable()
     {
+        Awake();
     }
 
     /// <summary>
@@ -188,6 +192,9 @@ public class ConnectorHub_Base : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual void Connect(ConnectorHub_Base origin, bool isDrawingLeader)
     {
+        // The connection is made on the origin's block edit with this hub's ID as the destination,
+        // so the origin side draws it.
+        origin.GetConnectorBlockEdit().Connect(origin, localConnectorHubID, isDrawingLeader);
     }
 
     #region Collider Enabling/Disabling

@@ -1,12 +1,11 @@
 // The level editor's block-edit parts (scene 006_LevelEditor): the blocks whose panels configure them (booster, road
 // with pieces A to D, logic gate with an input and an output connector, note block, checkpoint state block, writeable
-// sign with its own v18 panel) as prefab
-// objects of the block list with blank art, their palette buttons, the inspector's block panel (UI_BuildingInspector
+// sign with its own v18 panel; and start/BlockPanelParts.cs's) as prefab objects of the block list with blank art and
+// fixed ids, their palette buttons, the inspector's block panel (UI_BuildingInspector
 // with LEV_InspectorGUICreator and the slot prefabs it makes a slot of each bridge value and connector with), and the
 // connector tool with the connector manager. The blocks' bridges share the bridge update events, as asset references
 // are shared. The race's block list holds the logic gate too (RaceLogicGate).
 using System.Collections.Generic;
-using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -20,7 +19,7 @@ namespace Start
         // The block ids of the editor's blocks that the race has no id for (the level lines' eighth field); the
         // others are the race's (RaceBlocks, RaceScene).
         public const int RoadABCDBlock = 8, StateBlockBlock = 11, SignBlock = 14, PendulumBlock = 26, LampBlock = 27,
-            StreetLampBlock = 28, FeatherFieldBlock = 29, GiftBlock = 30, SunflowerBlock = 31;
+            StreetLampBlock = 28, FeatherFieldBlock = 29, GiftBlock = 30, SunflowerBlock = 31, MonorailBlock = 32;
 
         public static EVENT_Int BridgeUpdate => Assets.Asset<EVENT_Int>("BridgeUpdate");
         public static EVENT_Int BridgeUpdateOverrideText => Assets.Asset<EVENT_Int>("BridgeUpdateOverrideText");
@@ -47,7 +46,7 @@ namespace Start
                 (BlockPanelParts.Slowster(prefabs), RaceBlocks.SlowsterBlock), (BlockPanelParts.Pendulum(prefabs), PendulumBlock),
                 (BlockPanelParts.Lamp(prefabs), LampBlock), (BlockPanelParts.StreetLamp(prefabs), StreetLampBlock),
                 (BlockPanelParts.FeatherField(prefabs), FeatherFieldBlock), (BlockPanelParts.Gift(prefabs), GiftBlock),
-                (BlockPanelParts.Sunflower(prefabs), SunflowerBlock),
+                (BlockPanelParts.Sunflower(prefabs), SunflowerBlock), (BlockPanelParts.Monorail(prefabs), MonorailBlock),
             };
             foreach ((BlockProperties block, int id) in blocks)
             {
@@ -296,7 +295,7 @@ namespace Start
 
         // The checkpoint state block: a forcefield with a checkpoint trigger that counts only while the block acts
         // as a checkpoint.
-        static BlockProperties StateBlock(Transform parent)
+        public static BlockProperties StateBlock(Transform parent)
         {
             BlockProperties block = Block("StateBlock", new Vector3(4f, 4f, 0.5f), parent);
             var edit = block.gameObject.AddComponent<BlockEdit_StateChangeActAsCheckpoint>();

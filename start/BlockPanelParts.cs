@@ -2,8 +2,8 @@
 // prefabs with blank art, each with its panel script and the bridge values of its slots. The trasher (its particles
 // toggle), the fan (colour, range, force) and the slowster (top speed, acceleration, what it affects) are the race's
 // blocks too (start/RaceBlocks.cs), so a level made in the editor races with their panels' values. The editor only:
-// the pendulum (cycle offset), the lamp (custom light), the street lamp (always on), the feather field, the gift and
-// the sunflower that turns to the sun.
+// the pendulum (cycle offset), the lamp (custom light), the street lamp (always on), the feather field, the gift, the
+// sunflower that turns to the sun and the monorail (colour, speed, wait for the start).
 using System.Collections.Generic;
 using UnityEngine;
 using static Start.BlockEditParts;
@@ -189,6 +189,31 @@ namespace Start
             edit.sunflowerHead = Part("Head", block.transform, new Vector3(0f, 3f, 0f), Vector3.one).transform;
             block.propertyScripts.Add(edit);
             Slot(block, 0, "Always on", ValueType.Toggle);
+            return block;
+        }
+   
+        // The monorail in one of three colours: the editor shows the train of the colour; the trains that run in the
+        // game and the rail's marker don't show in it.
+        public static BlockProperties Monorail(Transform parent)
+        {
+            BlockProperties block = Block("Monorail", new Vector3(2f, 2f, 8f), parent);
+            var edit = block.gameObject.AddComponent<BlockEdit_DynamicColorSelector>();
+            edit.bridge = block.bridge;
+            edit.editorObjects = new List<GameObject>();
+            edit.playerObjects = new List<Rigidbody>();
+            foreach (string colour in new[] { "Red", "Blue", "Yellow" })
+            {
+                edit.editorObjects.Add(Part("Train" + colour, block.transform, Vector3.zero, Vector3.one));
+                edit.playerObjects.Add(Part("PlayTrain" + colour, block.transform, Vector3.zero, Vector3.one).AddComponent<Rigidbody>());
+            }
+            edit.alwaysDisableEditor = new List<GameObject> { Part("RailMarker", block.transform, Vector3.zero, Vector3.one) };
+            block.propertyScripts.Add(edit);
+            var gameOnly = block.gameObject.AddComponent<BlockEdit_DisableGameObjects>();
+            gameOnly.playerObjects = edit.playerObjects.ConvertAll(train => train.gameObject);
+            block.propertyScripts.Add(gameOnly);
+            Slot(block, 7, "Train colour", ValueType.Value, 0f, 3f, 1f, true);
+            Slot(block, 8, "Speed", ValueType.Value, 0f, 500f, 25f);
+            Slot(block, 9, "Wait for start", ValueType.Toggle);
             return block;
         }
     }

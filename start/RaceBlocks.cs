@@ -1,10 +1,11 @@
 // The race's block triggers (scene GameScene) as blocks of the race's block list with blank art, and the soapbox's
-// parts that they act on. The booster, the note block, the trasher, the fan (blowing up) and the slowster are the
-// editor's (the same ids and panels, so their values come from the level), the note block with its trigger; the others
-// are a trigger box each: the camera changers (first and third person), the wheel changers (off and on), the control inverters
-// (steering and braking) and the state changers (normal, offroad, soap, paraglider). The soapbox gets the first-person
-// camera beside the race camera, its wheels' damage links, models (the soapbox model's wheels) and places, the centre
-// of gravity, the anti-roll, the paraglider and the booster pointer with its particles.
+// parts that they act on. The booster, the note block (with its trigger), the trasher, the fan (blowing up), the
+// slowster and the checkpoint state block are the editor's, with the same ids and panels, so their values come from
+// the level; the others are a trigger box each: the camera changers (first and third person), the wheel changers (off
+// and on), the control inverters (steering and braking) and the state changers (normal, offroad, soap, paraglider).
+// The soapbox gets the first-person camera beside the race camera, its wheels' damage links, models (the soapbox
+// model's wheels) and places, the centre of gravity, the anti-roll, the paraglider and the booster pointer with its
+// particles.
 using System.Collections.Generic;
 using UnityEngine;
 using static Start.SceneParts;
@@ -32,6 +33,7 @@ namespace Start
             InRace(BlockPanelParts.Trasher(prefabs), TrasherBlock, list);
             InRace(BlockPanelParts.Fan(prefabs), FanBlock, list);
             InRace(BlockPanelParts.Slowster(prefabs), SlowsterBlock, list);
+            InRace(BlockEditParts.StateBlock(prefabs), BlockEditParts.StateBlockBlock, list);
 
             Block("FirstPerson", FirstPersonBlock, list).gameObject.AddComponent<BlockTriggerSwitchCamera>().whatTo = BlockTriggerSwitchCamera.SwitchCameraTo.First_Person;
             Block("ThirdPerson", ThirdPersonBlock, list).gameObject.AddComponent<BlockTriggerSwitchCamera>().whatTo = BlockTriggerSwitchCamera.SwitchCameraTo.Third_Person;

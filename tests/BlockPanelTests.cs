@@ -18,8 +18,8 @@ public class BlockPanelTests : GameTest
 
     static T Raced<T>(string name) where T : Component => GameObject.Find(name + "(Clone)").GetComponent<T>();
 
-    // A fan, a slowster and a trasher set through their panels in the editor race with those values: the race's
-    // blocks are the editor's by their ids.
+    // A fan, a slowster, a trasher and a checkpoint state block set through their panels in the editor race with those
+    // values: the race's blocks are the editor's by their ids.
     [Fact]
     public void TheFanSlowsterAndTrasherRaceWithTheValuesOfTheirPanels()
     {
@@ -39,9 +39,12 @@ public class BlockPanelTests : GameTest
         Place("Trasher", new Vector3(8f, 0f, 0f));
         Line("click Particles");
         Assert.False(central.blocks.Last().transform.Find("Glow").gameObject.activeSelf);
+        Place("StateBlock", new Vector3(0f, 0f, 16f));
+        Line("click Act as checkpoint");
 
         Line("click TestMap");
-        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 4, 300));
+        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 5, 300));
+        Assert.Equal(1, GameMaster.instance.GetCheckpointCount());
         Assert.Equal(70f, Raced<Fan>("Fan").fan_force);
         Assert.Equal(15f, Raced<Fan>("Fan").range_float);
         Assert.False(Raced<Fan>("Fan").transform.Find("RangeTop").gameObject.activeSelf);
@@ -62,9 +65,10 @@ public class BlockPanelTests : GameTest
 
     // The lamp's light takes its colour, saturation, brightness and volumetric light from its panel; the street lamp
     // shines only when always on, as the street lamps are off in the settings; the gift shows its type by name and
-    // the editor's marker takes its material. All of it stays through a save and load.
+    // the editor's marker takes its material; the monorail shows the train of its colour only. All of it stays through
+    // a save and load.
     [Fact]
-    public void TheLightsAndTheGiftTakeTheirPanelsValuesAndKeepThemThroughASaveAndLoad()
+    public void TheLightsGiftAndMonorailTakeTheirPanelsValuesAndKeepThemThroughASaveAndLoad()
     {
         central = StartToEditor();
         Place("Lamp", new Vector3(-6f, 0f, 0f));
@@ -79,6 +83,8 @@ public class BlockPanelTests : GameTest
         Assert.Contains("Number \"Zeeprooms\"", HostConsole.Screen());
         Line("click Gift type Minus");
         Assert.Contains("Number \"Red\"", HostConsole.Screen());
+        Place("Monorail", new Vector3(0f, 0f, 8f));
+        Line("click Train colour Plus");
 
         Line("click Save");
         SaveOrLoad("Levels/Lights");
@@ -93,6 +99,8 @@ public class BlockPanelTests : GameTest
         BlockProperties gift = central.blocks.Single(b => b.name.StartsWith("Gift"));
         Assert.Equal(GiftsManager.GiftType.Red, (GiftsManager.GiftType)gift.GetComponent<CosmeticGiftManager>().giftType);
         Assert.Equal("GiftRed", gift.transform.Find("GiftMarker").GetComponent<MeshRenderer>().sharedMaterial.name);
+        Transform monorail = central.blocks.Single(b => b.name.StartsWith("Monorail")).transform;
+        Assert.Equal(new[] { "Inspector", "TrainBlue" }, monorail.Cast<Transform>().Where(part => part.gameObject.activeSelf).Select(part => part.name));
     }
 
     // The file name typed into the open save or load panel, then confirmed.

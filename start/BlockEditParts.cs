@@ -1,12 +1,11 @@
 // The level editor's block-edit parts (scene 006_LevelEditor): the blocks whose panels configure them (booster, road
 // with pieces A to D, logic gate with an input and an output connector, note block, checkpoint state block, writeable
-// sign with its own v18 panel) as prefab
-// objects of the block list with blank art, their palette buttons, the inspector's block panel (UI_BuildingInspector
+// sign with its own v18 panel; and start/BlockPanelParts.cs's) as prefab objects of the block list with blank art and
+// fixed ids, their palette buttons, the inspector's block panel (UI_BuildingInspector
 // with LEV_InspectorGUICreator and the slot prefabs it makes a slot of each bridge value and connector with), and the
 // connector tool with the connector manager. The blocks' bridges share the bridge update events, as asset references
 // are shared. The race's block list holds the logic gate too (RaceLogicGate).
 using System.Collections.Generic;
-using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -17,6 +16,11 @@ namespace Start
 {
     public static class BlockEditParts
     {
+        // The block ids of the editor's blocks that the race has no id for (the level lines' eighth field); the
+        // others are the race's (RaceBlocks, RaceScene).
+        public const int RoadABCDBlock = 8, StateBlockBlock = 11, SignBlock = 14, PendulumBlock = 26, LampBlock = 27,
+            StreetLampBlock = 28, FeatherFieldBlock = 29, GiftBlock = 30, SunflowerBlock = 31, MonorailBlock = 32;
+
         public static EVENT_Int BridgeUpdate => Assets.Asset<EVENT_Int>("BridgeUpdate");
         public static EVENT_Int BridgeUpdateOverrideText => Assets.Asset<EVENT_Int>("BridgeUpdateOverrideText");
 
@@ -34,15 +38,20 @@ namespace Start
             BlockList list = central.mySpawnManager.blockList;
             Transform prefabs = list.blocks[0].transform.parent;
             Transform slotPrefabs = Panel("SlotPrefabs", root, false);
-            var blocks = new List<BlockProperties>
+            var blocks = new List<(BlockProperties, int)>
             {
-                Booster(prefabs), Road(prefabs), LogicGate(prefabs, manager), NoteBlock(prefabs), StateBlock(prefabs),
-                Sign(prefabs, slotPrefabs),
+                (Booster(prefabs), RaceBlocks.BoosterBlock), (Road(prefabs), RoadABCDBlock), (LogicGate(prefabs, manager), RaceScene.LogicGateBlock),
+                (NoteBlock(prefabs), RaceBlocks.NoteBlock), (StateBlock(prefabs), StateBlockBlock), (Sign(prefabs, slotPrefabs), SignBlock),
+                (BlockPanelParts.Trasher(prefabs), RaceBlocks.TrasherBlock), (BlockPanelParts.Fan(prefabs), RaceBlocks.FanBlock),
+                (BlockPanelParts.Slowster(prefabs), RaceBlocks.SlowsterBlock), (BlockPanelParts.Pendulum(prefabs), PendulumBlock),
+                (BlockPanelParts.Lamp(prefabs), LampBlock), (BlockPanelParts.StreetLamp(prefabs), StreetLampBlock),
+                (BlockPanelParts.FeatherField(prefabs), FeatherFieldBlock), (BlockPanelParts.Gift(prefabs), GiftBlock),
+                (BlockPanelParts.Sunflower(prefabs), SunflowerBlock), (BlockPanelParts.Monorail(prefabs), MonorailBlock),
             };
-            foreach (BlockProperties block in blocks)
+            foreach ((BlockProperties block, int id) in blocks)
             {
                 int assetID = list.blocks.Count;
-                block.blockID = list.blocks.Max(b => b.blockID) + 1;
+                block.blockID = id;
                 block.myID.assetID = block.myID.imageID = assetID;
                 list.blocks.Add(block);
                 list.globalBlocksFolder.blocks.Add(block);
@@ -132,7 +141,7 @@ namespace Start
         }
 
         // A bridge value of the block's panel: its name and type, and for a value its range and step.
-        static void Slot(BlockProperties block, int which, string text, ValueType type, float min = 0f, float max = 0f, float step = 1f, bool loop = false)
+        public static void Slot(BlockProperties block, int which, string text, ValueType type, float min = 0f, float max = 0f, float step = 1f, bool loop = false)
         {
             LEV_InspectorBridge bridge = block.bridge;
             typeof(LEV_InspectorBridge).GetField("localizedText" + which).SetValue(bridge, text);
@@ -143,7 +152,7 @@ namespace Start
             });
         }
 
-        static GameObject Part(string name, Transform parent, Vector3 position, Vector3 size)
+        public static GameObject Part(string name, Transform parent, Vector3 position, Vector3 size)
         {
             var part = new GameObject(name);
             part.transform.SetParent(parent, false);
@@ -286,7 +295,7 @@ namespace Start
 
         // The checkpoint state block: a forcefield with a checkpoint trigger that counts only while the block acts
         // as a checkpoint.
-        static BlockProperties StateBlock(Transform parent)
+        public static BlockProperties StateBlock(Transform parent)
         {
             BlockProperties block = Block("StateBlock", new Vector3(4f, 4f, 0.5f), parent);
             var edit = block.gameObject.AddComponent<BlockEdit_StateChangeActAsCheckpoint>();

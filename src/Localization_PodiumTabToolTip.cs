@@ -7,10 +7,15 @@ public class Localization_PodiumTabToolTip : MonoBehaviour
     //Localized as well
     public TextMeshProUGUI tabToolTip;
 
+    string original;
+
     /// <summary>
     /// OnEnable runs on every activation, not just once.
     /// </summary>
     public void OnEnable()
     {
+        // The text that the tooltip was given first is the original the language files translate.
+        original = original ?? tabToolTip.text;
+        tabToolTip.text = Localization.GetLocalizedText(original);
     }
 }

@@ -140,7 +140,7 @@ public class OnlineTabLeaderboardUI : BaseUI
 
 	/// <summary>
 	/// Every player of the lobby: by best time on the lobby's level (those without one last), or by championship
-	/// points.
+	/// points. A name links to the player's profile.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void DrawTabLeaderboard()
@@ -164,7 +164,7 @@ public class OnlineTabLeaderboardUI : BaseUI
 			leaderboard_tab_positions[i].thePlayer = player;
 			leaderboard_tab_positions[i].Initialize(index + 1, Filter(player.Username, FilterPurpose.player),
 				drawChampionShipLeaderboard ? player.Champ + " pts" : rank < board.Count ? Appeaser.ConvertToRaceTime(board[rank].Time) : "-", null);
-			leaderboard_tab_positions[i].DrawLeaderboard(player.Steamid, leaderboard_tab_positions[i].player_name.text);
+			leaderboard_tab_positions[i].DrawLeaderboard(player.Steamid, "<link=" + player.Steamid + ">" + leaderboard_tab_positions[i].player_name.text + "</link>");
 		}
 	}
 

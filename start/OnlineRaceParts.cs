@@ -47,6 +47,7 @@ namespace Start
             online.PodiumLeaderboardText = Text("PodiumLeaderboard", online.EndRoundBuffer.transform);
             online.PodiumLoadingBar = UI<Image>("PodiumLoadingBar", online.EndRoundBuffer.transform);
             online.EndRoundTooltips = Panel("EndRoundTooltips", online.EndRoundBuffer.transform).gameObject;
+            online.EndRoundTooltips.AddComponent<Localization_PodiumTabToolTip>().tabToolTip = (TextMeshProUGUI)Text("TabToolTip", online.EndRoundTooltips.transform, "Hold Tab: leaderboard");
             online.serverMessageText_alternate = Text("ServerMessage", online.EndRoundBuffer.transform);
             online.voteskipText_alternate = Text("VoteskipMessage", online.EndRoundBuffer.transform);
             online.tooltips = Panel("Tooltips", gameplay, false).gameObject;
@@ -100,8 +101,11 @@ namespace Start
             tab.timeLeftLeaderboard = (TextMeshProUGUI)Text("TimeLeft", tab.transform);
             tab.Page = (TextMeshProUGUI)Text("Page", tab.transform);
             tab.SwitchTooltip = (TextMeshProUGUI)Text("SwitchTooltip", tab.transform, "Space: times / points");
+            tab.gameObject.AddComponent<Localization_SpaceSwitchLeaderboard>().toolTip = tab.SwitchTooltip;
             tab.leaderboard_tab_positions = new List<GUI_OnlineLeaderboardPosition>();
             for (int i = 1; i <= 8; i++) tab.leaderboard_tab_positions.Add(Row("Row" + i, tab.transform));
+            // A player's name is a link to the player's profile.
+            foreach (GUI_OnlineLeaderboardPosition row in tab.leaderboard_tab_positions) row.player_name.gameObject.AddComponent<TMPOpenSteamProfile>();
             tab.LeaderboardAction = Online("Leaderboard", RewiredConsts.Action.Online_Leaderboard);
             tab.SwitchAction = Online("LeaderboardSwitch", RewiredConsts.Action.Online_LeaderboardSwitch);
             tab.EscapeAction = Assets.Escape;

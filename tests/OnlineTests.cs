@@ -29,6 +29,7 @@ public class OnlineTests : GameTest
     {
         ZeepkistNetwork.Disconnect();
         ZeepkistNetwork.Levels.Clear();
+        ZeepkistNetwork.Lobbies.Clear();
         server.Stop();
         Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
         base.Dispose();
@@ -270,5 +271,54 @@ public class OnlineTests : GameTest
         Assert.True(Until(() => ActiveScene == "Main_Menu" && UnityEngine.Object.FindObjectOfType<LobbyManager>() == null
             && UnityEngine.Object.FindObjectOfType<MainMenuUI>() != null));
         Assert.Null(ZeepkistNetwork.NetworkClient);
+    }
+
+    [Fact]
+    public void TheTabLeaderboardShowsItsTooltipInTheChosenLanguageAndAPlayersNameOpensThatPlayersProfileInTheOverlay()
+    {
+        Directory.CreateDirectory(Path.Combine(dataPath, "Languages"));
+        File.WriteAllText(Path.Combine(dataPath, "Languages", "nl.csv"), "\"Space: times / points\",\"Spatie: tijden / punten\"\n");
+        var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
+        HostedByTheOther(other, "Bob's lobby", 4);
+        string hostLevels = Path.Combine(dataPath, "host");
+        WriteLevel(hostLevels);
+        other.Game.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = "BOB1", LevelName = "Bob's level", DownloadUrl = new Uri(Path.Combine(hostLevels, "Freeplay.zeeplevel")).AbsoluteUri } });
+        StartToMainMenu();
+        for (int i = 0; i < 3; i++)
+        {
+            Line("LeftArrow");
+            Run(1.5f);
+        }
+        Line("Return");
+        Run(1.5f);
+        Line("click Language +");
+        Line("Escape");
+        Run(1.5f);
+        for (int i = 0; i < 3; i++)
+        {
+            Line("RightArrow");
+            Run(1.5f);
+        }
+        GoOnlineAgain();
+        Assert.True(Until(() => HostConsole.Screen().Contains("Name \"Bob's lobby\"")));
+        Line("click JoinRoom0");
+        var lm = UnityEngine.Object.FindObjectOfType<LobbyManager>();
+        Console.Error.WriteLine("DBG " + lm.connectingToAnything + " " + lm.connectingState + " " + string.Join(",", ZeepkistNetwork.Lobbies.Keys) + " cur=" + ZeepkistNetwork.CurrentLobby?.id + " " + lm.connection_text.text + " menu_conn=" + lm.menu_connection.activeSelf);
+        Run(2f);
+        Console.Error.WriteLine("DBG2 " + lm.connectingToAnything + " " + lm.connectingState + " cur=" + ZeepkistNetwork.CurrentLobby?.id + " " + lm.connection_text.text + " " + ActiveScene);
+        Assert.True(Until(Racing));
+        other.Game.Send(new PlayerUpdateResultPacket { Result = new PlayerBase.Result { LevelUID = "BOB1", Time = 20f, CPs = 2 } });
+        Assert.True(Until(() => ZeepkistNetwork.Leaderboard != null && ZeepkistNetwork.Leaderboard.Count == 1));
+
+        Line("Tab");
+        Assert.Contains("SwitchTooltip \"Spatie: tijden / punten\"", HostConsole.Screen());
+        Assert.Contains("Name \"<link=76561190000000002>Bob</link>\"", HostConsole.Screen());
+        TextWriter console = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        Line("click Name");
+        Console.SetOut(console);
+        Assert.Contains("Steam overlay: steamid 76561190000000002", output.ToString());
+        Assert.Equal(TMPro.FontStyles.Underline, UnityEngine.Object.FindObjectsOfType<TMPOpenSteamProfile>().Single(link => link.TextMeshPro.text.Contains("Bob")).TextMeshPro.fontStyle);
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for Facepunch.Steamworks' SteamFriends and Friend: no friends, rich presence kept in memory.
+// Stand-in for Facepunch.Steamworks' SteamFriends and Friend: no friends, rich presence kept in memory; the overlay
+// shows nothing: what it is asked to open is written to the console.
 using System;
 using System.Collections.Generic;
 
@@ -15,6 +16,11 @@ namespace Steamworks
 		}
 
 		public static bool RequestUserInformation(SteamId steamid, bool nameonly = true) => false;
+
+		public static void OpenUserOverlay(SteamId id, string type)
+		{
+			Console.Out.WriteLine("Steam overlay: " + type + " " + id);
+		}
 
 		public static bool SetRichPresence(string key, string value)
 		{

@@ -10,6 +10,10 @@ namespace TMPro
         public float fontSize { get; set; } = 36f;
         public bool autoSizeTextContainer { get; set; }
         public Vector4 margin { get; set; }
+        public FontStyles fontStyle { get; set; }
+
+        // The text's links, read from its <link> tags.
+        public TMP_TextInfo textInfo => new TMP_TextInfo(text);
 
         public void SetText(string sourceText)
         {

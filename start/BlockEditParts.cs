@@ -140,6 +140,16 @@ namespace Start
             return block;
         }
 
+        // A panel of the block: its editor script on the block, reading the block's bridge (each panel declares its own
+        // bridge field), among its property scripts.
+        public static T Edit<T>(BlockProperties block) where T : BlockEdit
+        {
+            var edit = block.gameObject.AddComponent<T>();
+            typeof(T).GetField("bridge").SetValue(edit, block.bridge);
+            block.propertyScripts.Add(edit);
+            return edit;
+        }
+
         // A bridge value of the block's panel: its name and type, and for a value its range and step.
         public static void Slot(BlockProperties block, int which, string text, ValueType type, float min = 0f, float max = 0f, float step = 1f, bool loop = false)
         {
@@ -165,12 +175,10 @@ namespace Start
         public static BlockProperties Booster(Transform parent)
         {
             BlockProperties block = Block("Booster", new Vector3(2f, 0.5f, 4f), parent);
-            var edit = block.gameObject.AddComponent<BlockEdit_Booster>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_Booster>(block);
             edit.boostScript = block.gameObject.AddComponent<global::Booster>();
             edit.maxVelocity = 100f;
             edit.acceleration = 20f;
-            block.propertyScripts.Add(edit);
             Slot(block, 1, "Max velocity", ValueType.Value, 0f, 300f, 10f);
             Slot(block, 2, "Acceleration", ValueType.Value, 0f, 100f, 5f);
             Slot(block, 3, "Affect soapboxes", ValueType.Toggle);
@@ -246,8 +254,7 @@ namespace Start
             Connector("Output", 0, block, new Vector3(-1.25f, 0f, 0f), ConnectionTypeEnum.TwoWayNormal);
             Connector("Input", 1, block, new Vector3(0f, 0f, -1.25f), ConnectionTypeEnum.TwoWayReversed);
 
-            var edit = block.gameObject.AddComponent<BlockEdit_LogicGate>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_LogicGate>(block);
             edit.ballLogicBrain = brain;
             edit.NUMBER_behavior = 0;
             edit.NUMBER_gateType = 1;
@@ -257,7 +264,6 @@ namespace Start
             edit.NUMBER_height1 = 5;
             edit.NUMBER_height2 = 6;
             edit.NUMBER_affection = 7;
-            block.propertyScripts.Add(edit);
             Slot(block, 0, "Two inputs", ValueType.Value, 0f, 1f, 1f, true);
             Slot(block, 1, "Gate colour", ValueType.Value, 0f, 1f, 1f, true);
             Slot(block, 2, "Invisible triggers", ValueType.Toggle);
@@ -283,11 +289,9 @@ namespace Start
         public static BlockProperties NoteBlock(Transform parent)
         {
             BlockProperties block = Block("NoteBlock", new Vector3(1f, 1f, 1f), parent);
-            var edit = block.gameObject.AddComponent<BlockEdit_NoteBlock>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_NoteBlock>(block);
             edit.NUMBER_instrument = 0;
             edit.NUMBER_note = 1;
-            block.propertyScripts.Add(edit);
             Slot(block, 0, "Instrument", ValueType.Value, 0f, edit.instrumentNames.Count - 1, 1f, true);
             Slot(block, 1, "Note", ValueType.Value, 0f, 24f, 1f);
             return block;
@@ -298,8 +302,7 @@ namespace Start
         public static BlockProperties StateBlock(Transform parent)
         {
             BlockProperties block = Block("StateBlock", new Vector3(4f, 4f, 0.5f), parent);
-            var edit = block.gameObject.AddComponent<BlockEdit_StateChangeActAsCheckpoint>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_StateChangeActAsCheckpoint>(block);
             edit.getBaseMaterialFromHere = (MeshRenderer)block._renderer;
             edit.isCheckpointMaterial = Resources.Load<Material>("Blocks/CheckpointForcefield");
             var forcefield = Part("Forcefield", block.transform, Vector3.zero, Vector3.one).AddComponent<CheckpointGlowController>();
@@ -310,7 +313,6 @@ namespace Start
             var checkpoint = trigger.AddComponent<BlockTriggerFinishOrCheckpoint>();
             checkpoint.properties = block;
             edit.checkpointScripts = new List<BlockTriggerFinishOrCheckpoint> { checkpoint };
-            block.propertyScripts.Add(edit);
             Slot(block, 0, "Act as checkpoint", ValueType.Toggle);
             return block;
         }

@@ -20,9 +20,7 @@ namespace Start
             BlockProperties block = Block("Trasher", new Vector3(4f, 4f, 4f), parent);
             var trasher = block.gameObject.AddComponent<global::Trasher>();
             trasher.poofParticles = Add<ParticleSystem>("Poof", block.transform);
-            var edit = trasher.doParticlesScript = block.gameObject.AddComponent<BlockEdit_GenericToggle>();
-            edit.bridge = block.bridge;
-            block.propertyScripts.Add(edit);
+            var edit = trasher.doParticlesScript = Edit<BlockEdit_GenericToggle>(block);
             var glow = block.gameObject.AddComponent<TrasherDisableGlow>();
             glow.toggle = edit;
             glow.disableThese = new List<GameObject> { Part("Glow", block.transform, Vector3.zero, Vector3.one) };
@@ -42,12 +40,10 @@ namespace Start
             fan.fanRenderers = new List<MeshRenderer> { Part("Blades", block.transform, Vector3.zero, Vector3.one).GetComponent<MeshRenderer>() };
             fan.debugRangeShower = Part("RangeTop", block.transform, Vector3.zero, Vector3.one).transform;
             fan.debugRangeShowerBot = Part("RangeBottom", block.transform, Vector3.zero, Vector3.one).transform;
-            var edit = block.gameObject.AddComponent<BlockEdit_Fan>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_Fan>(block);
             edit.fanScript = fan;
             edit.fanRange = 20f;
             edit.fanForce = 60f;
-            block.propertyScripts.Add(edit);
             var editorOnly = block.gameObject.AddComponent<BlockEdit_DisableGameObjects>();
             editorOnly.editorObjects = new List<GameObject> { fan.debugRangeShower.gameObject, fan.debugRangeShowerBot.gameObject };
             block.propertyScripts.Add(editorOnly);
@@ -62,8 +58,7 @@ namespace Start
             BlockProperties block = Block("Slowster", new Vector3(4f, 4f, 4f), parent);
             var slowster = block.gameObject.AddComponent<global::Slowster>();
             slowster.slowsterCross = Add<MeshRenderer>("Cross", block.transform);
-            var edit = block.gameObject.AddComponent<BlockEdit_Slowster>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_Slowster>(block);
             edit.slowScript = slowster;
             edit.boosterValueNR = 1;
             edit.boosterAccelerationNR = 2;
@@ -72,7 +67,6 @@ namespace Start
             edit.maxVelocity = 50f;
             edit.acceleration = 30f;
             edit.affectZeepkists = true;
-            block.propertyScripts.Add(edit);
             Slot(block, 1, "Top speed", ValueType.Value, 0f, 300f, 10f);
             Slot(block, 2, "Slowing", ValueType.Value, 0f, 100f, 5f);
             Slot(block, 3, "Slow soapboxes", ValueType.Toggle);
@@ -84,9 +78,7 @@ namespace Start
         public static BlockProperties Pendulum(Transform parent)
         {
             BlockProperties block = Block("Pendulum", new Vector3(2f, 4f, 2f), parent);
-            var edit = block.gameObject.AddComponent<BlockEdit_CycleOffset>();
-            edit.bridge = block.bridge;
-            block.propertyScripts.Add(edit);
+            var edit = Edit<BlockEdit_CycleOffset>(block);
             var swing = Part("Swing", block.transform, Vector3.zero, Vector3.one).AddComponent<OscillateRotation>();
             swing.cycleOffset = edit;
             swing.properties = block;
@@ -110,12 +102,10 @@ namespace Start
             BlockProperties block = Block("Lamp", new Vector3(1f, 3f, 1f), parent);
             Light light = Light(block, 3f);
             light.gameObject.AddComponent<HxVolumetricLight>().enabled = false;
-            var edit = block.gameObject.AddComponent<BlockEdit_CustomLight>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_CustomLight>(block);
             edit.brightnessScript = light.GetComponent<LampBrightness>();
             edit.lightLOD = light.gameObject.AddComponent<LightLOD>();
             edit.brightness = 1f;
-            block.propertyScripts.Add(edit);
             Slot(block, 7, "Light colour", ValueType.Value, 0f, 18f, 1f, true);
             Slot(block, 8, "Saturation", ValueType.Value, 0f, 1f, 0.1f);
             Slot(block, 9, "Brightness", ValueType.Value, 0f, 10f, 0.5f);
@@ -126,10 +116,8 @@ namespace Start
         public static BlockProperties StreetLamp(Transform parent)
         {
             BlockProperties block = Block("StreetLamp", new Vector3(1f, 4f, 1f), parent);
-            var edit = block.gameObject.AddComponent<BlockEdit_LightAlwaysOn>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_LightAlwaysOn>(block);
             edit.brightnessScript = Light(block, 4f).GetComponent<LampBrightness>();
-            block.propertyScripts.Add(edit);
             Slot(block, 1, "Always on", ValueType.Toggle);
             return block;
         }
@@ -141,13 +129,11 @@ namespace Start
             var feather = block.gameObject.AddComponent<FeatherForcefield>();
             feather.localDirection = Vector3.up;
             feather.block = Part("Field", block.transform, Vector3.zero, Vector3.one).transform;
-            var edit = block.gameObject.AddComponent<BlockEdit_FeatherForcefield>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_FeatherForcefield>(block);
             edit.featherScript = feather;
             edit.height = 10f;
             edit.featherVelocity = 20f;
             edit.featherDamping = 0.5f;
-            block.propertyScripts.Add(edit);
             Slot(block, 2, "Height", ValueType.Value, 1f, 50f, 1f);
             Slot(block, 4, "Velocity", ValueType.Value, 0f, 100f, 5f);
             Slot(block, 5, "Damping", ValueType.Value, 0f, 1f, 0.1f);
@@ -161,8 +147,7 @@ namespace Start
             var gift = block.gameObject.AddComponent<CosmeticGiftManager>();
             gift.giftContainer = Part("GiftBox", block.transform, Vector3.zero, Vector3.one);
             gift.checkmarkContainer = Part("Checkmark", block.transform, Vector3.zero, Vector3.one);
-            var edit = block.gameObject.AddComponent<BlockEdit_Gifts>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_Gifts>(block);
             edit.giftScript = gift;
             edit.editorThing = Part("GiftMarker", block.transform, Vector3.up, Vector3.one).GetComponent<MeshRenderer>();
             edit.editorMaterials = new List<Material>();
@@ -170,7 +155,6 @@ namespace Start
             {
                 edit.editorMaterials.Add(Resources.Load<Material>("Blocks/Gift" + type));
             }
-            block.propertyScripts.Add(edit);
             var editorOnly = block.gameObject.AddComponent<BlockEdit_DisableGameObjects>();
             editorOnly.editorObjects = new List<GameObject> { edit.editorThing.gameObject };
             block.propertyScripts.Add(editorOnly);
@@ -183,11 +167,9 @@ namespace Start
         public static BlockProperties Sunflower(Transform parent)
         {
             BlockProperties block = Block("Sunflower", new Vector3(1f, 3f, 1f), parent);
-            var edit = block.gameObject.AddComponent<BlockEdit_RotateSunfllower>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_RotateSunfllower>(block);
             edit.properties = block;
             edit.sunflowerHead = Part("Head", block.transform, new Vector3(0f, 3f, 0f), Vector3.one).transform;
-            block.propertyScripts.Add(edit);
             Slot(block, 0, "Always on", ValueType.Toggle);
             return block;
         }
@@ -197,8 +179,7 @@ namespace Start
         public static BlockProperties Monorail(Transform parent)
         {
             BlockProperties block = Block("Monorail", new Vector3(2f, 2f, 8f), parent);
-            var edit = block.gameObject.AddComponent<BlockEdit_DynamicColorSelector>();
-            edit.bridge = block.bridge;
+            var edit = Edit<BlockEdit_DynamicColorSelector>(block);
             edit.editorObjects = new List<GameObject>();
             edit.playerObjects = new List<Rigidbody>();
             foreach (string colour in new[] { "Red", "Blue", "Yellow" })
@@ -207,7 +188,6 @@ namespace Start
                 edit.playerObjects.Add(Part("PlayTrain" + colour, block.transform, Vector3.zero, Vector3.one).AddComponent<Rigidbody>());
             }
             edit.alwaysDisableEditor = new List<GameObject> { Part("RailMarker", block.transform, Vector3.zero, Vector3.one) };
-            block.propertyScripts.Add(edit);
             var gameOnly = block.gameObject.AddComponent<BlockEdit_DisableGameObjects>();
             gameOnly.playerObjects = edit.playerObjects.ConvertAll(train => train.gameObject);
             block.propertyScripts.Add(gameOnly);

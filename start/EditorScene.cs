@@ -175,26 +175,12 @@ namespace Start
             for (int i = 0; i < Blocks.Length; i++)
             {
                 var (name, size, kind, id) = Blocks[i];
-                var block = Add<BlockProperties>(name, prefabs);
+                BlockProperties block = BlockEditParts.Block(name, size, prefabs);
                 block.blockID = id;
-                block.prefabName = name;
-                block.UID = "";
-                block.isEditor = true;
                 block.isStart = kind == 1;
                 block.isFinish = kind == 2;
                 block.isCheckpoint = kind == 3;
-                block.boundingBoxSize = size;
-                block.spawnOffset = new Vector3(0f, size.y / 2f, 0f);
                 block.myID.assetID = block.myID.imageID = i;
-                block.myID.ID = block.myID.IDIterator = -1;
-                block.properties = new List<float>();
-                block.propertyScripts = new List<BlockEdit>();
-                block.gameObject.AddComponent<BoxCollider>().size = size;
-                block._renderer = block.gameObject.AddComponent<MeshRenderer>();
-                block._renderer.sharedMaterial = Resources.Load<Material>("Blocks/" + name);
-                block.gameObject.AddComponent<BlockPointer>().alter = block;
-                block.bridge = Add<LEV_InspectorBridge>("Inspector", block.transform);
-                block.bridge.localizedName = name;
                 list.blocks.Add(block);
             }
             list.errorBlock = list.blocks[list.blocks.Count - 1];

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Rewired;
 using Start;
 using UnityEngine;
@@ -71,5 +72,21 @@ public abstract class GameTest : IDisposable
         float x = (local.x / (local.z * tan * Screen.width / Screen.height) + 1f) / 2f * Screen.width;
         float y = (local.y / (local.z * tan) + 1f) / 2f * Screen.height;
         Line(string.Format(System.Globalization.CultureInfo.InvariantCulture, "mouse {0} {1} {2}", x, y, buttons));
+    }
+
+    // A freeplay level file in the race's CSV lines, in the folder: a header, an empty line, then a row a block (its id
+    // in the eighth field): the start, two checkpoints and the finish, then the other blocks given; returns its lines.
+    protected static string[] WriteFreeplayLevel(string folder, params int[] others)
+    {
+        var lines = new System.Collections.Generic.List<string> { "Freeplay,Player", "" };
+        foreach (int id in new[] { RaceScene.StartBlock, RaceScene.CheckpointBlock, RaceScene.CheckpointBlock, RaceScene.FinishBlock }.Concat(others))
+        {
+            string[] fields = Enumerable.Repeat("0", 49).ToArray();
+            fields[7] = id.ToString();
+            lines.Add(string.Join(",", fields));
+        }
+        Directory.CreateDirectory(folder);
+        File.WriteAllLines(Path.Combine(folder, "Freeplay.zeeplevel"), lines);
+        return lines.ToArray();
     }
 }

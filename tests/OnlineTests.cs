@@ -119,27 +119,12 @@ public class OnlineTests : GameTest
         return created.NewLobby;
     }
 
-    // A level file in the race's CSV lines: the start, two checkpoints and the finish; returns its lines.
-    string[] WriteLevel(string folder)
-    {
-        var lines = new List<string> { "Freeplay,Player", "" };
-        foreach (int id in new[] { RaceScene.StartBlock, RaceScene.CheckpointBlock, RaceScene.CheckpointBlock, RaceScene.FinishBlock })
-        {
-            string[] fields = Enumerable.Repeat("0", 49).ToArray();
-            fields[7] = id.ToString();
-            lines.Add(string.Join(",", fields));
-        }
-        Directory.CreateDirectory(folder);
-        File.WriteAllLines(Path.Combine(folder, "Freeplay.zeeplevel"), lines);
-        return lines.ToArray();
-    }
-
     static bool Racing() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 4;
 
     [Fact]
     public void ALobbyCreatedFromTheMenuRacesTheHostsLevelWithTheOtherWhoGetsItsPositionsChatAndFinishAndIsKicked()
     {
-        string[] level = WriteLevel(LevelLoader.LevelsFolder);
+        string[] level = WriteFreeplayLevel(LevelLoader.LevelsFolder);
         GoOnline();
         var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
         Line("click Create");
@@ -247,7 +232,7 @@ public class OnlineTests : GameTest
         var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
         ZeepkistLobby lobby = HostedByTheOther(other, "Bob's lobby", 4);
         string hostLevels = Path.Combine(dataPath, "host");
-        WriteLevel(hostLevels);
+        WriteFreeplayLevel(hostLevels);
         other.Game.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = "BOB1", LevelName = "Bob's level", DownloadUrl = new Uri(Path.Combine(hostLevels, "Freeplay.zeeplevel")).AbsoluteUri } });
         GoOnline();
         Assert.True(Until(() => HostConsole.Screen().Contains("Name \"Bob's lobby\"")));
@@ -281,7 +266,7 @@ public class OnlineTests : GameTest
         var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
         HostedByTheOther(other, "Bob's lobby", 4);
         string hostLevels = Path.Combine(dataPath, "host");
-        WriteLevel(hostLevels);
+        WriteFreeplayLevel(hostLevels);
         other.Game.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = "BOB1", LevelName = "Bob's level", DownloadUrl = new Uri(Path.Combine(hostLevels, "Freeplay.zeeplevel")).AbsoluteUri } });
         StartToMainMenu();
         for (int i = 0; i < 3; i++)

@@ -15,25 +15,9 @@ public class RaceTests : GameTest
         PlayerManager.testMode = false;
     }
 
-    // A level file in the freeplay level's CSV lines: a header, an empty line, then a row a block (its id in the
-    // eighth field): the start, two checkpoints and the finish, then the other blocks given.
-    void WriteLevel(int[] others)
-    {
-        var lines = new List<string> { "Freeplay,Player", "" };
-        foreach (int id in new[] { RaceScene.StartBlock, RaceScene.CheckpointBlock, RaceScene.CheckpointBlock, RaceScene.FinishBlock }.Concat(others))
-        {
-            string[] fields = new string[49];
-            for (int i = 0; i < fields.Length; i++) fields[i] = "0";
-            fields[7] = id.ToString();
-            lines.Add(string.Join(",", fields));
-        }
-        Directory.CreateDirectory(LevelLoader.LevelsFolder);
-        File.WriteAllLines(Path.Combine(LevelLoader.LevelsFolder, "Freeplay.zeeplevel"), lines);
-    }
-
     PlayerManager StartFreeplay(params int[] others)
     {
-        WriteLevel(others);
+        WriteFreeplayLevel(LevelLoader.LevelsFolder, others);
         StartToMainMenu();
         Line("Return");
         Run(1.5f);

@@ -17,26 +17,11 @@ public class ReplayCameraTests : GameTest
 
     string ReplayFile(string levelUID) => Path.Combine(dataPath, "Replays", "Json", levelUID + ".json");
 
-    // The start, two checkpoints and the finish, in the freeplay level's lines.
-    void WriteLevel()
-    {
-        var lines = new List<string> { "Freeplay,Player", "" };
-        foreach (int id in new[] { RaceScene.StartBlock, RaceScene.CheckpointBlock, RaceScene.CheckpointBlock, RaceScene.FinishBlock })
-        {
-            string[] fields = new string[49];
-            for (int i = 0; i < fields.Length; i++) fields[i] = "0";
-            fields[7] = id.ToString();
-            lines.Add(string.Join(",", fields));
-        }
-        Directory.CreateDirectory(LevelLoader.LevelsFolder);
-        File.WriteAllLines(Path.Combine(LevelLoader.LevelsFolder, "Freeplay.zeeplevel"), lines);
-    }
-
     PlayerManager StartFreeplay(bool boot = true)
     {
         if (boot)
         {
-            WriteLevel();
+            WriteFreeplayLevel(LevelLoader.LevelsFolder);
             StartToMainMenu();
         }
         Line("Return");
@@ -118,7 +103,7 @@ public class ReplayCameraTests : GameTest
         Directory.CreateDirectory(Path.Combine(dataPath, "Replays"));
         File.WriteAllText(Path.Combine(dataPath, "Replays", "old.zeeprec"), "{\"UID\":\"123456\",\"time\":42.5}");
         File.WriteAllText(Path.Combine(dataPath, "Replays", "damaged.zeeprec"), "");
-        WriteLevel();
+        WriteFreeplayLevel(LevelLoader.LevelsFolder);
         StartToMainMenu();
         var level = ScriptableObject.CreateInstance<LevelScriptableObject>();
         level.UID = "WORKSH1";

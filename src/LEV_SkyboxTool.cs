@@ -206,12 +206,15 @@ public class LEV_SkyboxTool : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Reloads from the saved string and redraws only when the saved profile or the custom data
-	/// actually changed. This stops the UI from rebuilding on every change event that alters
-	/// nothing.
+	/// Saves the tool's state, then reloads from the saved string and redraws only when the saved
+	/// profile or the custom data actually changed. This stops the UI from rebuilding on every
+	/// change event that alters nothing.
 	/// </summary>
 	public void SomeSettingWasChanged()
 	{
+		PlayerPrefs.SetInt("skyboxEditor_skyboxActiveOnStart", skybox.isActiveOnStart ? 1 : 0);
+		PlayerPrefs.SetInt("skyboxEditor_skyboxProfile", skybox.profile);
+		PlayerPrefs.SetString("skyboxEditor_skyboxCustom", skybox.ToRawCustomSkyObjects());
 		cache_profile_after = PlayerPrefs.GetInt("skyboxEditor_skyboxProfile");
 		cache_custom_after = PlayerPrefs.GetString("skyboxEditor_skyboxCustom");
 		bool flag = false;

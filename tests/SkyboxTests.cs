@@ -34,15 +34,17 @@ public class SkyboxTests : GameTest
         Line("click Start");
         Line("click SettingsTool");
         Line("click SkyboxEditor");
-        // Page 0's profile choice goes round from the first to the last, the custom skybox; its page adds a sky object,
-        // and the object's own page changes its type.
+        // Page 0's profile choice goes round from the first to the last, the custom skybox, which its help text then
+        // names; its page adds a sky object, and the object's own page changes its type, which gives it a page more.
         Line("click EnumPrevious");
+        Assert.Contains("Text \"Currently active skybox settings: Custom\"", HostConsole.Screen());
         for (int i = 0; i < 8; i++) Line("click NextPage");
         Assert.Contains("Label \"ADD SKY OBJECT\"", HostConsole.Screen());
         Line("click Editor_Button(Clone)");
         Line("click NextPage");
         Line("click EnumNext");
         Assert.Contains("Value \"Type1\"", HostConsole.Screen());
+        Assert.Contains("PageText \"0 - Page 10/11\"", HostConsole.Screen());
         Frames.Step();
         Assert.Equal(7, central.skybox.currentSkybox);
         Assert.Equal(new[] { "SkyObjectType1(Clone)" }, SkyObjects(central.skybox));

@@ -1,7 +1,7 @@
 // The console is the player's keyboard, pointer and screen. A line is one of: key names (UnityEngine.KeyCode),
-// held for one frame; "click NAME", the pointer clicking the active UI object of that name; "type NAME TEXT",
-// TEXT typed into that input field and ended as Enter ends it; "screen", the active UI of the loaded scenes;
-// "touch NAME [N]", the player's soapbox entering the trigger of that name.
+// held for one frame; "click NAME [N]", the pointer clicking the active UI object of that name (the Nth of them);
+// "type NAME TEXT", TEXT typed into that input field and ended as Enter ends it; "screen", the active UI of the
+// loaded scenes; "touch NAME [N]", the player's soapbox entering the trigger of that name.
 // "mouse X Y [left] [right] [middle]", the pointer in the 3D view.
 using System;
 using System.Collections.Generic;
@@ -28,7 +28,9 @@ namespace Start
                     Console.Write(Screen());
                     return true;
                 case "click":
-                    return Click(line.Trim().Substring(6).Trim());
+                    string name = line.Trim().Substring(6).Trim();
+                    int space = name.LastIndexOf(' ');
+                    return space > 0 && int.TryParse(name.Substring(space + 1), out int nthClick) ? Click(name.Substring(0, space), nthClick) : Click(name);
                 case "type":
                     return words.Length >= 2 && Type(words[1], words.Length == 3 ? words[2] : "");
                 case "touch":
@@ -79,9 +81,9 @@ namespace Start
 
         // The pointer enters the object, presses and clicks it: its pointer handlers, then a Toggle flips and an
         // input field is selected, as Unity's event system does.
-        public static bool Click(string name)
+        public static bool Click(string name, int nth = 1)
         {
-            GameObject target = Find(name);
+            GameObject target = Find(name, nth);
             if (target == null) return false;
             var data = new PointerEventData(EventSystem.current);
             foreach (IPointerEnterHandler handler in target.GetComponents<IPointerEnterHandler>()) handler.OnPointerEnter(data);
@@ -139,12 +141,13 @@ namespace Start
             return true;
         }
 
-        static GameObject Find(string name)
+        static GameObject Find(string name, int nth = 1)
         {
             GameObject found = UnityEngine.Object.FindObjectsOfType<Transform>()
                 .Select(t => t.gameObject)
                 .Where(go => go.name == name && go.activeInHierarchy)
                 .OrderByDescending(go => go.GetComponent<Selectable>() != null || go.GetComponent<IEventSystemHandler>() != null)
+                .Skip(nth - 1)
                 .FirstOrDefault();
             if (found == null) Console.Error.WriteLine("Nothing active named: " + name);
             return found;

@@ -259,6 +259,34 @@ public class OnlineTests : GameTest
     }
 
     [Fact]
+    public void WhenAPlayersProgramEndsInALobbyTheOthersAreToldAndTheServerGoesOnServingThem()
+    {
+        var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
+        ZeepkistLobby lobby = HostedByTheOther(other, "Bob's lobby", 4);
+        string hostLevels = Path.Combine(dataPath, "host");
+        WriteFreeplayLevel(hostLevels);
+        other.Game.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = "BOB1", LevelName = "Bob's level", DownloadUrl = new Uri(Path.Combine(hostLevels, "Freeplay.zeeplevel")).AbsoluteUri } });
+        GoOnline();
+        Assert.True(Until(() => HostConsole.Screen().Contains("Name \"Bob's lobby\"")));
+        Line("click JoinRoom0");
+        Assert.True(Until(() => Racing() && ZeepkistNetwork.PlayerList.Count == 2));
+
+        // Both of its connections close at once, as when its program ends.
+        other.Game.Client.Shutdown("Quit");
+        other.Master.Client.Shutdown("Quit");
+        Assert.True(Until(() => ZeepkistNetwork.PlayerList.Count == 1 && ZeepkistNetwork.LocalPlayer.IsHost));
+        Line("T");
+        Line("type ChatInput still here");
+        Assert.True(Until(() => HostConsole.Screen().Contains("Text \"Player: still here\"")));
+        var third = new OtherPlayer(server.Port, 76561190000000003UL, "Carol");
+        Assert.True(Until(() => third.Find<LobbyListPacket>(p => p.Lobbies.Any(l => l.id == lobby.id && l.PlayerCount == 1)) != null));
+        third.Join(lobby);
+        WorldStatePacket world = null;
+        Assert.True(Until(() => (world = third.Find<WorldStatePacket>()) != null));
+        Assert.Equal(new[] { "Player", "Carol" }, world.Players.Select(p => p.Username));
+    }
+
+    [Fact]
     public void TheTabLeaderboardShowsItsTooltipInTheChosenLanguageAndAPlayersNameOpensThatPlayersProfileInTheOverlay()
     {
         Directory.CreateDirectory(Path.Combine(dataPath, "Languages"));

@@ -73,7 +73,15 @@ namespace Lidgren.Network
                 }
                 else if (stream != null)
                 {
-                    Write(kind, payload);
+                    // A send that finds the other end gone closes the connection, as the reader does on its end.
+                    try
+                    {
+                        Write(kind, payload);
+                    }
+                    catch (Exception)
+                    {
+                        Shut("Connection closed");
+                    }
                 }
             }
         }

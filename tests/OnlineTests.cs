@@ -315,10 +315,6 @@ public class OnlineTests : GameTest
         GoOnlineAgain();
         Assert.True(Until(() => HostConsole.Screen().Contains("Name \"Bob's lobby\"")));
         Line("click JoinRoom0");
-        var lm = UnityEngine.Object.FindObjectOfType<LobbyManager>();
-        Console.Error.WriteLine("DBG " + lm.connectingToAnything + " " + lm.connectingState + " " + string.Join(",", ZeepkistNetwork.Lobbies.Keys) + " cur=" + ZeepkistNetwork.CurrentLobby?.id + " " + lm.connection_text.text + " menu_conn=" + lm.menu_connection.activeSelf);
-        Run(2f);
-        Console.Error.WriteLine("DBG2 " + lm.connectingToAnything + " " + lm.connectingState + " cur=" + ZeepkistNetwork.CurrentLobby?.id + " " + lm.connection_text.text + " " + ActiveScene);
         Assert.True(Until(Racing));
         other.Game.Send(new PlayerUpdateResultPacket { Result = new PlayerBase.Result { LevelUID = "BOB1", Time = 20f, CPs = 2 } });
         Assert.True(Until(() => ZeepkistNetwork.Leaderboard != null && ZeepkistNetwork.Leaderboard.Count == 1));

@@ -1,9 +1,9 @@
 // More of the level editor's block-edit parts (scene 006_LevelEditor), as start/BlockEditParts.cs makes them: block
 // prefabs with blank art, each with its panel script and the bridge values of its slots. The trasher (its particles
-// toggle), the fan (colour, range, force) and the slowster (top speed, acceleration, what it affects) are the race's
-// blocks too (start/RaceBlocks.cs), so a level made in the editor races with their panels' values. The editor only:
-// the pendulum (cycle offset), the lamp (custom light), the street lamp (always on), the feather field, the gift, the
-// sunflower that turns to the sun and the monorail (colour, speed, wait for the start).
+// toggle), the fan (colour, range, force), the slowster (top speed, acceleration, what it affects) and the gift (its
+// type and index) are the race's blocks too (start/RaceBlocks.cs), so a level made in the editor races with their
+// panels' values. The editor only: the pendulum (cycle offset), the lamp (custom light), the street lamp (always on),
+// the feather field, the sunflower that turns to the sun and the monorail (colour, speed, wait for the start).
 using System.Collections.Generic;
 using UnityEngine;
 using static Start.BlockEditParts;

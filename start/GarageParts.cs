@@ -263,6 +263,7 @@ namespace Start
             gifts.gifts_3_wheels = new List<GiftCollection> { wheels };
             gifts.gifts_4_paragliders = new List<CosmeticItemBase> { rainbow };
             gifts.gifts_5_colors = new List<CosmeticItemBase> { gold };
+            gifts.gifts_6_red = new List<CosmeticItemBase>();
 
             root.SetActive(true);
             progression.AllAdventureLevels = AdventureScene.Levels(wardrobe);

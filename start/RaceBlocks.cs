@@ -1,12 +1,14 @@
 // The race's block triggers (scene GameScene) as blocks of the race's block list with blank art, and the soapbox's
 // parts that they act on. The booster, the note block (with its trigger), the trasher, the fan (blowing up), the
-// slowster and the checkpoint state block are the editor's, with the same ids and panels, so their values come from
-// the level; the others are a trigger box each: the camera changers (first and third person), the wheel changers (off
-// and on), the control inverters (steering and braking) and the state changers (normal, offroad, soap, paraglider).
+// slowster, the checkpoint state block and the gift are the editor's, with the same ids and panels, so their values
+// come from the level; the others are a trigger box each: the camera changers (first and third person), the wheel
+// changers (off and on), the control inverters (steering and braking) and the state changers (normal, offroad, soap,
+// paraglider). The gifts' counter signs (one a gift type) stand in the scene, and the pause menu shows the gifts.
 // The soapbox gets the first-person camera beside the race camera, its wheels' damage links, models (the soapbox
 // model's wheels) and places, the centre of gravity, the anti-roll, the paraglider and the booster pointer with its
 // particles.
 using System.Collections.Generic;
+using TMPro;
 using UnityEngine;
 using static Start.SceneParts;
 
@@ -19,7 +21,7 @@ namespace Start
             FirstPersonBlock = 16, ThirdPersonBlock = 17, WheelsOffBlock = 18, WheelsOnBlock = 19, InvertSteeringBlock = 20,
             InvertBrakingBlock = 21, StateBlock = 22;
 
-        public static void Create(BlockList list, PlayerManager player)
+        public static void Create(BlockList list, PlayerManager player, PauseMenuUI pauseMenu)
         {
             Transform prefabs = list.blocks[0].transform.parent;
             var booster = InRace(BlockEditParts.Booster(prefabs), BoosterBlock, list).GetComponent<global::Booster>();
@@ -34,6 +36,8 @@ namespace Start
             InRace(BlockPanelParts.Fan(prefabs), FanBlock, list);
             InRace(BlockPanelParts.Slowster(prefabs), SlowsterBlock, list);
             InRace(BlockEditParts.StateBlock(prefabs), BlockEditParts.StateBlockBlock, list);
+            InRace(BlockPanelParts.Gift(prefabs), BlockEditParts.GiftBlock, list);
+            Gifts(pauseMenu);
 
             Block("FirstPerson", FirstPersonBlock, list).gameObject.AddComponent<BlockTriggerSwitchCamera>().whatTo = BlockTriggerSwitchCamera.SwitchCameraTo.First_Person;
             Block("ThirdPerson", ThirdPersonBlock, list).gameObject.AddComponent<BlockTriggerSwitchCamera>().whatTo = BlockTriggerSwitchCamera.SwitchCameraTo.Third_Person;
@@ -47,6 +51,22 @@ namespace Start
                 Block(states[i], StateBlock + i, list).gameObject.AddComponent<BlockTriggerSetZeepkistState>().stateToSwitchTo = (byte)i;
             }
             Soapbox(player.controlCar);
+        }
+
+        // A counter sign of each gift type, and the pause menu's gift display; the unlock manager that describes the
+        // gifts stays active beside the pause handler.
+        static void Gifts(PauseMenuUI pauseMenu)
+        {
+            var signs = new GameObject("GiftSigns").transform;
+            foreach (GiftsManager.GiftType giftType in System.Enum.GetValues(typeof(GiftsManager.GiftType)))
+            {
+                var sign = Add<GiftsCounterSign>(giftType + "Sign", signs);
+                sign.giftType = giftType;
+                sign.theText = UI<TextMeshPro>(giftType + "Gifts", sign.transform);
+            }
+            var display = Text("Gifts", pauseMenu.transform).gameObject.AddComponent<PauseMenuDisplayGifts>();
+            display.theLabel = display.GetComponent<TextMeshProUGUI>();
+            pauseMenu.PauseHandler.gameObject.AddComponent<UnlockManager>();
         }
 
         static BlockProperties Block(string name, int id, BlockList list) =>

@@ -103,7 +103,7 @@ namespace Start
             NextLevelParts.Create(gameMaster.resultsUI.transform);
             OnlineRaceParts.Create(canvas, gameMaster, pauseHandler, player, online);
             ReplayParts.Create(gameMaster, player, pauseHandler, (PauseMenuUI)pauseHandler.PauseMenuUI, canvas, level, online.ChatUI);
-            RaceBlocks.Create(loader.globalBlockList, player);
+            RaceBlocks.Create(loader.globalBlockList, player, (PauseMenuUI)pauseHandler.PauseMenuUI);
 
             var setup = Add<SetupGame>("SetupGame", master.transform);
             setup.skybox = skybox;

@@ -81,37 +81,38 @@ public class GarageTests : GameTest
     }
 
     [Fact]
-    public void ALockedItemCantBeChosenUntilAGiftOfTheLevelUnlocksIt()
+    public void ALockedItemCantBeChosenUntilTheGiftBlockOfARacedLevelUnlocksIt()
     {
         OpenGarage();
+        Line("click Item1");
+        Assert.True(ShownLocked("Bathtub"));
         Line("click Item3");
-        Assert.True(ShownLocked("Pumpkin"));
-        Assert.True(ShownLocked("Crown"));
-        Line("click Item3");
-        Assert.False(ShownAsCurrent("Pumpkin"));
-        Assert.Equal(0, ProgressionManager.Instance.GetAdventureCosmetics().Hat);
+        Assert.False(ShownAsCurrent("Bathtub"));
 
-        // The level's halloween gift block, and the soapbox entering it.
-        var block = new GameObject("Gift");
-        block.SetActive(false);
-        var gift = block.AddComponent<CosmeticGiftManager>();
-        gift.giftType = (int)GiftsManager.GiftType.Halloween;
-        gift.giftContainer = new GameObject("GiftModel");
-        gift.checkmarkContainer = new GameObject("Checkmark");
-        block.SetActive(true);
-        Frames.Step();
-        Assert.True(gift.giftContainer.activeSelf);
-        gift.OnTriggerEnter(new GameObject("Soapbox").AddComponent<BoxCollider>());
-        Assert.True(gift.checkmarkContainer.activeSelf);
-        Assert.Contains(3, ProgressionManager.Instance.GetUnlockedCosmeticIDs(CosmeticItemType.Hat));
+        // Freeplay races a level with a gift block (its first gift of the first type, the bathtub), which the soapbox
+        // enters; the gift's counter sign and, from the next pause on, the pause menu count it.
+        PlayerManager.testMode = false;
+        WriteFreeplayLevel(LevelLoader.LevelsFolder, BlockEditParts.GiftBlock);
+        Line("click Back");
+        Line("click Freeplay");
+        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 5, 300));
+        Line("touch Gift(Clone)");
+        Run(5f);
+        Assert.Contains("ZeeproomsGifts \"1\"", HostConsole.Screen());
+        Line("Escape");
+        Line("Escape");
+        Run(0.6f);
+        Line("Escape");
+        Assert.Contains("Zeeprooms gifts: 1/1", HostConsole.Screen());
+        Assert.Contains("\"UnlockedZeepkists\":[1,2,3]", File.ReadAllText(Path.Combine(dataPath, "DataZProgressionEditor.json")));
 
-        Line("click Up");
+        Restart();
+        OpenGarage();
+        Line("click Item1");
+        Assert.False(ShownLocked("Bathtub"));
         Line("click Item3");
-        Assert.False(ShownLocked("Pumpkin"));
-        Line("click Item3");
-        Assert.True(ShownAsCurrent("Pumpkin"));
-        Assert.Equal(3, ProgressionManager.Instance.GetAdventureCosmetics().Hat);
-        Assert.Contains("\"UnlockedHats\":[1,2,3]", File.ReadAllText(Path.Combine(dataPath, "DataZProgressionEditor.json")));
+        Assert.True(ShownAsCurrent("Bathtub"));
+        Assert.Equal(3, ProgressionManager.Instance.GetAdventureCosmetics().Zeepkist);
     }
 
     [Fact]

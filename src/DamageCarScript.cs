@@ -154,13 +154,15 @@ public class DamageCarScript : MonoBehaviour
 	public List<GameObject> parts = new List<GameObject>();
 
 	/// <summary>
-	/// Destroys the soapbox at once: the driver dies of a crash, every wheel breaks and the car
-	/// falls apart.
+	/// Destroys the soapbox at once: the driver dies (of the kill block that killed it, else of a
+	/// crash), every wheel breaks and the car falls apart. A run not over yet ends in the death:
+	/// its clock stops and the player gets the dead results, by the death reason.
 	/// </summary>
 	public void BlowUp()
 	{
+		ReadyToReset player = GetComponent<ReadyToReset>();
 		characterScript.isdead = true;
-		characterScript.currentDeathReason = DamageCharacterScript.DeathReasonEnum.Gameplay_Crashed.ToString();
+		characterScript.currentDeathReason = (player.killedByKillBlock ? DamageCharacterScript.DeathReasonEnum.Gameplay_Death_KillBlock : DamageCharacterScript.DeathReasonEnum.Gameplay_Crashed).ToString();
 		carController.dead = true;
 		RF.isdead = true;
 		LF.isdead = true;
@@ -168,5 +170,11 @@ public class DamageCarScript : MonoBehaviour
 		LR.isdead = true;
 		redWheels = 4;
 		cascada = true;
+		if (!player.finished)
+		{
+			player.ticker.what_tick = false;
+			player.finished = true;
+			player.SetLocalDeadResults(characterScript.currentDeathReason);
+		}
 	}
 }

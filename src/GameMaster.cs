@@ -34,7 +34,12 @@ public class GameMaster : MonoBehaviour
 
 		public KeyCode getReadyToReset;
 
-		public string getRestartString;
+		/// <summary>
+		/// The reset action: the restart text names its bound key.
+		/// </summary>
+		public InputActionScriptableObject resetAction;
+
+		public string getRestartString => "Hold " + resetAction.RegularKey;
 
 		public string getInvertSteering;
 

@@ -84,11 +84,11 @@ public class GhostInMachineManager : MonoBehaviour
 
     void Update()
     {
-        if (manager.reset.finished && !wasFinished)
+        if (manager.reset.actuallyFinished && !wasFinished)
         {
             KeepRun();
         }
-        wasFinished = manager.reset.finished;
+        wasFinished = manager.reset.actuallyFinished;
         if (ghost != null)
         {
             MoveGhost(manager.respawntimer.GetTicker());

@@ -68,8 +68,16 @@ public class LevelLoadingUI : BaseUI {
         }
     }
 
+    /// <summary>
+    /// The level is loaded: the free-fly cameras that the load switched off may move again.
+    /// </summary>
     public override void OnClose() {
         base.OnClose();
+        if (this.PlayerManager != null && this.CursorManager != null) {
+            foreach (FlyingCameraScript flyingCameraScript in this.PlayerManager.AllFlyingCameras) {
+                flyingCameraScript.enabled = true;
+            }
+        }
     }
     
     /// <summary>

@@ -770,6 +770,7 @@ public class PlayerManager : MonoBehaviour
         controlCar.dead = false;
         controlCar.damageDuge.isdead = false;
         reset.ready = false;
+        reset.killedByKillBlock = false;
         reset.finished = false;
         reset.actuallyFinished = false;
         ResetAll();

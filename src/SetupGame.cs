@@ -55,6 +55,8 @@ public class SetupGame : MonoBehaviour
 		{
 			return;
 		}
+		// The level loading screen shows while the level loads.
+		this.LevelLoadingUI.Open();
 		// Online sessions download the level; otherwise the lines are read locally.
 		if (this.GlobalLevel.connected.Value)
 		{
@@ -150,6 +152,8 @@ public class SetupGame : MonoBehaviour
 		});
 		// The level's lines become its blocks under the race's level root, and the player starts.
 		this.manager.currentMaster = this.gameMaster;
+		// The player races under the signed-in user's name, as online.
+		this.manager.username = this.manager.controlCar.netName = PlatformManager.MainPlatform.Username;
 		// The header names the raced level: before the race and above its results.
 		LevelScriptableObject raced = PlayerManager.Instance.GetRacedLevel(this.GlobalLevel);
 		GLOBAL.instance.theLevelNameText.text = raced.levelName;
@@ -161,6 +165,7 @@ public class SetupGame : MonoBehaviour
 		CosmeticsV16 cosmetics = this.manager.CreateCosmeticsFromSplitscreenPlayers(this.manager.PlayerIndex);
 		this.manager.ownPlayableCar.GetComponentInChildren<SetupModelCar>().DoCarSetup(cosmetics, true, false, false);
 		this.manager.controlCar.SetupHorn(cosmetics.GetNonErrorObjectCosmetics().horn);
+		this.LevelLoadingUI.Close();
 		base.StartCoroutine(this.DoStartCoroutine());
 	}
 

@@ -49,7 +49,7 @@ namespace Start
             gameMaster.lodManager = Add<LODManager>("LODManager", master.transform);
             gameMaster.fadeOut = new GameObject("FadeOut");
             gameMaster.fadeOut.transform.SetParent(master.transform, false);
-            gameMaster.keybinder.getRestartString = "Hold R";
+            gameMaster.keybinder.resetAction = Assets.Action("Reset", RewiredConsts.Action.Gameplay_Reset, RewiredConsts.Category.Gameplay);
             var raceMode = Add<GameMode_DefaultRace>("RaceMode", master.transform);
             raceMode.currentWinComparer = GameModeBase.WinComparerEnum.DefaultRace;
             gameMaster.raceMode = raceMode;
@@ -94,6 +94,8 @@ namespace Start
             loading.LoadingMessage = Text("LoadingMessage", loading.transform, "Loading");
             loading.LoadingPercent = Text("LoadingPercent", loading.transform);
             loading.PlayerManager = player;
+            loading.CursorManager = Add<CursorManager>("CursorManager", ui.transform);
+            loading.CursorManager.PlayerManager = player;
             var online = Panel("OnlineGameplay", canvas, false).gameObject.AddComponent<OnlineGameplayUI>();
             online.GlobalLevel = level;
             online.PlayerScreensUI = screens;
@@ -205,7 +207,6 @@ namespace Start
             manager.controlInput = Assets.Player;
             manager.mainMenuScene = Loader.Scene.Main_Menu.ToString();
             manager.PlayerUUID = "Player1";
-            manager.username = "Player";
             manager.loader = loader;
             manager.currentMaster = gameMaster;
             manager.ownPlayableCar = car;
@@ -215,7 +216,6 @@ namespace Start
             var cc = car.AddComponent<New_ControlCar>();
             manager.controlCar = cc;
             cc.playerNum = 1;
-            cc.netName = manager.username;
             cc.rb = car.AddComponent<Rigidbody>();
             cc.coll1 = car.AddComponent<CapsuleCollider>();
             cc.damageDuge = manager.character.GetComponent<DamageCharacterScript>();
@@ -305,6 +305,7 @@ namespace Start
             sterling.messageBackground = UI<Image>("MessageBackground", hud.transform);
             sterling.secondLineText = Text("SecondLine", hud.transform);
             sterling.positionText = Text("Position", hud.transform);
+            hud.gameObject.AddComponent<DebugTextManager>();
             var kill = hud.gameObject.AddComponent<ActivateKillIndicator>();
             kill.messageText = Text("KillMessage", hud.transform);
             kill.pressToKillText = Text("PressToKill", hud.transform);

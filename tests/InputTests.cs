@@ -23,6 +23,25 @@ public class InputTests : SettingsScreenTest
         Assert.True(Press(KeyCode.K, RewiredConsts.Action.Gameplay_Reset));
     }
 
+    [Fact]
+    public void TheRacesHintNamesTheKeyThatResetIsBoundTo()
+    {
+        WriteFreeplayLevel(LevelLoader.LevelsFolder);
+        StartToSettings();
+        Line("click Controls");
+        Line("click Reset");
+        Line("G");
+        // Back out of the controls and the settings, then to Play and its freeplay.
+        foreach (string line in new[] { "Escape", "Escape", "Escape", "RightArrow", "RightArrow", "RightArrow", "Return" })
+        {
+            Line(line);
+            Run(1.5f);
+        }
+        Line("click Freeplay");
+        Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.statesScript.state == GameMaster.State.Go, 600));
+        Assert.Contains("PressToKill \"Hold G to be ready!\"", HostConsole.Screen());
+    }
+
     [Theory]
     [InlineData("Cancel", false, true)]
     [InlineData("Replace", true, false)]

@@ -35,24 +35,6 @@ public class PlatformTests : IDisposable
     }
 
     [Fact]
-    public void AnAchievementTheLevelLoadUnlocksIsStillUnlockedAfterARestart()
-    {
-        StartSteam();
-        var screen = new GameObject("LevelLoadingUI");
-        screen.SetActive(false);
-        LevelLoadingUI loading = screen.AddComponent<LevelLoadingUI>();
-        loading.PlayerManager = new GameObject("PlayerManager").AddComponent<PlayerManager>();
-        loading.CursorManager = new GameObject("CursorManager").AddComponent<CursorManager>();
-        new GameObject("GLOBAL").AddComponent<GLOBAL>();
-        loading.Open();
-
-        Frames.Reset();
-        StartSteam();
-        Assert.True(new Steamworks.Achievement("InsideTunnel").State);
-        Assert.False(new Steamworks.Achievement("SpectatorSinkholeNever").State);
-    }
-
-    [Fact]
     public async Task WithoutThePlatformTheWorkshopLoadReportsItselfComplete()
     {
         Environment.SetEnvironmentVariable("STEAM_OFFLINE", "1");

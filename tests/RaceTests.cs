@@ -15,6 +15,12 @@ public class RaceTests : GameTest
         PlayerManager.testMode = false;
     }
 
+    public override void Dispose()
+    {
+        System.Environment.SetEnvironmentVariable("STEAM_USER_NAME", null);
+        base.Dispose();
+    }
+
     PlayerManager StartFreeplay(params int[] others)
     {
         WriteFreeplayLevel(LevelLoader.LevelsFolder, others);
@@ -39,6 +45,7 @@ public class RaceTests : GameTest
     [Fact]
     public void AFreeplayLevelCountsDownIsDrivenThroughItsCheckpointsToTheFinishAndTheResultsShowTheTimeKeptAsBest()
     {
+        System.Environment.SetEnvironmentVariable("STEAM_USER_NAME", "Annika");
         PlayerManager player = StartFreeplay();
         Run(0.5f);
         Assert.Equal(GameMaster.State.Stop, GameMaster.instance.statesScript.state);
@@ -60,6 +67,7 @@ public class RaceTests : GameTest
         Run(1f);
         Assert.Equal(time, player.respawntimer.GetTicker());
         string screen = HostConsole.Screen();
+        Assert.Contains("Winner \"Annika\"", screen);
         Assert.Contains("Time1 \"" + Appeaser.ConvertToRaceTime(time) + "\"", screen);
         Assert.Contains("Best \"Best " + Appeaser.ConvertToRaceTime(time) + "\"", screen);
         Assert.Equal(3, GameMaster.instance.results[0].split_times.Count);
@@ -84,6 +92,45 @@ public class RaceTests : GameTest
         Line("touch Finish(Clone)");
         Assert.True(player.reset.finished);
         Assert.True(GameMaster.instance.resultsUI.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AKillBlockEndsTheRunInDeathAndNoFinishCountsUntilAReset()
+    {
+        PlayerManager player = StartFreeplay(RaceScene.KillBlock);
+        WaitForGo();
+        Run(0.5f);
+        Line("touch Kill(Clone)");
+        float time = player.respawntimer.GetTicker();
+        string screen = HostConsole.Screen();
+        Assert.Contains("Message \"YOU DIED\"", screen);
+        Assert.Contains("KillMessage \"translation_pressRToContinue\"", screen);
+        Assert.Equal(nameof(DamageCharacterScript.DeathReasonEnum.Gameplay_Death_KillBlock), DebugTextManager.instance.text_deathReason.translationKey);
+
+        Finish();
+        Run(0.5f);
+        Assert.Equal(time, player.respawntimer.GetTicker());
+        Assert.Empty(GameMaster.instance.passedCheckpoints);
+        Assert.Empty(GameMaster.instance.results);
+        Assert.False(GameMaster.instance.resultsUI.gameObject.activeSelf);
+
+        Line("R");
+        WaitForGo();
+        Finish();
+        Assert.True(player.reset.actuallyFinished);
+        Assert.True(GameMaster.instance.resultsUI.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ARacesLoadingScreenCompletesItsAchievementsInThePlatformsStats()
+    {
+        StartFreeplay();
+        string stats = File.ReadAllText(Path.Combine(dataPath, "steam-stand-in", "stats.json"));
+        foreach (string achievement in new[] { "InsideTunnel", "SpectatorAvalon", "SpectatorSinkhole", "SpectatorYosemite", "SpectatorVancouver" })
+        {
+            Assert.Contains("\"" + achievement + "\"", stats);
+        }
+        Assert.DoesNotContain("LevelLoading", HostConsole.Screen());
     }
 
     [Fact]

@@ -111,10 +111,12 @@ namespace Start
             koning.poppetje = Figure(koning, playerManager);
             koning.poppetjeTarget = koning.poppetje.gameObject;
 
+            // The cards stand 15 m apart ahead of the spawn, the first 2 m ahead: more than the reach in which a card
+            // shows (5 m) and the one past which it hides (8 m) together, so that one card at a time is in reach.
             Transform cards = Panel("LevelCards", canvas);
             for (int i = 0; i < levels.Levels.Count; i++)
             {
-                Marker((AdventureLevelScriptableObject)levels.Levels[i], new Vector3(0f, 0f, 2f + 30f * i), koning, cards);
+                Marker((AdventureLevelScriptableObject)levels.Levels[i], new Vector3(0f, 0f, 2f + 15f * i), root.transform, koning, cards);
             }
             Garage(root.transform, koning);
 
@@ -143,6 +145,8 @@ namespace Start
             figure.koning = koning;
             figure.sphereRb = Add<Rigidbody>("Ball", figure.transform);
             figure.sphereRb.gameObject.AddComponent<SphereCollider>();
+            // The map's king rides the ball: the level cards measure their reach from it.
+            koning.transform.SetParent(figure.sphereRb.transform, false);
             figure.rbThatFollowsSphere = Add<Rigidbody>("Body", figure.transform);
             figure.rbThatFollowsSphere.isKinematic = true;
             figure.poppetjeRagdoll = Add<Transform>("PoppetjeRagdoll", figure.rbThatFollowsSphere.transform);
@@ -160,11 +164,11 @@ namespace Start
         }
 
         // A level's marker with its button and light, star and checkmark, and its card among the level cards.
-        static void Marker(AdventureLevelScriptableObject level, Vector3 position, AvonturenKaartScript koning, Transform cards)
+        static void Marker(AdventureLevelScriptableObject level, Vector3 position, Transform root, AvonturenKaartScript koning, Transform cards)
         {
             var marker = new GameObject(level.Name);
             marker.SetActive(false);
-            marker.transform.SetParent(koning.transform.parent, false);
+            marker.transform.SetParent(root, false);
             marker.transform.position = position;
             var ding = marker.AddComponent<AvonturenDing>();
             ding.koning = koning;

@@ -29,16 +29,25 @@ public class AdventureTests : GameTest
         Frames.Step();
     }
 
-    // Accept at the first level enters it; once the race goes, after the given seconds the soapbox passes the
-    // checkpoint and the finish.
-    static void RaceMeadow(float seconds)
+    // Key lines walk the figure until the level's card shows: the level is in reach.
+    static void WalkTo(string level, string key)
+    {
+        for (int i = 0; i < 200 && !HostConsole.Screen().Contains("LevelName \"" + level + "\""); i++) Line(key);
+        Assert.Contains("LevelName \"" + level + "\"", HostConsole.Screen());
+    }
+
+    // Accept at a level in reach enters it; once the race goes, after the given seconds the soapbox passes the
+    // triggers.
+    static void Race(float seconds, params string[] triggers)
     {
         Line("Return");
         Assert.True(Frames.RunUntil(() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.statesScript.state == GameMaster.State.Go, 600));
         Run(seconds);
-        Line("touch Checkpoint(Clone)");
-        Line("touch Finish(Clone)");
+        foreach (string trigger in triggers) Line("touch " + trigger);
     }
+
+    // The first level, in reach at the start: its checkpoint, then the finish.
+    static void RaceMeadow(float seconds) => Race(seconds, "Checkpoint(Clone)", "Finish(Clone)");
 
     // From the results the pause menu's quit goes back to the map.
     static void BackToMap()
@@ -78,6 +87,23 @@ public class AdventureTests : GameTest
         screen = HostConsole.Screen();
         Assert.Contains("BestAndMedal \"Best " + Appeaser.ConvertToRaceTime(time) + " - Gold\"", screen);
         Assert.DoesNotContain("UnlockNames", screen);
+
+        // The figure walks ahead to Quarry, which Meadow's medal opened, and races it.
+        WalkTo("Quarry", "W");
+        Race(5f, "Finish(Clone)");
+        Assert.Contains("LevelName \"Quarry\"", HostConsole.Screen());
+        float quarry = GameMaster.instance.finishTimes["Player"];
+        BackToMap();
+        Assert.Contains("BestAndMedal \"Best " + Appeaser.ConvertToRaceTime(quarry) + " - Gold\"", HostConsole.Screen());
+    }
+
+    [Fact]
+    public void ALevelNotYetUnlockedRefusesEntry()
+    {
+        StartToMap();
+        WalkTo("Quarry", "UpArrow");
+        Line("Return");
+        Assert.False(Frames.RunUntil(() => ActiveScene != AdventureScene.Name, 300));
     }
 
     [Fact]

@@ -38,6 +38,7 @@ namespace UnityEngine
                 try
                 {
                     Each("FixedUpdate");
+                    foreach (Rigidbody body in s_Components.OfType<Rigidbody>().ToArray()) if (!body.m_Destroyed) body.Simulate(Time.fixedDeltaTime);
                     Coroutines.Resume(Coroutines.Fixed);
                 }
                 finally { Time.s_InFixed = false; }

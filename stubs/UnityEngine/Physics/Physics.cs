@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Physics queries and PhysicsScene (physics module): no simulation; rays hit the enabled box colliders of active objects by their bounds (not from inside, as in Unity).
+// Stand-in for UnityEngine's Physics queries and PhysicsScene (physics module): rays hit the enabled box colliders of active objects by their bounds (not from inside, as in Unity).
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Rigidbody and ForceMode (physics module): no simulation; keeps velocity and the forces set on it.
+// Stand-in for UnityEngine's Rigidbody and ForceMode (physics module): keeps velocity and the forces set on it; each physics step a non-kinematic body moves by its velocity, slowed by its drag (no gravity, no collisions).
 namespace UnityEngine
 {
     public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
@@ -27,6 +27,14 @@ namespace UnityEngine
             ForceMode.Impulse => f / m,
             _ => f
         };
+
+        // The physics step after FixedUpdate, as Unity's simulation runs it.
+        internal void Simulate(float step)
+        {
+            if (isKinematic || !gameObject.activeInHierarchy) return;
+            velocity *= Mathf.Clamp01(1f - drag * step);
+            transform.position += velocity * step;
+        }
 
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {

@@ -29,12 +29,13 @@ public class LEV_LevelEditorCentral : MonoBehaviour
     }
 
     /// <summary>
-    /// The level being edited; its UID stands in for blocks that have none.
+    /// The level being edited; its UID (the level's, which the level code keeps) stands in for
+    /// blocks that have none.
     /// </summary>
     [Serializable]
     public class ActiveLevel
     {
-        public string levelUID;
+        public string levelUID => DataContainer.level.UID;
     }
 
     public static string KEY_seperator = "_";
@@ -122,7 +123,7 @@ public class LEV_LevelEditorCentral : MonoBehaviour
 
     [Header("Level")]
     public GameObject def_currentLevelObject;
-    public ActiveLevel activeLevel;
+    public ActiveLevel activeLevel = new ActiveLevel();
     public List<BlockProperties> blocks = new List<BlockProperties>();
     public List<GD_B_levels> Direct_levelblocks = new List<GD_B_levels>();
     public List<GD_B_levels> new_propBlocks = new List<GD_B_levels>();
@@ -177,6 +178,8 @@ public class LEV_LevelEditorCentral : MonoBehaviour
         defaultTilespawn = mySpawnManager.blockList.blocks[0].gameObject;
         current_blockGrabbing = defaultTilespawn.GetComponent<BlockProperties>();
         SceneManager_StaticHolder.Instance.sceneState = SceneManager_StaticHolder.SceneState.LevelEditor;
+        // A level opened in the editor gets a new UID; a loaded one brings its own (LoadLines).
+        DataContainer.level.UID = FileManager.CreateLevelUID();
     }
 
     public void OnDestroy()
@@ -335,7 +338,7 @@ public class LEV_LevelEditorCentral : MonoBehaviour
         blocks.Clear();
         if (clearUndo)
         {
-            undoSystem.undoList.Clear();
+            undoSystem.ClearHistory();
             undoStates.Clear();
         }
     }
@@ -354,7 +357,7 @@ public class LEV_LevelEditorCentral : MonoBehaviour
         string text = File.ReadAllText(file.FullName);
         if (text.TrimStart().StartsWith("{"))
         {
-            CleanUpLevel(false);
+            CleanUpLevel(true);
             blocks.AddRange(ScriptableObject.CreateInstance<LoadLevel>().LoadingLevel(file.DirectoryName, file.Name, true, mySpawnManager.blockList, true, false, null, skybox.gameObject));
         }
         else
@@ -406,10 +409,11 @@ public class LEV_LevelEditorCentral : MonoBehaviour
     /// Puts a level code's blocks (LEV_SaveLoad.ReadLevelCode) back into the editor in place of the
     /// blocks there, each as the block of its block ID (the error block when the list has none)
     /// with its place, properties and paint; then the level's skybox, editor camera and metadata.
+    /// The old blocks are gone, and their undo history with them.
     /// </summary>
     public void LoadLines(string[] lines)
     {
-        CleanUpLevel(false);
+        CleanUpLevel(true);
         v15LevelJSON level = LEV_SaveLoad.ReadLevelCode(lines);
         List<BlockProperties> list = mySpawnManager.blockList.blocks;
         foreach (string line in level.allBlocks)
@@ -430,6 +434,10 @@ public class LEV_LevelEditorCentral : MonoBehaviour
         }
         DataContainer.level.name = level.levelName ?? "";
         DataContainer.level.settings.author = level.authorName ?? "";
+        // The save menu's author line shows the loaded author.
+        LEV_CollaboratorsPanel collaborators = menu_save.GetComponentsInChildren<LEV_CollaboratorsPanel>(true)[0];
+        collaborators.LoadAuthorData(DataContainer.level.settings.author, "", "");
+        collaborators.alreadyLoaded = true;
         DataContainer.level.UID = level.level_UID ?? "";
     }
 

@@ -292,7 +292,7 @@ public partial class LEV_SaveLoad : MonoBehaviour
         FindObjectOfType<Canvas>().transform.parent.GetComponent<AudioSource>().PlayOneShot((AudioClip)central.referenceContainer.lookup["UI_Normal"]);
         try
         {
-            dir = Directory.GetParent(dir.FullName);
+            dir = dir.Parent;
             // The trailing separator is added because the normalised paths compared here end in
             // one.
             if (dir.FullName + Path.DirectorySeparatorChar != KeepDirectoryProperForMainPath(KeepDirectoryProper(Application.persistentDataPath)) &&
@@ -848,6 +848,10 @@ public partial class LEV_SaveLoad : MonoBehaviour
             {
 	            intendedName = intendedName.Replace(".json", "");
             }
+
+            // The level takes the saved name before its content and backup are written.
+            DataContainer.level.name = intendedName;
+            levelFinalResult = GetOldStyleLevelContent();
 
             levelWeJustSaved = new FileInfo(KeepDirectoryProperForMainPath(directory.FullName) + intendedName + ".json");
 		

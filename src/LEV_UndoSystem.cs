@@ -95,6 +95,18 @@ public class LEV_UndoSystem : MonoBehaviour
         undoPosition = undoList.Count;
     }
 
+    /// <summary>
+    /// Forgets the history (the blocks were replaced by a loaded level): the blocks as the frame
+    /// ends are where it starts again.
+    /// </summary>
+    public void ClearHistory()
+    {
+        undoList.Clear();
+        undoPosition = 0;
+        currentCluster = null;
+        recordedStates = null;
+    }
+
     public void Update()
     {
         if (central.input.inputLocked || central.input.lockedByInputmode || !Input.GetKey(KeyCode.LeftControl))
@@ -118,6 +130,7 @@ public class LEV_UndoSystem : MonoBehaviour
             return;
         }
         Dictionary<BlockProperties, string> states = BlockStates();
+        recordedStates = recordedStates ?? states;
         List<Change_Single> changes = new List<Change_Single>();
         foreach (KeyValuePair<BlockProperties, string> state in states)
         {

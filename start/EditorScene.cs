@@ -66,7 +66,6 @@ namespace Start
             var central = root.AddComponent<LEV_LevelEditorCentral>();
             root.AddComponent<LevelEditor>().Central = central;
             root.AddComponent<LEV_ReturnToMainMenu>().central = central;
-            central.activeLevel = new LEV_LevelEditorCentral.ActiveLevel { levelUID = System.Guid.NewGuid().ToString() };
             central.input = root.AddComponent<LEV_Input>();
             central.blockGrab = root.AddComponent<LEV_BlockGrab>();
             central.dynamicPlacer = central.dynamicMergeTerrain = central.TheQuestionOfMotion = root.AddComponent<LEV_DynamicPlacer>();
@@ -121,7 +120,6 @@ namespace Start
             ground.center = new Vector3(0f, -0.5f, 0f);
             root.AddComponent<LEV_PaintGroundFloor>().groundFloor = ground.gameObject.AddComponent<MeshRenderer>();
             central.currentLevelScriptableObject = Add<LEV_LevelRoot>("Level", root.transform);
-            central.currentLevelScriptableObject.UID = central.activeLevel.levelUID;
             central.def_currentLevelObject = central.currentLevelScriptableObject.gameObject;
             central.levelGridHandler = Add<LEV_GridHandler>("GridHandler", root.transform);
             central.levelGridHandler.grid = Child("Grid", central.levelGridHandler.transform, false);

@@ -75,6 +75,12 @@ public class LevelFilesTests : GameTest
         Assert.True(File.Exists(Path.Combine(LevelsFolder, "MyTrack_Thumbnail.png")));
         string backup = Directory.GetFiles(Path.Combine(dataPath, "UndoManager", "Backups")).Single();
         Assert.Equal(File.ReadAllText(Path.Combine(LevelsFolder, "MyTrack.json")), File.ReadAllText(backup));
+        // Up one level from the backups lists their folder, then the data folder with the levels folder.
+        Line("click GoBackups");
+        Line("click UpOneLevel");
+        Assert.Equal(new[] { "Backups" }, central.mySave.allFiles.Select(f => f.fileNameText.text));
+        Line("click UpOneLevel");
+        Assert.Contains("Levels", central.mySave.allFiles.Select(f => f.fileNameText.text));
         Line("click ExitSaveMenu");
         Line("click Menu");
         Line("click QuitToMenu");
@@ -92,6 +98,69 @@ public class LevelFilesTests : GameTest
         Assert.Equal(3, central.skybox.currentSkybox);
         Assert.Equal("Ann", DataContainer.level.settings.author);
         Assert.Equal("MyTrack", DataContainer.level.title);
+    }
+
+    [Fact]
+    public void ALoadedLevelKeepsItsNameUIDAndAuthorThroughASecondSave()
+    {
+        StartEditor();
+        Place("Cube", 960, 540);
+        Line("click Save");
+        Line("type Author Zed");
+        Line("click EditTool");
+        string uid = DataContainer.level.UID;
+        Assert.NotEmpty(uid);
+        Line("click Save");
+        SaveOrLoad("Levels/Alpha");
+        string backup = Directory.GetFiles(Path.Combine(dataPath, "UndoManager", "Backups")).Single();
+        Assert.StartsWith("Zed_Alpha_", Path.GetFileName(backup));
+
+        // Loaded after a restart, the level saved again (without leaving it unsaved) is loaded once more.
+        for (int load = 0; load < 2; load++)
+        {
+            Restart();
+            GlobalVariables.Instance.level = new GlobalVariables.LevelData();
+            StartEditor();
+            Line("click Load");
+            SaveOrLoad("Levels/Alpha.json");
+            Assert.Equal(("Alpha", "Zed", uid), (DataContainer.level.name, DataContainer.level.settings.author, DataContainer.level.UID));
+            Line("click ExitSaveMenu");
+            Line("click Save");
+            Assert.Contains("Author [input \"Zed\"]", HostConsole.Screen());
+            SaveOrLoad("Levels/Alpha");
+            Line("click ExitSaveMenu");
+            Line("click Menu");
+            Line("click QuitToMenu");
+            Assert.True(Frames.RunUntil(() => ActiveScene == "Main_Menu", 600));
+        }
+    }
+
+    [Fact]
+    public void UndoAndRedoAfterALoadStepThroughTheEditsMadeAfterIt()
+    {
+        StartEditor();
+        Place("Cube", 700, 540);
+        Place("Cube", 960, 540);
+        Line("click Save");
+        SaveOrLoad("Levels/Two");
+        Line("click ExitSaveMenu");
+        Line("click Load");
+        SaveOrLoad("Levels/Two.json");
+        Line("click ExitSaveMenu");
+        List<string> loaded = States();
+        Place("Cube", 1200, 540);
+        Place("Cube", 1200, 300);
+        List<string> edited = States();
+
+        // The load is no step: undo stops at the loaded level.
+        for (int i = 0; i < 3; i++)
+            Line("LeftControl Z");
+        Assert.Equal(loaded, States());
+        Assert.Contains("undo step 0 of 2", HostConsole.Screen());
+        Line("LeftControl LeftShift Z");
+        Line("LeftControl LeftShift Z");
+        Assert.Equal(edited, States());
+        Assert.Contains("undo step 2 of 2", HostConsole.Screen());
     }
 
     [Fact]

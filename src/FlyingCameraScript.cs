@@ -196,21 +196,16 @@ public partial class FlyingCameraScript : MonoBehaviour
 		{
 			return;
 		}
+		// With no ghost, the player's own soapbox is followed (see SetCurrentZeepkist).
 		NetworkedZeepkistGhost currentZeepkist = this.GetCurrentZeepkist();
-		if (currentZeepkist == null)
-		{
-			// With no ghost, a new target is chosen and nothing else happens this frame.
-			this.SetCurrentZeepkist();
-			return;
-		}
-		if (currentZeepkist.GetCurrentPlayingState() == NetworkedZeepkistGhost.PlayingState.NothingHereSwitch)
+		if (currentZeepkist != null && currentZeepkist.GetCurrentPlayingState() == NetworkedZeepkistGhost.PlayingState.NothingHereSwitch)
 		{
 			this.SetCurrentZeepkist();
 		}
 		// In state 3 the helper keeps its position instead of following the ghost.
 		if (this.currentCameraState != 3)
 		{
-			this.helper.transform.position = currentZeepkist.GetTransform(this.alternateCameraState && currentZeepkist.HasGhostPhysics()).position;
+			this.helper.transform.position = this.GetFollowedTransform(this.alternateCameraState).position;
 		}
 		this.HandleInputs();
 		this.eulerAngles = this.helper.transform.eulerAngles;
@@ -234,13 +229,13 @@ public partial class FlyingCameraScript : MonoBehaviour
 				transform.localPosition += new Vector3(x, y, 0f);
 			}
 			this.theCamera.fieldOfView = Mathf.Clamp(this.theCamera.fieldOfView + Input.mouseScrollDelta.y, this.minFOV, this.maxFOV);
-			if (this.GetCurrentZeepkist().frames.Count > 0)
+			if (this.GetCurrentZeepkist() != null && this.GetCurrentZeepkist().frames.Count > 0)
 			{
-				base.transform.position = Vector3.Lerp(base.transform.position, this.GetCurrentZeepkist().GetTransform(false).position, 0.025f);
+				base.transform.position = Vector3.Lerp(base.transform.position, this.GetFollowedTransform(false).position, 0.025f);
 			}
 			else
 			{
-				base.transform.position = Vector3.Lerp(base.transform.position, this.GetCurrentZeepkist().GetTransform(false).position + new Vector3(0f, 5f, 0f), 0.025f);
+				base.transform.position = Vector3.Lerp(base.transform.position, this.GetFollowedTransform(false).position + new Vector3(0f, 5f, 0f), 0.025f);
 			}
 			// The root always sits at y = -1500 under the ghost's x/z position, smoothed at 2.5%
 			// per frame.
@@ -317,7 +312,7 @@ public partial class FlyingCameraScript : MonoBehaviour
 				this.currentCameraState = 0;
 			}
 			GameObject gameObject = new GameObject("");
-			gameObject.transform.position = this.GetCurrentZeepkist().GetTransform(this.alternateCameraState && this.GetCurrentZeepkist().HasGhostPhysics()).position;
+			gameObject.transform.position = this.GetFollowedTransform(this.alternateCameraState).position;
 			gameObject.transform.rotation = this.helper.transform.rotation;
 			UnityEngine.Object.Destroy(this.helper);
 			this.helper = gameObject;
@@ -404,7 +399,8 @@ public partial class FlyingCameraScript : MonoBehaviour
 
 	/// <summary>
 	/// Follows the ghost of another player, or a ghost of the race (the level's best run): index
-	/// counts them and wraps around (see LoopListIterator). With none, nothing is followed.
+	/// counts them and wraps around (see LoopListIterator). With none, the player's own soapbox is
+	/// the target, with no ghost.
 	/// </summary>
 	public void SetCurrentZeepkist(int index)
 	{
@@ -426,7 +422,11 @@ public partial class FlyingCameraScript : MonoBehaviour
 		if (ghosts.Count == 0)
 		{
 			this.currentZeepkist = null;
-			this.currentTarget = null;
+			this.currentTarget = new SpectatorZeepkistTarget
+			{
+				name = this.PlayerManager.username,
+				transform = this.PlayerManager.transform
+			};
 			return;
 		}
 		this.currentZeepkist = ghosts[this.LoopListIterator(index, ghosts.Count)];
@@ -436,6 +436,20 @@ public partial class FlyingCameraScript : MonoBehaviour
 			transform = this.currentZeepkist.transform,
 			ghost = this.currentZeepkist
 		};
+	}
+
+	/// <summary>
+	/// What the camera follows: the current ghost (its physics body when asked and it has one), or
+	/// the current target without a ghost.
+	/// </summary>
+	public Transform GetFollowedTransform(bool physics)
+	{
+		NetworkedZeepkistGhost currentZeepkist = this.GetCurrentZeepkist();
+		if (currentZeepkist == null)
+		{
+			return this.currentTarget.transform;
+		}
+		return currentZeepkist.GetTransform(physics && currentZeepkist.HasGhostPhysics());
 	}
 
 	/// <summary>

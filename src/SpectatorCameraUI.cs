@@ -147,6 +147,8 @@ public class SpectatorCameraUI : BaseUI {
         if (this.Tooltips != null) {
             this.Tooltips.SetActive(this.ShowTooltips);
         }
+        // The target, mode and FOV labels follow the flying camera every frame.
+        this.UpdateUI();
     }
     
     public void UpdateUI() {

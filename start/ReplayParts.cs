@@ -56,6 +56,10 @@ namespace Start
             var tooltips = screen.Tooltips.AddComponent<LOC_SetCameraToolTips>();
             tooltips.tooltips = (TextMeshProUGUI)Text("Keyboard", screen.Tooltips.transform);
             tooltips.tooltipsController = (TextMeshProUGUI)Text("Controller", screen.Tooltips.transform);
+            // The small tooltips' key names: no action of this version binds them, so they have no key.
+            screen.SmallTooltips = (TextMeshProUGUI)Text("SmallTooltips", screen.Tooltips.transform);
+            foreach (string name in new[] { "CameraRight", "CameraLeft", "CycleSenses", "FOVUp", "FOVDown", "SlowDown", "SlowDownSwapped" })
+                screen.filterManager.myMap[name] = (int)KeyCode.None;
 
             FlyingCameraScript flying = FlyingCamera(screen.transform, gameMaster, player, pauseHandler, chat, filter);
             screen.FlyingCamera = flying;
@@ -82,6 +86,9 @@ namespace Start
             toggle.SpectatorCameraUI = screen;
             toggle.FlyingCamera = flying;
             pauseHandler.PhotoModeCamera = toggle;
+            // Without a ghost the flying camera's target is the soapbox itself, which measures its speed as a ghost's
+            // camera mount does.
+            player.gameObject.AddComponent<DebugForGhost>();
         }
 
         // The flying camera: its own camera and the photo (nikon) camera under it, the helper that follows the
@@ -93,6 +100,9 @@ namespace Start
             flying.theCamera = Add<Camera>("Camera", flying.transform);
             flying.theCamera.gameObject.AddComponent<CameraCullSphere>().theCamera = flying.theCamera;
             flying.nikon = Add<Camera>("Nikon", flying.transform);
+            // The photo camera is off: nothing records with it here (leaving photo mode turns it off), so the flying
+            // camera's own camera is the view that moves and whose FOV the overlay shows.
+            flying.nikon.enabled = false;
             flying.nikon.gameObject.AddComponent<CopyRect>().otherCamera = flying.theCamera;
             var copy = flying.gameObject.AddComponent<CopyFlyingCameraOnSecondDisplay>();
             copy.mainCameraGame = flying.theCamera;

@@ -146,6 +146,26 @@ public class ReplayCameraTests : GameTest
     }
 
     [Fact]
+    public void OnAFirstRaceThePhotoCameraFollowsTheSoapboxMovesAndItsLabelsShowTheTargetAndTheFOV()
+    {
+        PlayerManager player = StartFreeplay();
+        FlyingCameraScript flying = EnterPhotoMode();
+        Run(0.1f);
+        Assert.Null(flying.currentZeepkist);
+        Transform camera = flying.theCamera.transform;
+        Vector3 before = camera.localPosition;
+        Line("D");
+        Near(before + new Vector3(20f * 0.02f, 0f, 0f), camera.localPosition);
+        Assert.Contains("Target \"|| Local\"", HostConsole.Screen());
+        Assert.Contains("FOV \"70\"", HostConsole.Screen());
+
+        // The target view stands at the soapbox, wide while it stands still.
+        Line("C");
+        Near(player.transform.position, camera.position);
+        Assert.Contains("FOV \"107\"", HostConsole.Screen());
+    }
+
+    [Fact]
     public void LeavingPhotoModeWithTheLeaderboardHiddenSavesAScreenshot()
     {
         WriteReplay(Vector3.zero);

@@ -239,8 +239,8 @@ public class InputBindingUI : BaseUI
 	}
 
 	/// <summary>
-	/// Resets every managed player to category 1, layout 0, then closes and reopens so a fresh
-	/// mapper and the new bindings are shown.
+	/// Resets every managed player to the defaults (a joystick to category 1, layout 0), then closes
+	/// and reopens so a fresh mapper and the new bindings are shown.
 	/// </summary>
 	public void ResetDefaults()
 	{
@@ -271,8 +271,17 @@ public class InputBindingUI : BaseUI
 			}
 		}
 
+		// Each category's keyboard map is loaded again from the defaults, as enabled as it was, and kept.
+		List<ControllerMap> keyboardMaps = new List<ControllerMap>(player.controllers.maps.GetMaps(ControllerType.Keyboard, 0));
 		player.controllers.maps.ClearMaps(ControllerType.Keyboard, true);
-		player.controllers.maps.LoadMap(ControllerType.Keyboard, 0, categoryid, layoutid);
+		foreach (ControllerMap keyboardMap in keyboardMaps)
+		{
+			player.controllers.maps.LoadMap(ControllerType.Keyboard, 0, keyboardMap.categoryId, layoutid, keyboardMap.enabled);
+		}
+		if (ReInput.userDataStore != null)
+		{
+			ReInput.userDataStore.SavePlayerData(player.id);
+		}
 	}
 
 	public void Setup()

@@ -503,6 +503,8 @@ public class PlayerManager : MonoBehaviour
         if (Instance == this)
         {
             SceneManager.sceneLoaded += OnSceneLoaded;
+            // The local player, with its Rewired player and the keyboard, is the one player of a single-player game.
+            Players.Add(new LocalPlayer { Player = ReInput.players.GetPlayer(controlInput.ID), Controller = ReInput.controllers.GetController(ControllerType.Keyboard, 0) });
         }
     }
 

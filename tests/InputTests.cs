@@ -23,6 +23,23 @@ public class InputTests : SettingsScreenTest
         Assert.True(Press(KeyCode.K, RewiredConsts.Action.Gameplay_Reset));
     }
 
+    [Fact]
+    public void ResetDefaultsBringsTheDefaultKeyBackAndKeepsIt()
+    {
+        StartToSettings();
+        Line("click Controls");
+        Line("click Reset");
+        Line("K");
+        Line("click ResetDefaults");
+        Assert.Equal("KeyR", Row<InputSettingElement>("Reset").BindedInputsText.text);
+
+        Restart();
+        StartToMainMenu();
+        GameplayManager.StartRun();
+        Assert.False(Press(KeyCode.K, RewiredConsts.Action.Gameplay_Reset));
+        Assert.True(Press(KeyCode.R, RewiredConsts.Action.Gameplay_Reset));
+    }
+
     [Theory]
     [InlineData("Cancel", false, true)]
     [InlineData("Replace", true, false)]

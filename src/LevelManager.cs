@@ -352,8 +352,9 @@ public class LevelManager : MonoBehaviour
             return;
         }
 
-        // scan the item folders
-        var files = this.globalWorkshopDir.GetFiles("*", SearchOption.AllDirectories);
+        // scan the item folders: their level files, not the thumbnails or the list file
+        var files = this.globalWorkshopDir.GetFiles("*", SearchOption.AllDirectories)
+            .Where(file => file.Extension == ".json" && !file.Name.Contains("thumbnail") && file.Name != listOfCachedWorkshopLevelsFile).ToArray();
         List<DirectoryOrLevel> allLevels = new();
 
         int current = 0;
@@ -363,10 +364,6 @@ public class LevelManager : MonoBehaviour
         {
             var file = files[i];
 
-            // Skips non-JSON files and thumbnails so only level files are parsed.
-            if (file.Extension != ".json" || file.Name.Contains("thumbnail") || file.Name == listOfCachedWorkshopLevelsFile)
-                continue;
-            
             var loadedLevel = LoadLevel(file, false, null);
             loadedLevel.isCachedWorkshopLevel = true;
             // An item's folder is named by its workshop id.
@@ -502,8 +499,9 @@ public class LevelManager : MonoBehaviour
                 // Items no longer subscribed to are taken out of the cache.
                 var unsubscribed = levelsList.levels.Where(l => l.newSingleContent.WorkshopID != 0 &&
                     items.All(i => i.Id != l.newSingleContent.WorkshopID)).ToList();
+                // Its own folder is the platform's; its cache folder goes by its id.
                 foreach (var level in unsubscribed)
-                    RemoveWorkshopItem(new ExtendedItem { itemID = level.newSingleContent.WorkshopID, directory = level.newSingleContent.workshopDirectory });
+                    RemoveWorkshopItem(new ExtendedItem { itemID = level.newSingleContent.WorkshopID, directory = (await Steamworks.SteamUGC.QueryFileAsync(level.newSingleContent.WorkshopID))?.Directory });
 
                 stopwatch.Stop();
 
@@ -529,6 +527,11 @@ public class LevelManager : MonoBehaviour
             // create directories (up to 1s from 350ms)
             foreach (var workshopLevel in levelsList.levels)
             {
+                // The cached level is joined to its workshop item, whose owner is the level's author.
+                var workshopItem = await Steamworks.SteamUGC.QueryFileAsync(workshopLevel.newSingleContent.WorkshopID);
+                workshopLevel.newSingleContent.baseDataHolder = new WorkshopLevelDataHolder { item = workshopItem };
+                workshopLevel.newSingleContent.SteamID = workshopItem?.Owner.Id.Value ?? 0;
+
                 // When no author directory exists for the SteamID, FirstOrDefault returns a
                 // default pair, and its Value is null.
                 var author =
@@ -550,6 +553,14 @@ public class LevelManager : MonoBehaviour
                 directory.directoryName = accessToData.item?.Title + " - " + accessToData.item?.Owner.Name +
                                           " (" + accessToData.item?.Id.Value + ")";
                 directory.splitID = directory.directoryName;
+
+                // The author's folder is made with the author's first level, under the workshop's authors.
+                if (author == null)
+                {
+                    author = new DirectoryOrLevel { directoryName = accessToData.item?.Owner.Name, parent = WorkshopAuthorDirectory };
+                    AuthorDirectories.Add(workshopLevel.newSingleContent.SteamID, author);
+                    WorkshopAuthorDirectory.content.Add(author);
+                }
 
                 if (author.content.Any(l => l.splitID == directory.splitID) == false)
                     author.content.Add(directory);

@@ -315,6 +315,8 @@ public class PlaylistMenu : BaseUI
         {
             playlistNameInputfield.text = "Unnamed Playlist";
         }
+        save.name = playlistNameInputfield.text;
+        save.amountOfLevels = thePlaylist.Count;
         string path = ownDirectory.FullName + "/" + (string)this.playlistNameInputfield.text + ".json";
         // An existing file with the same name is overwritten without asking.
         File.WriteAllText(path, JsonConvert.SerializeObject(save));

@@ -77,13 +77,19 @@ namespace Start
             return true;
         }
 
-        // The pointer enters the object, presses and clicks it: its pointer handlers, then a Toggle flips and an
-        // input field is selected, as Unity's event system does.
+        // The object that the pointer is on since the last click.
+        static GameObject pointed;
+
+        // The pointer leaves the object it was on and enters this one, presses and clicks it: its pointer handlers,
+        // then a Toggle flips and an input field is selected, as Unity's event system does.
         public static bool Click(string name)
         {
             GameObject target = Find(name);
             if (target == null) return false;
             var data = new PointerEventData(EventSystem.current);
+            if (pointed != null && pointed != target)
+                foreach (IPointerExitHandler handler in pointed.GetComponents<IPointerExitHandler>()) handler.OnPointerExit(data);
+            pointed = target;
             foreach (IPointerEnterHandler handler in target.GetComponents<IPointerEnterHandler>()) handler.OnPointerEnter(data);
             foreach (IPointerDownHandler handler in target.GetComponents<IPointerDownHandler>()) handler.OnPointerDown(data);
             foreach (IPointerClickHandler handler in target.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(data);

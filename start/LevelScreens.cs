@@ -1,8 +1,8 @@
 // The host's part for the levels. In the loading scene: the LevelManager (with its folders and the adventure's level
 // collection asset) and the Singleton that it reads, kept through the scenes, and the platform's SteamManager. In the
 // main menu: the level select (GenericSelectLevelMenu with its list items and display) opened with the Play screen,
-// and the playlist (PlaylistMenu with its rows, its own level select and the saved playlist loader) in the online
-// lobby screen's host options.
+// and the playlist (PlaylistMenu with its rows, its own level select, the saved playlist loader and the menus that it
+// closes) in the online lobby screen's host options.
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
@@ -41,7 +41,7 @@ namespace Start
             BaseUI play = menu.PositionUIs[0];
             play.ChildUI = new List<BaseUI> { LevelSelect("LevelSelect", play.transform, playerManager) };
 
-            playerManager.playerManagerMenu = Playlist(menu.multiplayerLobbyMenu.hostOptionsTrigger.transform, playerManager);
+            playerManager.playerManagerMenu = Playlist(menu.multiplayerLobbyMenu.hostOptionsTrigger.transform, playerManager, (StartGameUI)play);
         }
 
         public static GenericSelectLevelMenu LevelSelect(string name, Transform parent, PlayerManager playerManager)
@@ -88,7 +88,7 @@ namespace Start
             return select;
         }
 
-        public static PlaylistMenu Playlist(Transform parent, PlayerManager playerManager)
+        public static PlaylistMenu Playlist(Transform parent, PlayerManager playerManager, StartGameUI play)
         {
             var root = Panel("PlaylistMenu", parent);
             var playlist = root.gameObject.AddComponent<PlaylistMenu>();
@@ -145,6 +145,17 @@ namespace Start
             // The levels are added through the playlist's own level select.
             playlist.GenericSelectLevelUI = LevelSelect("PlaylistLevelSelect", root, playerManager);
             playlist.GenericSelectLevelUI.selectZeepLevelEvent.AddListener(playlist.SelectedALevel);
+
+            // The menus that the playlist closes before its level select or loader shows: the loading screen (its
+            // navigator), the lobby's host controls (their start menu the Play screen), which are the host settings and
+            // the PlayerManager's host controls too, and the PlayerManager's pause menu.
+            playlist.loadingUI = Panel("LevelLoading", root, false).gameObject.AddComponent<LevelLoadingUI>();
+            playlist.loadingUI.navigationScript = playlist.loadingUI.gameObject.AddComponent<GenericNavigator>();
+            playlist.lobbySettingsMenuScript = Panel("HostControls", root, false).gameObject.AddComponent<HostControlsMenu>();
+            playlist.lobbySettingsMenuScript.startMenuScript = play;
+            playlist.hostSettingsUserInterface = playlist.lobbySettingsMenuScript;
+            playerManager.hostControlsMenu = playlist.lobbySettingsMenuScript;
+            playerManager.escapeMenuScript = Panel("PauseMenu", root, false).gameObject.AddComponent<PauseMenuUI>();
             return playlist;
         }
 

@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Newtonsoft.Json.Linq;
+using StandIn;
 using Start;
 using UnityEngine;
 using Xunit;
+using ZeepkistClient;
 
 // Levels in the data folder's LocalLevels and a workshop item in the platform stand-in's workshop folder, subscribed
 // to; the game's workshop cache folder is there as an installed game has it. The playlist folders are relative to the
@@ -14,6 +17,7 @@ public class LevelSelectTests : GameTest
     readonly string workshop;
     readonly string cache;
     readonly string workingFolder = Environment.CurrentDirectory;
+    GameServer server;
 
     public LevelSelectTests()
     {
@@ -30,6 +34,12 @@ public class LevelSelectTests : GameTest
 
     public override void Dispose()
     {
+        if (server != null)
+        {
+            ZeepkistNetwork.Disconnect();
+            server.Stop();
+            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+        }
         Environment.CurrentDirectory = workingFolder;
         Environment.SetEnvironmentVariable("STEAM_WORKSHOP_PATH", null);
         base.Dispose();
@@ -76,6 +86,11 @@ public class LevelSelectTests : GameTest
 
         Line("click LevelSelectItem0");
         Assert.Equal(new[] { "Overview", "Hill Run.json", "Sand Pit.json" }, Items("LevelSelect"));
+        // A slot clicked again, after another, shows its own level.
+        Line("click LevelSelectItem1");
+        Line("click LevelSelectItem2");
+        Line("click LevelSelectItem1");
+        Assert.Contains("LevelName \"Hill Run.json\"", HostConsole.Screen());
         Line("click LevelSelectItem0");
         Line("click LevelSelectItem2");
         Assert.Equal(new[] { "Overview", "Canyon Drop.json" }, Items("LevelSelect"));
@@ -85,6 +100,9 @@ public class LevelSelectTests : GameTest
         Assert.Equal("CANYOND", chosen.LevelUID);
         Assert.Equal(4242UL, chosen.WorkshopID);
         Assert.True(File.Exists(Path.Combine(cache, "4242", "Canyon Drop.json")));
+        // The workshop item's folder is under its author's (the platform's name of another user is "[unknown]").
+        Assert.Equal(new[] { "Canyon Drop - [unknown] (4242)" },
+            LevelManager.Instance.AuthorDirectories[76561190000000077].content.Select(folder => folder.directoryName));
 
         Line("click Freeplay");
         Assert.True(RaceLoaded());
@@ -145,9 +163,16 @@ public class LevelSelectTests : GameTest
         Assert.Empty(empty.blockStringArr);
     }
 
-    // The playlist sits in the online lobby screen's host options; its own level select adds the chosen levels.
+    // The playlist sits in the online lobby screen's host options (the lobby connects to the game server stand-in); its
+    // own level select adds the chosen levels.
     PlaylistMenu OpenPlaylist()
     {
+        if (server == null)
+        {
+            server = new GameServer("127.0.0.1", 0);
+            server.Start();
+            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
+        }
         StartToMainMenu();
         Line("Return");
         Run(1.5f);
@@ -160,21 +185,24 @@ public class LevelSelectTests : GameTest
     public void APlaylistIsBuiltSavedLoadedBackAfterARestartAndGivesItsLevelsInOrderAndShuffledEachOnce()
     {
         PlaylistMenu playlist = OpenPlaylist();
-        // Add level opens the level select once the host's menus are closed (the online host controls).
-        playlist.GenericSelectLevelUI.Open();
+        Line("click AddLevel");
         Line("click PlaylistLevelSelectItem0");
         Line("click PlaylistLevelSelectItem1");
-        playlist.GenericSelectLevelUI.Open();
+        Line("click AddLevel");
         Line("click PlaylistLevelSelectItem0");
         Line("click PlaylistLevelSelectItem2");
         Line("click PlaylistLevelSelectItem1");
         Assert.Equal(new[] { "Hill Run.json", "Canyon Drop.json" }, playlist.thePlaylist.Select(level => level.name));
         Line("type PlaylistName Two/Runs");
         Line("click SavePlaylist");
-        Assert.True(File.Exists(Path.Combine(dataPath, "ZeepkistClient/PlaylistBackup/TwoRuns.json")));
+        var saved = JObject.Parse(File.ReadAllText(Path.Combine(dataPath, "ZeepkistClient/Playlists/TwoRuns.json")));
+        Assert.Equal("TwoRuns", (string)saved["name"]);
+        Assert.Equal(2, (int)saved["amountOfLevels"]);
+        Assert.Equal(new[] { "HILLRUN", "CANYOND" }, saved["playlist"].Select(level => (string)level["id"]));
 
         Restart();
         playlist = OpenPlaylist();
+        Line("click LoadPlaylist");
         Assert.Contains("Name \"TwoRuns\"", HostConsole.Screen());
         Line("click LoadSavedPlaylist0");
         Assert.Equal(new[] { "HILLRUN", "CANYOND" }, playlist.thePlaylist.Select(level => level.levelID));

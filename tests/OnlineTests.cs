@@ -119,6 +119,16 @@ public class OnlineTests : GameTest
         return created.NewLobby;
     }
 
+    // Bob's lobby, to which he hands his freeplay level from a file of his own.
+    ZeepkistLobby HostedWithItsLevel(OtherPlayer other)
+    {
+        ZeepkistLobby lobby = HostedByTheOther(other, "Bob's lobby", 4);
+        string hostLevels = Path.Combine(dataPath, "host");
+        WriteFreeplayLevel(hostLevels);
+        other.Game.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = "BOB1", LevelName = "Bob's level", DownloadUrl = new Uri(Path.Combine(hostLevels, "Freeplay.zeeplevel")).AbsoluteUri } });
+        return lobby;
+    }
+
     static bool Racing() => ActiveScene == RaceScene.Name && GameMaster.instance != null && GameMaster.instance.levelScriptableObject.GetChildCount() == 4;
 
     [Fact]
@@ -230,10 +240,7 @@ public class OnlineTests : GameTest
     public void AJoinedPlayerRacesTheLobbysLevelIsToldOfAKickBackInTheMenuAndALostServerTakesItToTheMainMenu()
     {
         var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
-        ZeepkistLobby lobby = HostedByTheOther(other, "Bob's lobby", 4);
-        string hostLevels = Path.Combine(dataPath, "host");
-        WriteFreeplayLevel(hostLevels);
-        other.Game.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = "BOB1", LevelName = "Bob's level", DownloadUrl = new Uri(Path.Combine(hostLevels, "Freeplay.zeeplevel")).AbsoluteUri } });
+        ZeepkistLobby lobby = HostedWithItsLevel(other);
         GoOnline();
         Assert.True(Until(() => HostConsole.Screen().Contains("Name \"Bob's lobby\"")));
         Line("click JoinRoom0");
@@ -262,10 +269,7 @@ public class OnlineTests : GameTest
     public void WhenAPlayersProgramEndsInALobbyTheOthersAreToldAndTheServerGoesOnServingThem()
     {
         var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
-        ZeepkistLobby lobby = HostedByTheOther(other, "Bob's lobby", 4);
-        string hostLevels = Path.Combine(dataPath, "host");
-        WriteFreeplayLevel(hostLevels);
-        other.Game.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = "BOB1", LevelName = "Bob's level", DownloadUrl = new Uri(Path.Combine(hostLevels, "Freeplay.zeeplevel")).AbsoluteUri } });
+        ZeepkistLobby lobby = HostedWithItsLevel(other);
         GoOnline();
         Assert.True(Until(() => HostConsole.Screen().Contains("Name \"Bob's lobby\"")));
         Line("click JoinRoom0");
@@ -292,10 +296,7 @@ public class OnlineTests : GameTest
         Directory.CreateDirectory(Path.Combine(dataPath, "Languages"));
         File.WriteAllText(Path.Combine(dataPath, "Languages", "nl.csv"), "\"Space: times / points\",\"Spatie: tijden / punten\"\n");
         var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");
-        HostedByTheOther(other, "Bob's lobby", 4);
-        string hostLevels = Path.Combine(dataPath, "host");
-        WriteFreeplayLevel(hostLevels);
-        other.Game.Send(new LevelDataPacket { LevelDataArray = new LobbyLevel { LevelUID = "BOB1", LevelName = "Bob's level", DownloadUrl = new Uri(Path.Combine(hostLevels, "Freeplay.zeeplevel")).AbsoluteUri } });
+        HostedWithItsLevel(other);
         StartToMainMenu();
         for (int i = 0; i < 3; i++)
         {

@@ -97,14 +97,18 @@ public class SkyboxCreator_DataObject
     }
 
     /// <summary>
-    /// Loads the state the skybox editor saved in PlayerPrefs.
+    /// Loads the state the skybox editor saved in PlayerPrefs. The chosen object stays chosen
+    /// while it is still in the list.
     /// </summary>
     public void FromSkyStringSaved()
     {
         isActiveOnStart = PlayerPrefs.GetInt("skyboxEditor_skyboxActiveOnStart") == 1;
         profile = PlayerPrefs.GetInt("skyboxEditor_skyboxProfile");
-        customIndex = 0;
         skyObjects = ReadCustomSkyObjects(PlayerPrefs.GetString("skyboxEditor_skyboxCustom"));
+        if (customIndex >= skyObjects.Count)
+        {
+            customIndex = 0;
+        }
     }
 
     /// <summary>

@@ -35,19 +35,30 @@ public class SkyboxTests : GameTest
         Line("click SettingsTool");
         Line("click SkyboxEditor");
         // Page 0's profile choice goes round from the first to the last, the custom skybox, which its help text then
-        // names; its page adds a sky object, and the object's own page changes its type, which gives it a page more.
+        // names; its page adds two sky objects, and the first one's own page changes its type, which gives it a page
+        // more. The current object index then chooses the second object, within the list, and its type changes.
         Line("click EnumPrevious");
         Assert.Contains("Text \"Currently active skybox settings: Custom\"", HostConsole.Screen());
         for (int i = 0; i < 8; i++) Line("click NextPage");
         Assert.Contains("Label \"ADD SKY OBJECT\"", HostConsole.Screen());
         Line("click Editor_Button(Clone)");
+        Line("click Editor_Button(Clone)");
         Line("click NextPage");
         Line("click EnumNext");
         Assert.Contains("Value \"Type1\"", HostConsole.Screen());
-        Assert.Contains("PageText \"0 - Page 10/11\"", HostConsole.Screen());
+        Assert.Contains("PageText \"0 - Page 10/12\"", HostConsole.Screen());
+        Line("type NumberInput 1");
+        Assert.Contains("PageText \"1 - Page 10/12\"", HostConsole.Screen());
+        Assert.Contains("Value \"Type0\"", HostConsole.Screen());
+        Line("type NumberInput 7");
+        Line("type NumberInput abc");
+        Assert.Contains("NumberInput [input \"1\"]", HostConsole.Screen());
+        Line("click EnumNext");
+        Assert.Contains("PageText \"1 - Page 10/13\"", HostConsole.Screen());
         Frames.Step();
         Assert.Equal(7, central.skybox.currentSkybox);
-        Assert.Equal(new[] { "SkyObjectType1(Clone)" }, SkyObjects(central.skybox));
+        string[] both = { "SkyObjectType1(Clone)", "SkyObjectType1(Clone)" };
+        Assert.Equal(both, SkyObjects(central.skybox));
         Line("click Save");
         Line("type FileName Levels/Sky");
         Line("click SaveLoadFile");
@@ -64,7 +75,7 @@ public class SkyboxTests : GameTest
         Frames.Step();
         Assert.Equal(7, central.skybox.currentSkybox);
         Assert.Same(central.skybox.profiles[7].skybox, RenderSettings.skybox);
-        Assert.Equal(new[] { "SkyObjectType1(Clone)" }, SkyObjects(central.skybox));
+        Assert.Equal(both, SkyObjects(central.skybox));
         Line("click SettingsTool");
         Line("click SkyboxEditor");
         Assert.Contains("Value \"Custom\"", HostConsole.Screen());
@@ -74,7 +85,7 @@ public class SkyboxTests : GameTest
             && GameMaster.instance.levelScriptableObject.GetChildCount() == 1, 300));
         SkyboxManager race = GameMaster.instance.GetComponentInChildren<SkyboxManager>();
         Assert.Equal(7, race.currentSkybox);
-        Assert.Equal(new[] { "SkyObjectType1(Clone)" }, SkyObjects(race));
+        Assert.Equal(both, SkyObjects(race));
     }
 
     [Fact]

@@ -509,7 +509,7 @@ public class AvonturenKaartScript : MonoBehaviour
 			if (InputManager.GetButtonUp((new InputActionScriptableObject[]
 			{
 				MenuAccept
-			}).ToString(), new int?(garages[0].player.id)))
+			}), new int?(garages[0].player.id)))
 			{
 				startOff = true;
 			}
@@ -517,7 +517,7 @@ public class AvonturenKaartScript : MonoBehaviour
 			{
 				MenuDown,
 				MenuLeft
-			}).ToString(), new int?(garages[0].player.id)))
+			}), new int?(garages[0].player.id)))
 			{
 				brakeOff = true;
 			}
@@ -552,13 +552,13 @@ public class AvonturenKaartScript : MonoBehaviour
 				if (!InputManager.GetButtonDown((new InputActionScriptableObject[]
 				{
 					this.MenuAccept
-				}).ToString(), new int?(garages[0].player.id)) && isReady)
+				}), new int?(garages[0].player.id)) && isReady)
 				{
 					if (!InputManager.GetButtonDown((new InputActionScriptableObject[]
 					{
 						this.MenuDown,
 						this.MenuLeft
-					}).ToString(), new int?(garages[0].player.id)))
+					}), new int?(garages[0].player.id)))
 					{
 						isGarageDebounce = true;
 						return;
@@ -646,7 +646,8 @@ public class AvonturenKaartScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// On close, the tooltip is set for the page of the active selection: 1 soapbox, 0 hat.
+	/// On close, every garage publishes what it wears to the progression, and the tooltip is set for
+	/// the page of the active selection: 1 soapbox, 0 hat.
 	/// </summary>
 	public void DoGarageInput()
 	{
@@ -655,6 +656,7 @@ public class AvonturenKaartScript : MonoBehaviour
 			garages[0].closeGarage = false;
 			startOff = (rightOff = (leftOff = (upOff = (downOff = (brakeOff = (specialOff = false))))));
 			isGarage = false;
+			PublishResults();
 			if (currentSelection == 1)
 			{
 				SetStartToolTip(playerSoapboxPage);
@@ -671,7 +673,7 @@ public class AvonturenKaartScript : MonoBehaviour
 			if (InputManager.GetButtonUp((new InputActionScriptableObject[]
 			{
 				this.MenuAccept
-			}).ToString(), new int?(garages[0].player.id)))
+			}), new int?(garages[0].player.id)))
 			{
 				startOff = true;
 			}
@@ -681,7 +683,7 @@ public class AvonturenKaartScript : MonoBehaviour
 				{
 					this.MenuDown,
 					this.MenuLeft
-				}).ToString(), new int?(garages[0].player.id)))
+				}), new int?(garages[0].player.id)))
 				{
 					brakeOff = true;
 				}
@@ -706,7 +708,7 @@ public class AvonturenKaartScript : MonoBehaviour
 		if (currentSelection == 1 && 1f <= InputManager.GetAxis((new InputActionScriptableObject[]
 		{
 			this.MoveHorizontal
-		}).ToString(), true, new int?(garages[0].player.id)))
+		}), true, new int?(garages[0].player.id)))
 		{
 			if (!rightOff)
 			{
@@ -719,7 +721,7 @@ public class AvonturenKaartScript : MonoBehaviour
 		else if (-1f >= InputManager.GetAxis((new InputActionScriptableObject[]
 		{
 			this.MoveHorizontal
-		}).ToString(), true, new int?(garages[0].player.id)))
+		}), true, new int?(garages[0].player.id)))
 		{
 			if (!leftOff)
 			{
@@ -734,14 +736,14 @@ public class AvonturenKaartScript : MonoBehaviour
 			if (InputManager.GetButtonUp((new InputActionScriptableObject[]
 			{
 				this.MenuRight
-			}).ToString(), new int?(garages[0].player.id)))
+			}), new int?(garages[0].player.id)))
 			{
 				rightOff = true;
 			}
 			if (InputManager.GetButtonUp((new InputActionScriptableObject[]
 			{
 				this.MenuLeft
-			}).ToString(), new int?(garages[0].player.id)))
+			}), new int?(garages[0].player.id)))
 			{
 				leftOff = true;
 			}
@@ -755,7 +757,7 @@ public class AvonturenKaartScript : MonoBehaviour
 		if (currentSelection == 0 && 1f <= InputManager.GetAxis((new InputActionScriptableObject[]
 		{
 			this.MoveHorizontal
-		}).ToString(), true, new int?(garages[0].player.id)))
+		}), true, new int?(garages[0].player.id)))
 		{
 			if (!rightOff)
 			{
@@ -770,7 +772,7 @@ public class AvonturenKaartScript : MonoBehaviour
 		else if (-1f >= InputManager.GetAxis((new InputActionScriptableObject[]
 		{
 			this.MoveHorizontal
-		}).ToString(), true, new int?(garages[0].player.id)))
+		}), true, new int?(garages[0].player.id)))
 		{
 			if (!leftOff)
 			{
@@ -786,14 +788,14 @@ public class AvonturenKaartScript : MonoBehaviour
 			if (InputManager.GetButtonUp((new InputActionScriptableObject[]
 			{
 				this.MenuRight
-			}).ToString(), new int?(garages[0].player.id)))
+			}), new int?(garages[0].player.id)))
 			{
 				rightOff = true;
 			}
 			if (InputManager.GetButtonUp((new InputActionScriptableObject[]
 			{
 				this.MenuLeft
-			}).ToString(), new int?(garages[0].player.id)))
+			}), new int?(garages[0].player.id)))
 			{
 				leftOff = true;
 			}
@@ -813,7 +815,7 @@ public class AvonturenKaartScript : MonoBehaviour
 		if (1f <= InputManager.GetAxis((new InputActionScriptableObject[]
 		{
 			this.MoveVertical
-		}).ToString(), true, new int?(garages[0].player.id)))
+		}), true, new int?(garages[0].player.id)))
 		{
 			if (!upOff)
 			{
@@ -846,7 +848,7 @@ public class AvonturenKaartScript : MonoBehaviour
 		else if (-1f >= InputManager.GetAxis((new InputActionScriptableObject[]
 		{
 			this.MoveVertical
-		}).ToString(), true, new int?(garages[0].player.id)))
+		}), true, new int?(garages[0].player.id)))
 		{
 			if (!downOff)
 			{
@@ -877,14 +879,14 @@ public class AvonturenKaartScript : MonoBehaviour
 			if (InputManager.GetButtonUp((new InputActionScriptableObject[]
 			{
 				this.MenuUp
-			}).ToString(), new int?(garages[0].player.id)))
+			}), new int?(garages[0].player.id)))
 			{
 				upOff = true;
 			}
 			if (InputManager.GetButtonUp((new InputActionScriptableObject[]
 			{
 				this.MenuDown
-			}).ToString(), new int?(garages[0].player.id)))
+			}), new int?(garages[0].player.id)))
 			{
 				downOff = true;
 			}

@@ -1,7 +1,9 @@
+using System.Linq;
 using Rewired;
 
 /// <summary>
-/// Reads Rewired actions by name for one player; without a player id, player 0 is read.
+/// Reads Rewired actions by name, or a list of actions by their IDs, for one player; without a player id, player 0
+/// is read. A list's button is down or up when any of its actions is, and its axis is the sum of theirs.
 /// </summary>
 public static class InputManager
 {
@@ -32,6 +34,22 @@ public static class InputManager
     {
         Player player = GetPlayer(playerId);
         return raw ? player.GetAxisRaw(actionName) : player.GetAxis(actionName);
+    }
+
+    public static bool GetButtonDown(InputActionScriptableObject[] actions, int? playerId)
+    {
+        return actions.Any(action => GetPlayer(playerId).GetButtonDown(action.ID));
+    }
+
+    public static bool GetButtonUp(InputActionScriptableObject[] actions, int? playerId)
+    {
+        return actions.Any(action => GetPlayer(playerId).GetButtonUp(action.ID));
+    }
+
+    public static float GetAxis(InputActionScriptableObject[] actions, bool raw, int? playerId)
+    {
+        Player player = GetPlayer(playerId);
+        return actions.Sum(action => raw ? player.GetAxisRaw(action.ID) : player.GetAxis(action.ID));
     }
 
     private static Player GetPlayer(int? playerId)

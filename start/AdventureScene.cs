@@ -31,7 +31,7 @@ namespace Start
         }
 
         // The adventure's two levels, made with the wardrobe whose items they unlock: the first (id 1) opens the
-        // second. Medal times in seconds.
+        // second. Medal times in seconds. The map holds a place for each level, with that level's page id.
         public static LevelCollectionScriptableObject Levels(CosmeticWardrobe wardrobe) =>
             Assets.Asset<LevelCollectionScriptableObject>("AdventureLevels", levels =>
             {
@@ -52,6 +52,7 @@ namespace Start
                     level.trophy = (author, level.TimeAuthor);
                     level.unlockTierPrizes = new List<(CosmeticItemBase prize, float time)> { (author, level.TimeAuthor) };
                     levels.Levels.Add(level);
+                    levels.mapCollection.Add(new LevelCollectionScriptableObject.MapEntry { id_LevelBelonging = level.id });
                 }
             });
 

@@ -97,6 +97,26 @@ public class AdventureTests : GameTest
         Assert.Contains("BestAndMedal \"Best " + Appeaser.ConvertToRaceTime(quarry) + " - Gold\"", HostConsole.Screen());
     }
 
+    // The figure walks right to the map's garage, whose building opens it; there a right key steps the hat
+    // (Cap, then Top hat) and Backspace leaves it. The figure walks back to Meadow, whose race wears the hat.
+    [Fact]
+    public void TheHatChosenInTheMapsGarageIsKeptInTheProgressionAndWornInTheNextRace()
+    {
+        StartToMap();
+        AvonturenKaartScript koning = Object.FindObjectOfType<AvonturenKaartScript>();
+        for (int i = 0; i < 200 && !koning.isGarage; i++) Line("D");
+        Assert.Contains("HatPage \"1\"", HostConsole.Screen());
+        Line("RightArrow");
+        Assert.Contains("HatPage \"2\"", HostConsole.Screen());
+        Line("Backspace");
+        Assert.False(koning.isGarage);
+        Assert.Contains("\"CurrentCosmetics\":{\"Zeepkist\":1,\"Hat\":2,", File.ReadAllText(ProgressionFile));
+
+        WalkTo("Meadow", "A");
+        Race(0f);
+        Assert.Equal("Top hat", Object.FindObjectOfType<New_ControlCar>().GetComponentInChildren<SetupModelCar>().theHat.item.itemName);
+    }
+
     [Fact]
     public void ALevelNotYetUnlockedRefusesEntry()
     {

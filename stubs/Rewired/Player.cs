@@ -115,6 +115,7 @@ namespace Rewired
         public bool GetButtonDown(string actionName) => ReInput.mapping.GetAction(actionName) is InputAction a && GetButtonDown(a.id);
         public bool GetButtonUp(string actionName) => ReInput.mapping.GetAction(actionName) is InputAction a && GetButtonUp(a.id);
         public float GetAxis(string actionName) => ReInput.mapping.GetAction(actionName) is InputAction a ? State(a.id).axis : 0f;
+        public float GetAxisRaw(int actionId) => GetAxis(actionId);
         public float GetAxisRaw(string actionName) => GetAxis(actionName);
 
         public bool GetAnyButton() => states.Values.Any(s => s.pos || s.neg);

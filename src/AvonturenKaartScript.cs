@@ -718,7 +718,7 @@ public class AvonturenKaartScript : MonoBehaviour
 				SetStartToolTip(playerSoapboxPage);
 			}
 		}
-		else if (-1f >= InputManager.GetAxis((new InputActionScriptableObject[]
+		else if (currentSelection == 1 && -1f >= InputManager.GetAxis((new InputActionScriptableObject[]
 		{
 			this.MoveHorizontal
 		}), true, new int?(garages[0].player.id)))

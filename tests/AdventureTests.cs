@@ -97,7 +97,7 @@ public class AdventureTests : GameTest
         Assert.Contains("BestAndMedal \"Best " + Appeaser.ConvertToRaceTime(quarry) + " - Gold\"", HostConsole.Screen());
     }
 
-    // The figure walks right to the map's garage, whose building opens it; there a right key steps the hat
+    // The figure walks right to the map's garage, whose building opens it; there the right and left keys step the hat
     // (Cap, then Top hat) and Backspace leaves it. The figure walks back to Meadow, whose race wears the hat.
     [Fact]
     public void TheHatChosenInTheMapsGarageIsKeptInTheProgressionAndWornInTheNextRace()
@@ -105,6 +105,10 @@ public class AdventureTests : GameTest
         StartToMap();
         AvonturenKaartScript koning = Object.FindObjectOfType<AvonturenKaartScript>();
         for (int i = 0; i < 200 && !koning.isGarage; i++) Line("D");
+        Assert.Contains("HatPage \"1\"", HostConsole.Screen());
+        Line("RightArrow");
+        Assert.Contains("HatPage \"2\"", HostConsole.Screen());
+        Line("LeftArrow");
         Assert.Contains("HatPage \"1\"", HostConsole.Screen());
         Line("RightArrow");
         Assert.Contains("HatPage \"2\"", HostConsole.Screen());

@@ -16,11 +16,7 @@ public class InputTests : SettingsScreenTest
         Line("K");
         Assert.Equal("KeyK", Row<InputSettingElement>("Reset").BindedInputsText.text);
 
-        Restart();
-        StartToMainMenu();
-        GameplayManager.StartRun();
-        Assert.False(Press(KeyCode.R, RewiredConsts.Action.Gameplay_Reset));
-        Assert.True(Press(KeyCode.K, RewiredConsts.Action.Gameplay_Reset));
+        ResetIsOnlyOnAfterANewStart(KeyCode.K, KeyCode.R);
     }
 
     [Fact]
@@ -52,11 +48,7 @@ public class InputTests : SettingsScreenTest
         Line("click ResetDefaults");
         Assert.Equal("KeyR", Row<InputSettingElement>("Reset").BindedInputsText.text);
 
-        Restart();
-        StartToMainMenu();
-        GameplayManager.StartRun();
-        Assert.False(Press(KeyCode.K, RewiredConsts.Action.Gameplay_Reset));
-        Assert.True(Press(KeyCode.R, RewiredConsts.Action.Gameplay_Reset));
+        ResetIsOnlyOnAfterANewStart(KeyCode.R, KeyCode.K);
     }
 
     [Theory]
@@ -79,6 +71,16 @@ public class InputTests : SettingsScreenTest
         Player player = Assets.Player.InputPlayer;
         Assert.Equal(reset, player.GetButtonDown(RewiredConsts.Action.Gameplay_Reset));
         Assert.Equal(armsUp, player.GetButtonDown(RewiredConsts.Action.Gameplay_ArmsUp));
+    }
+
+    // After a new start and into a run, the race's Reset action is on the key bound to it and not on the other.
+    static void ResetIsOnlyOnAfterANewStart(KeyCode bound, KeyCode other)
+    {
+        Restart();
+        StartToMainMenu();
+        GameplayManager.StartRun();
+        Assert.False(Press(other, RewiredConsts.Action.Gameplay_Reset));
+        Assert.True(Press(bound, RewiredConsts.Action.Gameplay_Reset));
     }
 
     // The key held for a frame: whether the action is pressed then, as the race's scripts read it.

@@ -76,6 +76,7 @@ public class AnimateWhitePanel : MonoBehaviour
     {
 
         Instance.StopAllCoroutines();
+        Instance.AnimatingCount = 0;
 
     }
 
@@ -130,7 +131,7 @@ public class AnimateWhitePanel : MonoBehaviour
         }
 
         // AnimatingCount lets overlapping runs keep IsAnimating true until the last one finishes.
-        // StopAll skips the decrement, so the count can stay raised.
+        // StopAll resets the count, since stopped runs skip the decrement.
         Instance.AnimatingCount += 1;
 
         Instance.circleDebounce = true;
@@ -138,7 +139,7 @@ public class AnimateWhitePanel : MonoBehaviour
         Instance.whiteCirclePanelActive = true;
 
 
-        yield return new WaitForSeconds(delay);
+        yield return realtime ? (object)new WaitForSecondsRealtime(delay) : new WaitForSeconds(delay);
 
 
         float timer = 0f;
@@ -178,7 +179,7 @@ public class AnimateWhitePanel : MonoBehaviour
             }
 
             // Realtime uses unscaled time so the transition still runs while timeScale is 0. The
-            // WaitForSeconds delays still use scaled time.
+            // waits use unscaled time too.
             if (realtime)
             {
                 timer += Time.unscaledDeltaTime;
@@ -197,7 +198,7 @@ public class AnimateWhitePanel : MonoBehaviour
         Instance.circleDebounce = false;
 
         // The panel is kept for 1.5s after moving, and only an out-animation hides it.
-        yield return new WaitForSeconds(1.5f);
+        yield return realtime ? (object)new WaitForSecondsRealtime(1.5f) : new WaitForSeconds(1.5f);
 
         if (!animateIn)
         {

@@ -145,10 +145,10 @@ public class AntiRoll : MonoBehaviour
 		this.visualIndicator.SetActive(false);
 		this.UnPrime();
 		this.doingCatchRightNow = false;
-		float num = 0f;
-		float num2 = 0f;
+		float num = float.MinValue;
+		float num2 = float.MaxValue;
 		// Records the highest and lowest contact heights along the car's up axis, skipping
-		// RedShield colliders; both start at 0, so 0 is always inside the range.
+		// RedShield colliders; both start at opposite extremes, so only the contacts set the range.
 		foreach (ContactPoint contactPoint in collision.contacts)
 		{
 			if (!contactPoint.otherCollider.gameObject.CompareTag("RedShield"))

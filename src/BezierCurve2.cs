@@ -11,9 +11,10 @@ public partial class BezierCurve2 : MonoBehaviour {
         this.points[0] = this.rearNode;
         // Normalize(up) − up is zero, so points[1] sits a third of the way from rearNode to
         // frontNode. Rear (0,0,0) and front (0,0,9) give (0,0,3), and points[2] (0,0,6). Both
-        // lengths zero make the factor NaN, which spreads into the point.
-        this.points[1] = this.rearNode + 0.33333334f * (this.frontNode - this.rearNode + 2f * (this.frontLength * this.backLength / (this.frontLength + this.backLength)) * (Vector3.Normalize((new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f)) / 4f) - new Vector3(0f, 1f, 0f)));
-        this.points[2] = this.frontNode + 0.33333334f * (this.rearNode - this.frontNode + 2f * (this.frontLength * this.backLength / (this.frontLength + this.backLength)) * (Vector3.Normalize((new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f)) / 4f) - new Vector3(0f, 1f, 0f)));
+        // lengths zero give a factor of 0.
+        float factor = this.frontLength + this.backLength == 0f ? 0f : this.frontLength * this.backLength / (this.frontLength + this.backLength);
+        this.points[1] = this.rearNode + 0.33333334f * (this.frontNode - this.rearNode + 2f * factor * (Vector3.Normalize((new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f)) / 4f) - new Vector3(0f, 1f, 0f)));
+        this.points[2] = this.frontNode + 0.33333334f * (this.rearNode - this.frontNode + 2f * factor * (Vector3.Normalize((new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f) + new Vector3(0f, 1f, 0f)) / 4f) - new Vector3(0f, 1f, 0f)));
         this.points[3] = this.frontNode;
         // bookmarks[i] is the summed chord length up to t = i/300; the last entry approximates the
         // total length.
@@ -62,6 +63,9 @@ public partial class BezierCurve2 : MonoBehaviour {
             else {
                 float num = this.bookmarks[(int)(t * 300f)];
                 float num2 = this.bookmarks[Mathf.Min((int)(t * 300f) + 1, 300)];
+                if (num == num2) {
+                    return this.listOfPoints[0].GetPoint(t);
+                }
                 return this.listOfPoints[0].GetPoint((t * this.listOfPoints[this.listOfPoints.Count - 1].points[3].z - num) / (num2 - num));
             }
         } else {
@@ -119,7 +123,7 @@ public partial class BezierCurve2 : MonoBehaviour {
             float num4 = Vector3.Distance(currentPoint, point2);
             if (num4 < num) {
                 num = num4;
-                num3 = ((float)i + 0.1f * (float)iterations) / 20f;
+                num3 = ((float)i + 0.1f * (float)iterations) / (float)(10 + 10 * iterations);
             }
         }
         // Each step tests num2/200 either side and always moves to the nearer one; num2 then takes
@@ -159,13 +163,13 @@ public partial class BezierCurve2 : MonoBehaviour {
         // the new p0 is (0,0,9), p1 (0,0,10) and p3 (0,0,12).
         bezierCurve.points[3] = this.points[3] + (this.points[3] - this.points[2]);
         bezierCurve.points[1] = this.points[3] + (1f / 3f * this.points[3] - 1f / 3f * this.points[2]);
-        bezierCurve.points[2] = this.points[3] + (this.points[3] - this.points[2]) + (1f / 3f * (this.points[3] + (this.points[3] - this.points[2])) - 1f / 3f * this.points[3]);
+        bezierCurve.points[2] = this.points[3] + (this.points[3] - this.points[2]) - (1f / 3f * (this.points[3] + (this.points[3] - this.points[2])) - 1f / 3f * this.points[3]);
         bezierCurve.roadName = this.roadName;
         bezierCurve.roadWidth = this.roadWidth;
         bezierCurve.frontLength = this.frontLength;
         bezierCurve.backLength = this.backLength;
-        bezierCurve.nextNodes.Add(this);
         bezierCurve.previousNodes.Clear();
+        bezierCurve.previousNodes.Add(this);
         bezierCurve.iteratoror = this.iteratoror + 1;
         this.nextNodes.Add(bezierCurve);
         return gameObject;
@@ -179,11 +183,11 @@ public partial class BezierCurve2 : MonoBehaviour {
         // Pulls connectTo's first handle back along its chord and 0.5 down.
         connectTo.points[1] = connectTo.points[0] + 1f / 3f * (connectTo.points[0] - connectTo.points[3]) - new Vector3(0f, 0.5f, 0f);
         connectTo.rearNode = connectTo.points[0];
-        connectTo.nextNodes.Add(this);
-        this.previousNodes.Add(connectTo);
+        connectTo.previousNodes.Add(this);
+        this.nextNodes.Add(connectTo);
         connectTo.iteratoror = this.iteratoror + 1;
         // Start rebuilds all four points from rearNode and frontNode. It then calls DestroyThis on
-        // every previous node, connectTo included, and clears the list.
+        // every previous node and clears the list.
         this.Start();
         return connectTo.gameObject;
     }
@@ -234,6 +238,11 @@ public partial class BezierCurve2 : MonoBehaviour {
         }
     }
     public void OnDrawGizmos() {
+        if (this.drawingGizmos) {
+            return;
+        }
+        this.drawingGizmos = true;
+        try {
         for (int i = 0; i <= 50; i++) {
             if (i % 2 == 0) {
                 Gizmos.color = new Color(1f, 0f, 0.294117659f, 1f);
@@ -304,6 +313,9 @@ public partial class BezierCurve2 : MonoBehaviour {
                 }
             }
         }
+        } finally {
+            this.drawingGizmos = false;
+        }
     }
     /// <summary>
     /// Anchored at the curve point nearest the fixed probe; the direction is shortened by 1/scale.
@@ -342,4 +354,6 @@ public partial class BezierCurve2 : MonoBehaviour {
 
     public string roadName;
     public int iteratoror;
+
+    private bool drawingGizmos;
 }

@@ -171,9 +171,9 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 					
 					foreach (var dupe in dupes)
 					{
-						// RemoveAll also removes the first pair when it shares a key with a later
-						// one, so two pairs with the same key are both dropped.
-						connectedConnectors.RemoveAll(x => x.Key == dupe && x.Value == i);
+						// Removes the last matching pair, so the first pair with value i is kept
+						// even when it shares a key with a later one.
+						connectedConnectors.RemoveAt(connectedConnectors.FindLastIndex(x => x.Key == dupe && x.Value == i));
 					}
 									
 					// This recolours the prefab asset's children, not a spawned copy, so it
@@ -271,8 +271,9 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void InternalLoadProperties()
 	{
-		// Runs before the empty check below, so an empty or non-numeric stored value throws here.
-		label1number = int.Parse(localBlockProperties.modIOPropertyData.stringValues[keysToEdit[0]].Split('-')[0]);
+		// An empty stored value keeps the current label number; a non-numeric one throws here.
+		if (!string.IsNullOrEmpty(localBlockProperties.modIOPropertyData.stringValues[keysToEdit[0]]))
+			label1number = int.Parse(localBlockProperties.modIOPropertyData.stringValues[keysToEdit[0]].Split('-')[0]);
 		connectedConnectors = new List<KeyValuePair<string, int>>();
 
 		string rawData = localBlockProperties.modIOPropertyData.stringValues[keysToEdit[0]];
@@ -293,7 +294,7 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 		if (!string.IsNullOrEmpty(rawData))
 		{
 			// Needs a dash in the value; with no dash, index 1 is out of range.
-			List<string> stringConnectors = rawData.Split('-')[1].Split(',').ToList();
+			List<string> stringConnectors = rawData.Split('-')[1].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
 			
 
 			foreach (string s in stringConnectors)
@@ -351,6 +352,8 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 												{
 													
 													connectedConnectors.Add(new KeyValuePair<string,int>(blockUID, connector.GetConnectorID()));
+
+													connector.outgoingConnections.Add(t);
 													
 													labelSlot1.textValue = IDName(t.connectorID) + " >>> " + IDName(t.targetUID);
 											
@@ -366,13 +369,11 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 									}
 									else if (i.myBlockProps.GetBlockEditV18() is BlockEdit_v18_WriteableSign)
 									{
-										// The sign branch still reads connectors through
-										// GetComponentInChildren of the connector template on that
-										// block, which is null when the earlier branch did not
-										// match.
+										// This block has no connector template, so its connectors are
+										// read from its children (as in the branches below).
 										BlockEdit_v18_WriteableSign sign = (BlockEdit_v18_WriteableSign)i.myBlockProps.GetBlockEditV18();
 										
-										foreach (Connector_Base connectorToAdd in i.myBlockProps.GetComponentInChildren<BlockEdit_v18_ConnectorTemplate>().GetConnectors())
+										foreach (Connector_Base connectorToAdd in i.myBlockProps.GetComponentsInChildren<Connector_Base>())
 										{
 											if (connectorToAdd.GetConnectorID() == connectorID)
 											{
@@ -406,7 +407,7 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 									{
 										BlockEdit_v18_RoadABCD t_bl = (BlockEdit_v18_RoadABCD) i.myBlockProps.GetBlockEditV18();
 										
-										foreach (Connector_Base connectorToAdd in i.myBlockProps.GetComponentInChildren<BlockEdit_v18_ConnectorTemplate>().GetConnectors())
+										foreach (Connector_Base connectorToAdd in i.myBlockProps.GetComponentsInChildren<Connector_Base>())
 										{
 											if (connectorToAdd.GetConnectorID() == connectorID)
 											{
@@ -438,7 +439,7 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 									}
 									else
 									{
-										foreach (Connector_Base c2 in i.myBlockProps.GetComponentInChildren<BlockEdit_v18_ConnectorTemplate>().GetConnectors())
+										foreach (Connector_Base c2 in i.myBlockProps.GetComponentsInChildren<Connector_Base>())
 										{
 											if (c2.GetConnectorID() == connectorID)
 											{
@@ -493,8 +494,8 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 	}
 
 	/// <summary>
-	/// Only the first outgoing connection of connectors[0] is saved, for example "3-12". With none
-	/// it saves "3-". updateSlots and breakValidation are not read.
+	/// The outgoing connections of connectors[0] are saved comma-separated, for example "3-12,14".
+	/// With none it saves "3-". updateSlots and breakValidation are not read.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void UpdateThisBlockEdit(bool updateSlots, bool breakValidation)
@@ -504,9 +505,8 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 		bool done = false;
 		foreach (ConnectionStruct pair in connectors[0].outgoingConnections)
 		{
-			data += pair.connectorID;
+			data += (done ? "," : "") + pair.connectorID;
 			done = true;
-			break;
 		}
 
 		if (!done)

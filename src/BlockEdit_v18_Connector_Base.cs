@@ -180,11 +180,12 @@ public class BlockEdit_v18_Connector_Base : BlockEdit_v18
 
         // Decide where do grab the right connection structs. Because all blocks have different FUCKING KEYS! grr
         BlockEdit_v18_Connector_Base blockedit = this;
+        List<ConnectionStruct> hubConnections = blockedit.GetSpecificLocalConnHubList(hubID);
 
         // Go over all connectors and check just the connections that haven't been connected yet
-        for (int i = blockedit.id_1_ConnectedHubs.Count - 1; i >= 0; i--)
+        for (int i = hubConnections.Count - 1; i >= 0; i--)
         {
-            ConnectionStruct s = blockedit.id_1_ConnectedHubs[i];
+            ConnectionStruct s = hubConnections[i];
 
             // Only consider overlap or single-ended connections
             if (!s.connectedToAnotherConnector || s.localConnectorUID == "NONE")
@@ -273,6 +274,7 @@ public class BlockEdit_v18_Connector_Base : BlockEdit_v18
                     KEY_connectedBlockBase = properties.GetMainKeyBase();
 
                     BlockProperties connectedNewBlockProperties = BlockUtils.GetBlockPropertiesFromUID(splitStr[0], central.blockDatabase);
+                    if (connectedNewBlockProperties == null) continue;
                     int reconnectConnectorID = int.Parse(splitStr[1]);
 
                     // Stored struct is built with a 1-based suffix, e.g. "_1" for hub 0.

@@ -75,10 +75,10 @@ public class CameraGuideFollower : MonoBehaviour
 				this.up = Mathf.Clamp(4f * this.goToUpPosition, -30f, 30f);
 			}
 			float num3 = ((this.guide.transform.localEulerAngles.y >= 180f) ? 1f : -1f);
-			// 0.5 / v²: a car at rest gives infinity, not NaN, so only the NaN case is caught by
-			// the check below.
+			// 0.5 / v²: a car at rest gives infinity, which the check below resets to 0 along
+			// with NaN.
 			float num4 = 0.5f / this.car.rb.velocity.sqrMagnitude;
-			if (float.IsNaN(num4))
+			if (float.IsNaN(num4) || float.IsInfinity(num4))
 			{
 				num4 = 0f;
 			}

@@ -28,8 +28,8 @@ public class CameraGuideScript : MonoBehaviour
 		{
 			return;
 		}
-		// Below y = 0 the guide is snapped to the car once and its velocity cleared; spawnTicker
-		// is never reset here.
+		// Below y = 0 the guide is snapped to the car and its velocity cleared; spawnTicker
+		// restarts with each snap.
 		if (this.car.bc.transform.position.y < 0f)
 		{
 			if (!this.isSpawning)
@@ -37,6 +37,7 @@ public class CameraGuideScript : MonoBehaviour
 				this.ownRB.position = this.car.bc.transform.position;
 				this.ownRB.velocity = Vector3.zero;
 				this.spawnTimer = 0.25f;
+				this.spawnTicker = 0f;
 				this.isSpawning = true;
 			}
 			if (this.spawnTicker < this.spawnTimer)

@@ -53,7 +53,7 @@ public class ConnectorObject : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnDestroy()
     {
-        origin.redrawConnectorObjects.RemoveListener(DrawConnector);
-        target.redrawConnectorObjects.RemoveListener(DrawConnector);
+        if (origin != null) origin.redrawConnectorObjects.RemoveListener(DrawConnector);
+        if (target != null) target.redrawConnectorObjects.RemoveListener(DrawConnector);
     }
 }

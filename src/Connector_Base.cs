@@ -106,20 +106,20 @@ public partial class Connector_Base : MonoBehaviour
                     {
                         if (propBlock.myBlockProps.userCreatableBlockCommonInformation.originalItemObject.SmallModbox == userCreatableBlockCommonInformation.originalItemObject.SmallModbox)
                         {
-                            // The inner loop tests propBlock but reads BlockProp, so a match gives
-                            // the outer block.
-                            if (!BlockProp.levelUID.Equals(""))
+                            // The inner loop tests and reads propBlock, so a match gives the prop
+                            // block.
+                            if (!propBlock.myBlockProps.levelUID.Equals(""))
                             {
-                                if (BlockProp.levelUID == levelUID)
+                                if (propBlock.myBlockProps.levelUID == levelUID)
                                 {
-                                    localBlockProperties = BlockProp;
+                                    localBlockProperties = propBlock.myBlockProps;
                                 }
                             }
-                            else if (!BlockProp.modIOPropertyData.stringValues["custom.level.uid"].Equals(""))
+                            else if (!propBlock.myBlockProps.modIOPropertyData.stringValues["custom.level.uid"].Equals(""))
                             {
-                                if (BlockProp.modIOPropertyData.stringValues["custom.level.uid"] == levelUID)
+                                if (propBlock.myBlockProps.modIOPropertyData.stringValues["custom.level.uid"] == levelUID)
                                 {
-                                    localBlockProperties = BlockProp;
+                                    localBlockProperties = propBlock.myBlockProps;
                                 }
                             }
                         }

@@ -61,9 +61,9 @@ public class ControllerBillboard : MonoBehaviour
 					this.Disabledoffset = component2.Disabledoffset;
 					this.Speed = component2.Speed;
 				}
-				// Lerp factor is Time.deltaTime * Speed. With time scale 0 deltaTime is 0, so the
-				// sign does not move.
-				position = Vector3.Lerp(this.Billboard.transform.position, this.pos, Time.deltaTime * this.Speed);
+				// Lerp factor is Time.unscaledDeltaTime * Speed, so the sign moves while time
+				// scale is 0.
+				position = Vector3.Lerp(this.Billboard.transform.position, this.pos, Time.unscaledDeltaTime * this.Speed);
 			}
 			else
 			{
@@ -73,7 +73,7 @@ public class ControllerBillboard : MonoBehaviour
 					this.Disabledoffset = component3.Disabledoffset;
 					this.Speed = component3.Speed;
 				}
-				position = Vector3.Lerp(this.Billboard.transform.position, this.downpos, Time.deltaTime * this.Speed);
+				position = Vector3.Lerp(this.Billboard.transform.position, this.downpos, Time.unscaledDeltaTime * this.Speed);
 			}
 			this.rb.MovePosition(position);
 		}

@@ -32,16 +32,33 @@ public class ControllerDisconnectionHandler : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnEnable()
     {
-        ReInput.ControllerConnectedEvent += ReInput_ControllerDisconnectedEvent;
+        ReInput.ControllerConnectedEvent += ReInput_ControllerConnectedEvent;
         ReInput.ControllerPreDisconnectEvent += ReInput_ControllerDisconnectedEvent;
         ReInput.ControllerDisconnectedEvent += ReInput_ControllerDisconnectedEvent;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnDisable()
     {
-        ReInput.ControllerConnectedEvent -= ReInput_ControllerDisconnectedEvent;
+        ReInput.ControllerConnectedEvent -= ReInput_ControllerConnectedEvent;
         ReInput.ControllerPreDisconnectEvent -= ReInput_ControllerDisconnectedEvent;
         ReInput.ControllerDisconnectedEvent -= ReInput_ControllerDisconnectedEvent;
+    }
+
+    private void ReInput_ControllerConnectedEvent(ControllerStatusChangedEventArgs args)
+    {
+        if (args.controller == null)
+        {
+            return;
+        }
+
+        IList<Player> humanPlayers = ReInput.players.GetPlayers(true);
+        for (int i = 0; i < humanPlayers.Count; i++)
+        {
+            if (humanPlayers[i].controllers.Controllers.Contains(args.controller))
+            {
+                DisconnectedPlayers.RemoveAll(p => p == i);
+            }
+        }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -121,8 +138,8 @@ public class ControllerDisconnectionHandler : MonoBehaviour
 
         Debug.Log("Update ControllerDisconnectionHandler");
 
-        // The overlay follows the list every frame. A player leaves the list once GetPlayer
-        // reports it playing again.
+        // The overlay follows the list every frame. A player leaves the list once its controller
+        // connects again or GetPlayer reports it no longer playing.
         if (DisconnectedPlayers.Count > 0)
         {
             ControllerDisconnectedUI.StartShowingUI();
@@ -136,9 +153,9 @@ public class ControllerDisconnectionHandler : MonoBehaviour
         for (int i = 0; i < DisconnectedPlayers.Count; i++)
         {
             myPlayer = ReInput.players.GetPlayer(DisconnectedPlayers[i]);
-            if (myPlayer.isPlaying)
+            if (!myPlayer.isPlaying)
             {
-                DisconnectedPlayers.Remove(DisconnectedPlayers[i]);
+                DisconnectedPlayers.RemoveAt(i--);
             }
         }
     }

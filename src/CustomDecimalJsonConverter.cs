@@ -40,10 +40,20 @@ public class CustomDecimalJsonConverter : JsonConverter
 			return;
 		}
 		// The converter removes itself from the serializer so that the fallback Serialize call
-		// does not recurse into it. After this the converter stays unregistered for the rest of
-		// that serializer's run.
+		// does not recurse into it. It is put back at its place once that call returns.
+		int index = jSerializer.Converters.IndexOf(this);
 		jSerializer.Converters.Remove(this);
-		jSerializer.Serialize(jWriter, value);
+		try
+		{
+			jSerializer.Serialize(jWriter, value);
+		}
+		finally
+		{
+			if (index >= 0)
+			{
+				jSerializer.Converters.Insert(index, this);
+			}
+		}
 	}
 
 	public static bool IsWholeValue(object value)

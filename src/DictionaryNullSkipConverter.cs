@@ -63,6 +63,14 @@ public class DictionaryNullskipConverter : JsonConverter
 		return typeof(IDictionary<string, object>).IsAssignableFrom(objType);
 	}
 
+	public override bool CanWrite
+	{
+		get
+		{
+			return false;
+		}
+	}
+
 	public override void WriteJson(JsonWriter jWriter, object value, JsonSerializer jSerializer)
 	{
 		jSerializer.Serialize(jWriter, value);

@@ -101,11 +101,11 @@ public class FadeGhostModel : MonoBehaviour
 
         fadeAmount = 1 - fadeAmount;
 
-        // Beyond 17 units the scaled value is 0.5 or less, and materials keep the last alpha they
-        // were given.
+        // Beyond 17 units the scaled value is 0.5 or less, and materials are set back to full
+        // alpha.
         if (scaledPlayerDist <= 0.5f)
         {
-            return;
+            fadeAmount = 1f;
         }
 
         if (fadeAmount < 0.15f)
@@ -122,6 +122,11 @@ public class FadeGhostModel : MonoBehaviour
             if (item == null)
             {
                 removeThis = Mathf.Max(removeThis, fadeTheseTransforms.IndexOf(item));
+                continue;
+            }
+
+            if (item.GetComponent<Renderer>() == null)
+            {
                 continue;
             }
 

@@ -370,7 +370,7 @@ public partial class FlyingCameraScript : MonoBehaviour
 		}
 		if (iterator < 0)
 		{
-			return Mathf.CeilToInt(Mathf.InverseLerp(0f, -(listCount + 1), iterator) * listCount);
+			return ((iterator % listCount) + listCount) % listCount;
 		}
 		if (iterator >= listCount)
 		{

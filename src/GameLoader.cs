@@ -37,11 +37,11 @@ public class GameLoader : MonoBehaviour
 
     public void Awake()
     {
-        // Displays up to 120 Hz sync every second blank, which halves the rate. The
+        // Displays up to 120 Hz sync every blank, which keeps the full rate. The
         // targetFrameRate values set on the other branches only apply if vSync is off.
         if (Screen.currentResolution.refreshRate < 121)
         {
-            QualitySettings.vSyncCount = 2;
+            QualitySettings.vSyncCount = 1;
         }
         else if (Screen.currentResolution.refreshRate < 241)
         {

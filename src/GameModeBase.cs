@@ -85,9 +85,9 @@ public abstract partial class GameModeBase : MonoBehaviour
 		// Rounds to hundredths. Example: 75.456 becomes 75.46, giving 15.46 seconds and 1 minute.
 		float num = Mathf.Round(time * 100f) / 100f;
 		float num2 = num % 60f;
-		int ticks = (int)((time - num2) / 60f);
-		// Seconds within 5 of a full minute roll over into the next minute with 0 seconds.
-		if (num2 + 5f >= 60f)
+		int ticks = (int)((num - num2) / 60f);
+		// Seconds that reach a full minute roll over into the next minute with 0 seconds.
+		if (num2 >= 60f)
 		{
 			num2 = 0f;
 			ticks++;

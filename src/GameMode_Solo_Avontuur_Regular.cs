@@ -110,8 +110,8 @@ public class GameMode_Solo_Avontuur_Regular : GameModeBase
 	{
 		if (currentWinComparer == WinComparerEnum.DefaultRace)
 		{
-			// Counts as new only while no score is stored.
-			return WinCompare.instance.soloRegularRaceHighScore == 0f;
+			// Counts as new while no score is stored, or when a won race beats the stored score.
+			return WinCompare.instance.soloRegularRaceHighScore == 0f || (result.IsVictory && result.time < WinCompare.instance.soloRegularRaceHighScore);
 		}
 		return false;
 	}
@@ -120,7 +120,7 @@ public class GameMode_Solo_Avontuur_Regular : GameModeBase
 	{
 		if (currentWinComparer == WinComparerEnum.DefaultRace)
 		{
-			return WinCompare.instance.soloRegularRaceHighScore == 0f;
+			return WinCompare.instance.soloRegularRaceHighScore == 0f || (result.IsVictory && result.time < WinCompare.instance.soloRegularRaceHighScore);
 		}
 		return false;
 	}

@@ -336,8 +336,8 @@ public partial class GeneralLevelLoader : MonoBehaviour
 
 	public bool DoLoad_v14()
 	{
-		// Line 1 must have more than four comma fields before the header is read. Lines 2 to 4 and
-		// 7 are used as version parts and a stage id.
+		// Line 1 must have more than four comma fields before the header is read. Its fields 2 to 4
+		// and 7 are used as version parts and a stage id.
 		if (lines.Length > 1)
 		{
 			string[] array = lines[1].Split(',');
@@ -346,30 +346,30 @@ public partial class GeneralLevelLoader : MonoBehaviour
 				int groundMaterial;
 				if (loadType == GameEditorSwitch.game)
 				{
-					groundMaterial = ((globalBlockList.isBeta.GetComponent<IsBetaBlockList>() != null) ? globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(lines[7]))).GetComponent<LevelBlock>().groundMaterial : ((!Application.isEditor) ? 1 : globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse((!BG.isBeta) ? lines[7] : ((float.Parse(lines[7]) / 100f).ToString() ?? "")))).GetComponent<LevelBlock>().groundMaterial));
+					groundMaterial = ((globalBlockList.isBeta.GetComponent<IsBetaBlockList>() != null) ? globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(array[7]))).GetComponent<LevelBlock>().groundMaterial : ((!Application.isEditor) ? 1 : globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse((!BG.isBeta) ? array[7] : ((float.Parse(array[7]) / 100f).ToString() ?? "")))).GetComponent<LevelBlock>().groundMaterial));
 					// This packs the version as major, then minor and patch padded to two digits.
 					// For example, 14, 3, 7 becomes 140307.
-					newGameMaster.gameBalance.levelLoaderMod = int.Parse(global::System.String.Format("{0}{1:00}{2:00}", lines[2].Trim('\"'), lines[3].Trim('\"'), lines[4].Trim('\"')));
-					newGameMaster.gameBalance.levelLoaderVersion = string.Format("{0}.{1}.{2}", lines[2].Trim('\"'), lines[3].Trim('\"'), lines[4].Trim('\"'));
+					newGameMaster.gameBalance.levelLoaderMod = int.Parse(global::System.String.Format("{0}{1:00}{2:00}", array[2].Trim('\"'), array[3].Trim('\"'), array[4].Trim('\"')));
+					newGameMaster.gameBalance.levelLoaderVersion = string.Format("{0}.{1}.{2}", array[2].Trim('\"'), array[3].Trim('\"'), array[4].Trim('\"'));
 					newGameMaster.SetIsPatchedLevel(array[0]);
 				}
 				else
 				{
 					if (BG.isBeta)
 					{
-						groundMaterial = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(lines[7]) / 100f)).GetComponent<LevelBlock>().groundMaterial;
+						groundMaterial = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(array[7]) / 100f)).GetComponent<LevelBlock>().groundMaterial;
 					}
 					else
 					{
 						Block blockByStageID;
 						if (globalBlockList.isBeta.GetComponent<IsBetaBlockList>() != null)
 						{
-							blockByStageID = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(lines[7])));
+							blockByStageID = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(array[7])));
 							groundMaterial = blockByStageID.GetComponent<LevelBlock>().groundMaterial;
 						}
 						else
 						{
-							blockByStageID = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(lines[7])));
+							blockByStageID = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(array[7])));
 							groundMaterial = blockByStageID.GetComponent<LevelBlock>().groundMaterial;
 						}
 					}
@@ -381,9 +381,9 @@ public partial class GeneralLevelLoader : MonoBehaviour
 		var LOD = loadType == GameEditorSwitch.game ? newGameMaster.lodManager : newCentral.lodManager;
 		LOD.dynamicallyAdjustLOD = false;
 		float num = 0;
-		// Block rows start at line 1, the same line used as the header above. GUIDs use i - 1, so
-		// the first row gets index 0.
-		for (var i = 1; i < lines.Length; ++i)
+		// Block rows start at line 2, after the header above. GUIDs use i - 1, so
+		// the first row gets index 1.
+		for (var i = 2; i < lines.Length; ++i)
 		{
 			if (String.IsNullOrEmpty(lines[i]))
 			{

@@ -84,9 +84,9 @@ public partial class GenericLvlSelListItem : MonoBehaviour
 				theButton.interactable = false;
 			}else
 			{
-				// A directory with any levels draws as a folder named with a trailing "/"; an
-				// empty levelList draws as a level.
-				if (!(dir.linkedObject.levelList.Count == 0)){this.levelIcon.sprite = this.folder;this.levelName.text = dir.linkedObject.directoryName+"/";
+				// A directory, even an empty one, draws as a folder named with a trailing "/"; a
+				// level entry draws as a level.
+				if (!dir.isLevel){this.levelIcon.sprite = this.folder;this.levelName.text = dir.linkedObject.directoryName+"/";
 				}else{
 					var tex=dir.theZeeplevel.levelName;
 					this.levelName.text = tex;
@@ -99,6 +99,7 @@ public partial class GenericLvlSelListItem : MonoBehaviour
 					}else{
 						this.levelIcon.sprite = this.levelWithoutImage;
 					}
+					Destroy(texture2D);
 				}
 				theButton.interactable = true;
 			}

@@ -108,8 +108,8 @@ public partial class GenericNavigator : MonoBehaviour
 
         if (lockForInput) return;
 
-        // Debounce is re-armed each frame before input is read; it is cleared below only once a
-        // direction has been held past 0.25 s or released.
+        // Debounce is re-armed each frame before input is read; it is cleared below on the first
+        // frame of a press, once a direction has been held past 0.25 s, or on release.
         if (!debounce) debounce = true;
 
         // Falls back to dynamicDefault when nothing is selected; the directional code below
@@ -125,7 +125,8 @@ public partial class GenericNavigator : MonoBehaviour
         // A held direction moves one step, then repeats every frame once held longer than 0.25 s.
         if ((buttonPressed.y > 0 || buttonPressed.y < 0 || buttonPressed.x > 0 || buttonPressed.x < 0) && debounce)
         {
-            pressTimer += Time.deltaTime;
+            if (pressTimer == 0f) debounce = false;
+            pressTimer += Time.unscaledDeltaTime;
             if(pressTimer > 0.25f) debounce = false;
         }
         else if(buttonPressed.y == 0 && buttonPressed.x == 0)

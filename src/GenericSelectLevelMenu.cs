@@ -120,9 +120,9 @@ public class GenericSelectLevelMenu : BaseUI
 	{
 		try
 		{
-			// Example: 13 entries at 6 per page gives 3 pages. On an error totalPages keeps its
-			// old value.
-			this.totalPages = (int)Mathf.CeilToInt((float)(currentDirectory.directoryCounterThing / (float)navigator.amountPerPage));
+			// Example: 13 entries at 6 slots a page, one of them folder-up or overview, gives 3
+			// pages. On an error totalPages keeps its old value.
+			this.totalPages = (int)Mathf.CeilToInt((float)(currentDirectory.directoryCounterThing / (float)(navigator.amountPerPage - 1)));
 		}
 		catch(Exception e)
 		{
@@ -220,7 +220,7 @@ public class GenericSelectLevelMenu : BaseUI
 
 			if (currentDirectory.directoryCounterThing > 0)
 			{
-				int amountOfLevels = 0;
+				int amountOfLevels = currentPage * (navigator.amountPerPage - 1);
 				
 				for (int i=0; i<listItems.Count; i++)
 				{
@@ -238,9 +238,10 @@ public class GenericSelectLevelMenu : BaseUI
 					else
 					{
 						// Slot index plus the page offset must not exceed the directory count.
-						// Levels are taken from levelList by a running counter that starts at 0 on
-						// every page, so the page offset does not change which levels are drawn.
-						if (listItems.IndexOf(item) + (currentPage * navigator.amountPerPage) <= currentDirectory.directoryCounterThing)
+						// Levels are taken from levelList by a running counter that starts at the
+						// page offset (one slot a page is the folder-up or overview), so each page
+						// draws its own levels.
+						if (listItems.IndexOf(item) + (currentPage * (navigator.amountPerPage - 1)) <= currentDirectory.directoryCounterThing)
 						{
 							if (amountOfLevels < currentDirectory.linkedObject.levelList.Count)
 							{

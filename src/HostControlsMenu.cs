@@ -144,8 +144,9 @@ public class HostControlsMenu : BaseUI
 		    
 		    if (!Networker.Instance.IsConnectedAsHost)
 		    {
-			    home_backButton.interactable = false;
+			    home_roomSettingsButton.interactable = false;
 			    home_roomSettingsButton.GetComponent<Image>().color = Color.gray;
+			    home_playerManagerButton.interactable = false;
 			    home_playerManagerButton.GetComponent<Image>().color = Color.gray;
 			    home_playlistButton.interactable = false;
 			    
@@ -326,9 +327,9 @@ public class HostControlsMenu : BaseUI
 
     public void FixCurrentPageIfPlayerLeft()
     {
-        // Recomputes the unban page count, not maxPlayerPage, which this class never changes from
-        // 0.
+        // Recomputes the unban page count and maxPlayerPage.
         GetMaxUnbanPlayer();
+        GetMaxPlayerPage();
         
         if (currentPlayerPage > maxPlayerPage)
         {
@@ -354,6 +355,11 @@ public class HostControlsMenu : BaseUI
 
     }
     
+    
+    private void GetMaxPlayerPage()
+    {
+        maxPlayerPage = Mathf.Max(0, (int)Mathf.Ceil(PlayerManager.Instance.NetworkedPlayers.GetPlayers().Count / (float)navigator.amountPerPage) - 1);
+    }
     
     public void UnbanPlayerNextPage()
     {
@@ -397,6 +403,7 @@ public class HostControlsMenu : BaseUI
     {
         // Wraps the same way as the unban pages, using maxPlayerPage.
         ++currentPlayerPage;
+        GetMaxPlayerPage();
         if (currentPlayerPage > maxPlayerPage)
         {
             currentPlayerPage = 0;
@@ -429,6 +436,7 @@ public class HostControlsMenu : BaseUI
     public void PlayerManagerPreviousPage()
     {
         --currentPlayerPage;
+        GetMaxPlayerPage();
         if (currentPlayerPage < 0)
         {
             currentPlayerPage = maxPlayerPage;

@@ -65,9 +65,9 @@ public class InputActionGroupScriptableObject : ScriptableObject
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string GetLocalizedName()
     {
-        // Needs at least one action owned by the current player and assigned to its current
-        // controller. With none, FirstOrDefault yields null.
-        return this.Actions.FirstOrDefault((InputActionScriptableObject a) => a.Player == InputPlayerScriptableObject.currentPlayer && ZeepInput.IsActionAssignedToCurrentController(a.ID)).GetLocalizedName();
+        // The first action owned by the current player and assigned to its current controller
+        // names the group. With none, the name is empty.
+        return this.Actions.FirstOrDefault((InputActionScriptableObject a) => a.Player == InputPlayerScriptableObject.currentPlayer && ZeepInput.IsActionAssignedToCurrentController(a.ID))?.GetLocalizedName() ?? string.Empty;
     }
 
     public bool GetPressed()

@@ -45,7 +45,7 @@ public class InputPlayerScriptableObject : ScriptableObject
         // The menu map loads disabled and the others load enabled. The SetMapsEnabled calls below
         // then disable maps for all three controller types, so input stays off until an Enable
         // method runs.
-        this.player.controllers.maps.LoadMap(ControllerType.Keyboard, 0, 0, this.Menu.layoutId, false);
+        this.player.controllers.maps.LoadMap(ControllerType.Keyboard, 0, this.Menu.categoryId, this.Menu.layoutId, false);
         this.player.controllers.maps.LoadMap(ControllerType.Keyboard, 0, this.Gameplay.categoryId, this.Gameplay.layoutId, true);
         this.player.controllers.maps.LoadMap(ControllerType.Keyboard, 0, this.Online.categoryId, this.Online.layoutId, true);
         this.player.controllers.maps.LoadMap(ControllerType.Keyboard, 0, this.Spectate.categoryId, this.Spectate.layoutId, true);

@@ -66,9 +66,9 @@ public partial class KickPlayerListItem : MonoBehaviour
 
         if (purpose == FilterPurpose.AvatarName)
         {
-            // This appends to the text just before the closing bracket of the character class is
-            // already written, so the dot and space end up after the class and not inside it.
-            RegexWhitelist += "\\. "; // for avatar names
+            // This inserts the dot and space just before the closing bracket of the character
+            // class, so they end up inside the class.
+            RegexWhitelist = RegexWhitelist.Insert(RegexWhitelist.Length - 1, "\\. "); // for avatar names
         }
 
         Regex rgx = new Regex(RegexWhitelist);

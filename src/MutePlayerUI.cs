@@ -61,7 +61,7 @@ public class MutePlayerUI : BaseUI
 
         //filter the steamprofilename
 
-        RegexWhitelist += "\\. "; // for avatar names
+        RegexWhitelist = RegexWhitelist.Insert(RegexWhitelist.Length - 1, "\\. "); // for avatar names
 
         System.Text.RegularExpressions.Regex rgx = new System.Text.RegularExpressions.Regex(RegexWhitelist);
         string rge = rgx.Replace(input, "");

@@ -128,7 +128,7 @@ public class LEV_ColorMotherGizmo : MonoBehaviour
 	{
 		// The first call always runs because didStart is false, which gives every renderer its
 		// opaque material at Start.
-		if (!didStart || isTransparent || overrideThing)
+		if (!didStart || isTransparent || scaledTransparent || overrideThing)
 		{
 			didStart = true;
 			isTransparent = false;

@@ -33,8 +33,8 @@ public class LEV_CustomSlider : MonoBehaviour
 
 	/// <summary>
 	/// The value is mapped to 0..1 and then passed through the curve, whereas GetRealValue passes
-	/// it through the curve after mapping, so the two are not exact inverses unless the curve is
-	/// linear.
+	/// the slider value through the curve before mapping, so the two are not exact inverses unless
+	/// the curve is linear.
 	/// </summary>
 	public void SetSliderValue(float realValuee)
 	{
@@ -44,8 +44,8 @@ public class LEV_CustomSlider : MonoBehaviour
 
 	public float GetRealValue()
 	{
-		float a = Utilities.Map(slider.value, 0f, 1f, minValue, maxValue);
-		return curve.Evaluate(a);
+		float a = curve.Evaluate(slider.value);
+		return Utilities.Map(a, 0f, 1f, minValue, maxValue);
 	}
 
 	public void ValueChanged()

@@ -533,7 +533,7 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 			{
 				central.CallDuplicate();
 			}
-			if (central.usingKeyboard && Input.GetKeyDown(KeyCode.X) && !flag)
+			if (central.usingKeyboard && Input.GetKeyDown(KeyCode.X) && !flag && (isGrabbing || isDragging))
 			{
 				CycleGridXZ();
 			}
@@ -1133,8 +1133,8 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 				}
 				if (newGizmo || num2 >= gridAngle)
 				{
-					// The angle passed to DoRotate is the grid step, not the measured mouse angle.
-					DoRotate(up, grid);
+					// The angle passed to DoRotate is the rotation grid step, not the measured mouse angle.
+					DoRotate(up, 1f / gridR);
 					newGizmo = false;
 					motherOrigin = GetPivot();
 					debugPlane.position = motherOrigin + Vector3.down;
@@ -1236,9 +1236,9 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 				{
 					vector2.y = 0f;
 				}
-				// Only the change since the previous frame is applied, so rounded steps are never
-				// applied twice.
-				SetMotherPosition(motherOrigin + vector2 - rememberTranslation);
+				// The blocks receive only the change since the previous frame, so rounded steps are
+				// never applied twice.
+				SetMotherPosition(motherOrigin + vector2);
 				DoTranslate(vector2 - rememberTranslation);
 				rememberTranslation = vector2;
 				if (cycleGridYDebounce)

@@ -34,8 +34,12 @@ public class LEV_HotkeyButton : MonoBehaviour
 		{
 			central = Object.FindFirstObjectByType<LEV_LevelEditorCentral>();
 		}
-		// The listener is added in Awake; Action_UpdateHotkeys must already be assigned at that
-		// point.
+		// The listener is added in Awake; Action_UpdateHotkeys falls back to UpdateHotkey when it
+		// is not already assigned at that point.
+		if (Action_UpdateHotkeys == null)
+		{
+			Action_UpdateHotkeys = UpdateHotkey;
+		}
 		central.UI.onChangedHotkeys.AddListener(Action_UpdateHotkeys);
 	}
 

@@ -36,6 +36,7 @@ public class LEV_PauseMenu : MonoBehaviour
 	public void EnablePauseMenu()
 	{
 		gameObject.SetActive(true);
+		SetPanelVisible(true);
 		ReconnectMusicController mc = FindObjectOfType<ReconnectMusicController>();
 		if (mc)
 			mc.DampenMusic(SettingsUI.musicPrev / 2f);
@@ -100,8 +101,22 @@ public class LEV_PauseMenu : MonoBehaviour
 		
 		// The pause panel hides while settings are shown; Update brings it back when Escape leaves
 		// settings.
-		gameObject.SetActive(false);
+		SetPanelVisible(false);
 		FindObjectOfType<UIManager>().DeactivateForSettingsUI(false);
+	}
+
+	private void SetPanelVisible(bool visible)
+	{
+		CanvasGroup group = GetComponent<CanvasGroup>();
+		if (!group)
+		{
+			if (visible)
+				return;
+			group = gameObject.AddComponent<CanvasGroup>();
+		}
+		group.alpha = visible ? 1f : 0f;
+		group.interactable = visible;
+		group.blocksRaycasts = visible;
 	}
 
 	/// <summary>

@@ -341,12 +341,20 @@ public class LEV_ScalingPanel : MonoBehaviour
             Debug.LogWarning("don't do it while playing");
             return;
         }
-        // Despite the name, this is only global rotation mode; no Spawn check is made.
-        bool hasSpawnWithGmode = DataContainer.globalRotationMode;
+        // Global rotation mode combined with any Spawn in the selection.
+        bool atLeast1Spawn = false;
+        for (int j = 0; j < DataContainer.selectedBlocks.Count; j++)
+        {
+            if (DataContainer.selectedBlocks[j].isStart)
+            {
+                atLeast1Spawn = true;
+            }
+        }
+        bool hasSpawnWithGmode = atLeast1Spawn && DataContainer.globalRotationMode;
         for (int i = DataContainer.selectedBlocks.Count - 1; i >= 0; i--)
         {
-            // With global rotation on, outside global scaling nothing scales, and inside it only
-            // Spawn blocks are skipped.
+            // With global rotation on and a Spawn selected, outside global scaling nothing scales,
+            // and inside it only Spawn blocks are skipped.
             if ((
                 hasSpawnWithGmode 
                     && DataContainer.selectedBlocks[i].isStart

@@ -281,7 +281,7 @@ public partial class LEV_TREEGUNNN : MonoBehaviour {
 
     /// <summary>
     /// Runs every frame. It copies its IDs from the last selected block, or from the hovered block
-    /// when nothing is selected, and throws if that is null.
+    /// when nothing is selected, and does nothing if that is null.
     /// </summary>
     public void UpdateCurrentTree() {
         // Our block... or us...?
@@ -296,6 +296,9 @@ public partial class LEV_TREEGUNNN : MonoBehaviour {
         }
         else {
             selectionPaintBlock = LEV_LevelEditorCentral.current_blockGrabbing;
+            if (selectionPaintBlock == null) {
+                return;
+            }
             ID1 = selectionPaintBlock.myID.assetID;
             ID2 = selectionPaintBlock.myID.imageID;
             blockIDtoShoot = selectionPaintBlock.myID.ID;
@@ -409,7 +412,7 @@ public partial class LEV_TREEGUNNN : MonoBehaviour {
                 }
                 else {
                     // A hit on a child collider takes its prop from the parent.
-                    LEV_LevelEditorCentral.current_propGrabbing = hit.transform.parent.GetComponent<GeneralProp>();
+                    LEV_LevelEditorCentral.current_propGrabbing = hit.transform.parent != null ? hit.transform.parent.GetComponent<GeneralProp>() : null;
                 }
 
             }
@@ -465,7 +468,7 @@ public partial class LEV_TREEGUNNN : MonoBehaviour {
                         // Store data
                         TileSpawnData copyDataTag = LEV_LevelEditorCentral.current_blockGrabbing.coreSpawnData;
                         // Destroy old block
-                        hit.transform.gameObject.GetComponent<BlockPointer>().alter.RemoveBlockAt(central.blocks.IndexOf(central.selection.list.Last()), "From Pipette", false);
+                        hit.transform.gameObject.GetComponent<BlockPointer>().alter.RemoveBlockAt(central.blocks.IndexOf(LEV_LevelEditorCentral.current_blockGrabbing), "From Pipette", false);
                         // THEN, undo the dynamic bs so we can put it somewhere else
                         central.dynamic.onNextDynamicTick.Add(() => central.palleteSpawner.StartDynamicPaletteBuild(1));
                         // Clears itself first so this one-time callback cannot run again, then
@@ -627,6 +630,9 @@ public partial class LEV_TREEGUNNN : MonoBehaviour {
                 // if we have something to plant and we clicked on something to plant
                 if (central.input.click == true) {
                     coolDownTicker = coolDownTimer;
+                    if (currentMode == 0) {
+                        SpawnParticle(Mathf.CeilToInt(seedsPerSecond * Time.deltaTime));
+                    }
                 }
                 else {
                     // so you cant hold it 
@@ -638,8 +644,10 @@ public partial class LEV_TREEGUNNN : MonoBehaviour {
             }
 
         }
-        // Runs after the tool block, so the model is hidden by the end of every frame.
-        treeGunModel.gameObject.SetActive(false);
+        else {
+            // Hidden whenever the nature tool is not in use.
+            treeGunModel.gameObject.SetActive(false);
+        }
 
         // only update these as time passes
         for (int i = 0; i < seedsPool.Count; i++) {
@@ -685,7 +693,7 @@ public partial class LEV_TREEGUNNN : MonoBehaviour {
         LEV_PaletteSpawner.EditMeshColor();
 
         // then actually do the lazer
-        lazerParticles.transform.position = direction == Vector3.zero ? treeGunSpawnPoint.forward : direction;
+        lazerParticles.transform.position = treeGunSpawnPoint.position;
         lazerParticles.transform.rotation = trigger.transform.rotation;
         
         // Then also do the frickin scoop logic
@@ -721,12 +729,12 @@ public partial class LEV_TREEGUNNN : MonoBehaviour {
 
     public void SpawnParticle(int amount) {
         for (int i = 0; i < amount; i++) {
-            // Picks a random free index. With an empty freeSeeds list Random.Range(0,0) returns 0
-            // and the index read throws.
-            if (poolSize < seedsPool.Count) {
+            // Picks a random free index when one exists.
+            if (freeSeeds.Count > 0) {
                 // everything fine, get a free particle
                 int newSeedI = freeSeeds[Random.Range(0, freeSeeds.Count)];
                 LEV_TreeSeed newSeed = seedsPool[newSeedI];
+                newSeed.particleSpawner = this;
 
                 //position, direction
                 newSeed.Spawn(treeGunSpawnPoint.position, transform.TransformVector(spawnVelocity), currentBlockBeingPlanted.ToBlockProperties());
@@ -739,7 +747,7 @@ public partial class LEV_TREEGUNNN : MonoBehaviour {
                 newSeedTemp.poolIndex = seedsPool.Count;
                 seedsPool.Add(newSeedTemp);
                 newSeed.transform.position = treeGunSpawnPoint.position;
-                newSeedTemp.particleSpawner = newSeed.transform.GetChild(0).GetComponent<LEV_TREEGUNNN>();
+                newSeedTemp.particleSpawner = this;
 
                 newSeedTemp.Spawn(treeGunSpawnPoint.position, transform.TransformVector(spawnVelocity), currentBlockBeingPlanted.ToBlockProperties());
             }

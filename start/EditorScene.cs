@@ -389,6 +389,14 @@ namespace Start
             dynamicObject.inspector = Child("GunInspector", gun.transform, false).transform;
             Child("Header_MainLayout", Child("Header", dynamicObject.inspector, true).transform, true);
             gun.currentBlockBeingPlanted = gun.gameObject.AddComponent<LEV_TreeGunTreeHolder>();
+            // The seed prefab (under a switched-off holder): the seed that flies is its first child, with a model.
+            gun.seedPrefab = Add<LEV_TreeSeed>("SeedPrefab", Child("SeedPrefabs", gun.transform, false).transform);
+            gun.seedPrefab.enabled = false;
+            var seed = Add<LEV_TreeSeed>("Seed", gun.seedPrefab.transform);
+            seed.rb = seed.gameObject.AddComponent<Rigidbody>();
+            seed.ourCollider = seed.gameObject.AddComponent<SphereCollider>();
+            Child("SeedModel", seed.transform, true);
+            gun.seedCurve = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));
             gun.seedsPool = new List<LEV_TreeSeed>();
             gun.freeSeeds = new List<int>();
             gun.treeGunModel = Child("GunModel", gun.transform, false).transform;

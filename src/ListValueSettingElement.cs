@@ -89,7 +89,7 @@ public class ListValueSettingElement : MonoBehaviour
 
         // Invoke
         if (notify)
-            OnValueChanged.Invoke(changed ? CurrentValue + 1 : CurrentValue);
+            OnValueChanged.Invoke(CurrentValue);
     }
 
     // When we increase

@@ -5,6 +5,7 @@ public class MainMenuCursorHandler : MonoBehaviour
     public bool allowControl;
     public bool pressed;
     public bool hover;
+    private bool controllerHeld;
     public Texture2D regularC;
     public Texture2D hoverC;
     public Texture2D clickC;
@@ -52,8 +53,8 @@ public class MainMenuCursorHandler : MonoBehaviour
             pressed = true;
         }
         // Release is not blocked by window scaling, so pressed is cleared here as well.
-        if (Input.GetMouseButtonUp(0) || allowControl && Rewired_UI.
-            GetPrimaryActionButtonDown())
+        bool controllerNow = allowControl && GetPressed();
+        if (Input.GetMouseButtonUp(0) || controllerHeld && !controllerNow)
         {
             if (hover)
             {
@@ -64,6 +65,7 @@ public class MainMenuCursorHandler : MonoBehaviour
             }
             pressed = false;
         }
+        controllerHeld = controllerNow;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(

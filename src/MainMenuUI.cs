@@ -262,7 +262,7 @@ public class MainMenuUI : BaseUI
 
     /// <summary>
     /// Samples the current section's curve backwards, swaps the section halfway through, then snaps
-    /// to points[0] of the section it started from.
+    /// to points[0] of the next section.
     /// </summary>
     public IEnumerator Next(float duration)
     {
@@ -271,7 +271,7 @@ public class MainMenuUI : BaseUI
         // Wraps forward: with 6 positions, 5 goes to 0.
         var nextOne = CurrentPosition == PositionCameras.Count - 1 ? 0 : CurrentPosition + 1;
 
-        var toPosition = PositionCameras[CurrentPosition].points[0];
+        var toPosition = PositionCameras[nextOne].points[0];
 
         var fromRotation = transform.rotation;
 

@@ -131,7 +131,7 @@ public class PauseMenuUI : BaseUI {
     
     public IEnumerator QuitRoutine() {
         // A short real-time delay before tearing down, presumably so the button feedback can play.
-        yield return new WaitForSeconds(0.15f);
+        yield return new WaitForSecondsRealtime(0.15f);
         // Lobby and level references are cleared before the main-menu scene starts loading.
         ZeepkistNetwork.CurrentLobby = null;
         ZeepkistNetwork.Disconnect();

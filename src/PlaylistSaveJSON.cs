@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-[SerializeField]
+[System.Serializable]
 public class PlaylistSaveJSON
 {
     public string name;

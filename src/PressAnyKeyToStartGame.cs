@@ -42,7 +42,7 @@ public class PressAnyKeyToStartGame : MonoBehaviour
         if (animatingVideo == false)
         {
             // ButtonA is read as held, so the same press would also skip the video. The debounce
-            // flag is left false here, and skipping only needs ButtonA seen in a later frame.
+            // flag is left false here, and skipping waits until ButtonA has been released first.
             if (InputPlayer.GetCurrentInputState().ButtonA == true)
             {
                 //start game!
@@ -57,7 +57,11 @@ public class PressAnyKeyToStartGame : MonoBehaviour
         }
         else
         {
-            if (InputPlayer.GetCurrentInputState().ButtonA == true && debounce == false)
+            if (InputPlayer.GetCurrentInputState().ButtonA == false)
+            {
+                didit = false;
+            }
+            if (InputPlayer.GetCurrentInputState().ButtonA == true && debounce == false && didit == false)
             {
                 //force stop animating video.
                 StopCoroutine("AnimateVideo");

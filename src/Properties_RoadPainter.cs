@@ -139,9 +139,9 @@ public class Properties_RoadPainter : BlockEdit
 					num++;
 				}
 				bool flag2 = flag || num2 == 0;
-				// When there is no match and the leading value is not 0, the slot takes entry [1];
-				// that path throws when the list has only one entry.
-				int num4 = ((!flag2) ? ((num != 0) ? num3 : optionalLeadingPhsxMaterialIndex[1]) : ((num != 0) ? num3 : ((optionalLeadingPhsxMaterialIndex.Count <= 1) ? num3 : optionalLeadingPhsxMaterialIndex[1])));
+				// When there is no match and the leading value is not 0, the slot takes entry [1],
+				// or 50+i when the list has only one entry.
+				int num4 = ((!flag2) ? ((num != 0 || optionalLeadingPhsxMaterialIndex.Count <= 1) ? num3 : optionalLeadingPhsxMaterialIndex[1]) : ((num != 0) ? num3 : ((optionalLeadingPhsxMaterialIndex.Count <= 1) ? num3 : optionalLeadingPhsxMaterialIndex[1])));
 				RoadData roadDataByID = LevelEditor.Instance.GetRoadDataByID(base.GetPaintIDAt(i));
 				sharedMaterials[i] = (Material)Resources.Load(string.Concat("Road_Texture_MATERIALS/", roadDataByID.type.string1, "/", roadDataByID.type.string2, roadDataByID.type.name, "_Road_", num4));
 			}
@@ -244,7 +244,7 @@ public class Properties_RoadPainter : BlockEdit
 					num++;
 				}
 				bool flag2 = flag || num2 == 0;
-				int num4 = ((!flag2) ? ((num != 0) ? num3 : optionalLeadingPhsxMaterialIndex[1]) : ((num != 0) ? num3 : ((optionalLeadingPhsxMaterialIndex.Count <= 1) ? num3 : optionalLeadingPhsxMaterialIndex[1])));
+				int num4 = ((!flag2) ? ((num != 0 || optionalLeadingPhsxMaterialIndex.Count <= 1) ? num3 : optionalLeadingPhsxMaterialIndex[1]) : ((num != 0) ? num3 : ((optionalLeadingPhsxMaterialIndex.Count <= 1) ? num3 : optionalLeadingPhsxMaterialIndex[1])));
 				RoadData roadDataByID = LevelEditor.Instance.GetRoadDataByID(ID_onSelection);
 				selectionPaint = Resources.Load<Material>("Road_Texture_MATERIALS/" + roadDataByID.type.string1 + "/" + roadDataByID.type.string2 + roadDataByID.type.name + "_Road_" + num4);
 				materials[i] = selectionPaint;

@@ -69,8 +69,10 @@ public class RawImage_ScaleToAspect : MonoBehaviour
         textureHeight = image.texture.height;
         textureAspect = textureWidth / textureHeight;
         // Size is in canvas units. Example: 1920x1080 at scale factor 2 gives 960x540.
-        GetComponent<RectTransform>().sizeDelta = new Vector2(
-            (float)Screen.width / canvas.scaleFactor, 
-            (float)Screen.height / canvas.scaleFactor);
+        GetComponent<RectTransform>().sizeDelta = textureAspect > containerAspect
+            ? new Vector2((float)Screen.width / canvas.scaleFactor, 
+                (float)Screen.width / canvas.scaleFactor / textureAspect)
+            : new Vector2((float)Screen.height / canvas.scaleFactor * textureAspect, 
+                (float)Screen.height / canvas.scaleFactor);
     }
 }

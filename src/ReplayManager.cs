@@ -148,8 +148,9 @@ public class ReplayManager : MonoBehaviour
             newReplay.velocities = null;
             newReplay.Splits = new List<float>();
     
-            // Add throws if two legacy files map to the same level.
-            Replays.Add(level.LevelUID, newReplay);
+            // If two legacy files map to the same level, the faster one is kept.
+            if (!Replays.TryGetValue(level.LevelUID, out var kept) || newReplay.Time < kept.Time)
+                Replays[level.LevelUID] = newReplay;
             
             callback(((float)current) / totalLevels, current, totalLevels);
             current++;

@@ -228,7 +228,7 @@ public class SaveLoadPanel : MonoBehaviour
             char bruh = fileNameCharArray[fileNameCharArray.Length - 1];
             // A name ending in a digit gets its last two characters turned into "00". For example,
             // "Track7" becomes "Trac00". An all-zero name gets "00" appended. A one-character name
-            // other than "0" indexes past the array.
+            // other than "0" becomes "0".
             if(char.IsDigit(fileNameCharArray[fileNameCharArray.Length-1]))
             {
                 bool badZero = true;
@@ -246,7 +246,14 @@ public class SaveLoadPanel : MonoBehaviour
                     {
                         badZero = false;
                         fileNameCharArray[zeros] = '0';
-                        fileNameCharArray[zeros+1] = '0';
+                        if (zeros + 1 < fileNameCharArray.Length)
+                        {
+                            fileNameCharArray[zeros + 1] = '0';
+                        }
+                        else if (zeros > 0)
+                        {
+                            fileNameCharArray[zeros - 1] = '0';
+                        }
                         fileNameText = new string(fileNameCharArray);
                     }
 
@@ -276,8 +283,8 @@ public class SaveLoadPanel : MonoBehaviour
             foreach (string filePath in Directory.GetFiles(dir.FullName))
             {
                 FileInfo f = new FileInfo(filePath);
-                // The comparison adds ".lev", but the file is written without that suffix.
-                if (f.Name == (fileNameText + ".lev"))
+                // The comparison uses the same name the file is written under.
+                if (f.Name == fileNameText)
                 {
                     alreadyExistsText.color = new Vector4(alreadyExistsText.color.r, alreadyExistsText.color.g, alreadyExistsText.color.b, 1);
 

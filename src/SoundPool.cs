@@ -85,8 +85,8 @@ public class SoundPool : MonoBehaviour
 		{
 			if (waitTime >= 0f)
 			{
-				// Subtracting keeps any overshoot, so the average spacing stays at waitTime.
-				timer -= waitTime;
+				// Resetting drops any overshoot, so plays are never closer than waitTime.
+				timer = 0f;
 			}
 			// The last source moves to the front, so sources are reused in turn.
 			playThis = sources[sources.Count - 1];

@@ -59,10 +59,10 @@ public class SpeedDisplay : MonoBehaviour {
         // Scales the X value by 2π·0.75 (about 4.71). Color.Lerp clamps t, so any value above
         // about 0.21 already shows the maximum color.
         float num = OtherManager.absMouseSensX * Mathf.PI * 2f * 0.75f;
-        // These two writes run before the null checks below and throw if either filler is missing.
+        // These two writes run before the null checks below and skip a missing filler.
         // The Z value then replaces the colors they set.
-        this.SteerLeftFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(num));
-        this.SteerRightFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(num));
+        if (this.SteerLeftFiller != null) this.SteerLeftFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(num));
+        if (this.SteerRightFiller != null) this.SteerRightFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(num));
         float num2 = OtherManager.absMouseSensZ * Mathf.PI * 2f * 0.75f;
         if (this.SteerLeftFiller != null) {
             this.SteerLeftFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(num2));

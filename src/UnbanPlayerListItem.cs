@@ -43,7 +43,7 @@ public class UnbanPlayerListItem : MonoBehaviour
 
         if (purpose == FilterPurpose.AvatarName)
         {
-            RegexWhitelist += "\\. "; // for avatar names
+            RegexWhitelist = RegexWhitelist.Insert(RegexWhitelist.Length - 1, "\\. "); // for avatar names
         }
 
         Regex rgx = new Regex(RegexWhitelist);

@@ -235,7 +235,7 @@ namespace ZeepkistClient
                     AddPlayer(player);
                 }
 
-                if (player == null) continue;
+                if (player == null) player = Players[playerBasePacket.Id];
 
                 player.SetHostValues(playerBasePacket.IsHost, playerBasePacket.CanActAsHost);
                 player.HasChampionship = playerBasePacket.HasChampionship;
@@ -351,6 +351,8 @@ namespace ZeepkistClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OnPlayerReset(PlayerResetPacket packet)
         {
+            if (Players.ContainsKey(packet.Id) == false) return;
+
             Players[packet.Id].Zeepkist.Reset();
         }
 
@@ -407,14 +409,14 @@ namespace ZeepkistClient
                 if (LobbyInfo.amongTheSystem)
                 {
                     int num = -1;
-                    for (int i = ZeepkistNetwork.LocalPlayer.Champ; i < LobbyInfo.amongTheStars.Count; i++)
+                    for (int i = 0; i < LobbyInfo.amongTheStars.Count; i++)
                     {
                         if (LobbyInfo.amongTheStars[i])
                         {
                             num++;
                         }
 
-                        if (num == LevelSelectHolder.Instance.LevelCurrent)
+                        if (num == LevelSelectHolder.Instance.LevelCurrent && LobbyInfo.amongTheStars[i])
                         {
                             LobbyInfo.randomizedIndex = i;
                         }
@@ -492,6 +494,8 @@ namespace ZeepkistClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OnPlayerChampionshipPoints(PlayerChampionshipPointsPacket packet)
         {
+            if (Players.ContainsKey(packet.Id) == false) return;
+
             Players[packet.Id].Champ = packet.Points;
         }
 
@@ -508,6 +512,8 @@ namespace ZeepkistClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OnPlayerCosmetics(PlayerCosmeticsPacket packet)
         {
+            if (Players.ContainsKey(packet.Id) == false) return;
+
             if (packet.Id != LocalPlayer.Id)
                 Players[packet.Id].SetCosmetics(packet.GhostColor, packet.FrontTire, packet.BackTire, packet.Antenna, packet.Decal, packet.Eyes, packet.Mouth, packet.Horns);
         }
@@ -515,6 +521,8 @@ namespace ZeepkistClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OnPlayerZeepkistState(PlayerZeepkistStatePacket packet)
         {
+            if (Players.ContainsKey(packet.Id) == false) return;
+
             if (packet.Id != LocalPlayer.Id)
                 Players[packet.Id].Zeepkist.UpdateState((GhostController.GState)packet.State);
         }
@@ -522,6 +530,8 @@ namespace ZeepkistClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OnPlayerZeepkistPosition(PlayerZeepkistPositionPacket packet)
         {
+            if (Players.ContainsKey(packet.Id) == false) return;
+
             PlayerPositionUpdate?.Invoke(Players[packet.Id], packet);
             if (packet.Id != LocalPlayer.Id)
                 Players[packet.Id].Zeepkist.UpdatePosition(packet.Position, packet.Rotation, packet.IsGrounded, packet.Time);
@@ -775,7 +785,7 @@ namespace ZeepkistClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool LocalPlayerHasHostPowers()
         {
-            return LocalPlayer.IsHost || PlatformManager.MainPlatform.Username == "Host User (hostuser01)" || PlatformManager.MainPlatform.Username == "HOSTUSER02";
+            return LocalPlayer.IsHost;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

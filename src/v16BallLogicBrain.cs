@@ -349,7 +349,7 @@ public partial class v16BallLogicBrain : MonoBehaviour
         //INPUT1 logic
         if (useTwoInputs == false)
         {
-            if(logicType1 == LogicType1Enum.regular) //regular
+            if((logicType1 == LogicType1Enum.regular) || (logicType1 == LogicType1Enum.single_use)) //regular
             {
                 if (input1.hitNumber > 0)
                 {

@@ -98,6 +98,20 @@ public class ReplayCameraTests : GameTest
     }
 
     [Fact]
+    public void TheGhostFadesNearTheSoapboxAndIsWholeAgainFarFromIt()
+    {
+        WriteReplay(Vector3.zero);
+        PlayerManager player = StartFreeplay();
+        MeshRenderer torso = GameObject.Find("Ghost").GetComponentInChildren<MeshRenderer>();
+        player.controlCar.transform.position = new Vector3(10f, 0f, 0f);
+        Run(0.1f);
+        Assert.True(torso.material.color.a < 0.5f);
+        player.controlCar.transform.position = new Vector3(30f, 0f, 0f);
+        Run(0.1f);
+        Assert.Equal(1f, torso.material.color.a);
+    }
+
+    [Fact]
     public void OldReplaysAreConvertedTheFirstTimeAndADamagedReplayIsSkipped()
     {
         Directory.CreateDirectory(Path.Combine(dataPath, "Replays"));

@@ -14,6 +14,7 @@ public class MenuTests : GameTest
         Run(1.5f);
         Assert.Equal(1, menu.CurrentPosition);
         Assert.Contains("Current \"Level Editor\"", HostConsole.Screen());
+        Assert.Equal(menu.PositionCameras[1].points[0].position, menu.transform.position);
         Line("LeftArrow");
         Run(1.5f);
         Line("LeftArrow");

@@ -133,6 +133,17 @@ public class EditorTests : GameTest
     }
 
     [Fact]
+    public void ScaleStepsScaleABlockWithGlobalRotationOn()
+    {
+        StartEditor();
+        BlockProperties cube = Place("Cube", Vector3.zero);
+        Line("click GlobalRotationToggle");
+        Line("click ScaleUp100");
+        Line("click GlobalRotationToggle");
+        Assert.Equal(new Vector3(2f, 2f, 2f).ToString(), cube.transform.localScale.ToString());
+    }
+
+    [Fact]
     public void UndoingADeleteBringsTheBlockBackWithItsPropertiesAndSelection()
     {
         StartEditor();

@@ -163,6 +163,21 @@ public class LevelSelectTests : GameTest
         Assert.Empty(empty.blockStringArr);
     }
 
+    [Fact]
+    public void AFolderWithMoreLevelsThanAPageShowsTheOthersOnTheNextPage()
+    {
+        foreach (string name in new[] { "A", "B", "C", "D", "E" })
+            LocalLevel(name, "Sam", "LEVEL" + name + "X", RaceScene.StartBlock, RaceScene.FinishBlock);
+        StartToMainMenu();
+        Line("Return");
+        Run(1.5f);
+        Line("click LevelSelectItem0");
+        List<string> levels = Items("LevelSelect").Skip(1).ToList();
+        Line("click LevelSelectNextPage");
+        levels.AddRange(Items("LevelSelect").Skip(1));
+        Assert.Equal(7, levels.Distinct().Count());
+    }
+
     // The playlist sits in the online lobby screen's host options (the lobby connects to the game server stand-in); its
     // own level select adds the chosen levels.
     PlaylistMenu OpenPlaylist()

@@ -205,6 +205,34 @@ public class OnlineTests : GameTest
     }
 
     [Fact]
+    public void TheHostsPlayerManagerPagesOnToThePlayersPastItsFirstPage()
+    {
+        WriteFreeplayLevel(LevelLoader.LevelsFolder);
+        GoOnline();
+        Line("click Create");
+        Line("type RoomName Race night");
+        Line("type MaxPlayers 8");
+        Line("click CreateRoom");
+        Assert.True(Until(Racing));
+        string[] names = { "Bob", "Carol", "Dave", "Erin" };
+        for (int i = 0; i < names.Length; i++)
+        {
+            string name = names[i];
+            var other = new OtherPlayer(server.Port, 76561190000000002UL + (ulong)i, name);
+            LobbyListPacket listed = null;
+            Assert.True(Until(() => (listed = other.Find<LobbyListPacket>(p => p.Lobbies.Length == 1)) != null));
+            other.Join(listed.Lobbies[0]);
+            Assert.True(Until(() => other.Find<WorldStatePacket>() != null && ZeepkistNetwork.PlayerList.Last().Username == name));
+        }
+        Assert.True(Until(() => GameMaster.instance.statesScript.state == GameMaster.State.Go));
+        Line("Escape");
+        Line("click HostControls");
+        Line("click PlayerManager");
+        Line("click PlayersNext");
+        Assert.Contains("Name \"Erin (0 %)\"", HostConsole.Screen());
+    }
+
+    [Fact]
     public void AJoinToAFullOrMissingLobbyFailsAsJoinLobbyFailedSaysAndLeadsBackToTheList()
     {
         var other = new OtherPlayer(server.Port, 76561190000000002UL, "Bob");

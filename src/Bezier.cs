@@ -35,8 +35,8 @@ public static class Bezier
 	public static Vector3 GetPoint(Vector3 p0, Vector3 p1, Vector3 p2, float t)
 	{
 		t = Mathf.Clamp01(t);
-		float num = 1f - t;
-		return num * num * p0 + 2f * num * t * p1 + t * t * p2;
+		float oneMinusT = 1f - t;
+		return oneMinusT * oneMinusT * p0 + 2f * oneMinusT * t * p1 + t * t * p2;
 	}
 
 
@@ -55,18 +55,18 @@ public static class Bezier
 	public static Vector3 GetPoint(Vector3 p0, Vector3 p1, Vector3 p2, Vector3 p3, float t)
 	{
 		t = Mathf.Clamp01(t);
-		float num = 1f - t;
-		float num2 = t * t;
-		float num3 = num * num;
-		float num4 = num2 * t;
-		return num3 * num * p0 + 3f * num3 * t * p1 + 3f * num * num2 * p2 + num4 * p3;
+		float oneMinusT = 1f - t;
+		float tSquared = t * t;
+		float oneMinusTSquared = oneMinusT * oneMinusT;
+		float tCubed = tSquared * t;
+		return oneMinusTSquared * oneMinusT * p0 + 3f * oneMinusTSquared * t * p1 + 3f * oneMinusT * tSquared * p2 + tCubed * p3;
 	}
 
 
 	public static Vector3 GetFirstDerivative(Vector3 p0, Vector3 p1, Vector3 p2, Vector3 p3, float t)
 	{
 		t = Mathf.Clamp01(t);
-		float num = 1f - t;
-		return 3f * num * num * (p1 - p0) + 6f * num * t * (p2 - p1) + 3f * t * t * (p3 - p2);
+		float oneMinusT = 1f - t;
+		return 3f * oneMinusT * oneMinusT * (p1 - p0) + 6f * oneMinusT * t * (p2 - p1) + 3f * t * t * (p3 - p2);
 	}
 }

@@ -47,10 +47,10 @@ public class SoapboxRollingNoise : MonoBehaviour {
         if (!this.mute && base.gameObject != null && base.gameObject.activeInHierarchy && this.manager != null && this.manager.controlCar != null && this.manager.controlInput != null && this.wind != null) {
             // Wind speed is relative to the follow camera's rigidbody, so a camera keeping pace
             // with the cart gives little wind.
-            Vector3 position = new Vector3(this.cc.controlRigidbody.velocity.x - this.cameraToFollow.GetComponent<Rigidbody>().velocity.x, this.cc.controlRigidbody.velocity.y - this.cameraToFollow.GetComponent<Rigidbody>().velocity.y, this.cc.controlRigidbody.velocity.z - this.cameraToFollow.GetComponent<Rigidbody>().velocity.z);
-            float magnitude = position.magnitude;
+            Vector3 relativeVelocity = new Vector3(this.cc.controlRigidbody.velocity.x - this.cameraToFollow.GetComponent<Rigidbody>().velocity.x, this.cc.controlRigidbody.velocity.y - this.cameraToFollow.GetComponent<Rigidbody>().velocity.y, this.cc.controlRigidbody.velocity.z - this.cameraToFollow.GetComponent<Rigidbody>().velocity.z);
+            float relativeSpeed = relativeVelocity.magnitude;
             // Linear ramp from silent at 30 to full at 55 relative speed; 42.5 gives 0.5.
-            this.wind.Volume = Mathf.Clamp((magnitude - 30f) / 25f, 0f, 1f);
+            this.wind.Volume = Mathf.Clamp((relativeSpeed - 30f) / 25f, 0f, 1f);
             this.wind.Position = this.cameraToFollow.position;
             // Wind resumes only with neither accelerate nor reverse held. Panning only updates
             // while one is held and the wind is already playing.
@@ -61,17 +61,17 @@ public class SoapboxRollingNoise : MonoBehaviour {
                 Vector3 velocity = this.cc.controlRigidbody.velocity;
                 // 57.29578 converts radians to degrees. A zero velocity.x + velocity.z gives
                 // infinity or NaN, which is handled below.
-                float num = Mathf.Clamp(Mathf.Atan(velocity.x / (velocity.x + velocity.z)) * 57.29578f, -90f, 90f);
-                float num2 = Mathf.Clamp(Mathf.Atan(velocity.z / (velocity.x + velocity.z)) * 57.29578f, -90f, 90f);
-                // num2 never exceeds 90, so frontRear stays at or above 10/65 ≈ 0.15. It is 1 for
-                // num2 ≤ 35 and 0.5 at num2 = 67.5.
-                float num3 = Mathf.Clamp((100f - num2) / 65f, 0f, 1f);
-                float num4 = Mathf.Clamp((100f - 1.2f * (num2 - num)) / 65f, 0f, 1f);
+                float xAngle = Mathf.Clamp(Mathf.Atan(velocity.x / (velocity.x + velocity.z)) * 57.29578f, -90f, 90f);
+                float zAngle = Mathf.Clamp(Mathf.Atan(velocity.z / (velocity.x + velocity.z)) * 57.29578f, -90f, 90f);
+                // zAngle never exceeds 90, so frontRear stays at or above 10/65 ≈ 0.15. It is 1 for
+                // zAngle ≤ 35 and 0.5 at zAngle = 67.5.
+                float frontRear = Mathf.Clamp((100f - zAngle) / 65f, 0f, 1f);
+                float leftRight = Mathf.Clamp((100f - 1.2f * (zAngle - xAngle)) / 65f, 0f, 1f);
                 // Mathf.Clamp returns NaN unchanged, so NaN is replaced with 0 here.
-                num3 = ((!double.IsNaN((double)num3)) ? num3 : 0f);
-                num4 = ((!double.IsNaN((double)num4)) ? num4 : 0f);
-                this.wind.leftRight = num4;
-                this.wind.frontRear = num3;
+                frontRear = ((!double.IsNaN(frontRear)) ? frontRear : 0f);
+                leftRight = ((!double.IsNaN(leftRight)) ? leftRight : 0f);
+                this.wind.leftRight = leftRight;
+                this.wind.frontRear = frontRear;
             }
         }
         // Runs only while the squeal event reports paused. The weight is 0.2 per frame, so the

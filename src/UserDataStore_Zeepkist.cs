@@ -129,13 +129,13 @@ public class UserDataStore_Zeepkist : UserDataStore
         {
             return;
         }
-        string text = PlayerPrefs.GetString("InputBehavior_" + playerId.ToString() + "_" + behaviorId.ToString());
+        string json = PlayerPrefs.GetString("InputBehavior_" + playerId.ToString() + "_" + behaviorId.ToString());
         // With no stored JSON, the behavior keeps its current values.
-        if (string.IsNullOrEmpty(text))
+        if (string.IsNullOrEmpty(json))
         {
             return;
         }
-        inputBehavior.ImportJsonString(text);
+        inputBehavior.ImportJsonString(json);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -215,16 +215,16 @@ public class UserDataStore_Zeepkist : UserDataStore
         {
             return 0;
         }
-        int num = 0;
+        int loaded = 0;
         IList<Player> allPlayers = ReInput.players.AllPlayers;
         for (int i = 0; i < allPlayers.Count; i++)
         {
             // The result counts maps and calibrations loaded. For example, 3 maps for one player
             // plus 1 calibration gives 4.
-            num += this.LoadPlayerDataNow(allPlayers[i]);
+            loaded += this.LoadPlayerDataNow(allPlayers[i]);
         }
-        num += this.LoadAllJoystickCalibrationData();
-        return num;
+        loaded += this.LoadAllJoystickCalibrationData();
+        return loaded;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int LoadPlayerDataNow(int playerId)
@@ -248,18 +248,18 @@ public class UserDataStore_Zeepkist : UserDataStore
                 this.LoadInputBehavior(id, inputBehaviors[i].id);
             }
         }
-        int num = 0;
+        int loaded = 0;
         // Keyboard and mouse always use controller id 0. Joysticks use the ids of the joysticks
         // assigned to this player.
-        num += this.LoadControllerMaps(id, ControllerType.Keyboard, 0);
-        num += this.LoadControllerMaps(id, ControllerType.Mouse, 0);
+        loaded += this.LoadControllerMaps(id, ControllerType.Keyboard, 0);
+        loaded += this.LoadControllerMaps(id, ControllerType.Mouse, 0);
         for (int j = 0; j < player.controllers.joystickCount; j++)
         {
-            num += this.LoadControllerMaps(id, ControllerType.Joystick, player.controllers.Joysticks[j].id);
+            loaded += this.LoadControllerMaps(id, ControllerType.Joystick, player.controllers.Joysticks[j].id);
         }
         // Layout manager rules are applied after the saved maps have been added.
         this.RefreshLayoutManager(id);
-        return num;
+        return loaded;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int LoadAllJoystickCalibrationData()
@@ -268,12 +268,12 @@ public class UserDataStore_Zeepkist : UserDataStore
         {
             return 0;
         }
-        int num = 0;
+        int loaded = 0;
         for (int i = 0; i < ReInput.controllers.joystickCount; i++)
         {
-            num += this.LoadJoystickCalibrationData(ReInput.controllers.Joysticks[i]);
+            loaded += this.LoadJoystickCalibrationData(ReInput.controllers.Joysticks[i]);
         }
-        return num;
+        return loaded;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int LoadJoystickCalibrationData(Joystick joystick)
@@ -318,14 +318,14 @@ public class UserDataStore_Zeepkist : UserDataStore
             return 0;
         }
         // Calibration is loaded once, then this joystick's maps are loaded for every player.
-        int num = this.LoadJoystickCalibrationData(joystick);
-        int num2 = 0;
+        int calibrationsLoaded = this.LoadJoystickCalibrationData(joystick);
+        int mapsLoaded = 0;
         IList<Player> allPlayers = ReInput.players.AllPlayers;
         for (int i = 0; i < allPlayers.Count; i++)
         {
-            num2 += this.LoadControllerMaps(allPlayers[i].id, ControllerType.Joystick, joystick.id);
+            mapsLoaded += this.LoadControllerMaps(allPlayers[i].id, ControllerType.Joystick, joystick.id);
         }
-        return num + num2;
+        return calibrationsLoaded + mapsLoaded;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int LoadControllerDataNow(int playerId, ControllerType controllerType, int controllerId)
@@ -334,15 +334,15 @@ public class UserDataStore_Zeepkist : UserDataStore
         {
             return 0;
         }
-        int num = 0;
+        int loaded = 0;
         // Calibration exists only for joysticks. Keyboard and mouse load maps only.
         if (controllerType == ControllerType.Joystick)
         {
-            num += this.LoadJoystickCalibrationData(controllerId);
+            loaded += this.LoadJoystickCalibrationData(controllerId);
         }
-        num += this.LoadControllerMaps(playerId, controllerType, controllerId);
+        loaded += this.LoadControllerMaps(playerId, controllerType, controllerId);
         this.RefreshLayoutManager(playerId);
-        return num;
+        return loaded;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int LoadControllerDataNow(ControllerType controllerType, int controllerId)
@@ -351,15 +351,15 @@ public class UserDataStore_Zeepkist : UserDataStore
         {
             return 0;
         }
-        int num = 0;
+        int loaded = 0;
         IList<Player> allPlayers = ReInput.players.AllPlayers;
         for (int i = 0; i < allPlayers.Count; i++)
         {
             // A joystick's calibration is loaded again for each player, so the total counts it
             // once per player.
-            num += this.LoadControllerDataNow(allPlayers[i].id, controllerType, controllerId);
+            loaded += this.LoadControllerDataNow(allPlayers[i].id, controllerType, controllerId);
         }
-        return num;
+        return loaded;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int LoadControllerMaps(int playerId, ControllerType controllerType, int controllerId)
@@ -387,7 +387,7 @@ public class UserDataStore_Zeepkist : UserDataStore
         }
         // Copied so that adding maps below does not alter the collection being iterated.
         List<ControllerMap> maps = new List<ControllerMap>(currentMaps);
-        int num = 0;
+        int loaded = 0;
         for (int i = 0; i < maps.Count; i++)
         {
             ControllerMap controllerMap = this.LoadControllerMap(playerId, controller.identifier, maps[i].categoryId, maps[i].layoutId);
@@ -399,9 +399,9 @@ public class UserDataStore_Zeepkist : UserDataStore
             // turns a category on or off.
             controllerMap.enabled = maps[i].enabled;
             player.controllers.maps.AddMap(controllerType, controllerId, controllerMap);
-            num++;
+            loaded++;
         }
-        return num;
+        return loaded;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void SaveAll()

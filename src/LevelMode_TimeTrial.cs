@@ -173,9 +173,9 @@ public class LevelMode_TimeTrial : LevelModeBase
 				DebugLog("Displaying Solo_TimeTrial Results");
 				// Parses the plain number already in the field and then replaces it with formatted
 				// text. The field must hold a bare number before this runs.
-				float num = Solo_YourTime.text.ToFloat();
-				Solo_YourTime.text = Appeaser.ConvertToRaceTime(num);
-				currentMedal = CurrentMedalWeJustBeat(num);
+				float yourTime = Solo_YourTime.text.ToFloat();
+				Solo_YourTime.text = Appeaser.ConvertToRaceTime(yourTime);
+				currentMedal = CurrentMedalWeJustBeat(yourTime);
 				// A button manager of this type forces the Author medal.
 				if (typeof(GUI_B_ButtonManager).IsInstanceOfType(manager.buttonManager))
 				{
@@ -196,15 +196,15 @@ public class LevelMode_TimeTrial : LevelModeBase
 				{
 					Solo_TimeToBeat.text = Appeaser.ConvertToRaceTime(personalBestTime);
 				}
-				SetDeltaTime(Solo_TimeToBeat_Delta, GetTimeFromMedal(currentMedalWeJustBeat), num);
+				SetDeltaTime(Solo_TimeToBeat_Delta, GetTimeFromMedal(currentMedalWeJustBeat), yourTime);
 				// A new best must beat the old one by more than 0.1 s, or there must be no stored
 				// best (0). Example: with a best of 20.0, 19.95 does not count but 19.8 does.
-				if (num + 0.1f < personalBestTime || personalBestTime == 0f)
+				if (yourTime + 0.1f < personalBestTime || personalBestTime == 0f)
 				{
 					Solo_NewPB.gameObject.SetActive(value: true);
 					Solo_NewPBBlinker.StartBlinker();
 				}
-				SetDeltaTime(Solo_PersonalBest_Delta, personalBestTime, num);
+				SetDeltaTime(Solo_PersonalBest_Delta, personalBestTime, yourTime);
 				// Reads a non-public field through reflection. Renaming that field breaks this
 				// only at run time.
 				if ((bool)typeof(GUI_Z_ExitManager).GetField("inLevelComputedTime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager.exitManager))
@@ -217,9 +217,9 @@ public class LevelMode_TimeTrial : LevelModeBase
 				header_gamemode.text = Translate("Test");
 				GUI_Test.gameObject.SetActive(value: true);
 				DebugLog("Displaying Test Results");
-				float num2 = Test_YourTime.text.ToFloat();
-				Test_YourTime.text = Appeaser.ConvertToRaceTime(num2);
-				currentMedal = CurrentMedalWeJustBeat(num2);
+				float yourTime = Test_YourTime.text.ToFloat();
+				Test_YourTime.text = Appeaser.ConvertToRaceTime(yourTime);
+				currentMedal = CurrentMedalWeJustBeat(yourTime);
 				// Without the unlock flag, Test mode clamps the medal: anything below Finished
 				// becomes Finished, and Author is capped at Gold.
 				if (!CheatBox.enableUnlock)
@@ -244,8 +244,8 @@ public class LevelMode_TimeTrial : LevelModeBase
 				header_gamemode.text = Translate("Freeplay");
 				GUI_Online.gameObject.SetActive(value: true);
 				DebugLog("Displaying Online_TimeTrial Results");
-				float num3 = Online_YourTime.text.ToFloat();
-				Online_YourTime.text = Appeaser.ConvertToRaceTime(num3);
+				float yourTime = Online_YourTime.text.ToFloat();
+				Online_YourTime.text = Appeaser.ConvertToRaceTime(yourTime);
 				// With three or fewer results, every result fills a top slot and the local
 				// player's slot is marked.
 				if (results.Count <= 3)
@@ -270,16 +270,16 @@ public class LevelMode_TimeTrial : LevelModeBase
 					}
 					// Finds the local player's index. The player must be in results, or the index
 					// equals Count and the lookup throws.
-					int num4 = 0;
+					int yourIndex = 0;
 					foreach (WinCompare.Result result in results)
 					{
 						if (result.playerNumber == manager.playerID.playerNumber)
 						{
 							break;
 						}
-						num4++;
+						yourIndex++;
 					}
-					Online_YourResult.Initialize(results[num4].place, Filter(results[num4].playerName, FilterPurpose.Username), Appeaser.ConvertToRaceTime(results[num4].time), results[num4].steamData.ReadUserSprite(), isYourResult: true);
+					Online_YourResult.Initialize(results[yourIndex].place, Filter(results[yourIndex].playerName, FilterPurpose.Username), Appeaser.ConvertToRaceTime(results[yourIndex].time), results[yourIndex].steamData.ReadUserSprite(), isYourResult: true);
 				}
 			}
 		}

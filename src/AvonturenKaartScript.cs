@@ -117,7 +117,7 @@ public class AvonturenKaartScript : MonoBehaviour
 	/// </summary>
 	public void DoEditorItemCheck()
 	{
-		bool flag = false;
+		bool anyDestroyed = false;
 		var steamId = SteamUserHandler.LoggedInUser().SteamId;
 		foreach (KeyValuePair<GameObject, CosmeticItemBase> keyValuePair in editorCheckDuplicateItems)
 		{
@@ -127,12 +127,12 @@ public class AvonturenKaartScript : MonoBehaviour
 			// buggedOutTransforms stay in the map.
 			if (value.IsUnlocked(steamId) && value.CosmeticType == CosmeticItemBase.CosmeticItemTypeEnum.Zeepkist && value.storeItem != null && !value.storeItem.storeItem.buggedOutTransforms)
 			{
-				flag = true;
+				anyDestroyed = true;
 				UnityEngine.Object.Destroy(key);
 				Debug.LogError("<color=maroon>" + ((value != null) ? value.ToString() : null) + "</color> -- is an unlockable which already has a store item in the adventure map shop, destroying gameObject: " + key.ToString());
 			}
 		}
-		if (!flag)
+		if (!anyDestroyed)
 		{
 			Debug.Log("<color=lime>No duplicate cosmetic item checks</color>");
 		}
@@ -197,10 +197,10 @@ public class AvonturenKaartScript : MonoBehaviour
 	{
 		// The true argument includes inactive garages, which matters because other methods
 		// deactivate them.
-		AvonturenGarage[] array = UnityEngine.Object.FindObjectsOfType<AvonturenGarage>(true);
-		if (array.Length != 0)
+		AvonturenGarage[] foundGarages = UnityEngine.Object.FindObjectsOfType<AvonturenGarage>(true);
+		if (foundGarages.Length != 0)
 		{
-			foreach (AvonturenGarage item in array)
+			foreach (AvonturenGarage item in foundGarages)
 			{
 				garages.Add(item);
 			}
@@ -291,10 +291,10 @@ public class AvonturenKaartScript : MonoBehaviour
 				hasPopped = true;
 			}
 			yield return null;
-			float num = curve.Evaluate(ticker / timer);
+			float curveValue = curve.Evaluate(ticker / timer);
 			// Pause or a curve value of zero freezes time. Deltatime is then zero, so the ticker
 			// stalls until unpaused.
-			if (num > 0f && !pauseHandler.isPaused)
+			if (curveValue > 0f && !pauseHandler.isPaused)
 			{
 				Time.timeScale = curve.Evaluate(ticker / timer);
 			}
@@ -344,14 +344,14 @@ public class AvonturenKaartScript : MonoBehaviour
 		}
 		float ticker = 0f;
 		bool hasPopped = false;
-		int num = 0;
+		int unlockIndex = 0;
 		// Count is read every pass, so unlocks queued during playback are also shown.
-		while (num < ClientBehaviourSingleton<PostRunManager>.Instance.UnlockEventDataList.Count)
+		while (unlockIndex < ClientBehaviourSingleton<PostRunManager>.Instance.UnlockEventDataList.Count)
 		{
-			AvonturenUnlockData newUnlockData = ClientBehaviourSingleton<PostRunManager>.Instance.UnlockEventDataList[num];
+			AvonturenUnlockData newUnlockData = ClientBehaviourSingleton<PostRunManager>.Instance.UnlockEventDataList[unlockIndex];
 			Debug.Log(string.Format("<color=yellow>-- now doing unlock step no.{0} of {1} | name = {2} | type = {3} --</color>", new object[]
 			{
-				num + 1,
+				unlockIndex + 1,
 				ClientBehaviourSingleton<PostRunManager>.Instance.UnlockEventDataList.Count,
 				newUnlockData.UnlockName,
 				newUnlockData.type
@@ -364,8 +364,8 @@ public class AvonturenKaartScript : MonoBehaviour
 					hasPopped = true;
 				}
 				yield return null;
-				float num2 = curve.Evaluate(ticker / 1.7f);
-				if (num2 > 0f && !pauseHandler.isPaused)
+				float curveValue = curve.Evaluate(ticker / 1.7f);
+				if (curveValue > 0f && !pauseHandler.isPaused)
 				{
 					Time.timeScale = curve.Evaluate(ticker / 1.7f);
 				}
@@ -379,7 +379,7 @@ public class AvonturenKaartScript : MonoBehaviour
 			// Reset per unlock so each entry pops exactly once.
 			hasPopped = false;
 			ticker = 0f;
-			num++;
+			unlockIndex++;
 		}
 		Time.timeScale = 1f;
 		shouldWeUpdateTheModel = true;
@@ -419,17 +419,15 @@ public class AvonturenKaartScript : MonoBehaviour
 			// Looks for the level whose belongsTo matches the current level's internal name; with
 			// none, the current level's own name is shown.
 			LevelInfo levelInfo = allAdventureLevelsSO.collection.FirstOrDefault((LevelInfo a) => a.belongsTo == ((current != null) ? current.internalGameObjectName : null));
-			string arg;
+			string levelName;
 			if (levelInfo == null)
 			{
-				arg = ClientBehaviourSingleton<LevelManager>.Instance.CurrentLevel.level_name;
+				levelName = ClientBehaviourSingleton<LevelManager>.Instance.CurrentLevel.level_name;
 			}
 			else
 			{
-				LevelInfo current2 = ClientBehaviourSingleton<LevelManager>.Instance.CurrentLevel;
-				arg = ((current2 != null) ? current2.BelongsToName(levelInfo) : null);
+				levelName = ((current != null) ? current.BelongsToName(levelInfo) : null);
 			}
-			string text = arg;
 			if (startTip != null)
 			{
 				if (thing == -1)
@@ -437,7 +435,7 @@ public class AvonturenKaartScript : MonoBehaviour
 					startTip.text = "Press " + CustomInputManager.GetButtonGlyph(InputManager.PlayerActionType.ACCEPT) + " to continue";
 					return;
 				}
-				StringBuilder stringBuilder = new StringBuilder(text);
+				StringBuilder stringBuilder = new StringBuilder(levelName);
 				// Only the lowercase word is upper-cased; other casings are left as they are.
 				stringBuilder.Replace("original", "ORIGINAL");
 				if (thing == id_LevelBelonging)

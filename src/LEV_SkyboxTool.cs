@@ -120,12 +120,11 @@ public class LEV_SkyboxTool : MonoBehaviour
 		// camera skybox is reset and started again once, and not on every frame.
 		if (skybox.isActiveOnStart != triggeredReload)
 		{
-			GameObject[] array = GameObject.FindGameObjectsWithTag("BackgroundCamera");
-			GameObject[] array2 = array;
-			foreach (GameObject obj in array2)
+			GameObject[] backgroundCameras = GameObject.FindGameObjectsWithTag("BackgroundCamera");
+			foreach (GameObject backgroundCamera in backgroundCameras)
 			{
-				obj.GetComponent<SkyboxManager>().Reset();
-				obj.GetComponent<SkyboxManager>().Start();
+				backgroundCamera.GetComponent<SkyboxManager>().Reset();
+				backgroundCamera.GetComponent<SkyboxManager>().Start();
 			}
 			triggeredReload = skybox.isActiveOnStart;
 		}
@@ -217,16 +216,16 @@ public class LEV_SkyboxTool : MonoBehaviour
 		PlayerPrefs.SetString("skyboxEditor_skyboxCustom", skybox.ToRawCustomSkyObjects());
 		cache_profile_after = PlayerPrefs.GetInt("skyboxEditor_skyboxProfile");
 		cache_custom_after = PlayerPrefs.GetString("skyboxEditor_skyboxCustom");
-		bool flag = false;
+		bool skyboxChanged = false;
 		if (cache_profile_before != cache_profile_after)
 		{
-			flag = true;
+			skyboxChanged = true;
 		}
 		if (cache_custom_before != cache_custom_after)
 		{
-			flag = true;
+			skyboxChanged = true;
 		}
-		if (flag)
+		if (skyboxChanged)
 		{
 			skybox.FromSkyStringSaved();
 			DrawOptionPanels();
@@ -310,8 +309,8 @@ public class LEV_SkyboxTool : MonoBehaviour
 
 	public void ForceDrawSkybox()
 	{
-		SkyboxManager[] array = UnityEngine.Object.FindObjectsOfType<SkyboxManager>();
-		foreach (SkyboxManager skyboxManager in array)
+		SkyboxManager[] skyboxManagers = UnityEngine.Object.FindObjectsOfType<SkyboxManager>();
+		foreach (SkyboxManager skyboxManager in skyboxManagers)
 		{
 			skyboxManager.ForceEditing();
 		}
@@ -329,62 +328,62 @@ public class LEV_SkyboxTool : MonoBehaviour
 	/// </summary>
 	public int GetCustomSkyObjectExtraPages()
 	{
-		int num = 0;
+		int extraPages = 0;
 		if (skybox.skyObjects.Count > 0)
 		{
 			foreach (SkyboxCreator_DataObject_SkyObjectSettings skyObject in skybox.skyObjects)
 			{
 				if (skyObject.skyboxType == 0)
 				{
-					num++;
+					extraPages++;
 				}
 				if (skyObject.skyboxType == 1)
 				{
-					num += 2;
+					extraPages += 2;
 				}
 				if (skyObject.skyboxType == 2)
 				{
-					num += 3;
+					extraPages += 3;
 				}
 				if (skyObject.skyboxType == 3)
 				{
-					num += 4;
+					extraPages += 4;
 				}
 				if (skyObject.skyboxType == 4 && skyObject.parentObject_Clouds)
 				{
-					num += 6;
+					extraPages += 6;
 				}
 				if (skyObject.skyboxType == 5)
 				{
-					num += 2;
+					extraPages += 2;
 				}
 				if (skyObject.skyboxType == 6)
 				{
-					num += 3;
+					extraPages += 3;
 				}
 				if (skyObject.skyboxType == 7 && skyObject.parentObject_Ocean)
 				{
-					num += 3;
+					extraPages += 3;
 				}
 				if (skyObject.skyboxType == 8)
 				{
-					num += 2;
+					extraPages += 2;
 				}
 				if (skyObject.skyboxType == 9)
 				{
-					num += 3;
+					extraPages += 3;
 				}
 				if (skyObject.skyboxType == 10)
 				{
-					num += 3;
+					extraPages += 3;
 				}
 				if (skyObject.skyboxType == 11)
 				{
-					num += 2;
+					extraPages += 2;
 				}
 			}
 		}
-		return num;
+		return extraPages;
 	}
 
 	/// <summary>
@@ -436,10 +435,10 @@ public class LEV_SkyboxTool : MonoBehaviour
 			// the current page. Each object's steps have to add up to the page counts in
 			// GetCustomSkyObjectExtraPages, or pages get out of step. Starting from customIndex
 			// assumes the current page lies at or after that object.
-			int num = 9;
+			int page = 9;
 			for (int i = skybox.customIndex; i < skybox.skyObjects.Count; i++)
 			{
-				if (currentPage == num)
+				if (currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(0);
@@ -447,8 +446,8 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				// Every object first gets the shared page 0, then pages specific to its type
 				// follow.
-				num++;
-				if (skybox.skyObjects[i].skyboxType == 0 && currentPage == num)
+				page++;
+				if (skybox.skyObjects[i].skyboxType == 0 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(1);
@@ -456,9 +455,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 0)
 				{
-					num++;
+					page++;
 				}
-				if (skybox.skyObjects[i].skyboxType == 1 && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 1 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(2);
@@ -466,9 +465,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 1)
 				{
-					num += 2;
+					page += 2;
 				}
-				if (skybox.skyObjects[i].skyboxType == 2 && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 2 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(3);
@@ -476,9 +475,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 2)
 				{
-					num += 3;
+					page += 3;
 				}
-				if (skybox.skyObjects[i].skyboxType == 3 && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 3 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(4);
@@ -486,9 +485,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 3)
 				{
-					num += 4;
+					page += 4;
 				}
-				if (skybox.skyObjects[i].skyboxType == 4 && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 4 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(5);
@@ -496,9 +495,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 4)
 				{
-					num++;
+					page++;
 				}
-				if (skybox.skyObjects[i].skyboxType == 4 && skybox.skyObjects[i].parentObject_Clouds && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 4 && skybox.skyObjects[i].parentObject_Clouds && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(6);
@@ -506,9 +505,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 4 && skybox.skyObjects[i].parentObject_Clouds)
 				{
-					num += 5;
+					page += 5;
 				}
-				if (skybox.skyObjects[i].skyboxType == 5 && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 5 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(7);
@@ -516,9 +515,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 5)
 				{
-					num += 2;
+					page += 2;
 				}
-				if (skybox.skyObjects[i].skyboxType == 6 && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 6 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(8);
@@ -526,9 +525,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 6)
 				{
-					num += 3;
+					page += 3;
 				}
-				if (skybox.skyObjects[i].skyboxType == 7 && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 7 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(9);
@@ -536,9 +535,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 7)
 				{
-					num++;
+					page++;
 				}
-				if (skybox.skyObjects[i].skyboxType == 7 && skybox.skyObjects[i].parentObject_Ocean && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 7 && skybox.skyObjects[i].parentObject_Ocean && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(10);
@@ -546,9 +545,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 7 && skybox.skyObjects[i].parentObject_Ocean)
 				{
-					num += 2;
+					page += 2;
 				}
-				if (skybox.skyObjects[i].skyboxType == 8 && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 8 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(11);
@@ -556,9 +555,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 8)
 				{
-					num += 2;
+					page += 2;
 				}
-				if (skybox.skyObjects[i].skyboxType == 9 && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 9 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(12);
@@ -566,9 +565,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 9)
 				{
-					num += 3;
+					page += 3;
 				}
-				if (skybox.skyObjects[i].skyboxType == 10 && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 10 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(13);
@@ -576,9 +575,9 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 10)
 				{
-					num += 3;
+					page += 3;
 				}
-				if (skybox.skyObjects[i].skyboxType == 11 && currentPage == num)
+				if (skybox.skyObjects[i].skyboxType == 11 && currentPage == page)
 				{
 					skybox.customIndex = i;
 					DrawCustomObjectPanel(14);
@@ -586,7 +585,7 @@ public class LEV_SkyboxTool : MonoBehaviour
 				}
 				if (skybox.skyObjects[i].skyboxType == 11)
 				{
-					num += 2;
+					page += 2;
 				}
 			}
 			break;

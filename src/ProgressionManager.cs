@@ -519,40 +519,40 @@ public class ProgressionManager : MonoBehaviour
 			this.Progression = new ProgressionManager.ProgressionInfo();
 		}
 		// An unknown family returns null here. A new list is then built but not stored anywhere.
-		List<int> list = this.GetUnlockedCosmeticIDs(familyType);
-		if (list == null)
+		List<int> unlockedIds = this.GetUnlockedCosmeticIDs(familyType);
+		if (unlockedIds == null)
 		{
-			list = new List<int>();
+			unlockedIds = new List<int>();
 		}
-		foreach (int num in unlocks)
+		foreach (int id in unlocks)
 		{
-			if (!list.Contains(num))
+			if (!unlockedIds.Contains(id))
 			{
-				list.Add(num);
+				unlockedIds.Add(id);
 			}
 		}
 		switch (familyType)
 		{
 		case CosmeticItemType.Zeepkist:
-			this.Progression.UnlockedZeepkists = list;
+			this.Progression.UnlockedZeepkists = unlockedIds;
 			break;
 		case CosmeticItemType.Hat:
-			this.Progression.UnlockedHats = list;
+			this.Progression.UnlockedHats = unlockedIds;
 			break;
 		case CosmeticItemType.Glasses:
-			this.Progression.UnlockedGlasses = list;
+			this.Progression.UnlockedGlasses = unlockedIds;
 			break;
 		case CosmeticItemType.BodyPaint:
-			this.Progression.UnlockedColors = list;
+			this.Progression.UnlockedColors = unlockedIds;
 			break;
 		case CosmeticItemType.Wheel:
-			this.Progression.UnlockedWheels = list;
+			this.Progression.UnlockedWheels = unlockedIds;
 			break;
 		case CosmeticItemType.Paraglider:
-			this.Progression.UnlockedParagliders = list;
+			this.Progression.UnlockedParagliders = unlockedIds;
 			break;
 		case CosmeticItemType.Horn:
-			this.Progression.UnlockedHorns = list;
+			this.Progression.UnlockedHorns = unlockedIds;
 			break;
 		}
 		if (immediatelySaveProgression)
@@ -779,25 +779,25 @@ public class ProgressionManager : MonoBehaviour
 		}
 		if (previousBuild <= 57)
 		{
-			int num = this.Progression.UnlockedLevels.IndexOf("31f47ad2-6808-4676-92c0-44108c0da3cf");
-			if (num >= 0)
+			int firstUnlockedIndex = this.Progression.UnlockedLevels.IndexOf("31f47ad2-6808-4676-92c0-44108c0da3cf");
+			if (firstUnlockedIndex >= 0)
 			{
-				this.Progression.UnlockedLevels.RemoveAt(num);
+				this.Progression.UnlockedLevels.RemoveAt(firstUnlockedIndex);
 			}
-			int num2 = this.Progression.UnlockedLevels.IndexOf("1d6f884a-31b5-487a-b33b-9cfd1daa30a0");
-			if (num2 >= 0)
+			int secondUnlockedIndex = this.Progression.UnlockedLevels.IndexOf("1d6f884a-31b5-487a-b33b-9cfd1daa30a0");
+			if (secondUnlockedIndex >= 0)
 			{
-				this.Progression.UnlockedLevels.RemoveAt(num2);
+				this.Progression.UnlockedLevels.RemoveAt(secondUnlockedIndex);
 			}
-			int num3 = this.Progression.CompletedLevels.IndexOf("31f47ad2-6808-4676-92c0-44108c0da3cf");
-			if (num3 >= 0)
+			int firstCompletedIndex = this.Progression.CompletedLevels.IndexOf("31f47ad2-6808-4676-92c0-44108c0da3cf");
+			if (firstCompletedIndex >= 0)
 			{
-				this.Progression.CompletedLevels.RemoveAt(num3);
+				this.Progression.CompletedLevels.RemoveAt(firstCompletedIndex);
 			}
-			int num4 = this.Progression.CompletedLevels.IndexOf("1d6f884a-31b5-487a-b33b-9cfd1daa30a0");
-			if (num4 >= 0)
+			int secondCompletedIndex = this.Progression.CompletedLevels.IndexOf("1d6f884a-31b5-487a-b33b-9cfd1daa30a0");
+			if (secondCompletedIndex >= 0)
 			{
-				this.Progression.CompletedLevels.RemoveAt(num4);
+				this.Progression.CompletedLevels.RemoveAt(secondCompletedIndex);
 			}
 		}
 	}

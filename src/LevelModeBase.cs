@@ -172,26 +172,26 @@ public abstract partial class LevelModeBase : MonoBehaviour
 	{
 		// A positive value means slower than the reference. Example: 12.5 against 12.0 shows +0.5
 		// in red; 11.7 shows -0.3 in green.
-		float num = yourTime - timeToMeasureAgainst;
-		deltaText.text = Appeaser.ConvertToRaceTime(num);
+		float delta = yourTime - timeToMeasureAgainst;
+		deltaText.text = Appeaser.ConvertToRaceTime(delta);
 		Color filter;
 		// A difference under a millisecond counts as a tie and is shown in white with "!".
-		if (Mathf.Abs(num) < 0.001f)
+		if (Mathf.Abs(delta) < 0.001f)
 		{
 			filter = Color.white;
 			deltaText.text += "<size=100%>!";
 		}
 		else
 		{
-			filter = ((!(num > 0f)) ? greenColor : redColor);
+			filter = ((!(delta > 0f)) ? greenColor : redColor);
 			// Zero was handled above, so only positive deltas reach the "+" prefix.
-			if (num >= 0f)
+			if (delta >= 0f)
 			{
 				deltaText.text = "+" + deltaText.text;
 			}
 		}
 		deltaText.color = AppearanceController.GetColorWithFilter(defaultColor, filter);
-		return num;
+		return delta;
 	}
 
 	public float GetSplitVelocity(int index)
@@ -333,21 +333,21 @@ public abstract partial class LevelModeBase : MonoBehaviour
 	/// </summary>
 	public bool ShouldWeSaveTime()
 	{
-		int num = 0;
+		int cleanResults = 0;
 		bool result = false;
-		foreach (WinCompare.Result result2 in results)
+		foreach (WinCompare.Result entry in results)
 		{
-			if (!CheatBox.addCheats.Contains(result2.playerName))
+			if (!CheatBox.addCheats.Contains(entry.playerName))
 			{
-				num++;
+				cleanResults++;
 			}
-			if (CheatBox.addCheats.Contains(result2.playerName) && result2.playerNumber == manager.playerID.playerNumber)
+			if (CheatBox.addCheats.Contains(entry.playerName) && entry.playerNumber == manager.playerID.playerNumber)
 			{
 				result = true;
 				break;
 			}
 		}
-		return !result && num >= 2;
+		return !result && cleanResults >= 2;
 	}
 
 	public abstract bool DoWeAssumeRetry(WinCompare.Result result);

@@ -802,14 +802,13 @@ public class SetupCar : MonoBehaviour
 
         flyingCameraScript.enabled = false;
 
-        GameObject[] array = GameObject.FindGameObjectsWithTag("FlyCamera");
-        GameObject[] array2 = array;
-        foreach (var gameObject in array2)
+        GameObject[] flyCameras = GameObject.FindGameObjectsWithTag("FlyCamera");
+        foreach (var flyCamera in flyCameras)
         {
-            if (gameObject.transform.parent == cc.characterCam.transform.parent)
+            if (flyCamera.transform.parent == cc.characterCam.transform.parent)
             {
-                FlyingCameraData component2 = gameObject.GetComponent<FlyingCameraData>();
-                component2.alternativeCam.SetActive(true);
+                FlyingCameraData flyingCameraData = flyCamera.GetComponent<FlyingCameraData>();
+                flyingCameraData.alternativeCam.SetActive(true);
             }
         }
 

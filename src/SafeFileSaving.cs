@@ -53,34 +53,34 @@ public class SafeFileSaving : MonoBehaviour
 	/// </summary>
 	public string SafeWriteAllText(string writeFolderFullName, string fileName, string contents, string backupFolderFullName, string backupName, ZeepFileExtension fileExtension, bool keepBackups, bool writeTimeInBackup)
 	{
-		string text = writeFolderFullName + fileName;
+		string filePath = writeFolderFullName + fileName;
 		try
 		{
-			if (File.Exists(text))
+			if (File.Exists(filePath))
 			{
-				string text2 = backupFolderFullName;
+				string backupPrefix = backupFolderFullName;
 				if (keepBackups)
 				{
 					// With keepBackups, backups go into a pastBackups subfolder. That folder must
 					// already exist, or File.Copy throws and nothing is written.
-					text2 = text2 + "pastBackups/" + backupName + "_";
+					backupPrefix = backupPrefix + "pastBackups/" + backupName + "_";
 					if (writeTimeInBackup)
 					{
 						// Without the timestamp, each new backup overwrites the previous one under
 						// the same name.
-						text2 = text2 + GetNow() + "_";
+						backupPrefix = backupPrefix + GetNow() + "_";
 					}
 				}
 				else
 				{
-					text2 = text2 + backupName + "_";
+					backupPrefix = backupPrefix + backupName + "_";
 				}
 				// The backup is made before the write. A failed write therefore leaves the
 				// previous contents in the .keep copy.
-				File.Copy(text, text2 + fileName + ".keep", true);
+				File.Copy(filePath, backupPrefix + fileName + ".keep", true);
 			}
-			File.WriteAllText(text, contents);
-			return text;
+			File.WriteAllText(filePath, contents);
+			return filePath;
 		}
 		catch (Exception ex)
 		{
@@ -98,8 +98,8 @@ public class SafeFileSaving : MonoBehaviour
 		}
 		catch (Exception ex)
 		{
-			string text = "Error in Save File \n" + ex.Message;
-			Debug.LogError(text);
+			string msg = "Error in Save File \n" + ex.Message;
+			Debug.LogError(msg);
 		}
 	}
 

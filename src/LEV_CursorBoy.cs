@@ -108,10 +108,10 @@ public class LEV_CursorBoy : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = false;
+		bool hovered = false;
 		if (IsButtonHovered())
 		{
-			flag = true;
+			hovered = true;
 		}
 		// overrideCursor 0 follows the editor state, 1 shows the loading cursor, and any other
 		// value leaves the cursor unchanged.
@@ -121,14 +121,14 @@ public class LEV_CursorBoy : MonoBehaviour
 			// Cursor states 1 to 3 also count as hovered when button_hover is set.
 			if (central.Cursor.currentCursor > 0 && central.Cursor.currentCursor < 4 && button_hover)
 			{
-				flag = true;
+				hovered = true;
 			}
 			if (central.isPaintingMode)
 			{
 				int currentCursor = central.Cursor.currentCursor;
 				if (currentCursor == 0)
 				{
-					if (!flag)
+					if (!hovered)
 					{
 						Cursor.SetCursor(paintCursor, new Vector2(21.5f, 27.5f), CursorMode.ForceSoftware);
 					}
@@ -141,7 +141,7 @@ public class LEV_CursorBoy : MonoBehaviour
 				switch (currentCursor)
 				{
 				case 2:
-					if (!flag)
+					if (!hovered)
 					{
 						Cursor.SetCursor(paintNO, new Vector2(21.5f, 27.5f), CursorMode.ForceSoftware);
 					}
@@ -151,7 +151,7 @@ public class LEV_CursorBoy : MonoBehaviour
 					}
 					break;
 				case 5:
-					if (!flag)
+					if (!hovered)
 					{
 						Cursor.SetCursor(pipetCursor, new Vector2(21.5f, 27.5f), CursorMode.ForceSoftware);
 					}
@@ -165,7 +165,7 @@ public class LEV_CursorBoy : MonoBehaviour
 					}
 					break;
 				case 4:
-					if (!flag)
+					if (!hovered)
 					{
 						Cursor.SetCursor(pipetNO, new Vector2(21.5f, 27.5f), CursorMode.ForceSoftware);
 					}
@@ -181,7 +181,7 @@ public class LEV_CursorBoy : MonoBehaviour
 				int currentCursor = central.Cursor.currentCursor;
 				if (currentCursor == 0)
 				{
-					if (!flag)
+					if (!hovered)
 					{
 						Cursor.SetCursor(treeGunTrash, new Vector2(26.5f, 26.5f), CursorMode.ForceSoftware);
 					}
@@ -202,7 +202,7 @@ public class LEV_CursorBoy : MonoBehaviour
 				int currentCursor = central.Cursor.currentCursor;
 				if (currentCursor == 0)
 				{
-					if (!flag)
+					if (!hovered)
 					{
 						Cursor.SetCursor(treeGunPipette, new Vector2(25.5f, 27.5f), CursorMode.ForceSoftware);
 					}
@@ -217,7 +217,7 @@ public class LEV_CursorBoy : MonoBehaviour
 				int currentCursor = central.Cursor.currentCursor;
 				if (currentCursor == 0)
 				{
-					if (!flag)
+					if (!hovered)
 					{
 						Cursor.SetCursor(eyeCursor, new Vector2(19.5f, 17.5f), CursorMode.ForceSoftware);
 					}
@@ -228,7 +228,7 @@ public class LEV_CursorBoy : MonoBehaviour
 				}
 				else if (currentCursor == 1)
 				{
-					if (!flag)
+					if (!hovered)
 					{
 						Cursor.SetCursor(editCursor, new Vector2(30.5f, 22f), CursorMode.ForceSoftware);
 					}
@@ -239,7 +239,7 @@ public class LEV_CursorBoy : MonoBehaviour
 				}
 				else if (currentCursor == 2)
 				{
-					if (!flag)
+					if (!hovered)
 					{
 						Cursor.SetCursor(editCursorNO, new Vector2(27.5f, 27.5f), CursorMode.ForceSoftware);
 					}
@@ -254,7 +254,7 @@ public class LEV_CursorBoy : MonoBehaviour
 				}
 				else if (currentCursor == 3)
 				{
-					if (!flag)
+					if (!hovered)
 					{
 						Cursor.SetCursor(editCursorCurrentlyGrabbing, new Vector2(31.5f, 30.5f), CursorMode.ForceSoftware);
 					}

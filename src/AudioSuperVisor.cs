@@ -13,7 +13,7 @@ public class AudioSuperVisor : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public float DetermineVolume(float distance)
 	{
-		float num = 0f;
+		float curveInput = 0f;
 		if (distance > maxDistance)
 		{
 			return 0f;
@@ -24,10 +24,10 @@ public class AudioSuperVisor : MonoBehaviour
 		}
 		// Linear position between the limits, fed to the curve. With min 2, max 12 and distance 7:
 		// (12 - 7) / 10 = 0.5, so the curve is read at 0.5.
-		float floor = maxDistance - minDistance;
-		float floor2 = maxDistance - distance;
-		num = floor2 / floor;
-		return falloffCurve.Evaluate(num);
+		float range = maxDistance - minDistance;
+		float distanceBelowMax = maxDistance - distance;
+		curveInput = distanceBelowMax / range;
+		return falloffCurve.Evaluate(curveInput);
 	}
 
 	[Header("Pools")]
@@ -74,18 +74,18 @@ public class AudioSuperVisor : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void DoScheet(float distance)
 	{
-		float num = 1f;
-		float value = DetermineVolume(distance);
-		if (value > 0.1f)
+		float gravity = 1f;
+		float volume = DetermineVolume(distance);
+		if (volume > 0.1f)
 		{
 			// Pitch spread scales with level gravity, or 1 when no level settings exist. Gravity 2
 			// gives a spread of 0.2.
 			if (Global.reference.levelSettings)
 			{
-				num = Global.reference.levelSettings.gravity;
+				gravity = Global.reference.levelSettings.gravity;
 			}
-			scheetPool.pitchVariation = 0.1f * num;
-			scheetPool.PlayRandom(value, forcePlay: false);
+			scheetPool.pitchVariation = 0.1f * gravity;
+			scheetPool.PlayRandom(volume, forcePlay: false);
 		}
 	}
 

@@ -216,26 +216,26 @@ public class SpectatorCameraUI : BaseUI {
         if (this.leaderboard_ingame_positions == null || this.leaderboard_ingame_positions.Count < 9) {
             return;
         }
-        int num = 1;
+        int rank = 1;
         foreach (ZeepkistNetworkPlayer zeepkistNetworkPlayer in ZeepkistNetwork.PlayerList) {
             // Only the first nine players in PlayerList order are shown. Further players are
             // skipped.
-            if (num <= 9) {
+            if (rank <= 9) {
                 string username = zeepkistNetworkPlayer.LobbyPlayer.Username;
                 RemotePLayerOnlineTime remotePLayerOnlineTime = ZeepkistNetwork.GetRemotePLayerOnlineTime(zeepkistNetworkPlayer.LobbyPlayer.PlayerUUID);
-                this.leaderboard_ingame_positions[num - 1].Name.text = num.ToString() + ". " + this.Filter(username, Steam_TheAchiever.FilterPurpose.DoNotShowBelongingFilter);
+                this.leaderboard_ingame_positions[rank - 1].Name.text = rank.ToString() + ". " + this.Filter(username, Steam_TheAchiever.FilterPurpose.DoNotShowBelongingFilter);
                 // hundrets is multiplied by 10,000,000 ticks, which is one second per unit. For
                 // example 12 gives a 12-second TimeSpan.
-                this.leaderboard_ingame_positions[num - 1].Time.text = this.leaderboard_ingame_positions[num - 1].getTextFromSeconds(new TimeSpan(remotePLayerOnlineTime.hundrets * 10000000L));
-                num++;
+                this.leaderboard_ingame_positions[rank - 1].Time.text = this.leaderboard_ingame_positions[rank - 1].getTextFromSeconds(new TimeSpan(remotePLayerOnlineTime.hundrets * TimeSpan.TicksPerSecond));
+                rank++;
             }
         }
         // Rows left over are cleared to just their rank number, so players who left do not stay on
         // the board.
-        while (num <= 9) {
-            this.leaderboard_ingame_positions[num - 1].Name.text = num.ToString() + ".";
-            this.leaderboard_ingame_positions[num - 1].Time.text = "";
-            num++;
+        while (rank <= 9) {
+            this.leaderboard_ingame_positions[rank - 1].Name.text = rank.ToString() + ".";
+            this.leaderboard_ingame_positions[rank - 1].Time.text = "";
+            rank++;
         }
     }
 }

@@ -472,10 +472,10 @@ public class LobbyManager : MonoBehaviour
 	public void OnMaxPlayerInputChanged(string text)
 	{
 		// Bad text gives the field the last good value back.
-		int num;
-		if (int.TryParse(text, out num))
+		int parsed;
+		if (int.TryParse(text, out parsed))
 		{
-			MaxPlayers = Mathf.Clamp(num, 1, 65535);
+			MaxPlayers = Mathf.Clamp(parsed, 1, 65535);
 		}
 		createRoom_maxPlayerInput.text = MaxPlayers.ToString();
 	}

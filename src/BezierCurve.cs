@@ -4,18 +4,18 @@ public partial class BezierCurve : MonoBehaviour {
     public Vector3[] points;
 
     public Vector3 GetPoint(float t) {
-        int num;
-        float t2;
-        this.FetchVariables(t, out num, out t2);
-        return this.GetPointLocalised(num, t2);
+        int curve;
+        float localT;
+        this.FetchVariables(t, out curve, out localT);
+        return this.GetPointLocalised(curve, localT);
     }
 
     public Vector3 GetVelocity(float t) {
-        int num;
-        float t2;
-        this.FetchVariables(t, out num, out t2);
+        int curve;
+        float localT;
+        this.FetchVariables(t, out curve, out localT);
         // Forward difference over 0.0005 of the local parameter, not an exact derivative.
-        return (this.GetPointLocalised(num, t2 + 0.0005f) - this.GetPointLocalised(num, t2)) / 0.0005f;
+        return (this.GetPointLocalised(curve, localT + 0.0005f) - this.GetPointLocalised(curve, localT)) / 0.0005f;
     }
 
     public Vector3 GetDirection(float t) {

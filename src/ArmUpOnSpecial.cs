@@ -17,18 +17,18 @@ public class ArmUpOnSpecial : MonoBehaviour
 		Vector3 normalized = this.rb.velocity.normalized;
 		// Dot of 1 means moving straight forward; InverseLerp from 0.5 (sqrt 0.25) means no torque
 		// below a 60° deviation, rising to full torque when aligned.
-		float num = Mathf.InverseLerp(Mathf.Sqrt(0.25f), 1f, Vector3.Dot(forward, normalized));
-		if (num <= 0f)
+		float alignment = Mathf.InverseLerp(Mathf.Sqrt(0.25f), 1f, Vector3.Dot(forward, normalized));
+		if (alignment <= 0f)
 		{
 			return;
 		}
 		// The right and left arms turn in opposite directions about the car's forward axis.
 		if (this.isRightArm)
 		{
-			this.rb.AddTorque(this.cc.bc.transform.forward * (this.cc.GetSpecialUpForce() * num));
+			this.rb.AddTorque(this.cc.bc.transform.forward * (this.cc.GetSpecialUpForce() * alignment));
 			return;
 		}
-		this.rb.AddTorque(this.cc.bc.transform.forward * (this.cc.GetSpecialUpForce() * num * -1f));
+		this.rb.AddTorque(this.cc.bc.transform.forward * (this.cc.GetSpecialUpForce() * alignment * -1f));
 	}
 
 	public New_ControlCar cc;

@@ -74,34 +74,33 @@ public class v16_3DMenuItem : MonoBehaviour
 		this.uiItem.sizeDelta = new Vector2(this.uiItem.GetComponent<LayoutElement>().preferredHeight, this.uiItem.GetComponent<LayoutElement>().preferredHeight);
 		// Example: height 100, ratio 50, multiplier 1 gives a scale of 100 * 50 * 0.01 = 50 times
 		// the base.
-		float num = this.uiItem.GetComponent<LayoutElement>().preferredHeight * this.scaleToHeigthRatio * 0.01f * this.objectScaleMultiplier;
+		float scale = this.uiItem.GetComponent<LayoutElement>().preferredHeight * this.scaleToHeigthRatio * 0.01f * this.objectScaleMultiplier;
 		if (this.setupCarScript != null)
 		{
 			Vector3 eulerAngles = this.baseObjectRotation;
-			this.objectsActually.localScale = this.baseObjectScale * num;
-			Transform transform = this.objectsActually;
+			this.objectsActually.localScale = this.baseObjectScale * scale;
 			// Soapboxes are turned 20 degrees from the base rotation so they are seen at an angle.
 			eulerAngles.y += 20f;
-			transform.localEulerAngles = eulerAngles;
+			this.objectsActually.localEulerAngles = eulerAngles;
 		}
 		else if (this.setupHatScript != null)
 		{
-			this.objectsActually.localScale = this.baseObjectScale * num;
+			this.objectsActually.localScale = this.baseObjectScale * scale;
 			this.objectsActually.localEulerAngles = this.baseObjectRotation;
 		}
 		else if (this.setupWheelScript != null)
 		{
-			this.objectsActually.localScale = this.baseObjectScale * num;
+			this.objectsActually.localScale = this.baseObjectScale * scale;
 			this.objectsActually.localEulerAngles = this.baseObjectRotation;
 		}
 		else if (this.gliderScript != null)
 		{
-			this.objectsActually.localScale = this.baseObjectScale * num;
+			this.objectsActually.localScale = this.baseObjectScale * scale;
 			this.objectsActually.localEulerAngles = this.baseObjectRotation;
 		}
 		else if (this.hornThing != null)
 		{
-			this.objectsActually.localScale = this.baseObjectScale * num;
+			this.objectsActually.localScale = this.baseObjectScale * scale;
 			this.objectsActually.localEulerAngles = this.baseObjectRotation;
 		}
 	}

@@ -57,8 +57,8 @@ public class AntiRoll : MonoBehaviour
 		this.cc.rb.maxAngularVelocity = this.catchAngularVelocity;
 		// Speed is mapped to 0..1 between the min and max speeds, clamped, then shaped by the
 		// curve; for example, with speeds 20..60, a speed of 40 gives 0.5 before the curve.
-		float num = Mathf.InverseLerp(this.angularVminSpeed, this.angularVmaxSpeed, this.cc.GetSpeed());
-		this.cc.rb.maxAngularVelocity = Mathf.Lerp(this.angularVminValue, this.angularVmaxValue, this.angularVSpeedCurve.Evaluate(num));
+		float speedFraction = Mathf.InverseLerp(this.angularVminSpeed, this.angularVmaxSpeed, this.cc.GetSpeed());
+		this.cc.rb.maxAngularVelocity = Mathf.Lerp(this.angularVminValue, this.angularVmaxValue, this.angularVSpeedCurve.Evaluate(speedFraction));
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -70,11 +70,11 @@ public class AntiRoll : MonoBehaviour
 		}
 		// The angle between the front-left wheel's up vector and the travel direction sets the
 		// push strength.
-		float num = Vector3.Angle(this.cc.LFWheel.transform.up, this.cc.GetVelocity().normalized);
-		if (num <= 150f)
+		float upToTravelAngle = Vector3.Angle(this.cc.LFWheel.transform.up, this.cc.GetVelocity().normalized);
+		if (upToTravelAngle <= 150f)
 		{
-			float num2 = Mathf.Abs(num / 150f - 1f);
-			this.cc.AddExternalForce(this.cc.GetVelocity().normalized * (this.catchDownForce * num2));
+			float forceFactor = Mathf.Abs(upToTravelAngle / 150f - 1f);
+			this.cc.AddExternalForce(this.cc.GetVelocity().normalized * (this.catchDownForce * forceFactor));
 		}
 	}
 
@@ -145,28 +145,28 @@ public class AntiRoll : MonoBehaviour
 		this.visualIndicator.SetActive(false);
 		this.UnPrime();
 		this.doingCatchRightNow = false;
-		float num = float.MinValue;
-		float num2 = float.MaxValue;
+		float highestContact = float.MinValue;
+		float lowestContact = float.MaxValue;
 		// Records the highest and lowest contact heights along the car's up axis, skipping
 		// RedShield colliders; both start at opposite extremes, so only the contacts set the range.
 		foreach (ContactPoint contactPoint in collision.contacts)
 		{
 			if (!contactPoint.otherCollider.gameObject.CompareTag("RedShield"))
 			{
-				float num3 = Vector3.Dot(contactPoint.point, this.cc.bc.transform.up);
-				if (num3 > num)
+				float contactHeight = Vector3.Dot(contactPoint.point, this.cc.bc.transform.up);
+				if (contactHeight > highestContact)
 				{
-					num = num3;
+					highestContact = contactHeight;
 				}
-				if (num3 < num2)
+				if (contactHeight < lowestContact)
 				{
-					num2 = num3;
+					lowestContact = contactHeight;
 				}
 			}
 		}
 		// A spread under 0.18 means the contacts are roughly level, so the catch downforce is
 		// switched on briefly and ResetAfterCatch turns it off after 0.07 s.
-		if (Mathf.Abs(num2 - num) < 0.18f && !this.GetCatchDownForceEnabled())
+		if (Mathf.Abs(lowestContact - highestContact) < 0.18f && !this.GetCatchDownForceEnabled())
 		{
 			this.cc.ToggleCatchDownForce(true);
 			base.StartCoroutine(this.ResetAfterCatch());

@@ -20,11 +20,11 @@ public partial class BezierCurve2 : MonoBehaviour {
         // total length.
         this.bookmarks = new float[301];
         this.bookmarks[0] = 0f;
-        Vector3 vector = this.GetPoint(0f, -1);
+        Vector3 previousPoint = this.GetPoint(0f, -1);
         for (int i = 1; i <= 300; i++) {
-            Vector3 point = this.GetPoint((float)i / 300f, -1);
-            this.bookmarks[i] = this.bookmarks[i - 1] + Vector3.Distance(vector, point);
-            vector = point;
+            Vector3 point = this.GetPoint(i / 300f, -1);
+            this.bookmarks[i] = this.bookmarks[i - 1] + Vector3.Distance(previousPoint, point);
+            previousPoint = point;
         }
         // Previous nodes are destroyed, then the list is cleared, dropping those links.
         if (this.previousNodes.Count != 0) {
@@ -49,24 +49,24 @@ public partial class BezierCurve2 : MonoBehaviour {
             if (i != -1) {
                 // (int)(t·300) needs t within 0–1; t = 1 gives 300, and the next index is capped
                 // at 300.
-                float num = this.bookmarks[(int)(t * 300f)];
-                float num2 = this.bookmarks[Mathf.Min((int)(t * 300f) + 1, 300)];
+                float lowerBookmark = this.bookmarks[(int)(t * 300f)];
+                float upperBookmark = this.bookmarks[Mathf.Min((int)(t * 300f) + 1, 300)];
                 // Equal neighbouring bookmarks would divide by zero, so the segment end is
                 // returned instead.
-                if (num == num2) {
+                if (lowerBookmark == upperBookmark) {
                     return this.listOfPoints[i].points[3];
                 }
                 // Local parameter = (t·z − b0)/(b1 − b0). With t 0.5, z 30, b0 14.9 and b1 15.0,
                 // this gives 1.0.
-                return this.listOfPoints[i].GetPoint((t * this.listOfPoints[i].points[3].z - num) / (num2 - num));
+                return this.listOfPoints[i].GetPoint((t * this.listOfPoints[i].points[3].z - lowerBookmark) / (upperBookmark - lowerBookmark));
             }
             else {
-                float num = this.bookmarks[(int)(t * 300f)];
-                float num2 = this.bookmarks[Mathf.Min((int)(t * 300f) + 1, 300)];
-                if (num == num2) {
+                float lowerBookmark = this.bookmarks[(int)(t * 300f)];
+                float upperBookmark = this.bookmarks[Mathf.Min((int)(t * 300f) + 1, 300)];
+                if (lowerBookmark == upperBookmark) {
                     return this.listOfPoints[0].GetPoint(t);
                 }
-                return this.listOfPoints[0].GetPoint((t * this.listOfPoints[this.listOfPoints.Count - 1].points[3].z - num) / (num2 - num));
+                return this.listOfPoints[0].GetPoint((t * this.listOfPoints[this.listOfPoints.Count - 1].points[3].z - lowerBookmark) / (upperBookmark - lowerBookmark));
             }
         } else {
             // Segments = (Length − 1)/3 in integer division. Four points give one segment, and t =
@@ -82,10 +82,10 @@ public partial class BezierCurve2 : MonoBehaviour {
             }
             return this.listOfPoints[0].GetVelocity(t);
         } else {
-            int num;
-            float t2;
-            this.FetchVariables(t, out num, out t2);
-            return (this.GetPointLocalised(num, t2 + 0.0005f) - this.GetPointLocalised(num, t2)) / 0.0005f;
+            int curve;
+            float localT;
+            this.FetchVariables(t, out curve, out localT);
+            return (this.GetPointLocalised(curve, localT + 0.0005f) - this.GetPointLocalised(curve, localT)) / 0.0005f;
         }
     }
 
@@ -115,34 +115,34 @@ public partial class BezierCurve2 : MonoBehaviour {
     /// </summary>
     public float GetClosestInterpolation(Vector3 currentPoint, int which, int iterations) {
         float num = 1f;
-        float num3 = 0f;
-        float num2 = 1f;
-        Vector3 point = this.GetPoint(num3, which);
+        float closestT = 0f;
+        float stepSize = 1f;
+        Vector3 point = this.GetPoint(closestT, which);
         for (int i = 1; i <= 10; i++) {
-            Vector3 point2 = this.GetPoint(((float)i + 0.1f * (float)iterations) / (float)(10 + 10 * iterations), which);
-            float num4 = Vector3.Distance(currentPoint, point2);
-            if (num4 < num) {
-                num = num4;
-                num3 = ((float)i + 0.1f * (float)iterations) / (float)(10 + 10 * iterations);
+            Vector3 samplePoint = this.GetPoint((i + 0.1f * iterations) / (10 + 10 * iterations), which);
+            float sampleDistance = Vector3.Distance(currentPoint, samplePoint);
+            if (sampleDistance < num) {
+                num = sampleDistance;
+                closestT = (i + 0.1f * iterations) / (10 + 10 * iterations);
             }
         }
-        // Each step tests num2/200 either side and always moves to the nearer one; num2 then takes
-        // num, which shrinks tenfold each step. The first offset is 0.005.
+        // Each step tests stepSize/200 either side and always moves to the nearer one; stepSize then
+        // takes num, which shrinks tenfold each step. The first offset is 0.005.
         for (int i = 0; i < iterations; i++) {
-            float num5 = num3 - num2 / 10f / 20f;
-            float num6 = num3 + num2 / 10f / 20f;
-            float num7 = Vector3.Distance(currentPoint, this.GetPoint(num5, which));
-            float num8 = Vector3.Distance(currentPoint, this.GetPoint(num6, which));
-            if (num7 < num8) {
-                num3 = num5;
+            float lowerT = closestT - stepSize / 10f / 20f;
+            float upperT = closestT + stepSize / 10f / 20f;
+            float lowerDistance = Vector3.Distance(currentPoint, this.GetPoint(lowerT, which));
+            float upperDistance = Vector3.Distance(currentPoint, this.GetPoint(upperT, which));
+            if (lowerDistance < upperDistance) {
+                closestT = lowerT;
                 num /= 10f;
             } else {
-                num3 = num6;
+                closestT = upperT;
                 num /= 10f;
             }
-            num2 = num;
+            stepSize = num;
         }
-        return num3;
+        return closestT;
     }
 
     public void Reset() {
@@ -322,9 +322,9 @@ public partial class BezierCurve2 : MonoBehaviour {
     /// </summary>
     public void DrawHelperAtCenter(Vector3 direction, Color color, float scale) {
         Gizmos.color = color;
-        Vector3 vector = this.GetPoint(GetClosestInterpolation(new Vector3(-1f, 4.5f, 0f), -1, 20), -1);
-        Gizmos.DrawLine(vector, vector + direction / scale);
-        Gizmos.DrawFrustum(vector + direction / scale, 8f, 1f, 0f, 10f);
+        Vector3 anchorPoint = this.GetPoint(GetClosestInterpolation(new Vector3(-1f, 4.5f, 0f), -1, 20), -1);
+        Gizmos.DrawLine(anchorPoint, anchorPoint + direction / scale);
+        Gizmos.DrawFrustum(anchorPoint + direction / scale, 8f, 1f, 0f, 10f);
     }
 
     public void DrawSphere(Vector3 position, Color color, float scale) {

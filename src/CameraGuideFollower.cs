@@ -37,24 +37,24 @@ public class CameraGuideFollower : MonoBehaviour
 			{
 				// The roll difference between the slow (1/8 rate) and fast orientation lerps,
 				// wrapped into (-180, 180]; for example, 350 - 10 = 340 becomes -20.
-				float num = this.eulerInertia2.z - this.eulerInertia.z;
-				if (num > 180f)
+				float rollDifference = this.eulerInertia2.z - this.eulerInertia.z;
+				if (rollDifference > 180f)
 				{
-					num -= 360f;
+					rollDifference -= 360f;
 				}
-				else if (num <= -180f)
+				else if (rollDifference <= -180f)
 				{
-					num += 360f;
+					rollDifference += 360f;
 				}
 				// The sign of the roll is flipped when the two yaw values fall on different sides
 				// of zero.
 				if (Mathf.Sign(this.eulerInertia2.y) == Mathf.Sign(this.eulerInertia.y))
 				{
-					this.rollInertia = Mathf.Lerp(this.rollInertia, -num, CameraRollGraphicsReference.cameraRollSmoothing);
+					this.rollInertia = Mathf.Lerp(this.rollInertia, -rollDifference, CameraRollGraphicsReference.cameraRollSmoothing);
 				}
 				else
 				{
-					this.rollInertia = Mathf.Lerp(this.rollInertia, num, CameraRollGraphicsReference.cameraRollSmoothing);
+					this.rollInertia = Mathf.Lerp(this.rollInertia, rollDifference, CameraRollGraphicsReference.cameraRollSmoothing);
 				}
 			}
 			// Roll values beyond ±180 are treated as invalid and reset to 0.
@@ -64,8 +64,8 @@ public class CameraGuideFollower : MonoBehaviour
 			}
 			// Vertical smoothing is the base value at 30 speed or below and rises to 3× the base
 			// at 150 or above.
-			float num2 = Mathf.Lerp(FastSettingsReference.cameraVerticalSmoothing * 3f, FastSettingsReference.cameraVerticalSmoothing, Mathf.InverseLerp(150f, 30f, this.car.GetSpeed()));
-			this.goToUpPosition = Mathf.Lerp(this.goToUpPosition, this.guide.GetComponent<Rigidbody>().velocity.y, num2);
+			float verticalSmoothing = Mathf.Lerp(FastSettingsReference.cameraVerticalSmoothing * 3f, FastSettingsReference.cameraVerticalSmoothing, Mathf.InverseLerp(150f, 30f, this.car.GetSpeed()));
+			this.goToUpPosition = Mathf.Lerp(this.goToUpPosition, this.guide.GetComponent<Rigidbody>().velocity.y, verticalSmoothing);
 			if (this.goToUpPosition > 0f)
 			{
 				this.up = Mathf.Clamp(2.75f * this.goToUpPosition, 0f, eulerAngles.x);
@@ -74,15 +74,15 @@ public class CameraGuideFollower : MonoBehaviour
 			{
 				this.up = Mathf.Clamp(4f * this.goToUpPosition, -30f, 30f);
 			}
-			float num3 = ((this.guide.transform.localEulerAngles.y >= 180f) ? 1f : -1f);
+			float sideSign = ((this.guide.transform.localEulerAngles.y >= 180f) ? 1f : -1f);
 			// 0.5 / v²: a car at rest gives infinity, which the check below resets to 0 along
 			// with NaN.
-			float num4 = 0.5f / this.car.rb.velocity.sqrMagnitude;
-			if (float.IsNaN(num4) || float.IsInfinity(num4))
+			float halfInverseSqrSpeed = 0.5f / this.car.rb.velocity.sqrMagnitude;
+			if (float.IsNaN(halfInverseSqrSpeed) || float.IsInfinity(halfInverseSqrSpeed))
 			{
-				num4 = 0f;
+				halfInverseSqrSpeed = 0f;
 			}
-			this.side = Mathf.Clamp(4f * this.side + 0.03f * num3 + (10f * (float)this.car.isLastDrag + 4f * (float)this.car.isDrabbing) * num4, -3f, 3f);
+			this.side = Mathf.Clamp(4f * this.side + 0.03f * sideSign + (10f * this.car.isLastDrag + 4f * this.car.isDrabbing) * halfInverseSqrSpeed, -3f, 3f);
 			if (this.car.IsGrounded)
 			{
 				// Sets the upward offset multiplier from suspension distance; it is scaled down
@@ -94,15 +94,15 @@ public class CameraGuideFollower : MonoBehaviour
 				}
 				// Decides which side the camera leans to from the gravity transform's rotation
 				// components, each compared with 0..0.707.
-				num3 = ((((double)this.car.gravityTransform.transform.rotation.z < 0.707 && this.car.gravityTransform.transform.rotation.z > 0f) || ((double)this.car.gravityTransform.transform.rotation.w < 0.707 && this.car.gravityTransform.transform.rotation.w > 0f)) ? 1f : -1f);
-				this.fluidSideSign = Mathf.Lerp(this.fluidSideSign, num3, 0.1f);
+				sideSign = (((this.car.gravityTransform.transform.rotation.z < 0.707 && this.car.gravityTransform.transform.rotation.z > 0f) || (this.car.gravityTransform.transform.rotation.w < 0.707 && this.car.gravityTransform.transform.rotation.w > 0f)) ? 1f : -1f);
+				this.fluidSideSign = Mathf.Lerp(this.fluidSideSign, sideSign, 0.1f);
 				if (this.car.previousGravity.sqrMagnitude < this.car.gravityTransform.transform.eulerAngles.sqrMagnitude)
 				{
-					this.side += this.fluidSideSign * ((10f * (float)this.car.isLastDrag + 8f * (float)this.car.isDrabbing) * num4) * 0.22f;
+					this.side += this.fluidSideSign * ((10f * this.car.isLastDrag + 8f * this.car.isDrabbing) * halfInverseSqrSpeed) * 0.22f;
 				}
 				if (this.car.previousGravity.sqrMagnitude > this.car.gravityTransform.transform.eulerAngles.sqrMagnitude)
 				{
-					this.side -= this.fluidSideSign * ((10f * (float)this.car.isLastDrag + 8f * (float)this.car.isDrabbing) * num4) * 0.22f;
+					this.side -= this.fluidSideSign * ((10f * this.car.isLastDrag + 8f * this.car.isDrabbing) * halfInverseSqrSpeed) * 0.22f;
 				}
 			}
 			else
@@ -121,15 +121,15 @@ public class CameraGuideFollower : MonoBehaviour
 			{
 				// A bool's GetHashCode is 1 for true and 0 for false, so this eases toward 1 while
 				// the dampen timer runs; near upside down (170–190° roll) it eases toward 0.
-				this.rollCrashLerp = Mathf.Lerp(this.rollCrashLerp, (float)(this.car.velocityDampenTimer > 0f).GetHashCode(), 0.05f);
+				this.rollCrashLerp = Mathf.Lerp(this.rollCrashLerp, (this.car.velocityDampenTimer > 0f).GetHashCode(), 0.05f);
 			}
 			this.rotation = global::UnityEngine.Quaternion.Euler(new Vector3(this.smoothedVelocityUp * 0.2f, this.eulerInertia.y + this.side * 8f * this.rollCrashLerp, this.rollInertia));
-			Quaternion quaternion = global::UnityEngine.Quaternion.Euler(new Vector3(0f, this.rollInertia, this.eulerInertia.z));
+			Quaternion flyingRotation = global::UnityEngine.Quaternion.Euler(new Vector3(0f, this.rollInertia, this.eulerInertia.z));
 			// Like above, this is -1 while flying, so the Slerp factor becomes negative and Unity
 			// clamps it to 0.
-			this.flyingLerpedBack = Mathf.Lerp(this.flyingLerpedBack, -(float)this.car.isFlying.GetHashCode(), 0.1f);
-			this.rotation = global::UnityEngine.Quaternion.Slerp(this.rotation, quaternion, this.flyingLerpedBack);
-			this.smoothedVelocityUp = Mathf.Lerp((!this.followingInverse) ? this.car.rb.velocity.y : (-this.car.rb.velocity.y), (!this.followingInverse) ? this.guide.GetComponent<Rigidbody>().velocity.y : (-this.guide.GetComponent<Rigidbody>().velocity.y), num2);
+			this.flyingLerpedBack = Mathf.Lerp(this.flyingLerpedBack, -this.car.isFlying.GetHashCode(), 0.1f);
+			this.rotation = global::UnityEngine.Quaternion.Slerp(this.rotation, flyingRotation, this.flyingLerpedBack);
+			this.smoothedVelocityUp = Mathf.Lerp((!this.followingInverse) ? this.car.rb.velocity.y : (-this.car.rb.velocity.y), (!this.followingInverse) ? this.guide.GetComponent<Rigidbody>().velocity.y : (-this.guide.GetComponent<Rigidbody>().velocity.y), verticalSmoothing);
 			// The camera target sits cameraDistance behind the guide along the computed rotation.
 			this.baseMainCameraPosition = this.guide.transform.position - this.rotation * Vector3.forward * FastSettingsReference.cameraDistance;
 			this.mainCameraPosition.position = Vector3.Lerp(this.mainCameraPosition.position, this.baseMainCameraPosition, FastSettingsReference.cameraVerticalSmoothing);

@@ -44,39 +44,39 @@ public class SpeedDisplay : MonoBehaviour {
     /// </summary>
     public Color HSVLerp(Color min, Color max, float t)
     {
-        float h;
-        float num;
-        float v;
-        Color.RGBToHSV(min, out h, out num, out v);
-        float num2;
-        float s;
-        float v2;
-        Color.RGBToHSV(max, out num2, out s, out v2);
-        return Color.HSVToRGB(Mathf.Lerp(h, num2, t), Mathf.Lerp(num, s, t), Mathf.Lerp(v, v2, t));
+        float minHue;
+        float minSaturation;
+        float minValue;
+        Color.RGBToHSV(min, out minHue, out minSaturation, out minValue);
+        float maxHue;
+        float maxSaturation;
+        float maxValue;
+        Color.RGBToHSV(max, out maxHue, out maxSaturation, out maxValue);
+        return Color.HSVToRGB(Mathf.Lerp(minHue, maxHue, t), Mathf.Lerp(minSaturation, maxSaturation, t), Mathf.Lerp(minValue, maxValue, t));
     }
 
     public void Update() {
         // Scales the X value by 2π·0.75 (about 4.71). Color.Lerp clamps t, so any value above
         // about 0.21 already shows the maximum color.
-        float num = OtherManager.absMouseSensX * Mathf.PI * 2f * 0.75f;
+        float scaledSteerX = OtherManager.absMouseSensX * Mathf.PI * 2f * 0.75f;
         // These two writes run before the null checks below and skip a missing filler.
         // The Z value then replaces the colors they set.
-        if (this.SteerLeftFiller != null) this.SteerLeftFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(num));
-        if (this.SteerRightFiller != null) this.SteerRightFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(num));
-        float num2 = OtherManager.absMouseSensZ * Mathf.PI * 2f * 0.75f;
+        if (this.SteerLeftFiller != null) this.SteerLeftFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(scaledSteerX));
+        if (this.SteerRightFiller != null) this.SteerRightFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(scaledSteerX));
+        float scaledSteerZ = OtherManager.absMouseSensZ * Mathf.PI * 2f * 0.75f;
         if (this.SteerLeftFiller != null) {
-            this.SteerLeftFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(num2));
+            this.SteerLeftFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(scaledSteerZ));
         }
         if (this.SteerRightFiller != null) {
-            this.SteerRightFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(num2));
+            this.SteerRightFiller.color = Color.Lerp(this.SteerMinColor, this.SteerMaxColor, Mathf.Abs(scaledSteerZ));
         }
         if (this.SteerLeftFiller != null) {
             // The left filler shows only for positive X, the right only for negative X. At zero
             // both are hidden.
-            this.SteerLeftFiller.enabled = (num > 0f);
+            this.SteerLeftFiller.enabled = (scaledSteerX > 0f);
         }
         if (this.SteerRightFiller != null) {
-            this.SteerRightFiller.enabled = (num < 0f);
+            this.SteerRightFiller.enabled = (scaledSteerX < 0f);
         }
     }
     

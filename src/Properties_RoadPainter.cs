@@ -125,25 +125,25 @@ public class Properties_RoadPainter : BlockEdit
 		if (LevelEditor.CameFromEditor == RacingHandler.EditType.LocalEdit)
 		{
 			Material[] sharedMaterials = theRend.sharedMaterials;
-			int num = 0;
+			int firstSlotMatchCount = 0;
 			for (int i = 0; i < sharedMaterials.Length; i++)
 			{
-				// num2 is the leading index; slot i is 50+i. Example: with a leading value of 51
+				// leadingIndex is entry [0]; slot i is 50+i. Example: with a leading value of 51
 				// and a list of two entries, slot 1 matches and so uses 51, and once a match has
 				// been found on slot 0 every later slot uses 50+i.
-				int num2 = optionalLeadingPhsxMaterialIndex[0];
-				int num3 = 50 + i;
-				bool flag = num3 == num2 && optionalLeadingPhsxMaterialIndex.Count > 1;
-				if (flag && i == 0)
+				int leadingIndex = optionalLeadingPhsxMaterialIndex[0];
+				int slotMaterialIndex = 50 + i;
+				bool slotMatchesLeading = slotMaterialIndex == leadingIndex && optionalLeadingPhsxMaterialIndex.Count > 1;
+				if (slotMatchesLeading && i == 0)
 				{
-					num++;
+					firstSlotMatchCount++;
 				}
-				bool flag2 = flag || num2 == 0;
+				bool matchedOrNoLeading = slotMatchesLeading || leadingIndex == 0;
 				// When there is no match and the leading value is not 0, the slot takes entry [1],
 				// or 50+i when the list has only one entry.
-				int num4 = ((!flag2) ? ((num != 0 || optionalLeadingPhsxMaterialIndex.Count <= 1) ? num3 : optionalLeadingPhsxMaterialIndex[1]) : ((num != 0) ? num3 : ((optionalLeadingPhsxMaterialIndex.Count <= 1) ? num3 : optionalLeadingPhsxMaterialIndex[1])));
+				int materialSuffix = ((!matchedOrNoLeading) ? ((firstSlotMatchCount != 0 || optionalLeadingPhsxMaterialIndex.Count <= 1) ? slotMaterialIndex : optionalLeadingPhsxMaterialIndex[1]) : ((firstSlotMatchCount != 0) ? slotMaterialIndex : ((optionalLeadingPhsxMaterialIndex.Count <= 1) ? slotMaterialIndex : optionalLeadingPhsxMaterialIndex[1])));
 				RoadData roadDataByID = LevelEditor.Instance.GetRoadDataByID(base.GetPaintIDAt(i));
-				sharedMaterials[i] = (Material)Resources.Load(string.Concat("Road_Texture_MATERIALS/", roadDataByID.type.string1, "/", roadDataByID.type.string2, roadDataByID.type.name, "_Road_", num4));
+				sharedMaterials[i] = (Material)Resources.Load(string.Concat("Road_Texture_MATERIALS/", roadDataByID.type.string1, "/", roadDataByID.type.string2, roadDataByID.type.name, "_Road_", materialSuffix));
 			}
 			// Assigning .materials gives the renderer its own material instances instead of
 			// changing the shared assets.
@@ -158,18 +158,16 @@ public class Properties_RoadPainter : BlockEdit
 			PaintedRoad(renderer);
 			Material[] sharedMaterials = renderer.sharedMaterials;
 			List<int> indexes = new List<int>();
-			Material[] array = sharedMaterials;
-			foreach (Material material in array)
+			foreach (Material material in sharedMaterials)
 			{
-				string text = material.name;
-				string text2 = ".";
-				string text3 = text;
+				string indexText = material.name;
+				string separator = ".";
 				// The paint index is read from the material name between the first "." and the
 				// next "_"; Convert.ToInt32 throws when that text is not a number.
-				text = text3.Substring(text3.IndexOf(text2) + text2.Length);
-				text2 = "_";
-				text = text.Substring(0, text.IndexOf(text2));
-				indexes.Add(Convert.ToInt32(text));
+				indexText = indexText.Substring(indexText.IndexOf(separator) + separator.Length);
+				separator = "_";
+				indexText = indexText.Substring(0, indexText.IndexOf(separator));
+				indexes.Add(Convert.ToInt32(indexText));
 			}
 			// Only entry [0] is written, so each renderer overwrites the previous one and the save
 			// runs once for every renderer.
@@ -192,33 +190,32 @@ public class Properties_RoadPainter : BlockEdit
 			for (int i = 0; i < sharedMaterials.Length; i++)
 			{
 				int index = GetIndex(i);
-				string text = "Road_Texture_MATERIALS/";
 				RoadData roadDataByID = LevelEditor.Instance.GetRoadDataByID(index);
 				// Loading always uses entry [0] for the suffix, unlike PaintedRoad, which chooses
 				// a suffix for each slot.
-				sharedMaterials[i] = (Material)Resources.Load(string.Concat(text, roadDataByID.type.string1, "/", roadDataByID.type.string2, roadDataByID.type.name, "_Road_", optionalLeadingPhsxMaterialIndex[0]));
+				sharedMaterials[i] = (Material)Resources.Load(string.Concat("Road_Texture_MATERIALS/", roadDataByID.type.string1, "/", roadDataByID.type.string2, roadDataByID.type.name, "_Road_", optionalLeadingPhsxMaterialIndex[0]));
 				renderer.sharedMaterials = sharedMaterials;
 				PaintedMaterialsIndexes[0] = props.PaintedMaterialsIndexes[0];
 			}
 		}
 		// Certain paint ids widen the block slightly in XZ.
-		float num = 1f;
+		float paintScale = 1f;
 		switch (GetIndex(0))
 		{
 		case 4:
 		case 15:
-			num = 1.08f;
+			paintScale = 1.08f;
 			break;
 		case 11:
-			num = 0.95f;
+			paintScale = 0.95f;
 			break;
 		case 10:
-			num = 1.2f;
+			paintScale = 1.2f;
 			break;
 		}
-		// The scale equals 1 + 20*(num-1)/40 on X and Z, with Y kept at 1. Example: num 1.2 gives
-		// 1.1, and num 0.95 gives 0.975.
-		base.transform.localScale = (new UnityEngine.Vector3(20f, 3f, 20f) * num - new UnityEngine.Vector3(20f, 3f, 20f)).WithY(0f) / 40f + new UnityEngine.Vector3(1f, 1f, 1f);
+		// The scale equals 1 + 20*(paintScale-1)/40 on X and Z, with Y kept at 1. Example:
+		// paintScale 1.2 gives 1.1, and paintScale 0.95 gives 0.975.
+		base.transform.localScale = (new UnityEngine.Vector3(20f, 3f, 20f) * paintScale - new UnityEngine.Vector3(20f, 3f, 20f)).WithY(0f) / 40f + new UnityEngine.Vector3(1f, 1f, 1f);
 	}
 
 	public void PaintInSelectionPaint(Material selectionPaint)
@@ -230,23 +227,23 @@ public class Properties_RoadPainter : BlockEdit
 		}
 		foreach (MeshRenderer renderer in renderers)
 		{
-			int num = 0;
+			int firstSlotMatchCount = 0;
 			Material[] materials = renderer.materials;
 			// Slots are counted from sharedMaterials while writing into the per-instance materials
 			// array; both have the same length.
 			for (int i = 0; i < renderer.sharedMaterials.Length; i++)
 			{
-				int num2 = optionalLeadingPhsxMaterialIndex[0];
-				int num3 = 50 + i;
-				bool flag = num3 == num2 && optionalLeadingPhsxMaterialIndex.Count > 1;
-				if (flag && i == 0)
+				int leadingIndex = optionalLeadingPhsxMaterialIndex[0];
+				int slotMaterialIndex = 50 + i;
+				bool slotMatchesLeading = slotMaterialIndex == leadingIndex && optionalLeadingPhsxMaterialIndex.Count > 1;
+				if (slotMatchesLeading && i == 0)
 				{
-					num++;
+					firstSlotMatchCount++;
 				}
-				bool flag2 = flag || num2 == 0;
-				int num4 = ((!flag2) ? ((num != 0 || optionalLeadingPhsxMaterialIndex.Count <= 1) ? num3 : optionalLeadingPhsxMaterialIndex[1]) : ((num != 0) ? num3 : ((optionalLeadingPhsxMaterialIndex.Count <= 1) ? num3 : optionalLeadingPhsxMaterialIndex[1])));
+				bool matchedOrNoLeading = slotMatchesLeading || leadingIndex == 0;
+				int materialSuffix = ((!matchedOrNoLeading) ? ((firstSlotMatchCount != 0 || optionalLeadingPhsxMaterialIndex.Count <= 1) ? slotMaterialIndex : optionalLeadingPhsxMaterialIndex[1]) : ((firstSlotMatchCount != 0) ? slotMaterialIndex : ((optionalLeadingPhsxMaterialIndex.Count <= 1) ? slotMaterialIndex : optionalLeadingPhsxMaterialIndex[1])));
 				RoadData roadDataByID = LevelEditor.Instance.GetRoadDataByID(ID_onSelection);
-				selectionPaint = Resources.Load<Material>("Road_Texture_MATERIALS/" + roadDataByID.type.string1 + "/" + roadDataByID.type.string2 + roadDataByID.type.name + "_Road_" + num4);
+				selectionPaint = Resources.Load<Material>("Road_Texture_MATERIALS/" + roadDataByID.type.string1 + "/" + roadDataByID.type.string2 + roadDataByID.type.name + "_Road_" + materialSuffix);
 				materials[i] = selectionPaint;
 			}
 			renderer.materials = materials;

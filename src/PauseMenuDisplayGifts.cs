@@ -17,47 +17,46 @@ public class PauseMenuDisplayGifts : MonoBehaviour
 	public void DrawUnlocks()
 	{
 		// Descriptions are split on CRLF only, so text that uses LF alone stays a single entry.
-		string[] array = MonoBehaviourSingleton<UnlockManager>.Instance.unlockDescs.Split(new string[] { "\r\n" }, System.StringSplitOptions.None);
-		string text = "";
-		text = "\n";
-		int num = 0;
+		string[] unlockLines = MonoBehaviourSingleton<UnlockManager>.Instance.unlockDescs.Split(new string[] { "\r\n" }, System.StringSplitOptions.None);
+		string labelText = "\n";
+		int lineIndex = 0;
 		// At most the first 7 lines are shown. Each one is gated by Functions.Between with 1 and
 		// the line count, and {EVENTCOLOR} is replaced with the event color.
-		if (Functions.Between(num, 1, array.Length))
+		if (Functions.Between(lineIndex, 1, unlockLines.Length))
 		{
-			text += array[num].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
+			labelText += unlockLines[lineIndex].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
 		}
-		num = 1;
-		if (Functions.Between(num, 1, array.Length))
+		lineIndex = 1;
+		if (Functions.Between(lineIndex, 1, unlockLines.Length))
 		{
-			text = text + "\n" + array[num].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
+			labelText = labelText + "\n" + unlockLines[lineIndex].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
 		}
-		num = 2;
-		if (Functions.Between(num, 1, array.Length))
+		lineIndex = 2;
+		if (Functions.Between(lineIndex, 1, unlockLines.Length))
 		{
-			text = text + "\n" + array[num].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
+			labelText = labelText + "\n" + unlockLines[lineIndex].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
 		}
-		num = 3;
-		if (Functions.Between(num, 1, array.Length))
+		lineIndex = 3;
+		if (Functions.Between(lineIndex, 1, unlockLines.Length))
 		{
-			text = text + "\n" + array[num].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
+			labelText = labelText + "\n" + unlockLines[lineIndex].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
 		}
-		num = 4;
-		if (Functions.Between(num, 1, array.Length))
+		lineIndex = 4;
+		if (Functions.Between(lineIndex, 1, unlockLines.Length))
 		{
-			text = text + "\n" + array[num].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
+			labelText = labelText + "\n" + unlockLines[lineIndex].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
 		}
-		num = 5;
-		if (Functions.Between(num, 1, array.Length))
+		lineIndex = 5;
+		if (Functions.Between(lineIndex, 1, unlockLines.Length))
 		{
-			text = text + "\n" + array[num].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
+			labelText = labelText + "\n" + unlockLines[lineIndex].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
 		}
-		num = 6;
-		if (Functions.Between(num, 1, array.Length))
+		lineIndex = 6;
+		if (Functions.Between(lineIndex, 1, unlockLines.Length))
 		{
-			text = text + "\n" + array[num].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
+			labelText = labelText + "\n" + unlockLines[lineIndex].Replace("{EVENTCOLOR}", SharedPauseMenuData.eventColor);
 		}
-		theLabel.text = text;
+		theLabel.text = labelText;
 	}
 
 	/// <summary>

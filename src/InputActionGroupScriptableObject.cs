@@ -17,13 +17,13 @@ public class InputActionGroupScriptableObject : ScriptableObject
     public bool IsAnyDown()
     {
         // Returns true at the first action whose flag is set. An empty list gives false.
-        int num = 0;
-        while (num < this.Actions.Count)
+        int actionIndex = 0;
+        while (actionIndex < this.Actions.Count)
         {
-            bool buttonDown = this.Actions[num].buttonDown;
+            bool buttonDown = this.Actions[actionIndex].buttonDown;
             if (!buttonDown)
             {
-                num++;
+                actionIndex++;
                 continue;
             }
             return buttonDown;
@@ -33,13 +33,13 @@ public class InputActionGroupScriptableObject : ScriptableObject
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool IsAnyUp()
     {
-        int num = 0;
-        while (num < this.Actions.Count)
+        int actionIndex = 0;
+        while (actionIndex < this.Actions.Count)
         {
-            bool buttonUp = this.Actions[num].buttonUp;
+            bool buttonUp = this.Actions[actionIndex].buttonUp;
             if (!buttonUp)
             {
-                num++;
+                actionIndex++;
                 continue;
             }
             return buttonUp;
@@ -49,13 +49,13 @@ public class InputActionGroupScriptableObject : ScriptableObject
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool IsAny()
     {
-        int num = 0;
-        while (num < this.Actions.Count)
+        int actionIndex = 0;
+        while (actionIndex < this.Actions.Count)
         {
-            bool buttonHeld = this.Actions[num].buttonHeld;
+            bool buttonHeld = this.Actions[actionIndex].buttonHeld;
             if (!buttonHeld)
             {
-                num++;
+                actionIndex++;
                 continue;
             }
             return buttonHeld;

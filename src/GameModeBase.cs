@@ -83,44 +83,42 @@ public abstract partial class GameModeBase : MonoBehaviour
 			return "<color=red>HP!!";
 		}
 		// Rounds to hundredths. Example: 75.456 becomes 75.46, giving 15.46 seconds and 1 minute.
-		float num = Mathf.Round(time * 100f) / 100f;
-		float num2 = num % 60f;
-		int ticks = (int)((num - num2) / 60f);
+		float roundedTime = Mathf.Round(time * 100f) / 100f;
+		float seconds = roundedTime % 60f;
+		int minutes = (int)((roundedTime - seconds) / 60f);
 		// Seconds that reach a full minute roll over into the next minute with 0 seconds.
-		if (num2 >= 60f)
+		if (seconds >= 60f)
 		{
-			num2 = 0f;
-			ticks++;
+			seconds = 0f;
+			minutes++;
 		}
-		char[] charArray = Appeaser.GetPadZero(ticks, 2).ToCharArray();
-		string str = charArray[0].ToString() ?? "";
-		char[] charArray2 = charArray;
-		foreach (char c in charArray2)
+		char[] minuteChars = Appeaser.GetPadZero(minutes, 2).ToCharArray();
+		string str = minuteChars[0].ToString() ?? "";
+		foreach (char c in minuteChars)
 		{
-			if (charArray[0] == c)
+			if (minuteChars[0] == c)
 			{
 				// The first character is wrapped in a size-50 tag, and the tag closes before the
 				// second.
 				str = str + "<size=50>" + c;
 				continue;
 			}
-			if (charArray[1] == c)
+			if (minuteChars[1] == c)
 			{
 				str += "</size>";
 			}
 			str += c;
 		}
-		char[] charArray3 = Appeaser.GetPadZero(num2, 2).ToCharArray();
-		str = str + "." + charArray3[0];
-		char[] charArray4 = charArray3;
-		foreach (char c2 in charArray4)
+		char[] secondChars = Appeaser.GetPadZero(seconds, 2).ToCharArray();
+		str = str + "." + secondChars[0];
+		foreach (char c2 in secondChars)
 		{
-			if (charArray3[0] == c2)
+			if (secondChars[0] == c2)
 			{
 				str = str + "<size=50>" + c2;
 				continue;
 			}
-			if (charArray3[1] == c2)
+			if (secondChars[1] == c2)
 			{
 				str += "</size>";
 			}

@@ -136,12 +136,12 @@ public partial class FlyingCameraScript : MonoBehaviour
 		{
 			return "Searching...";
 		}
-		string text = this.GetCurrentZeepkist().zeepkistOwner.NickName.Value;
+		string followedLabel = this.GetCurrentZeepkist().zeepkistOwner.NickName.Value;
 		if (this.isLocked)
 		{
-			text += " || Locked";
+			followedLabel += " || Locked";
 		}
-		return text;
+		return followedLabel;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -179,11 +179,11 @@ public partial class FlyingCameraScript : MonoBehaviour
 		{
 			return;
 		}
-		float num = Time.deltaTime;
+		float stepTime = Time.deltaTime;
 		// Freeze frames scale the step time by 50.
 		if (this.freezeFrames)
 		{
-			num *= 50f;
+			stepTime *= 50f;
 		}
 		// Camera control pauses while either input field has text, or while the filter replaces
 		// the entry with its fixed reply.
@@ -221,12 +221,11 @@ public partial class FlyingCameraScript : MonoBehaviour
 			this.theCamera.transform.localPosition = this.previousPosition + this.nikon_position;
 			// Per-frame movement is limited to ±1 unit per axis, and upward movement stops at
 			// local y 1500.
-			float y = Mathf.Clamp(this.move.y * this.moveSpeed * num, -1f, 1f);
-			float x = Mathf.Clamp(this.move.x * this.moveSpeed * num, -1f, 1f);
+			float y = Mathf.Clamp(this.move.y * this.moveSpeed * stepTime, -1f, 1f);
+			float x = Mathf.Clamp(this.move.x * this.moveSpeed * stepTime, -1f, 1f);
 			if (this.theCamera.transform.localPosition.y + y <= 1500f)
 			{
-				Transform transform = this.theCamera.transform;
-				transform.localPosition += new Vector3(x, y, 0f);
+				this.theCamera.transform.localPosition += new Vector3(x, y, 0f);
 			}
 			this.theCamera.fieldOfView = Mathf.Clamp(this.theCamera.fieldOfView + Input.mouseScrollDelta.y, this.minFOV, this.maxFOV);
 			if (this.GetCurrentZeepkist() != null && this.GetCurrentZeepkist().frames.Count > 0)
@@ -259,12 +258,11 @@ public partial class FlyingCameraScript : MonoBehaviour
 		}
 		case 2:
 		{
-			Vector3 eulerAngles = this.currentTarget.GetCamera().transform.eulerAngles;
+			Vector3 targetEulerAngles = this.currentTarget.GetCamera().transform.eulerAngles;
 			this.theCamera.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
-			this.theCamera.transform.eulerAngles = new Vector3(eulerAngles.x, eulerAngles.y + 180f, 0f);
-			// Places the camera cameraDistance behind the target along its yaw and pitch;
-			// 0.017453292 converts degrees to radians.
-			this.theCamera.transform.position = this.currentTarget.GetCameraPosition() - new Vector3(FastSettingsReference.cameraDistance * Mathf.Sin(eulerAngles.y * 0.017453292f) * Mathf.Cos(eulerAngles.x * 0.017453292f), 0f - FastSettingsReference.cameraDistance * Mathf.Sin(eulerAngles.x * 0.017453292f), FastSettingsReference.cameraDistance * Mathf.Cos(eulerAngles.y * 0.017453292f) * Mathf.Cos(eulerAngles.x * 0.017453292f));
+			this.theCamera.transform.eulerAngles = new Vector3(targetEulerAngles.x, targetEulerAngles.y + 180f, 0f);
+			// Places the camera cameraDistance behind the target along its yaw and pitch.
+			this.theCamera.transform.position = this.currentTarget.GetCameraPosition() - new Vector3(FastSettingsReference.cameraDistance * Mathf.Sin(targetEulerAngles.y * Mathf.Deg2Rad) * Mathf.Cos(targetEulerAngles.x * Mathf.Deg2Rad), 0f - FastSettingsReference.cameraDistance * Mathf.Sin(targetEulerAngles.x * Mathf.Deg2Rad), FastSettingsReference.cameraDistance * Mathf.Cos(targetEulerAngles.y * Mathf.Deg2Rad) * Mathf.Cos(targetEulerAngles.x * Mathf.Deg2Rad));
 			this.theCamera.transform.eulerAngles = new Vector3(this.theCamera.transform.eulerAngles.x, this.theCamera.transform.eulerAngles.y, 0f);
 			this.cameraX = 0f;
 			this.ResetHelper();
@@ -272,7 +270,7 @@ public partial class FlyingCameraScript : MonoBehaviour
 		}
 		case 3:
 			this.alternateCameraState = true;
-			this.theCamera.transform.position = Vector3.Lerp(this.theCamera.transform.position, base.transform.position, 0.25f * num);
+			this.theCamera.transform.position = Vector3.Lerp(this.theCamera.transform.position, base.transform.position, 0.25f * stepTime);
 			this.theCamera.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 			this.theCamera.transform.eulerAngles = new Vector3(this.theCamera.transform.eulerAngles.x, this.theCamera.transform.eulerAngles.y + 180f, 0f);
 			this.ResetHelper();
@@ -311,11 +309,11 @@ public partial class FlyingCameraScript : MonoBehaviour
 			{
 				this.currentCameraState = 0;
 			}
-			GameObject gameObject = new GameObject("");
-			gameObject.transform.position = this.GetFollowedTransform(this.alternateCameraState).position;
-			gameObject.transform.rotation = this.helper.transform.rotation;
+			GameObject newHelper = new GameObject("");
+			newHelper.transform.position = this.GetFollowedTransform(this.alternateCameraState).position;
+			newHelper.transform.rotation = this.helper.transform.rotation;
 			UnityEngine.Object.Destroy(this.helper);
-			this.helper = gameObject;
+			this.helper = newHelper;
 			this.helper.transform.eulerAngles = new Vector3(0f, 0f, 0f);
 		}
 		if (this.currentCameraState != 0 && this.currentCameraState != 3)

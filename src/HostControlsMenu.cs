@@ -235,12 +235,12 @@ public class HostControlsMenu : BaseUI
     public void GoFromHomeToPlaylistMenu()
     {
         FMODUnity.RuntimeManager.PlayOneShot("event:/UI/UIbuttonClick", 0f);
-        GenericNavigator component = PauseHandler.GetComponent<GenericNavigator>();
-        if (component != null)
+        GenericNavigator pauseNavigator = PauseHandler.GetComponent<GenericNavigator>();
+        if (pauseNavigator != null)
         {
             // Stops the pause navigator's next Escape from also closing the menu when the playlist
             // opens; cleared on the way back.
-            component.ignoreEscapeEvenOnce = true;
+            pauseNavigator.ignoreEscapeEvenOnce = true;
         }
         this.PauseHandler.ShowContent(this.PlaylistUI);
 
@@ -250,10 +250,10 @@ public class HostControlsMenu : BaseUI
     public void GoFromPlaylistMenuToHome()
     {
         FMODUnity.RuntimeManager.PlayOneShot("event:/UI/UIbuttonClick", 0f);
-        GenericNavigator component = PauseHandler.GetComponent<GenericNavigator>();
-        if (component != null)
+        GenericNavigator pauseNavigator = PauseHandler.GetComponent<GenericNavigator>();
+        if (pauseNavigator != null)
         {
-            component.ignoreEscapeEvenOnce = false;
+            pauseNavigator.ignoreEscapeEvenOnce = false;
         }
 
         this.DoGoBackToPauseMenu();
@@ -269,29 +269,29 @@ public class HostControlsMenu : BaseUI
         {
             KickPlayerListItem thingy = playerManager_kickList[i];
             
-            var num = i + currentPlayerPage*navigator.amountPerPage;
+            var playerIndex = i + currentPlayerPage*navigator.amountPerPage;
 
             if (resetChampionship)
             {
-                if (PlayerManager.Instance.NetworkedPlayers.GetPlayers().Count <= num)
+                if (PlayerManager.Instance.NetworkedPlayers.GetPlayers().Count <= playerIndex)
                 {
-                    thingy.DrawListItem(false, num);
+                    thingy.DrawListItem(false, playerIndex);
                 }
                 else
                 {
-                    thingy.DrawListItemAndResetChampPoints(PlayerManager.Instance.NetworkedPlayers.GetPlayers()[num], num);
+                    thingy.DrawListItemAndResetChampPoints(PlayerManager.Instance.NetworkedPlayers.GetPlayers()[playerIndex], playerIndex);
                 }
                 
             }
             else
             {
-                if (PlayerManager.Instance.NetworkedPlayers.GetPlayers().Count <= num)
+                if (PlayerManager.Instance.NetworkedPlayers.GetPlayers().Count <= playerIndex)
                 {
-                    thingy.DrawListItem(false, num);
+                    thingy.DrawListItem(false, playerIndex);
                 }
                 else
                 {
-                    thingy.DrawListItem(PlayerManager.Instance.NetworkedPlayers.GetPlayers()[num], num);
+                    thingy.DrawListItem(PlayerManager.Instance.NetworkedPlayers.GetPlayers()[playerIndex], playerIndex);
                 }
                 
 
@@ -309,17 +309,17 @@ public class HostControlsMenu : BaseUI
         for (int i = 0; i < unbanPlayer_kickList.Count; i += 1)
         {
             UnbanPlayerListItem thingy = unbanPlayer_kickList[i];
-            var num = i + currentUnbanPage * navigator.amountPerPage;
+            var unbanIndex = i + currentUnbanPage * navigator.amountPerPage;
             
 
             // Besides the page bounds, entries at index 8 or above are never drawn.
-            if ((PauseHandler.playerManager.UnbanThesePlayers.Count <= num) || (num >= 8))
+            if ((PauseHandler.playerManager.UnbanThesePlayers.Count <= unbanIndex) || (unbanIndex >= 8))
             {
                 thingy.DrawListItem(null,0,false);
             }
             else
             {
-                thingy.DrawListItem(PauseHandler.playerManager.UnbanThesePlayers[num],num,true);
+                thingy.DrawListItem(PauseHandler.playerManager.UnbanThesePlayers[unbanIndex],unbanIndex,true);
             }
 
         }
@@ -540,12 +540,12 @@ public class HostControlsMenu : BaseUI
     {
         Debug.LogWarningFormat("text: {0}", text);
 
-        int num;
-        if (int.TryParse(text, out num))
+        int parsedMaxPlayers;
+        if (int.TryParse(text, out parsedMaxPlayers))
         {
 			// Stores the clamped value (0..65535) only in MaxPlayers and does not change the
 			// lobby. Bad text resets the field to the lobby's size.
-			MaxPlayers = Mathf.Clamp(num,0,65535);
+			MaxPlayers = Mathf.Clamp(parsedMaxPlayers,0,65535);
 
         }
         else

@@ -233,8 +233,8 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 		// is enabled.
 		if ((bool)mainDynamicScript && (bool)mainDynamicScript.gameObject && central.container.isEnabled)
 		{
-			Vector3 val = Utilities.RoundToMultipleXZ(mainDynamicScript.gameObject.transform.position, gridXZ);
-			central.dynamicPlacer.TRANSLATE(val);
+			Vector3 snappedPosition = Utilities.RoundToMultipleXZ(mainDynamicScript.gameObject.transform.position, gridXZ);
+			central.dynamicPlacer.TRANSLATE(snappedPosition);
 		}
 	}
 
@@ -358,17 +358,17 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 	/// </summary>
 	public void SnapToGridXZ()
 	{
-		Vector3 val = Utilities.RoundToMultipleXZ(GetPivot(), gridXZ);
+		Vector3 snappedPosition = Utilities.RoundToMultipleXZ(GetPivot(), gridXZ);
 		central.dynamicPlacer.ROTATE(Vector3.zero);
-		central.dynamicPlacer.TRANSLATE(val);
+		central.dynamicPlacer.TRANSLATE(snappedPosition);
 		currentGizmo = null;
 		Deactivate();
 	}
 
 	public void SnapToGridY()
 	{
-		Vector3 val = GetPivot().WithY(Round(GetPivot().y, gridY));
-		central.dynamicPlacer.TRANSLATE(val);
+		Vector3 snappedPosition = GetPivot().WithY(Round(GetPivot().y, gridY));
+		central.dynamicPlacer.TRANSLATE(snappedPosition);
 		currentGizmo = null;
 		Deactivate();
 	}
@@ -412,10 +412,10 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 		}
 		if (isCreateLocked() && central.dynamicPlacer.debug && (bool)gridHeightHelper && (bool)gridHeigthTooltip)
 		{
-			Vector3 val = Utilities.RoundToMultipleXZ(GetPivot(), gridXZ);
-			Vector3 val2 = val - GetPivot();
-			gridHeightHelper.position = val - val2;
-			gridHeigthTooltip.text = val2.y.ToString();
+			Vector3 snappedPivot = Utilities.RoundToMultipleXZ(GetPivot(), gridXZ);
+			Vector3 snapOffset = snappedPivot - GetPivot();
+			gridHeightHelper.position = snappedPivot - snapOffset;
+			gridHeigthTooltip.text = snapOffset.y.ToString();
 		}
 		// Grid hotkeys are ignored while the code editor is open.
 		if (LevelEditor.codeEditorOpen)
@@ -508,17 +508,17 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 		{
 			return;
 		}
-		bool flag = invopen();
-		bool flag2 = LEV_LevelTab_AndGallery.CharacterLowering();
-		bool flag3 = LEV_LevelTab_AndGallery.CharacterLifting();
-		bool flag4 = !central.codeEditor.activeSelf;
-		bool active = central.usingKeyboard && Input.GetKeyDown(KeyCode.Escape);
+		bool inventoryOpen = invopen();
+		bool characterLowering = LEV_LevelTab_AndGallery.CharacterLowering();
+		bool characterLifting = LEV_LevelTab_AndGallery.CharacterLifting();
+		bool codeEditorClosed = !central.codeEditor.activeSelf;
+		bool escapePressed = central.usingKeyboard && Input.GetKeyDown(KeyCode.Escape);
 		central.TER_UI.IsToggled("grid wee");
 		if (Input.GetKey(KeyCode.LeftControl))
 		{
 			// Ctrl+Z toggles between rotate and drag only when neither button is currently showing
 			// its disabled colour.
-			if (central.usingKeyboard && Input.GetKeyDown(KeyCode.Z) && !flag && (bool)rotateButton && (bool)rotateButton.buttonImage && rotateButton.buttonImage.color != rotateButton.isDisabled_normalColor && (bool)dragButton && (bool)dragButton.buttonImage && dragButton.buttonImage.color != dragButton.isDisabled_normalColor)
+			if (central.usingKeyboard && Input.GetKeyDown(KeyCode.Z) && !inventoryOpen && (bool)rotateButton && (bool)rotateButton.buttonImage && rotateButton.buttonImage.color != rotateButton.isDisabled_normalColor && (bool)dragButton && (bool)dragButton.buttonImage && dragButton.buttonImage.color != dragButton.isDisabled_normalColor)
 			{
 				if (isDragging)
 				{
@@ -529,36 +529,36 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 					SelectDrag();
 				}
 			}
-			if (central.usingKeyboard && Input.GetKeyDown(KeyCode.C) && !flag && flag4)
+			if (central.usingKeyboard && Input.GetKeyDown(KeyCode.C) && !inventoryOpen && codeEditorClosed)
 			{
 				central.CallDuplicate();
 			}
-			if (central.usingKeyboard && Input.GetKeyDown(KeyCode.X) && !flag && (isGrabbing || isDragging))
+			if (central.usingKeyboard && Input.GetKeyDown(KeyCode.X) && !inventoryOpen && (isGrabbing || isDragging))
 			{
 				CycleGridXZ();
 			}
-			if (central.usingKeyboard && Input.GetKeyDown(KeyCode.Y) && !flag)
+			if (central.usingKeyboard && Input.GetKeyDown(KeyCode.Y) && !inventoryOpen)
 			{
 				DidCycleGridY();
 			}
 		}
 		// Tab or the Escape UI key resets the grids and closes the gizmo mode.
-		bool num = (central.usingKeyboard && Input.GetKeyDown(KeyCode.Tab) && flag4) || central.escKeyUI.down;
-		if (central.usingKeyboard && Input.GetKeyDown(KeyCode.Delete) && flag4 && !flag)
+		bool closeGizmoMode = (central.usingKeyboard && Input.GetKeyDown(KeyCode.Tab) && codeEditorClosed) || central.escKeyUI.down;
+		if (central.usingKeyboard && Input.GetKeyDown(KeyCode.Delete) && codeEditorClosed && !inventoryOpen)
 		{
 			DeleteSelectedObjects("Nothing", doWeNeedToBreakLock: true);
 		}
-		else if (num)
+		else if (closeGizmoMode)
 		{
 			ResetGridValues();
 			gizmoMode.SetActive(value: false);
 		}
-		if (flag)
+		if (inventoryOpen)
 		{
 			gizmoMode.SetActive(value: false);
 		}
 		// Lifting puts the pivot at spawn height and resets the motion of every selected block.
-		if (flag3)
+		if (characterLifting)
 		{
 			SetMotherPosition(GetPivot().WithY(central.GameMaster.spawnPosition.transform.position.y));
 			for (int i = 0; i < central.selectedPrefabs.Count; i++)
@@ -570,23 +570,23 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 				}
 			}
 		}
-		else if (flag2 && !central.invertAltGraveControls)
+		else if (characterLowering && !central.invertAltGraveControls)
 		{
 			Vector3 newPos = GetPivot() + new UnityEngine.Vector3(0f, -5f, 0f);
 			// The search point lies at -1000050; if a prop is found, the pivot lands on top of it
 			// at half its base height, otherwise it drops by 5.
-			PlaceDynamicObject placeDynamicObject2 = central.SearchForProp_fromPosition_horizontalDistanceAlsoTakesHeightIntoAccount(new UnityEngine.Vector3(0f, -1000000f - 50f, 0f));
-			if ((bool)placeDynamicObject2)
+			PlaceDynamicObject propBelow = central.SearchForProp_fromPosition_horizontalDistanceAlsoTakesHeightIntoAccount(new UnityEngine.Vector3(0f, -1000000f - 50f, 0f));
+			if ((bool)propBelow)
 			{
-				newPos = placeDynamicObject2.transform.position + new UnityEngine.Vector3(0f, placeDynamicObject2.baseSize.y / 2f, 0f);
+				newPos = propBelow.transform.position + new UnityEngine.Vector3(0f, propBelow.baseSize.y / 2f, 0f);
 			}
 			SetMotherPosition(newPos);
 			for (int j = 0; j < central.selectedPrefabs.Count; j++)
 			{
-				PlaceDynamicObject placeDynamicObject3 = central.selectedPrefabs[j];
-				if ((bool)placeDynamicObject3)
+				PlaceDynamicObject placeDynamicObject = central.selectedPrefabs[j];
+				if ((bool)placeDynamicObject)
 				{
-					ReflectionUtilities.InvokePrivateMethod(placeDynamicObject3.gameObject.GetComponent<RigidParent>(), "ResetRigidBodyInMotion");
+					ReflectionUtilities.InvokePrivateMethod(placeDynamicObject.gameObject.GetComponent<RigidParent>(), "ResetRigidBodyInMotion");
 				}
 			}
 		}
@@ -602,15 +602,15 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 			{
 				if (central.dynamicPlacer.raycast.Value.transform != null && !IndicatorArrow.isAnyIndicatorArrowHovered && allowGpress)
 				{
-					if (Input.GetKeyDown(KeyCode.G) && !flag)
+					if (Input.GetKeyDown(KeyCode.G) && !inventoryOpen)
 					{
 						GrabDynamic();
 					}
-					else if (Input.GetKeyDown(KeyCode.R) && !flag)
+					else if (Input.GetKeyDown(KeyCode.R) && !inventoryOpen)
 					{
 						ResetRotation();
 					}
-					else if (Input.GetKeyDown(KeyCode.P) && !flag)
+					else if (Input.GetKeyDown(KeyCode.P) && !inventoryOpen)
 					{
 						SnapToGridXZ();
 					}
@@ -631,7 +631,7 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 				{
 					SelectGrabGizmo();
 				}
-				else if (active)
+				else if (escapePressed)
 				{
 					gizmoMode.SetActive(value: false);
 				}
@@ -668,7 +668,7 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 					}
 				}
 			}
-			else if (Input.GetButtonDown("MouseScrollButton") && !flag)
+			else if (Input.GetButtonDown("MouseScrollButton") && !inventoryOpen)
 			{
 				GrabGizmo();
 				if (currentGizmo == null)
@@ -734,25 +734,25 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 				}
 				// Aux objects are detached, parked at the block position and hidden, and their
 				// names are recorded under the block's inptName.
-				string[] array = new string[placeDynamicObject.auxLevelObjects.Count];
+				string[] auxObjectNames = new string[placeDynamicObject.auxLevelObjects.Count];
 				for (int j = 0; j < placeDynamicObject.auxLevelObjects.Count; j++)
 				{
 					placeDynamicObject.auxLevelObjects[j].transform.parent = null;
 					placeDynamicObject.auxLevelObjects[j].transform.position = placeDynamicObject.transform.position;
 					placeDynamicObject.auxLevelObjects[j].SetActive(value: false);
-					array[j] = placeDynamicObject.auxLevelObjects[j].name;
+					auxObjectNames[j] = placeDynamicObject.auxLevelObjects[j].name;
 				}
 				if (!central.allDynamicDeleter.ContainsKey(inptName))
 				{
-					central.allDynamicDeleter.Add(inptName, array);
+					central.allDynamicDeleter.Add(inptName, auxObjectNames);
 				}
 				else
 				{
 					// A repeat deletion of the same inptName adds to the stored names rather than
 					// replacing them.
-					string[] array2 = ReflectionUtilities.AddToArray(central.allDynamicDeleter[inptName], array);
+					string[] combinedNames = ReflectionUtilities.AddToArray(central.allDynamicDeleter[inptName], auxObjectNames);
 					central.allDynamicDeleter.Remove(inptName);
-					central.allDynamicDeleter.Add(inptName, array2);
+					central.allDynamicDeleter.Add(inptName, combinedNames);
 				}
 			}
 		}
@@ -849,12 +849,12 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 			ResetRotationGizmoRotation();
 			if (useGlobalRotation)
 			{
-				Quaternion quaternion = Quaternion.AngleAxis(90f, Vector3.right);
-				Quaternion quaternion2 = Quaternion.AngleAxis(0f, Vector3.right);
-				Quaternion quaternion3 = Quaternion.AngleAxis(0f, Vector3.right);
-				RXgizmo.transform.rotation = quaternion * RXgizmo.transform.rotation;
-				RYgizmo.transform.rotation = quaternion2 * RYgizmo.transform.rotation;
-				RZgizmo.transform.rotation = quaternion3 * RZgizmo.transform.rotation;
+				Quaternion rxRotation = Quaternion.AngleAxis(90f, Vector3.right);
+				Quaternion ryRotation = Quaternion.AngleAxis(0f, Vector3.right);
+				Quaternion rzRotation = Quaternion.AngleAxis(0f, Vector3.right);
+				RXgizmo.transform.rotation = rxRotation * RXgizmo.transform.rotation;
+				RYgizmo.transform.rotation = ryRotation * RYgizmo.transform.rotation;
+				RZgizmo.transform.rotation = rzRotation * RZgizmo.transform.rotation;
 			}
 			else
 			{
@@ -972,12 +972,12 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 				isDragging = true;
 				if (useGlobalRotation)
 				{
-					Quaternion quaternion = Quaternion.AngleAxis(90f, Vector3.right);
-					Quaternion quaternion2 = Quaternion.AngleAxis(0f, Vector3.right);
-					Quaternion quaternion3 = Quaternion.AngleAxis(0f, Vector3.right);
-					RXgizmo.transform.rotation = quaternion * RXgizmo.transform.rotation;
-					RYgizmo.transform.rotation = quaternion2 * RYgizmo.transform.rotation;
-					RZgizmo.transform.rotation = quaternion3 * RZgizmo.transform.rotation;
+					Quaternion rxRotation = Quaternion.AngleAxis(90f, Vector3.right);
+					Quaternion ryRotation = Quaternion.AngleAxis(0f, Vector3.right);
+					Quaternion rzRotation = Quaternion.AngleAxis(0f, Vector3.right);
+					RXgizmo.transform.rotation = rxRotation * RXgizmo.transform.rotation;
+					RYgizmo.transform.rotation = ryRotation * RYgizmo.transform.rotation;
+					RZgizmo.transform.rotation = rzRotation * RZgizmo.transform.rotation;
 				}
 				else
 				{
@@ -1092,35 +1092,34 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 			if (isDragging)
 			{
 				Vector3 up = currentGizmo.gameObject.transform.parent.transform.up;
-				Vector3 normalized = (currentGizmo.transform.position - GetPivot()).normalized;
-				Vector3 v = ScreenPointWithPlane(up, Input.mousePosition) - angleOrigin;
-				float num2 = Vector3.Angle(v, normalized);
-				Vector3 normalized2 = Vector3.Cross(normalized, v).normalized;
+				Vector3 gizmoDirection = (currentGizmo.transform.position - GetPivot()).normalized;
+				Vector3 mouseOffset = ScreenPointWithPlane(up, Input.mousePosition) - angleOrigin;
+				float mouseAngle = Vector3.Angle(mouseOffset, gizmoDirection);
+				Vector3 rotationAxis = Vector3.Cross(gizmoDirection, mouseOffset).normalized;
 				// Example: a 10° mouse angle gives a 25° debug ray, since the angle is multiplied
 				// by 2.5.
-				Vector3 item2 = Quaternion.AngleAxis(num2 * 2.5f, normalized2) * normalized;
+				Vector3 debugRayDirection = Quaternion.AngleAxis(mouseAngle * 2.5f, rotationAxis) * gizmoDirection;
 				debugLine.SetPosition(0, motherOrigin);
-				debugLine.SetPosition(1, motherOrigin + item2.normalized * 100f);
+				debugLine.SetPosition(1, motherOrigin + debugRayDirection.normalized * 100f);
 				debugPlane.transform.LookAt(motherOrigin + central.cam.transform.forward, debugLine.transform.up);
-				if (num2 > debugPlane.transform.localEulerAngles.x)
+				if (mouseAngle > debugPlane.transform.localEulerAngles.x)
 				{
-					debugPlane.transform.Rotate(new Vector3(0f, 0f, num2 - debugPlane.transform.localEulerAngles.x));
+					debugPlane.transform.Rotate(new Vector3(0f, 0f, mouseAngle - debugPlane.transform.localEulerAngles.x));
 				}
 				else
 				{
-					debugPlane.transform.Rotate(new Vector3(0f, 0f, debugPlane.transform.localEulerAngles.x - num2));
+					debugPlane.transform.Rotate(new Vector3(0f, 0f, debugPlane.transform.localEulerAngles.x - mouseAngle));
 				}
-				Vector3 normalized4 = (debugPlane.transform.parent.position - central.cam.transform.position).normalized;
-				Quaternion quaternion2 = Quaternion.LookRotation(debugPlane.transform.up, normalized4);
-				debugLine.transform.rotation = quaternion2;
+				Vector3 cameraToPlane = (debugPlane.transform.parent.position - central.cam.transform.position).normalized;
+				debugLine.transform.rotation = Quaternion.LookRotation(debugPlane.transform.up, cameraToPlane);
 				if (!newGizmo)
 				{
 					// The threshold shrinks at 12 per second above 5°, at 5 per second from 1° to
 					// 5°, and at 60 per second below 1°; once it reaches 0.3 it is set to 0.02.
-					int num3 = ((gridAngle < 5f) ? ((gridAngle >= 1f) ? 5 : 60) : 12);
+					int shrinkRate = ((gridAngle < 5f) ? ((gridAngle >= 1f) ? 5 : 60) : 12);
 					if (gridAngle > 0.3f)
 					{
-						gridAngle -= (float)num3 * Time.deltaTime;
+						gridAngle -= shrinkRate * Time.deltaTime;
 					}
 					else
 					{
@@ -1129,9 +1128,9 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 				}
 				else
 				{
-					gridAngle = Mathf.Clamp(num2, 1f, 45f);
+					gridAngle = Mathf.Clamp(mouseAngle, 1f, 45f);
 				}
-				if (newGizmo || num2 >= gridAngle)
+				if (newGizmo || mouseAngle >= gridAngle)
 				{
 					// The angle passed to DoRotate is the rotation grid step, not the measured mouse angle.
 					DoRotate(up, 1f / gridR);
@@ -1142,40 +1141,40 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 					debugPlane.transform.LookAt(motherOrigin + central.cam.transform.forward, up);
 					angleOrigin = ScreenPointWithPlane(up, Input.mousePosition);
 					motherOrigin = GetPivot();
-					int num4 = 0;
+					int storedAngleIndex = 0;
 					foreach (PlaceDynamicObject prop in central.GameMaster.GetAllProps())
 					{
-						if ((bool)prop && central.selectedPrefabs.Contains(prop) && gModeBeforeList.Count > num4)
+						if ((bool)prop && central.selectedPrefabs.Contains(prop) && gModeBeforeList.Count > storedAngleIndex)
 						{
 							// Each selected prop's stored angles are written back after the
 							// rotation, in prop list order, so this depends on the order matching
 							// the selection.
 							prop.transform.localEulerAngles = new Vector3(0f, -40f, 0f);
-							if (num4 <= gModeBeforeList.Count - 1)
+							if (storedAngleIndex <= gModeBeforeList.Count - 1)
 							{
-								prop.transform.localEulerAngles = ReflectionUtilities.ParseEulerAngles(gModeBeforeList[num4]);
+								prop.transform.localEulerAngles = ReflectionUtilities.ParseEulerAngles(gModeBeforeList[storedAngleIndex]);
 							}
-							num4++;
+							storedAngleIndex++;
 						}
 					}
 					foreach (PlaceDynamicObject mergeCell in central.dynamicMergeTerrain.GetMergeCellsOrNull())
 					{
-						if ((bool)mergeCell && central.selectedPrefabs.Contains(mergeCell) && gModeBeforeList.Count > num4)
+						if ((bool)mergeCell && central.selectedPrefabs.Contains(mergeCell) && gModeBeforeList.Count > storedAngleIndex)
 						{
 							mergeCell.transform.localEulerAngles = new Vector3(0f, -40f, 0f);
-							if (num4 <= gModeBeforeList.Count - 1)
+							if (storedAngleIndex <= gModeBeforeList.Count - 1)
 							{
-								mergeCell.transform.localEulerAngles = ReflectionUtilities.ParseEulerAngles(gModeBeforeList[num4]);
+								mergeCell.transform.localEulerAngles = ReflectionUtilities.ParseEulerAngles(gModeBeforeList[storedAngleIndex]);
 							}
-							num4++;
+							storedAngleIndex++;
 						}
 					}
 					ScaleGizmo();
 					ResetRotationGizmoRotation();
 					SetRotationGizmoSingleObjectSelectedPosition();
 					SetMotherPosition(GetPivot());
-					PlaceDynamicObject mainDynamicScript2 = central.dynamicPlacer.mainDynamicScript;
-					if ((bool)mainDynamicScript2 && (bool)mainDynamicScript2.gameObject)
+					PlaceDynamicObject mainDynamicScript = central.dynamicPlacer.mainDynamicScript;
+					if ((bool)mainDynamicScript && (bool)mainDynamicScript.gameObject)
 					{
 						NavigateSelectionUIDGizmo(grab: false);
 					}
@@ -1183,64 +1182,64 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 			}
 			else
 			{
-				bool flag6 = currentGizmo == Xgizmo || currentGizmo == XZgizmo || currentGizmo == XYgizmo || currentGizmo == RXgizmo;
-				bool flag7 = currentGizmo == Zgizmo || currentGizmo == XZgizmo || currentGizmo == YZgizmo || currentGizmo == RZgizmo;
-				bool flag8 = currentGizmo == Ygizmo || currentGizmo == XYgizmo || currentGizmo == YZgizmo || currentGizmo == RYgizmo;
+				bool movesX = currentGizmo == Xgizmo || currentGizmo == XZgizmo || currentGizmo == XYgizmo || currentGizmo == RXgizmo;
+				bool movesZ = currentGizmo == Zgizmo || currentGizmo == XZgizmo || currentGizmo == YZgizmo || currentGizmo == RZgizmo;
+				bool movesY = currentGizmo == Ygizmo || currentGizmo == XYgizmo || currentGizmo == YZgizmo || currentGizmo == RYgizmo;
 				Vector3 position = Vector3.zero;
 				if (newGizmo)
 				{
 					newGizmo = false;
 					// A 300-unit plane is set 300 back along each moving axis, and the drag origin
 					// is taken on that plane.
-					Vector3 vector = new Vector3(300f, 300f, 300f);
-					if (flag6)
+					Vector3 planeScale = new Vector3(300f, 300f, 300f);
+					if (movesX)
 					{
 						position.x = -300f;
 					}
-					if (flag7)
+					if (movesZ)
 					{
 						position.z = -300f;
 					}
-					if (flag8)
+					if (movesY)
 					{
 						position.y = -300f;
 					}
-					debugPlane.localScale = vector;
+					debugPlane.localScale = planeScale;
 					debugPlane.position = motherOrigin + position;
 					debugPlane.transform.rotation = Quaternion.identity;
 					debugPlane.transform.LookAt(motherOrigin + central.cam.transform.forward);
 					dragGizmoOrigin = ScreenPointWithPlane(Vector3.zero, Input.mousePosition);
 				}
-				Vector3 vector2 = ScreenPointWithPlane(Vector3.zero, Input.mousePosition) - dragGizmoOrigin;
-				if (flag6)
+				Vector3 dragOffset = ScreenPointWithPlane(Vector3.zero, Input.mousePosition) - dragGizmoOrigin;
+				if (movesX)
 				{
-					vector2.x = Round(vector2.x, grid);
+					dragOffset.x = Round(dragOffset.x, grid);
 				}
 				else
 				{
-					vector2.x = 0f;
+					dragOffset.x = 0f;
 				}
-				if (flag7)
+				if (movesZ)
 				{
-					vector2.z = Round(vector2.z, grid);
-				}
-				else
-				{
-					vector2.z = 0f;
-				}
-				if (flag8)
-				{
-					vector2.y = Round(vector2.y, grid);
+					dragOffset.z = Round(dragOffset.z, grid);
 				}
 				else
 				{
-					vector2.y = 0f;
+					dragOffset.z = 0f;
+				}
+				if (movesY)
+				{
+					dragOffset.y = Round(dragOffset.y, grid);
+				}
+				else
+				{
+					dragOffset.y = 0f;
 				}
 				// The blocks receive only the change since the previous frame, so rounded steps are
 				// never applied twice.
-				SetMotherPosition(motherOrigin + vector2);
-				DoTranslate(vector2 - rememberTranslation);
-				rememberTranslation = vector2;
+				SetMotherPosition(motherOrigin + dragOffset);
+				DoTranslate(dragOffset - rememberTranslation);
+				rememberTranslation = dragOffset;
 				if (cycleGridYDebounce)
 				{
 					DidCycleGridY();

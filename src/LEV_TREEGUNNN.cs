@@ -512,12 +512,12 @@ public partial class LEV_TREEGUNNN : MonoBehaviour {
                 ID = 1
             };
             if (central.selection.list.Count > 0) {
-                BlockProperties ya = central.selection.list.Last();
-                block.Rotation = ya.transform.eulerAngles;
-                block.Scale = ya.transform.localScale;
-                block.AssetID = ya.myID.assetID;
-                block.ID = ya.myID.ID;
-                block.CrosshairID = ya.myID.imageID;
+                BlockProperties selectedBlock = central.selection.list.Last();
+                block.Rotation = selectedBlock.transform.eulerAngles;
+                block.Scale = selectedBlock.transform.localScale;
+                block.AssetID = selectedBlock.myID.assetID;
+                block.ID = selectedBlock.myID.ID;
+                block.CrosshairID = selectedBlock.myID.imageID;
             }
             else {
                 block.ID = 1;

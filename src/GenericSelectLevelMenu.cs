@@ -282,8 +282,8 @@ public class GenericSelectLevelMenu : BaseUI
 			// Clears the preview, then shows the selected map's name, or "MENU" when none is
 			// selected.
 			DisplayThisLevel(null,null);
-			var gaming =PlayerManager.Instance.currentlySelectedMap == null ? "MENU" : PlayerManager.Instance.currentlySelectedMap.levelName;
-			display_levelName.text = gaming;
+			var shownLevelName =PlayerManager.Instance.currentlySelectedMap == null ? "MENU" : PlayerManager.Instance.currentlySelectedMap.levelName;
+			display_levelName.text = shownLevelName;
 		}
 		catch (TimeoutException e)
 		{

@@ -175,13 +175,13 @@ public partial class GeneralLevelLoader : MonoBehaviour
 		{
 			// When the holder is reused, existing flag objects are destroyed first so they are not
 			// duplicated.
-			foreach (var obj in UnityEngine.Object.FindObjectsOfType<FlagZero>())
+			foreach (var flagZero in UnityEngine.Object.FindObjectsOfType<FlagZero>())
 			{
-				UnityEngine.Object.Destroy(obj.gameObject);
+				UnityEngine.Object.Destroy(flagZero.gameObject);
 			}
-			foreach (var x in UnityEngine.Object.FindObjectsOfType<FlagZero_stretch>())
+			foreach (var flagStretch in UnityEngine.Object.FindObjectsOfType<FlagZero_stretch>())
 			{
-				UnityEngine.Object.Destroy(x.gameObject);
+				UnityEngine.Object.Destroy(flagStretch.gameObject);
 			}
 		}
 		Keyframable keyframable;
@@ -194,8 +194,8 @@ public partial class GeneralLevelLoader : MonoBehaviour
 		{
 			KeyframableJSON keyframableJSON = levelJSON.Keyframables.Keyframables[i];
 			var blockByName = globalBlockList.GetBlockByName(keyframableJSON.reference);
-			var obj2 = UnityEngine.Object.Instantiate(blockByName.gameObject, new Vector3(ParseFloatElse0(keyframableJSON.position.x), ParseFloatElse0(keyframableJSON.position.y), ParseFloatElse0(keyframableJSON.position.z)), Quaternion.Euler(ParseFloatElse0(keyframableJSON.rotation.x), ParseFloatElse0(keyframableJSON.rotation.y), ParseFloatElse0(keyframableJSON.rotation.z)));
-			newBlock = obj2.GetComponent<LevelBlock>();
+			var blockObject = UnityEngine.Object.Instantiate(blockByName.gameObject, new Vector3(ParseFloatElse0(keyframableJSON.position.x), ParseFloatElse0(keyframableJSON.position.y), ParseFloatElse0(keyframableJSON.position.z)), Quaternion.Euler(ParseFloatElse0(keyframableJSON.rotation.x), ParseFloatElse0(keyframableJSON.rotation.y), ParseFloatElse0(keyframableJSON.rotation.z)));
+			newBlock = blockObject.GetComponent<LevelBlock>();
 			assetCount = 0;
 			// Each block's running instance count lives on the shared prefab in the global list.
 			// The count carries over between loads unless it is reset elsewhere.
@@ -340,47 +340,47 @@ public partial class GeneralLevelLoader : MonoBehaviour
 		// and 7 are used as version parts and a stage id.
 		if (lines.Length > 1)
 		{
-			string[] array = lines[1].Split(',');
-			if (array.Length > 4)
+			string[] headerFields = lines[1].Split(',');
+			if (headerFields.Length > 4)
 			{
 				int groundMaterial;
 				if (loadType == GameEditorSwitch.game)
 				{
-					groundMaterial = ((globalBlockList.isBeta.GetComponent<IsBetaBlockList>() != null) ? globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(array[7]))).GetComponent<LevelBlock>().groundMaterial : ((!Application.isEditor) ? 1 : globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse((!BG.isBeta) ? array[7] : ((float.Parse(array[7]) / 100f).ToString() ?? "")))).GetComponent<LevelBlock>().groundMaterial));
+					groundMaterial = ((globalBlockList.isBeta.GetComponent<IsBetaBlockList>() != null) ? globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(headerFields[7]))).GetComponent<LevelBlock>().groundMaterial : ((!Application.isEditor) ? 1 : globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse((!BG.isBeta) ? headerFields[7] : ((float.Parse(headerFields[7]) / 100f).ToString() ?? "")))).GetComponent<LevelBlock>().groundMaterial));
 					// This packs the version as major, then minor and patch padded to two digits.
 					// For example, 14, 3, 7 becomes 140307.
-					newGameMaster.gameBalance.levelLoaderMod = int.Parse(global::System.String.Format("{0}{1:00}{2:00}", array[2].Trim('\"'), array[3].Trim('\"'), array[4].Trim('\"')));
-					newGameMaster.gameBalance.levelLoaderVersion = string.Format("{0}.{1}.{2}", array[2].Trim('\"'), array[3].Trim('\"'), array[4].Trim('\"'));
-					newGameMaster.SetIsPatchedLevel(array[0]);
+					newGameMaster.gameBalance.levelLoaderMod = int.Parse(global::System.String.Format("{0}{1:00}{2:00}", headerFields[2].Trim('\"'), headerFields[3].Trim('\"'), headerFields[4].Trim('\"')));
+					newGameMaster.gameBalance.levelLoaderVersion = string.Format("{0}.{1}.{2}", headerFields[2].Trim('\"'), headerFields[3].Trim('\"'), headerFields[4].Trim('\"'));
+					newGameMaster.SetIsPatchedLevel(headerFields[0]);
 				}
 				else
 				{
 					if (BG.isBeta)
 					{
-						groundMaterial = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(array[7]) / 100f)).GetComponent<LevelBlock>().groundMaterial;
+						groundMaterial = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(headerFields[7]) / 100f)).GetComponent<LevelBlock>().groundMaterial;
 					}
 					else
 					{
 						Block blockByStageID;
 						if (globalBlockList.isBeta.GetComponent<IsBetaBlockList>() != null)
 						{
-							blockByStageID = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(array[7])));
+							blockByStageID = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(headerFields[7])));
 							groundMaterial = blockByStageID.GetComponent<LevelBlock>().groundMaterial;
 						}
 						else
 						{
-							blockByStageID = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(array[7])));
+							blockByStageID = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(headerFields[7])));
 							groundMaterial = blockByStageID.GetComponent<LevelBlock>().groundMaterial;
 						}
 					}
-					newCentral.isAdventureLevel = array[0].Contains("Adventure");
+					newCentral.isAdventureLevel = headerFields[0].Contains("Adventure");
 				}
 				SetGroundMaterialOnGameMaster(groundMaterial);
 			}
 		}
 		var LOD = loadType == GameEditorSwitch.game ? newGameMaster.lodManager : newCentral.lodManager;
 		LOD.dynamicallyAdjustLOD = false;
-		float num = 0;
+		float rootSortOrder = 0;
 		// Block rows start at line 2, after the header above. GUIDs use i - 1, so
 		// the first row gets index 1.
 		for (var i = 2; i < lines.Length; ++i)
@@ -395,16 +395,16 @@ public partial class GeneralLevelLoader : MonoBehaviour
 			int assetCount;
 			Block block;
 			block = globalBlockList.GetBlockByStageID(GeneralFunctions.CorrectIncomingStageFromLevelFile(float.Parse(array2[7])));
-			GameObject obj;
+			GameObject blockObject;
 			if (loadType == GameEditorSwitch.game)
 			{
-				obj = UnityEngine.Object.Instantiate(block.gameObject, newGameMaster.levelScriptableObject.transform);
-				newBlock = obj.GetComponent<LevelBlock>();
+				blockObject = UnityEngine.Object.Instantiate(block.gameObject, newGameMaster.levelScriptableObject.transform);
+				newBlock = blockObject.GetComponent<LevelBlock>();
 				// The block takes the place, UID, properties and keyed values (its connections) that the
 				// editor wrote into its line, and its editors and connectors take them up.
 				BlockPropertyJSON saved = LEV_SaveLoad.ReadLevelLine(lines[i]);
-				BlockProperties blockProperties = obj.GetComponent<BlockProperties>();
-				obj.transform.SetPositionAndRotation(saved.position, Quaternion.Euler(saved.eulerAngles));
+				BlockProperties blockProperties = blockObject.GetComponent<BlockProperties>();
+				blockObject.transform.SetPositionAndRotation(saved.position, Quaternion.Euler(saved.eulerAngles));
 				blockProperties.UID = saved.UID;
 				// A line written without the block's values (an older race line) gives the block the values a
 				// new block starts with, as the editor's spawn does.
@@ -494,10 +494,10 @@ public partial class GeneralLevelLoader : MonoBehaviour
 				}
 				if (newBlock.GetComponent<Keyframable>() != null)
 				{
-					var component = newBlock.GetComponent<Keyframable>();
-					component.currentTimeScale = float.Parse(array2[17]) / 10f;
+					var blockKeyframable = newBlock.GetComponent<Keyframable>();
+					blockKeyframable.currentTimeScale = float.Parse(array2[17]) / 10f;
 					int num2 = 48;
-					SetKeyframableTime(component, block, array2, ref num2);
+					SetKeyframableTime(blockKeyframable, block, array2, ref num2);
 					KeyframableValues keyframableValues = new KeyframableValues();
 					// Each keyframe takes eight fields: interpolation, time, three position values
 					// and three rotation values. Reading continues only while a full group
@@ -524,15 +524,15 @@ public partial class GeneralLevelLoader : MonoBehaviour
 						num2++;
 						float z2 = ReturnMin0(float.Parse(array2[num2]) / 1000f);
 						keyframableValues.rot = newGameMaster.levelScriptableObject.transform.rotation * Quaternion.Euler(new Vector3(x2, y2, z2));
-						component.AddKeyframeValues(keyframableValues);
+						blockKeyframable.AddKeyframeValues(keyframableValues);
 					}
 				}
 				// Root blocks get increasing sort orders. Child blocks take the current child
 				// count, which places them after the roots.
 				if (newBlock.startAtObjectGuid == "")
 				{
-					newBlock.sortOrderInParent = num;
-					num += 0.001f;
+					newBlock.sortOrderInParent = rootSortOrder;
+					rootSortOrder += 0.001f;
 				}
 				else
 				{
@@ -540,8 +540,8 @@ public partial class GeneralLevelLoader : MonoBehaviour
 				}
 				continue;
 			}
-			obj = UnityEngine.Object.Instantiate(block.gameObject, newCentral.currentLevelScriptableObject.transform);
-			newBlock = obj.GetComponent<LevelBlock>();
+			blockObject = UnityEngine.Object.Instantiate(block.gameObject, newCentral.currentLevelScriptableObject.transform);
+			newBlock = blockObject.GetComponent<LevelBlock>();
 			newBlock.GUID = GeneralFunctions.ConvertToGUID(newCentral.currentLevelScriptableObject.UID, i - 1);
 			newBlock.startAtObjectGuid = GeneralFunctions.ConvertToGUID(newCentral.currentLevelScriptableObject.UID, int.Parse(array2[15]));
 			if (newBlock.startAtObjectGuid == "d00000")
@@ -623,10 +623,10 @@ public partial class GeneralLevelLoader : MonoBehaviour
 			}
 			if (newBlock.GetComponent<Keyframable>() != null)
 			{
-				var component2 = newBlock.GetComponent<Keyframable>();
-				component2.currentTimeScale = float.Parse(array2[17]) / 10f;
+				var blockKeyframable = newBlock.GetComponent<Keyframable>();
+				blockKeyframable.currentTimeScale = float.Parse(array2[17]) / 10f;
 				int num3 = 49;
-				SetKeyframableTime(component2, block, array2, ref num3);
+				SetKeyframableTime(blockKeyframable, block, array2, ref num3);
 				KeyframableValues keyframableValues2 = new KeyframableValues();
 				while (num3 + 8 < array2.Length && array2.Length >= 10)
 				{
@@ -648,13 +648,13 @@ public partial class GeneralLevelLoader : MonoBehaviour
 					num3++;
 					float z4 = ReturnMin0(float.Parse(array2[num3]) / 1000f);
 					keyframableValues2.rot = newCentral.currentLevelScriptableObject.transform.rotation * Quaternion.Euler(new Vector3(x4, y4, z4));
-					component2.AddKeyframeValues(keyframableValues2);
+					blockKeyframable.AddKeyframeValues(keyframableValues2);
 				}
 			}
 			if (newBlock.startAtObjectGuid == "")
 			{
-				newBlock.sortOrderInParent = num;
-				num += 0.001f;
+				newBlock.sortOrderInParent = rootSortOrder;
+				rootSortOrder += 0.001f;
 			}
 			else
 			{

@@ -30,13 +30,11 @@ public class LEV_ScalingPanel : MonoBehaviour
         }
     }
 
-    public void CalculateWhatScalingIsAllowed()
+    /// <summary>
+    /// Global rotation mode combined with any Spawn in the selection.
+    /// </summary>
+    private bool HasSpawnWithGmode()
     {
-        // All six start allowed; any selected block can switch one off, and an empty selection
-        // leaves all on.
-        bool was1Ok, was10Ok, was100Ok, wasm1Ok, wasm10Ok, wasm100Ok;
-        was1Ok = was10Ok = was100Ok = wasm1Ok = wasm10Ok = wasm100Ok = true;
-
         bool atLeast1Spawn = false;
         for(int i = 0; i < DataContainer.selectedBlocks.Count; i++)
         {
@@ -45,10 +43,19 @@ public class LEV_ScalingPanel : MonoBehaviour
                 atLeast1Spawn = true;
             }
         }
+        return atLeast1Spawn && DataContainer.globalRotationMode;
+    }
+
+    public void CalculateWhatScalingIsAllowed()
+    {
+        // All six start allowed; any selected block can switch one off, and an empty selection
+        // leaves all on.
+        bool was1Ok, was10Ok, was100Ok, wasm1Ok, wasm10Ok, wasm100Ok;
+        was1Ok = was10Ok = was100Ok = wasm1Ok = wasm10Ok = wasm100Ok = true;
 
         // Global rotation mode combined with any Spawn in the selection blocks every step in the
         // non-global scaling branch.
-        bool hasSpawnWithGmode = atLeast1Spawn && DataContainer.globalRotationMode;
+        bool hasSpawnWithGmode = HasSpawnWithGmode();
         bool scalingGmodeOn = DataContainer.globalScalingMode;
 
         {
@@ -341,16 +348,7 @@ public class LEV_ScalingPanel : MonoBehaviour
             Debug.LogWarning("don't do it while playing");
             return;
         }
-        // Global rotation mode combined with any Spawn in the selection.
-        bool atLeast1Spawn = false;
-        for (int j = 0; j < DataContainer.selectedBlocks.Count; j++)
-        {
-            if (DataContainer.selectedBlocks[j].isStart)
-            {
-                atLeast1Spawn = true;
-            }
-        }
-        bool hasSpawnWithGmode = atLeast1Spawn && DataContainer.globalRotationMode;
+        bool hasSpawnWithGmode = HasSpawnWithGmode();
         for (int i = DataContainer.selectedBlocks.Count - 1; i >= 0; i--)
         {
             // With global rotation on and a Spawn selected, outside global scaling nothing scales,

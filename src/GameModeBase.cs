@@ -86,12 +86,6 @@ public abstract partial class GameModeBase : MonoBehaviour
 		float roundedTime = Mathf.Round(time * 100f) / 100f;
 		float seconds = roundedTime % 60f;
 		int minutes = (int)((roundedTime - seconds) / 60f);
-		// Seconds that reach a full minute roll over into the next minute with 0 seconds.
-		if (seconds >= 60f)
-		{
-			seconds = 0f;
-			minutes++;
-		}
 		char[] minuteChars = Appeaser.GetPadZero(minutes, 2).ToCharArray();
 		string str = minuteChars[0].ToString() ?? "";
 		foreach (char c in minuteChars)

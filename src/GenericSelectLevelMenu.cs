@@ -122,7 +122,7 @@ public class GenericSelectLevelMenu : BaseUI
 		{
 			// Example: 13 entries at 6 slots a page, one of them folder-up or overview, gives 3
 			// pages. On an error totalPages keeps its old value.
-			this.totalPages = (int)Mathf.CeilToInt((float)(currentDirectory.directoryCounterThing / (float)(navigator.amountPerPage - 1)));
+			this.totalPages = (int)Mathf.CeilToInt((float)(currentDirectory.directoryCounterThing / (float)LevelsPerPage));
 		}
 		catch(Exception e)
 		{
@@ -130,6 +130,12 @@ public class GenericSelectLevelMenu : BaseUI
 		}
 		this.RedrawPageCounter();
 	}
+
+	/// <summary>
+	/// One slot of each page is the folder-up or overview, so a page holds one level fewer than it
+	/// has slots.
+	/// </summary>
+	private int LevelsPerPage => navigator.amountPerPage - 1;
 
 	public void RedrawPageCounter()
 	{
@@ -220,7 +226,7 @@ public class GenericSelectLevelMenu : BaseUI
 
 			if (currentDirectory.directoryCounterThing > 0)
 			{
-				int amountOfLevels = currentPage * (navigator.amountPerPage - 1);
+				int amountOfLevels = currentPage * LevelsPerPage;
 				
 				for (int i=0; i<listItems.Count; i++)
 				{
@@ -239,9 +245,8 @@ public class GenericSelectLevelMenu : BaseUI
 					{
 						// Slot index plus the page offset must not exceed the directory count.
 						// Levels are taken from levelList by a running counter that starts at the
-						// page offset (one slot a page is the folder-up or overview), so each page
-						// draws its own levels.
-						if (listItems.IndexOf(item) + (currentPage * (navigator.amountPerPage - 1)) <= currentDirectory.directoryCounterThing)
+						// page offset, so each page draws its own levels.
+						if (listItems.IndexOf(item) + (currentPage * LevelsPerPage) <= currentDirectory.directoryCounterThing)
 						{
 							if (amountOfLevels < currentDirectory.linkedObject.levelList.Count)
 							{

@@ -81,6 +81,7 @@ public class Editor_Bool : Editor_SkyboxEditorBase
         if (allow)
         {
             Redraw();
+            BeforeChange.Invoke();
 
             // With no hooked field or object the widget only redraws and raises events.
             if (fieldToChange != null && objectToChange != null)
@@ -88,9 +89,6 @@ public class Editor_Bool : Editor_SkyboxEditorBase
                 CommitChange(internalValue);
             }
 
-            // BeforeChange fires after the field is already written here, so listeners see the new
-            // value.
-            BeforeChange.Invoke();
             AfterChange.Invoke();
         }
     }

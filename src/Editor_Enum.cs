@@ -120,6 +120,7 @@ public class Editor_Enum : Editor_SkyboxEditorBase
     public void FinalizeAndChange()
     {
         Redraw();
+        BeforeChange.Invoke();
 
         if (fieldToChange != null && objectToChange != null)
         {
@@ -127,7 +128,6 @@ public class Editor_Enum : Editor_SkyboxEditorBase
             CommitChange(internalValue);
         }
 
-        BeforeChange.Invoke();
         AfterChange.Invoke();
     }
 }

@@ -143,6 +143,7 @@ public class Editor_Value : Editor_SkyboxEditorBase
         if (allow)
         {
             Redraw();
+            BeforeChange.Invoke();
 
             if (fieldToChange != null && objectToChange != null)
             {
@@ -168,7 +169,6 @@ public class Editor_Value : Editor_SkyboxEditorBase
                 }
             }
 
-            BeforeChange.Invoke();
             AfterChange.Invoke();
         }
     }

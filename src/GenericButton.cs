@@ -65,9 +65,6 @@ public class GenericButton : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
     public Color normalTextColor;
 
     public void Awake() {
-        // normalColor is overwritten by the disabled color at startup, so the value set in the
-        // inspector is never used.
-        this.normalColor = this.normalColor_disabled;
         // The event system and raycaster are looked up among the parents, including inactive ones.
         this.EventSystem = base.gameObject.GetComponentInParent<EventSystem>(true);
         this.Raycaster = base.gameObject.GetComponentInParent<GraphicRaycaster>(true);

@@ -38,6 +38,8 @@ namespace Start
         {
             var button = UI<GenericButton>(name, parent);
             button.buttonImage = button.gameObject.AddComponent<Image>();
+            button.normalColor = Color.white;
+            button.normalColor_disabled = Color.gray;
             button.buttonText = Text("Text", button.transform, label);
             button.gameObject.AddComponent<Button>().onClick.AddListener(button.ExternalInvokeOnClick);
             if (action != null) button.onClick.AddListener(action);

@@ -1,3 +1,4 @@
+using System.Linq;
 using Start;
 using UnityEngine;
 using Xunit;
@@ -43,6 +44,18 @@ public class MenuTests : GameTest
         Assert.Contains("Current \"Quit\"", HostConsole.Screen());
         Line("click Quit");
         Assert.True(quit);
+    }
+
+    [Fact]
+    public void AnEnabledButtonAtRestTakesItsNormalColour()
+    {
+        StartToMainMenu();
+        Line("Return");
+        Run(1.5f);
+        GenericButton[] resting = Object.FindObjectsOfType<GenericButton>()
+            .Where(b => !b.disabled && !b.isSelected && !b.isHover && !b.isClick && b.buttonBehavior != GenericButton.ButtonBehaviorEnum.InputField).ToArray();
+        Assert.NotEmpty(resting);
+        Assert.All(resting, b => Assert.Equal(Color.white, b.buttonImage.color));
     }
 
     [Fact]

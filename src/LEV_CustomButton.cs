@@ -222,10 +222,10 @@ public class LEV_CustomButton : MonoBehaviour, IPointerEnterHandler, IEventSyste
 					buttonImage.color = hoverColor;
 					return;
 				}
-				// Without an override, the colour is set and then RecolorButton runs again, which
-				// sets normalColor back.
-				buttonImage.color = hoverColor;
+				// Without an override, RecolorButton first takes the palette's colours, then the
+				// hover colour is shown.
 				RecolorButton();
+				buttonImage.color = hoverColor;
 				return;
 			}
 			if (isSelected)

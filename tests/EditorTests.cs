@@ -133,6 +133,15 @@ public class EditorTests : GameTest
     }
 
     [Fact]
+    public void AButtonUnderThePointerShowsTheHoverColour()
+    {
+        StartEditor();
+        Line("click CycleGridR");
+        LEV_CustomButton button = GameObject.Find("CycleGridR").GetComponent<LEV_CustomButton>();
+        Assert.Equal(central.UI.hoverColor, button.buttonImage.color);
+    }
+
+    [Fact]
     public void ScaleStepsScaleABlockWithGlobalRotationOn()
     {
         StartEditor();

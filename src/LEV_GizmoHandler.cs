@@ -1141,34 +1141,6 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 					debugPlane.transform.LookAt(motherOrigin + central.cam.transform.forward, up);
 					angleOrigin = ScreenPointWithPlane(up, Input.mousePosition);
 					motherOrigin = GetPivot();
-					int storedAngleIndex = 0;
-					foreach (PlaceDynamicObject prop in central.GameMaster.GetAllProps())
-					{
-						if ((bool)prop && central.selectedPrefabs.Contains(prop) && gModeBeforeList.Count > storedAngleIndex)
-						{
-							// Each selected prop's stored angles are written back after the
-							// rotation, in prop list order, so this depends on the order matching
-							// the selection.
-							prop.transform.localEulerAngles = new Vector3(0f, -40f, 0f);
-							if (storedAngleIndex <= gModeBeforeList.Count - 1)
-							{
-								prop.transform.localEulerAngles = ReflectionUtilities.ParseEulerAngles(gModeBeforeList[storedAngleIndex]);
-							}
-							storedAngleIndex++;
-						}
-					}
-					foreach (PlaceDynamicObject mergeCell in central.dynamicMergeTerrain.GetMergeCellsOrNull())
-					{
-						if ((bool)mergeCell && central.selectedPrefabs.Contains(mergeCell) && gModeBeforeList.Count > storedAngleIndex)
-						{
-							mergeCell.transform.localEulerAngles = new Vector3(0f, -40f, 0f);
-							if (storedAngleIndex <= gModeBeforeList.Count - 1)
-							{
-								mergeCell.transform.localEulerAngles = ReflectionUtilities.ParseEulerAngles(gModeBeforeList[storedAngleIndex]);
-							}
-							storedAngleIndex++;
-						}
-					}
 					ScaleGizmo();
 					ResetRotationGizmoRotation();
 					SetRotationGizmoSingleObjectSelectedPosition();

@@ -1,12 +1,10 @@
 using System;
-using System.Globalization;
 using System.Reflection;
-using UnityEngine;
 
 namespace ReflectionExtension
 {
     /// <summary>
-    /// Calls methods that are not public, and small array and text helpers of the editor.
+    /// Calls methods that are not public, and a small array helper of the editor.
     /// </summary>
     public static class ReflectionUtilities
     {
@@ -25,15 +23,6 @@ namespace ReflectionExtension
             first.CopyTo(result, 0);
             second.CopyTo(result, first.Length);
             return result;
-        }
-
-        /// <summary>
-        /// Reads angles written as "(x, y, z)", as Vector3.ToString writes them.
-        /// </summary>
-        public static Vector3 ParseEulerAngles(string text)
-        {
-            string[] parts = text.Trim('(', ')').Split(',');
-            return new Vector3(float.Parse(parts[0], CultureInfo.InvariantCulture), float.Parse(parts[1], CultureInfo.InvariantCulture), float.Parse(parts[2], CultureInfo.InvariantCulture));
         }
     }
 }

@@ -254,8 +254,7 @@ public class LevelManager : MonoBehaviour
             RemoveWorkshopItem(old.newSingleContent); // deletes all levels with same ID
         }
 
-        // Full rescan of the local folder. LevelDictionary is not cleared here, so any UID still
-        // present makes Add throw.
+        // Full rescan of the local folder; each local level found replaces its UID's entry.
         await LoadLocalLevelsAsync((_, _, _) => {});
     }
 
@@ -299,9 +298,8 @@ public class LevelManager : MonoBehaviour
                 continue;
             }
 
-            // Add throws if a local level shares a UID with an official level or another local
-            // file.
-            LevelDictionary.Add(loadedLevel.LevelUID, loadedLevel);
+            // A rescan finds the local levels already listed, so each one replaces its UID's entry.
+            LevelDictionary[loadedLevel.LevelUID] = loadedLevel;
             LocalDirectory.content.Add(new DirectoryOrLevel(loadedLevel));
 
             callback?.Invoke((float)i / totalLevels, i, totalLevels);

@@ -56,7 +56,7 @@ public class SLOT_Value : MonoBehaviour
     public void SetBridge(LEV_InspectorBridge theBridge)
     {
         bridge = theBridge;
-        UpdateText(true);
+        UpdateText();
     }
 
     public void ExternalBridgeTextUpdate(int which)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using static Steam_TheAchiever;
 using UnityEngine;
@@ -521,8 +522,8 @@ public partial class FlyingCameraScript : MonoBehaviour
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public bool AnyFavoritesInLobby()
 	{
-		// The Favorites value must be nonzero, and the player must be in a lobby.
-		return Steam_TheAchiever.FilterType.Favorites != 0 && this.onlineManager != null && this.onlineManager.LobbyManager != null && this.onlineManager.LobbyManager.IsInLobby;
+		// A player of the lobby must be a favorite, and the player must be in a lobby.
+		return ZeepkistNetwork.Players.Values.Any(ZeepkistNetwork.IsFriend) && this.onlineManager != null && this.onlineManager.LobbyManager != null && this.onlineManager.LobbyManager.IsInLobby;
 	}
 
 	[Header("Speeds To Tune")]

@@ -169,13 +169,14 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 							}
 							else
 							{
-								// Random.Range with ints excludes the top value, so r is 0 or 1.
+								// Random.Range with ints excludes the top value, so r is 0 or 1. Either pick
+								// takes the value of the other part that is on, never of the part that is off.
 								int r = Random.Range(0, 2);
 								switch (r)
 								{
 									case 0: isMultiple_a = isMultiple_b;
 											break;
-									case 1:	isMultiple_a = isMultiple_c;
+									case 1:	isMultiple_a = isMultiple_b;
 											break;
 								}
 							}
@@ -198,7 +199,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 								{
 									case 0: isMultiple_b = isMultiple_a;
 										break;
-									case 1:	isMultiple_b = isMultiple_c;
+									case 1:	isMultiple_b = isMultiple_a;
 										break;
 								}
 							}
@@ -221,7 +222,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 								int r = Random.Range(0, 2);
 								switch (r)
 								{
-									case 0: isMultiple_a = isMultiple_b;
+									case 0: isMultiple_a = isMultiple_c;
 											break;
 									case 1:	isMultiple_a = isMultiple_c;
 											break;
@@ -244,7 +245,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 								int r = Random.Range(0, 2);
 								switch (r)
 								{
-									case 0: isMultiple_c = isMultiple_b;
+									case 0: isMultiple_c = isMultiple_a;
 										break;
 									case 1:	isMultiple_c = isMultiple_a;
 										break;
@@ -269,7 +270,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 								int r = Random.Range(0, 2);
 								switch (r)
 								{
-									case 0: isMultiple_b = isMultiple_a;
+									case 0: isMultiple_b = isMultiple_c;
 										break;
 									case 1:	isMultiple_b = isMultiple_c;
 										break;
@@ -294,7 +295,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 								{
 									case 0: isMultiple_c = isMultiple_b;
 										break;
-									case 1:	isMultiple_c = isMultiple_a;
+									case 1:	isMultiple_c = isMultiple_b;
 										break;
 								}
 							}
@@ -394,8 +395,9 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 						}
 						
 						
-						// The stored ".d" becomes "2" when a or c is unselected; otherwise the
-						// ".d" string is not written back.
+						// The marker list is stored in ".d", which becomes "2" when a or c is
+						// unselected.
+						localBlockProperties.modIOPropertyData.stringValues[keysToEdit[3]] = temp;
 						if (isMultiple_a == -1 || isMultiple_c == -1)
 						{
 							localBlockProperties.modIOPropertyData.stringValues[keysToEdit[3]] = "2";
@@ -518,10 +520,6 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void CreateGUI(int currentPage, List<RectTransform> slots, LEV_SlotPrefabHolder slotPrefabs)
 	{
-		// Properties are loaded before the slots exist, and that path reads toggleSlots from the
-		// previous inspector build.
-		InternalLoadProperties();
-		
 		createdGUI = true;
 		slots.MoveSlotsToShowForCurrentSlotAmount();
 		
@@ -559,7 +557,8 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 			
 			SLOT_v18_Slider newSlider3 = (SLOT_v18_Slider) slots[7].GetComponentInChildren<LEV_InspectorSlot>().theSlot;
 			newSlider3.SetupSlot(this, KeyList(KEY_base + ".c"), 4);
-			
+			// Properties are loaded into this build's slots, once they exist.
+			InternalLoadProperties();
 			
 			toggleSlots[0].toggle.isOn = false;
 			toggleSlots[2].toggle.isOn = false;
@@ -615,6 +614,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 			
 			SLOT_v18_Slider newSlider3 = (SLOT_v18_Slider) slots[7].GetComponentInChildren<LEV_InspectorSlot>().theSlot;
 			newSlider3.SetupSlot(this, KeyList(KEY_base + ".c"), 4);
+			InternalLoadProperties();
 		}
 	}
 

@@ -115,13 +115,14 @@ public class PlaylistMenu : BaseUI
     }
 
     /// <summary>
-    /// Rebuilds the unplayed list with every level except the target, then moves the target into
-    /// the next slot.
+    /// Moves the target into the next slot, then rebuilds the unplayed list with every level except
+    /// the target, by the indices that the move gave them.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void SkipToThisOne(OnlineZeeplevel skipToLevel)
     {
         //OK, do a bunch of fancy stuff here.
+        RebuildPlaylist(RebuildPlaylistOptions.playNext, skipToLevel.theIndex);
         GetListOfUnplayedIndices().Clear();
         for (int i = 0; i < thePlaylist.Count; i++)
         {
@@ -132,7 +133,6 @@ public class PlaylistMenu : BaseUI
 
             GetListOfUnplayedIndices().Add(thePlaylist[i].theIndex);
         }
-        RebuildPlaylist(RebuildPlaylistOptions.playNext, skipToLevel.theIndex);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -923,19 +923,19 @@ public class PlaylistMenu : BaseUI
                     //we also need to know the CURRENT playlist position.
 
                     int thisLevelsPosition = 0;
-                    // Finds the target's position in the unplayed list. If it is not found, the
-                    // position stays 0. The loop reads as many entries as the playlist has, so the
-                    // unplayed list must be at least that long.
+                    // Finds the target's position in the playlist, where the swaps below move it.
+                    // If it is not found, the position stays 0.
                     for (int u = 0; u < thePlaylist.Count; u++)
                     {
-                        if (index == GetListOfUnplayedIndices()[u])
+                        if (index == thePlaylist[u].theIndex)
                         {
                             thisLevelsPosition = u;
                             break;
                         }
                     }
 
-                    var times = this.nextPlayListIndex;
+                    // A next index of -1 starts from the first level, as in RebuildPlayedUnplayed.
+                    var times = Math.Max(this.nextPlayListIndex, 0);
                     // A next index past the end wraps around. For example, next = 7 with 5 levels
                     // gives 2.
                     if (this.nextPlayListIndex >= thePlaylist.Count)
@@ -949,10 +949,8 @@ public class PlaylistMenu : BaseUI
 
                         // Moves the level up one slot per step until it reaches the next position,
                         // swapping theIndex each time.
-                        for (int p = 0; p < (thisLevelsPosition - times); p++)
+                        for (; thisLevelsPosition > times; thisLevelsPosition--)
                         {
-                            // thisLevelsPosition does not change inside the loop, so each step
-                            // moves the level that is at that slot, not the same level.
                             int i = thePlaylist[thisLevelsPosition].theIndex;
                             int k = thisLevelsPosition;
 
@@ -969,7 +967,7 @@ public class PlaylistMenu : BaseUI
                     else if (thisLevelsPosition < times)
                     {
                         Debug.Log("Total swaps needed: " + (times - thisLevelsPosition).ToString());
-                        for (int p = 0; p < (times - thisLevelsPosition); p++)
+                        for (; thisLevelsPosition < times; thisLevelsPosition++)
                         {
                             int i = thePlaylist[thisLevelsPosition].theIndex;
                             int k = thisLevelsPosition;

@@ -248,6 +248,36 @@ public class LevelSelectTests : GameTest
     }
 
     [Fact]
+    public void PlayNextAndPlayMoveTheRowsLevelIntoTheNextSlot()
+    {
+        PlaylistMenu playlist = OpenPlaylist();
+        Line("click AddLevel");
+        Line("click PlaylistLevelSelectItem0");
+        Line("click PlaylistLevelSelectItem1");
+        Line("click AddLevel");
+        Line("click PlaylistLevelSelectItem2");
+        Line("click AddLevel");
+        Line("click PlaylistLevelSelectItem0");
+        Line("click PlaylistLevelSelectItem2");
+        Line("click PlaylistLevelSelectItem1");
+        Line("type PlaylistName Three");
+        Line("click SavePlaylist");
+        Line("click LoadPlaylist");
+        Line("click LoadSavedPlaylist0");
+        // With no next level chosen the first slot is next: play next moves the third level there, and play the
+        // second, which the other levels follow.
+        Line("click PlayNextRow2");
+        Assert.Equal(new[] { "CANYOND", "HILLRUN", "SANDPIT" }, playlist.thePlaylist.Select(level => level.levelID));
+        Line("click PlayRow1");
+        Assert.Equal(new[] { "HILLRUN", "CANYOND", "SANDPIT" }, playlist.thePlaylist.Select(level => level.levelID));
+        Assert.Equal(new[] { 1, 2 }, playlist.GetListOfUnplayedIndices());
+        // The levels chosen for it are no lobby's level, and Back leads to the main menu.
+        MainMenuUI menu = UnityEngine.Object.FindObjectOfType<MainMenuUI>();
+        Line("click Back");
+        Assert.True(Frames.RunUntil(() => UnityEngine.Object.FindObjectOfType<MainMenuUI>() is MainMenuUI loaded && loaded != menu, 300));
+    }
+
+    [Fact]
     public void APlaylistNameWithForbiddenCharactersIsCleanedAndAnEmptyOneIsNamed()
     {
         OpenPlaylist();

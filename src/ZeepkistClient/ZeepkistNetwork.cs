@@ -822,7 +822,8 @@ namespace ZeepkistClient
             LevelData.Valid = false;
 
             lobbyType = LobbyType.Multiplayer;
-            if (PlayerManager.Instance != null) PlayerManager.Instance.currentlySelectedMap.connected.Value = false;
+            // A level chosen in a level select has no connected flag; only the shared race level has one.
+            if (PlayerManager.Instance != null && PlayerManager.Instance.currentlySelectedMap.connected != null) PlayerManager.Instance.currentlySelectedMap.connected.Value = false;
             timeOffset = 0;
             serverTime = 0;
             localTime = 0;

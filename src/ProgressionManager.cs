@@ -294,10 +294,17 @@ public class ProgressionManager : MonoBehaviour
 		// straight on, so no separator is added between the folder and the file.
 		string extensionPath = Path.Combine(path.Replace("/Zeepkist_Data", "").Replace("/ZeepkistVR_Data", ""));
 		string progressionPath = extensionPath + this.ProgressionFile;
-		// A missing file gives an empty string, which the reader turns into null. That is handled
-		// below as a missing or corrupt file.
+		// A missing file gives an empty string, which the reader turns into null, and a truncated or
+		// malformed one is read as null too. Both are handled below as a missing or corrupt file.
 		string json = File.Exists(progressionPath) ? File.ReadAllText(progressionPath) : string.Empty;
-		this.Progression = JsonConvert.DeserializeObject<ProgressionManager.ProgressionInfo>(json);
+		try
+		{
+			this.Progression = JsonConvert.DeserializeObject<ProgressionManager.ProgressionInfo>(json);
+		}
+		catch (JsonException)
+		{
+			this.Progression = null;
+		}
 		if (this.Progression == null)
 		{
 			Debug.LogWarning("[PROGRESSION] Progression file was missing or corrupt, creating new.");

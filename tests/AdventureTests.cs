@@ -165,7 +165,7 @@ public class AdventureTests : GameTest
     }
 
     [Fact]
-    public void AProgressionOfAnOlderBuildIsUpgradedAndOneOlderThanBuild42IsCleared()
+    public void AProgressionOfAnOlderBuildIsUpgradedOneOlderThanBuild42IsClearedAndATruncatedOneIsStartedAnew()
     {
         Directory.CreateDirectory(dataPath);
         File.WriteAllText(ProgressionFile, "{\"Version\":15,\"Build\":50,\"CurrentCosmetics\":{\"Zeepkist\":1,\"Hat\":3,\"BodyPaint\":2}," +
@@ -190,6 +190,14 @@ public class AdventureTests : GameTest
         Assert.Null(Progression.GetAdventureTime("ADV-MEADOW"));
         Assert.Empty(Progression.Progression.CompletedLevels);
         Assert.Equal(new[] { 1, 2 }, Progression.GetUnlockedCosmeticIDs(CosmeticItemType.Hat));
+
+        // A truncated file is read as a missing one: a new progression, written over it at once.
+        Restart();
+        File.WriteAllText(ProgressionFile, "{\"Version\":16,\"Build\":1,\"Unlocked");
+        StartToMainMenu();
+        Run(0.1f);
+        Assert.Equal(new[] { 1, 2 }, Progression.GetUnlockedCosmeticIDs(CosmeticItemType.Hat));
+        Assert.NotNull(Newtonsoft.Json.JsonConvert.DeserializeObject<ProgressionManager.ProgressionInfo>(File.ReadAllText(ProgressionFile)));
     }
 
     [Fact]

@@ -447,17 +447,16 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 		UpdateAActive();
 		
 		
+		value = 1;
 		i = 1;
 		foreach (int prefabvalue in blockPieceNR)
 		{
-			int index2 = 0;
+			int index2 = -1;
 			
-			// The condition uses index and key 0's length, not index2 and key 1, so model may keep
-			// part a's value for part b.
 			foreach (string s in localBlockProperties.modIOPropertyData.stringValues[keysToEdit[1]].Split('-')[0].Split('/'))
 			{
 				index2++;
-				if (index == localBlockProperties.modIOPropertyData.stringValues[keysToEdit[0]].Split('-')[0].Split('/').Length-1)
+				if (index2 == localBlockProperties.modIOPropertyData.stringValues[keysToEdit[1]].Split('-')[0].Split('/').Length-1)
 				{
 					model = s;
 				}
@@ -475,14 +474,15 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 		UpdateBActive();
 		
 		
+		value = 1;
 		i = 1;
 		foreach (int prefabvalue in blockPieceNR)
 		{
-			index = 0;
+			index = -1;
 			foreach (string s in localBlockProperties.modIOPropertyData.stringValues[keysToEdit[2]].Split('-')[0].Split('/'))
 			{
 				index++;
-				if (index == localBlockProperties.modIOPropertyData.stringValues[keysToEdit[0]].Split('-')[0].Split('/').Length-1)
+				if (index == localBlockProperties.modIOPropertyData.stringValues[keysToEdit[2]].Split('-')[0].Split('/').Length-1)
 				{
 					model = s;
 				}

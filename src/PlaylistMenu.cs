@@ -301,10 +301,13 @@ public class PlaylistMenu : BaseUI
                     // whole request.
                     www.SendWebRequest();
                     while (!www.isDone) ;
-                    // If the request fails, the data may be empty or missing, and the base64 text
-                    // is built from whatever came back.
+                    // Only a successful download is kept; after a failure or an error page the
+                    // level is saved without its data.
                     byte[] results = www.downloadHandler.data;
-                    booboo.base64 = Convert.ToBase64String(results);
+                    if (www.result == UnityWebRequest.Result.Success)
+                    {
+                        booboo.base64 = Convert.ToBase64String(results);
+                    }
                 }
             }
 
@@ -1082,7 +1085,7 @@ public class PlaylistMenu : BaseUI
                              (i == theVisualRepresentationOfThePlaylist.Count - 1 ||
                               thisIndex == thePlaylist.Count - 1),
                 isThisLevel: currentPlayListIndex != -1 &&
-                             thePlaylist[currentPlayListIndex].theIndex == thePlaylist[thisIndex].theIndex,
+                             thePlaylist[currentPlayListIndex % thePlaylist.Count].theIndex == thePlaylist[thisIndex].theIndex,
                 isPlayed: isPlayed
             );
 

@@ -784,8 +784,9 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 			{
 				string[] usedDynamicPropNames = central.usedDynamicPropNames.ToArray();
 				string newInput = central.prefabIDs[placeDynamicObject.prefabID];
-				// The creation call runs once per selected block, and a prop under the cursor is
-				// then moved by the pivot offset and turned by -40° of yaw.
+				// The creation call runs once per selected block, and when the cursor is over a
+				// block the new one (the last name used) is then moved by the pivot offset and
+				// turned by -40° of yaw.
 				ReflectionUtilities.InvokePrivateMethod(central, "CreateDynamicObjectIfAble", usedDynamicPropNames, newInput, Vector3.zero);
 				Physics.Raycast(central.cam.ScreenPointToRay(Input.mousePosition), out var hitInfo, 160000f);
 				if (hitInfo.transform == null)
@@ -795,7 +796,7 @@ public partial class LEV_GizmoHandler : MonoBehaviour
 				for (int j = 0; j < central.GameMaster.GetAllProps().Count; j++)
 				{
 					PlaceDynamicObject placeDynamicObject2 = central.GameMaster.GetAllProps()[j];
-					if (!(placeDynamicObject2.transform != hitInfo.transform))
+					if (placeDynamicObject2.inptName == central.usedDynamicPropNames[central.usedDynamicPropNames.Count - 1])
 					{
 						placeDynamicObject2.transform.position = placeDynamicObject2.transform.position + GetPivot() - hitInfo.point;
 						placeDynamicObject2.transform.rotation = placeDynamicObject2.transform.rotation * Quaternion.Euler(0f, -40f, 0f);

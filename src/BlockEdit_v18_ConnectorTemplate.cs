@@ -17,6 +17,8 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 	[Header("Components")] 
 	public ConnectorObject connectorObjectPrefab;
 	public GameObject pointer;
+	// The visuals that the label slot's updates spawned, destroyed before they are spawned again.
+	private List<ConnectorObject> slotVisuals = new List<ConnectorObject>();
 
 	[Header("Default Values")] 
 	public List<KeyValuePair< string , int>> connectedConnectors;
@@ -191,6 +193,15 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 						}
 					}
 
+					foreach (ConnectorObject visual in slotVisuals)
+					{
+						if (visual != null)
+						{
+							Destroy(visual.gameObject);
+						}
+					}
+					slotVisuals.Clear();
+
 					bool done = false;
 					if (nr > 0 && newConnectedBlocks.Contains((connectedConnectors.Count - 1).ToString()))
 					{
@@ -213,11 +224,13 @@ public class BlockEdit_v18_ConnectorTemplate : BlockEdit_v18
 									}
 								}
 
-								// A visual is spawned when either end matches. With only an origin
-								// it is re-pointed so that origin is null and only target is set.
+								// A visual is spawned when either end matches, in place of those of
+								// the pass or update before. With only an origin it is re-pointed so
+								// that origin is null and only target is set.
 								if (foundOrigin || foundTarget)
 								{
 									ConnectorObject obj = Instantiate(connectorObjectPrefab, levelEditor.connectorContainer);
+									slotVisuals.Add(obj);
 
 									if (foundOrigin)
 									{

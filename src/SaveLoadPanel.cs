@@ -418,8 +418,9 @@ public class SaveLoadPanel : MonoBehaviour
     public void LoadFile()
     {
         {
-            // Loading is refused while the browser sits at the home folder.
-            if (dir.FullName == homeDir && homeDir != "")
+            // Nothing is loaded while dir is null, as nothing is saved then; the home folder, where
+            // saves are written, loads like any other.
+            if (dir == null)
             {
                 return;
             }

@@ -169,16 +169,9 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 							}
 							else
 							{
-								// Random.Range with ints excludes the top value, so r is 0 or 1. Either pick
-								// takes the value of the other part that is on, never of the part that is off.
-								int r = Random.Range(0, 2);
-								switch (r)
-								{
-									case 0: isMultiple_a = isMultiple_b;
-											break;
-									case 1:	isMultiple_a = isMultiple_b;
-											break;
-								}
+								// With no history the part takes the value of the other part that is on,
+								// never of the part that is off.
+								isMultiple_a = isMultiple_b;
 							}
 							
 							if (previousStableValues.ContainsKey(2) && beforeEditValues.ContainsKey(2))
@@ -194,14 +187,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 							}
 							else
 							{
-								int r = Random.Range(0, 2);
-								switch (r)
-								{
-									case 0: isMultiple_b = isMultiple_a;
-										break;
-									case 1:	isMultiple_b = isMultiple_a;
-										break;
-								}
+								isMultiple_b = isMultiple_a;
 							}
 						}
 						else if (isMultiple_a != -1 && isMultiple_c != -1)
@@ -219,14 +205,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 							}
 							else
 							{
-								int r = Random.Range(0, 2);
-								switch (r)
-								{
-									case 0: isMultiple_a = isMultiple_c;
-											break;
-									case 1:	isMultiple_a = isMultiple_c;
-											break;
-								}
+								isMultiple_a = isMultiple_c;
 							}
 							
 							if (previousStableValues.ContainsKey(4) && beforeEditValues.ContainsKey(4))
@@ -242,14 +221,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 							}
 							else
 							{
-								int r = Random.Range(0, 2);
-								switch (r)
-								{
-									case 0: isMultiple_c = isMultiple_a;
-										break;
-									case 1:	isMultiple_c = isMultiple_a;
-										break;
-								}
+								isMultiple_c = isMultiple_a;
 							}
 						}
 						else if (isMultiple_b != -1 && isMultiple_c != -1)
@@ -267,14 +239,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 							}
 							else
 							{
-								int r = Random.Range(0, 2);
-								switch (r)
-								{
-									case 0: isMultiple_b = isMultiple_c;
-										break;
-									case 1:	isMultiple_b = isMultiple_c;
-										break;
-								}
+								isMultiple_b = isMultiple_c;
 							}
 							
 							if (previousStableValues.ContainsKey(4) && beforeEditValues.ContainsKey(4))
@@ -290,14 +255,7 @@ public partial class BlockEdit_v18_RoadABCD : BlockEdit_v18
 							}
 							else
 							{
-								int r = Random.Range(0, 2);
-								switch (r)
-								{
-									case 0: isMultiple_c = isMultiple_b;
-										break;
-									case 1:	isMultiple_c = isMultiple_b;
-										break;
-								}
+								isMultiple_c = isMultiple_b;
 							}
 						}
 						
